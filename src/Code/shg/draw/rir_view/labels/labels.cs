@@ -1,0 +1,9 @@
+namespace ixsavo.view.min.labels;
+
+internal class CrossSectionLabel
+{
+}
+
+internal static class LoadLabel
+{
+}

@@ -1,0 +1,1 @@
+namespace ixsavo.view.min.diagrams;

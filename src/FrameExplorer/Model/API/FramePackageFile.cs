@@ -1,0 +1,6 @@
+namespace frame.service.api
+{
+    static class FramePackageFile
+    {
+    }
+}

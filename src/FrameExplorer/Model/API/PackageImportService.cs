@@ -1,0 +1,99 @@
+using System;
+using System.Text;
+using System.Linq;
+using System.IO;
+using CoreGraphics;
+using Foundation;
+using jalrofen.app;
+using jalrofen.app.net.file_service;
+using jalrofen.app.remote.service.api;
+using jalrofen.app.service.api.child;
+using beamer.db;
+using beamer.common;
+using beamer.common.defaults;
+using beamer.common.render;
+using beamer.model;
+using beamer.model.augment;
+using beamer.model.beamextensions;
+using beamer.model.model;
+using beamer.model.renderplugin;
+using beamer.model.renderplugin.interfaces;
+using beamer.model.shape;
+using beamer.parser;
+using beamer.session;
+using beamer.test;
+using beamer.test.provider;
+using physics.model.element;
+using physics.model.element.parameter;
+using frame.model;
+using ixtaro.io;
+using jalrofen.apps;
+using active.app;
+using beamer.model.model.edit;
+using jalrofen.app.path;
+using frame.model.@file;
+
+namespace frame.service.api
+{
+    /// <summary>
+    /// Orchestrates importing a DesignFilesPackage on one device: check the declared compatibility
+    /// before applying anything. Consuming the imported package — applying it to each frame named
+    /// in the package through FrameDesignLoadService — is deliberately NOT part of this service:
+    /// that is the caller's job.
+    /// </summary>
+    static class PackageImportService
+    {
+        #region Zip-file import / export (storage management is the consumer's job)
+
+        /// <summary>
+        /// Writes the revision of each frame in the package into the document model through the
+        /// user's persistence service.
+        /// </summary>
+        static public void unpack(DesignFilesPackage package,
+            jalrofen.app.user_context userContext,
+            string rootCollection )
+        {
+            jalrofen.apps.persistence.PersistenceService persistence = userContext.family.Updateable.persistence;
+
+            string package_folder_path = "";
+            foreach (var member in package.frames)
+            {
+                persistence.writeTo(package_folder_path, member.revision,
+                        stream: new MemoryStream(Encoding.ASCII.GetBytes(member.frame_revision)));
+            }
+        }
+
+        /// <summary>
+        /// Wraps the input file into the package model, then imports it.
+        /// </summary>
+        static public void import(string filePath,
+            jalrofen.app.user_context userContext )
+        {
+            var collection = DesignFilesPackage.read_design_package_for(filePath);
+            PackageImportService.import(package: collection, userContext);
+        }
+        #endregion
+
+        #region Import from API
+
+        private static string[] supportedVersion = { "0.3" };
+
+        /// <summary>
+        /// Imports the package on one device i.e. after app launch. The package is checked for
+        /// compatibility FIRST — a package the app doesn't understand must not be applied.
+        /// Consuming the package — loading each frame it names — is the caller's job.
+        /// </summary>
+        static public void import(DesignFilesPackage package,
+            jalrofen.app.user_context userContext)
+        {
+            var supportedVersion = PackageImportService.supportedVersion;
+            if(Array.IndexOf(supportedVersion, package.version) == -1)
+            {
+                var version = package.version ?? "unspecified";
+                var supported = String.Join(", ", supportedVersion);
+                throw new PackageImportException($"This file uses format version {version}, but this app supports version {supported}.");
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+using beamer.model.db;
+using beamer.session;
+
+namespace beamer.db
+{
+    class ReferenceShapeService
+    {
+        public SectionInfoDatabaseService sectionInfoDatabaseService;
+
+        public void determineReferenceShapesNonThreadSafe()
+        {
+        }
+    }
+}

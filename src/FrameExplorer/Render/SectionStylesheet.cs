@@ -1,0 +1,24 @@
+namespace beamer.common.render
+{
+    class SectionStylesheet
+    {
+        public bool drawRulers;
+        public jalrofen.drawing.color? FrontFaceFill;
+        public jalrofen.drawing.Pen FrontFacePen;
+        public double RulerInset;
+        public double ShapeInset;
+        public jalrofen.drawing.Pen RulerPen;
+        public jalrofen.drawing.Pen DashedRulerPen;
+        public jalrofen.drawing.Pen axesPen { get; set; }
+        public jalrofen.drawing.Pen SideFacePen;
+        public jalrofen.drawing.color LightedTopColor;
+        public jalrofen.drawing.color LightedSideDarkColor;
+        public readonly jalrofen.vectors.Vector topLightDirection;
+        public readonly jalrofen.vectors.Vector leftLightDirection;
+
+        public jalrofen.drawing.Pen HighlightedRulerPen { get; }
+        public jalrofen.drawing.Pen HighlightedDashedRulerPen { get; }
+        public jalrofen.drawing.Pen crossSectionlessBeamLine { get; set; }
+        public jalrofen.drawing.Pen crossSectionlessDeflectionLine { get; set; }
+    }
+}

@@ -1,0 +1,46 @@
+namespace beamer.common.render
+{
+    struct label_settings
+    {
+        public const double LabelPaddingX = 8d;
+        public const double LabelPaddingY = 1d;
+
+        public jalrofen.drawing.SolidBrush Background;
+        public jalrofen.drawing.color Foreground;
+        public jalrofen.drawing.Font Font;
+        public horizontal_alignment horizontalAlign;
+        public vertical_alignment verticalAlign;
+        public jalrofen.drawing.Pen Border;
+        public double PaddingX;
+        public double PaddingY;
+        public double cornerRadius;
+        public jalrofen.vectors.Vector textLine;
+        public bool disableIcon;
+
+        public bool centeredX
+        {
+            get { return horizontalAlign == horizontal_alignment.center; }
+            set { horizontalAlign = value ? horizontal_alignment.center : horizontal_alignment.left; }
+        }
+
+        public bool centeredY
+        {
+            get { return verticalAlign == vertical_alignment.center; }
+            set { verticalAlign = value ? vertical_alignment.center : vertical_alignment.top; }
+        }
+
+        public enum horizontal_alignment
+        {
+            left = 0,
+            center = 1,
+            right = 2,
+        }
+
+        public enum vertical_alignment
+        {
+            top = 0,
+            center = 1,
+            bottom = 2,
+        }
+    }
+}

@@ -1,0 +1,955 @@
+using System;
+using System.Collections.Generic;
+using System.Numerics;
+using System.Diagnostics;
+using System.Linq;
+
+using jalrofen;
+using jalrofen.drawing;
+using jalrofen.view;
+
+using ixsavo.updatemaker;
+using ixsavo.calculation;
+using ixsavo.model.design;
+using ixsavo.model.solver;
+using ixsavo.model.calculation;
+using ixsavo.model.limits;
+using ixsavo.model.plots;
+using ixsavo.udl;
+using ixsavo.view;
+using ixsavo.view.header;
+using ixsavo.view.design;
+using ixsavo.view.design.bottombuttons;
+using ixsavo.view.design.cards;
+using ixsavo.view.design.geometrycard;
+using ixsavo.view.design.loadlist;
+using ixsavo.view.design.materialcard;
+using ixsavo.view.design.messageview;
+using ixsavo.view.design.model;
+using ixsavo.view.design.plot;
+using ixsavo.view.design.shapeeditor;
+using ixsavo.view.design.shapelibrary;
+using ixsavo.view.design.controller;
+using ixsavo.view.data.perfs;
+using ixsavo.view.menus;
+using ixsavo.view.menus.menulist;
+using ixsavo.view.min.plot;
+using ixsavo.view.beam;
+using ixsavo.view.components;
+using dry;
+
+namespace ixsavo.view.design.editor {
+    class DesignContentScrollView : PortableVerticalScrollView {
+        private BeamDesignViewController controller_ = new BeamDesignViewController ();
+        AnnotationsView maybeAnnotationsView_;
+        DesignMethodCard designMethodCard_;
+        ixsavo.view.design.messageview.MessageView messageView_;
+        MaterialCard materialCard_;
+        GeometryCardView geometryCardView_;
+        CrossSectionEditCard crossSectionEditCard_;
+        BendingStressPlotView bendingStressPlot;
+        ShearStressPlotView shearStressPlot;
+        ShearCard shearCard_;
+        ShearResultsCard shearResultsCard_;
+        FlexureCard flexureCard_;
+        FlexureResultsCard flexureResultsCard_;
+        TensionCard tensionCard_;
+        TensionResultsCard tensionResultsCard_;
+        CompressionCard compressionCard_;
+        CompressionResultsCard compressionResultsCard_;
+        BeamCard beamCard_;
+        DeflectionCard deflectionCard_;
+        SupportListView supportListView_;
+        LoadListView loadListView_;
+        DesignBeamView designBeamView_;
+        CombinationsView combinationsView_;
+        DiagramView shearDiagramView_;
+        DiagramView tensileForceDiagramView_;
+        DiagramView compressiveForceDiagramView_;
+        DiagramView momentDiagramView_;
+        DiagramView slopeDiagramView_;
+        DiagramView deflectionDiagramView_;
+        DiagramView axialDisplacementDiagramView_;
+        DiagramView shearStressDiagramView_;
+        DiagramView topBendingStressDiagramView_;
+        DiagramView bottomBendingStressDiagramView_;
+        DisclaimerView disclaimerView_;
+        bool inlineLoadListDirty = false;
+        bool usingInlineLoadList = false;
+        view_output_flags? oldProps;
+        double _lastContentHeight;
+        bool hadMessages = false;
+
+        public BeamDesignViewController controller { set { controller_ = value; } }
+
+        public AnnotationsView maybeAnnotationsView {
+            set {
+                maybeAnnotationsView_ = value;
+            }
+        }
+
+        DesignMethodCard designMethodCard {
+            set { designMethodCard_ = value; }
+        }
+
+        ixsavo.view.design.messageview.MessageView messageView {
+            set { messageView_ = value; }
+        }
+
+        public MaterialCard materialCard {
+            set {
+                materialCard_ = value;
+            }
+        }
+
+        public GeometryCardView geometryCardView {
+            set {
+                geometryCardView_ = value;
+            }
+        }
+
+        public CrossSectionEditCard crossSectionEditCard {
+            set {
+                crossSectionEditCard_ = value;
+            }
+        }
+
+        ShearCard shearCard {
+            set {
+                shearCard_ = value;
+            }
+        }
+
+        ShearResultsCard shearResultsCard {
+            set {
+                shearResultsCard_ = value;
+            }
+        }
+
+        FlexureCard flexureCard {
+            set {
+                flexureCard_ = value;
+            }
+        }
+
+        FlexureResultsCard flexureResultsCard {
+            set {
+                flexureResultsCard_ = value;
+            }
+        }
+
+        TensionCard tensionCard {
+            set {
+                tensionCard_ = value;
+            }
+        }
+
+        TensionResultsCard tensionResultsCard {
+            set {
+                tensionResultsCard_ = value;
+            }
+        }
+
+        CompressionCard compressionCard {
+            set {
+                compressionCard_ = value;
+            }
+        }
+
+        CompressionResultsCard compressionResultsCard {
+            set {
+                compressionResultsCard_ = value;
+            }
+        }
+
+        BeamCard beamCard {
+            set {
+                beamCard_ = value;
+            }
+        }
+
+        DeflectionCard deflectionCard {
+            set {
+                deflectionCard_ = value;
+            }
+        }
+
+        SupportListView supportListView {
+            set {
+                supportListView_ = value;
+            }
+        }
+
+        LoadListView loadListView {
+            set {
+                loadListView_ = value;
+            }
+        }
+
+
+        public DesignBeamView designBeamView {
+            set {
+                designBeamView_ = value;
+            }
+
+        }
+
+        CombinationsView combinationsView {
+            set {
+                combinationsView_ = value;
+            }
+        }
+
+        DiagramView shearDiagramView {
+            set {
+                shearDiagramView_ = value;
+            }
+        }
+
+        DiagramView tensileForceDiagramView {
+            set {
+                tensileForceDiagramView_ = value;
+            }
+        }
+
+        DiagramView compressiveForceDiagramView {
+            set { compressiveForceDiagramView_ = value; }
+        }
+
+        DiagramView momentDiagramView {
+            set { momentDiagramView_ = value; }
+        }
+
+        DiagramView slopeDiagramView {
+            set {
+                slopeDiagramView_ = value;
+            }
+        }
+
+        DiagramView deflectionDiagramView
+        {
+            set {
+                deflectionDiagramView_ = value;
+            }
+        }
+        
+        DiagramView axialDisplacementDiagramView {
+            set {
+                axialDisplacementDiagramView_ = value;
+            }
+        }
+
+        DiagramView shearStressDiagramView {
+            set {
+                shearStressDiagramView_ = value;
+            }
+        }
+
+        DiagramView topBendingStressDiagramView {
+            set {
+                topBendingStressDiagramView_ = value;
+            }
+        }
+
+        DiagramView bottomBendingStressDiagramView {
+            set {
+                bottomBendingStressDiagramView_ = value;
+            }
+        }
+
+
+        public NotesView maybeNotesView {
+            set {
+                maybeNotesView_ = value;
+            }
+        }
+
+        DisclaimerView disclaimerView {
+            set {
+                disclaimerView_ = value;
+            }
+        }
+
+        public bool isReadOnly {
+            set { }
+        }
+
+        public bool allowResponsive {
+            set { }
+        }
+
+        public bool isFrameBeam {
+            set { }
+        }
+        public bool isEmbeddedFrameBeam {
+            set { }
+        }
+
+        NotesView maybeNotesView_ = null;
+
+        UpgradePlacementView maybePlacement = null;
+        bool lastProjectPerformed = false;
+
+        public override void create() {
+            base.create ();
+
+            var maybeProps = selectiveRenderProps();
+            if (null != maybeProps) {
+                var props = maybeProps.Value | view_output_flags.all;
+                setSelectiveRenderProps (props);
+            }
+
+            maybePlacement = new UpgradePlacementView ();
+            addSubview (maybePlacement);
+            maybePlacement.styleAcceptingPro ();
+            maybePlacement.addOnClickListener (delegate (object sender) {
+                BeamDesignViewController.transitions.presentUpgradeModal ();
+            });
+
+            messageView = new ixsavo.view.design.messageview.MessageView ();
+            addSubview (messageView_);
+
+            designMethodCard = new DesignMethodCard ();
+            addSubview (designMethodCard_);
+            designMethodCard_.addBottomSeparator ();
+            onDesignMethodChange ();
+            designMethodCard_.addOnClickListener (delegate (object sender) {
+                controller_.showDesignMethods();
+            });
+
+            maybeAnnotationsView = new AnnotationsView ();
+
+            materialCard = new MaterialCard ();
+            geometryCardView = new GeometryCardView ();
+            crossSectionEditCard = new CrossSectionEditCard ();
+            shearCard = new ShearCard ();
+            shearResultsCard = new ShearResultsCard ();
+            flexureCard = new FlexureCard ();
+            flexureResultsCard = new FlexureResultsCard ();
+            tensionCard = new TensionCard ();
+            tensionResultsCard = new TensionResultsCard ();
+            compressionCard = new CompressionCard ();
+            compressionResultsCard = new CompressionResultsCard (); ;
+            beamCard = new BeamCard ();
+            deflectionCard = new DeflectionCard ();
+            supportListView = new SupportListView ();
+            loadListView = new LoadListView ();
+            designBeamView = new DesignBeamView ();
+            combinationsView = new CombinationsView ();
+            shearDiagramView = new DiagramView ();
+            tensileForceDiagramView = new DiagramView ();
+            compressiveForceDiagramView = new DiagramView ();
+            momentDiagramView = new DiagramView ();
+            slopeDiagramView = new DiagramView ();
+            deflectionDiagramView = new DiagramView ();
+            axialDisplacementDiagramView = new DiagramView ();
+            shearStressDiagramView = new DiagramView ();
+            topBendingStressDiagramView = new DiagramView ();
+            bottomBendingStressDiagramView = new DiagramView ();
+            bendingStressPlot = new BendingStressPlotView ();
+            shearStressPlot = new ShearStressPlotView ();
+            maybeNotesView = new NotesView () {
+                controller = ixsavo.view.design.topsheet.DesignTopsheetView.transitions.controller.notesController
+            };
+            disclaimerView = new DisclaimerView ();
+
+            addSubview (crossSectionEditCard_);
+            addSubview (shearCard_);
+            addSubview (shearResultsCard_);
+            addSubview (flexureCard_);
+            addSubview (flexureResultsCard_);
+            addSubview (tensionCard_);
+            addSubview (tensionResultsCard_);
+            addSubview (compressionCard_);
+            addSubview (compressionResultsCard_);
+            addSubview (beamCard_);
+            addSubview (deflectionCard_);
+            addSubview (supportListView_);
+            addSubview (loadListView_);
+            addSubview (shearDiagramView_);
+            addSubview (tensileForceDiagramView_);
+            addSubview (compressiveForceDiagramView_);
+            addSubview (momentDiagramView_);
+            addSubview (slopeDiagramView_);
+            addSubview (deflectionDiagramView_);
+            addSubview (axialDisplacementDiagramView_);
+            addSubview (shearStressDiagramView_);
+            addSubview (topBendingStressDiagramView_);
+            addSubview (bottomBendingStressDiagramView_);
+            addSubview (designBeamView_);
+            addSubview (combinationsView_);
+            tensileForceDiagramView_.setDescription ("Tensile Force (lb)", UnitType.force);
+            compressiveForceDiagramView_.setDescription ("Compression Force (lb)", UnitType.force);
+            shearDiagramView_.setDescription ("Shear Force (lb)", UnitType.force);
+            momentDiagramView_.setDescription ("Moment (ft-lb)", UnitType.moment);
+            slopeDiagramView_.setDescription ("Slope (rad)", UnitType.custom);
+            deflectionDiagramView_.setDescription ("Deflection (in)", UnitType.deflection);
+            axialDisplacementDiagramView_.setDescription ("Axial displacement (in)", UnitType.deflection);
+            shearStressDiagramView_.setDescription ("Vertical Shear Stress (psi)", UnitType.stress);
+            topBendingStressDiagramView_.setDescription ("Top Bending Stress (psi)", UnitType.stress);
+            bottomBendingStressDiagramView_.setDescription ("Bottom Bending Stress (psi)", UnitType.stress);
+
+            addSubview (maybeAnnotationsView_);
+            addSubview (maybeNotesView_);
+            addSubview (disclaimerView_);
+        }
+
+        public override void LayoutSubviews() {
+            base.LayoutSubviews ();
+
+            if (this._lastContentHeight != this.contentSize.height) {
+                this.inlineLoadListDirty = true;
+                this.updateInlineLoadList();
+            }
+
+            var useInlineLoadList = bounds.width > 1024;
+
+            if (useInlineLoadList != this.usingInlineLoadList) {
+                this.usingInlineLoadList = useInlineLoadList;
+
+                if (this.usingInlineLoadList) {
+                    this.addSubview(loadListView_);
+                } else {
+                    this.removeSubview(loadListView_);
+                }
+            }
+
+            if (bounds.width < 678) {
+                layoutMobileView();
+            } else {
+                layoutMultiColumnView();
+            }
+            
+            if (contentSize.height != this._lastContentHeight) {
+                this.onUpdateViewModel();
+                this._lastContentHeight = contentSize.height;
+            }
+        }
+
+        void layoutMobileView() {
+            var bounds = this.bounds;
+            var contentSize = this.contentSize;
+
+            // center left margin of bounds
+            var m = 6.0f;
+            var o = new Point(m, 0);
+
+            contentSize.height = 0.0f;
+            var w = Math.Min(1024, bounds.width);
+            var r = new rectangle( new Point(), new Point(bounds.width - m, bounds.height) );
+            r = r.fill_aspect(w, 0.1f);
+            r = r.translate(o);
+
+            // left aligned
+            int zIndex = 0;
+            placement p = new placement() {
+                frame = r,
+                alignment = jalrofen.alignment.leading,
+            } ;
+
+            // ensure nonnegative results.
+            contentSize.width = Math.Max( p.height, 0 ) ;
+
+            if (!inlineLoadListDirty) {
+                maybeAnnotationsView_.setFrameFromParentLayout(
+                    new placement(p).applyModifier(
+                        lineCountUpdateModifier
+                    ).merge(zIndex++)
+                );
+            }
+
+            if (!messageView_.isEmpty) {
+                messageView_.setFrameFromParentLayout(
+                    (new placement(p).applyModifier(lineCountUpdateModifier)).merge(zIndex++)
+                );
+            }
+
+            if (shearCard_.isShown) {
+                shearCard_.setFrameFromParentLayout(
+                    (new placement(p)).merge(zIndex)
+                );
+                zIndex += 1;
+            }
+
+            shearResultsCard_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getTextViewHeight(lineCounts.shearResultsCardTextView)
+                }).merge(zIndex++)
+            );
+
+            flexureCard_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getTextViewHeight(lineCounts.flexureCardTextView)
+                }).merge(zIndex++)
+            );
+
+            flexureResultsCard_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getTextViewHeight(lineCounts.flexureResultsCardTextView)
+                }).merge(zIndex++)
+            );
+
+            tensionCard_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getTextViewHeight(lineCounts.tensionCardTextView)
+                }).merge(zIndex++)
+            );
+
+            tensionResultsCard_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getTextViewHeight(lineCounts.tensionResultsCardTextView)
+                }).merge(zIndex++)
+            );
+
+            compressionCard_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getTextViewHeight(lineCounts.compressionCardTextView)
+                }).merge(zIndex++)
+            );
+
+            compressionResultsCard_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getTextViewHeight(lineCounts.compressionResultsCardTextView)
+                }).merge(zIndex++)
+            );
+
+
+            beamCard_.setFrameFromParentLayout(
+                (new placement (p).applyModifier (
+                    beamCardUpdateModifier
+                )).merge (zIndex++)
+            );
+
+            deflectionCard_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getTextViewHeight(lineCounts.deflectionCardTextView)
+                }).merge(zIndex++)
+            );
+
+            supportListView_.setFrameFromParentLayout(
+                new placement(p).applyModifier(
+                    lineCountUpdateModifier
+                ).merge(zIndex++)
+            );
+
+            loadListView_.setFrameFromParentLayout(
+                new placement (p).applyModifier (
+                    lineCountUpdateModifier
+                ).merge (zIndex++)
+            );
+
+            designBeamView_.setFrameFromParentLayout(
+                new placement(p).applyModifier(
+                    lineCountUpdateModifier
+                ).merge(zIndex++)
+            );
+
+            combinationsView_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getTextViewHeight(lineCounts.combinationsViewTextView)
+                }).merge(zIndex++)
+            );
+
+            shearDiagramView_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getDiagramViewHeight(lineCounts.shearDiagramView)
+                }).merge(zIndex++)
+            );
+
+            tensileForceDiagramView_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getDiagramViewHeight(lineCounts.tensileForceDiagramView)
+                }).merge(zIndex++)
+            );
+
+            compressiveForceDiagramView_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getDiagramViewHeight(lineCounts.compressiveForceDiagramView)
+                }).merge(zIndex++)
+            );
+
+            momentDiagramView_ .setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getDiagramViewHeight(lineCounts.momentDiagramView)
+                }).merge(zIndex++)
+            );
+
+            deflectionDiagramView_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getDiagramViewHeight(lineCounts.deflectionDiagramView)
+                }).merge(zIndex++)
+            );
+
+            slopeDiagramView_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getDiagramViewHeight(lineCounts.slopeDiagramView)
+                }).merge(zIndex++)
+            );
+
+            axialDisplacementDiagramView_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getDiagramViewHeight(lineCounts.axialDisplacementDiagramView)
+                }).merge(zIndex++)
+            );
+
+            shearStressDiagramView_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getDiagramViewHeight(lineCounts.shearStressDiagramView)
+                }).merge(zIndex++)
+            );
+
+            topBendingStressDiagramView_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getDiagramViewHeight(lineCounts.topBendingStressDiagramView)
+                }).merge(zIndex++)
+            );
+
+            bottomBendingStressDiagramView_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getDiagramViewHeight(lineCounts.bottomBendingStressDiagramView)
+                }).merge(zIndex++)
+            );
+
+            if (!inlineLoadListDirty) {
+                maybeNotesView_.setFrameFromParentLayout(
+                    (new placement(p).applyModifier(lineCountUpdateModifier)).merge(zIndex++)
+                );
+            }
+
+            disclaimerView_.setFrameFromParentLayout(
+                (new placement(p) {
+                    height = getTextViewHeight(lineCounts.bottomBendingStressDiagramView)
+                }).merge(zIndex++)
+            );
+
+            if (maybePlacement != null) {
+                var size = maybePlacement.sizeToFit();
+                size.height += 20;
+                size.width += 20;
+
+                maybePlacement.setFrameFromParentLayout(
+                    new placement() {
+                        frame = new rectangle(new Point(m, m), size),
+                        alignment = alignment.leading,
+                        fillX = false,
+                        fillY = false,
+                    }
+                );
+            }
+        }
+
+        void layoutMultiColumnView() {
+            var bounds = this.bounds;
+            var contentSize = this.contentSize;
+            const uint ndesigncardsPerRow = 3;
+
+            // shelving vars
+            var vp = 0.0f;  // vertical padding
+            var hp = 17.0f; // horizontal padding
+            var w = Math.Floor ((bounds.width + hp) / ndesigncardsPerRow) - hp ;
+            var p = new placement() {
+                fillY = true,
+                fillX = false,
+                alignment = alignment.top_leading,
+            };
+
+            // setup content size
+            contentSize.height = 0.0f;
+
+            // ensure bounds are always > 0
+            void setWidthOrNatural(IPortableView view) {
+                p.width = (int)Math.Max (w, 0);
+                p.height = view.getNaturalSize (p.width).height;
+            }
+
+            if (maybePlacement != null) {
+                var size = maybePlacement.sizeToFit();
+                size.height += 20;
+                size.width += 20;
+
+                maybePlacement.setFrameFromParentLayout(
+                    new placement() {
+                        frame = new rectangle(new Point(vp, vp), size),
+                        alignment = alignment.top_leading,
+                        fillX = false,
+                        fillY = false,
+                    }
+                );
+
+                maybePlacement.setFrameFromParentLayout(
+                    new placement() {
+                        frame = new rectangle(new Point(vp, vp), size),
+                        max_left_margin = (int)vp,
+                        max_top_margin = (int)vp,
+                        max_width = (int)w,
+                        scale = new Vector3(1.0f, 1.0f, 1.0f),
+                        padding_left = (int)vp,
+                        padding_right = (int)vp,
+                        padding_top = (int)vp,
+                        padding_bottom = (int)vp,
+                        margin_left = (int)vp,
+                        margin_right = (int)vp,
+                        margin_top = (int)vp,
+                        margin_bottom = (int)vp,
+                        offset = new Point(vp, vp),
+                        rule = size_rule.FILL_X_KEEP_HEIGHT,
+                        display = displays.block,
+                        alignment = alignment.top_leading,
+                    }
+                );
+            }
+
+            designMethodCard_.setFrameFromParentLayout(
+                new placement (p).applyModifier (
+                    // set width and height immediately
+                    setWidthOrNatural
+                )
+            );
+
+            messageView_.setFrameFromParentLayout(
+                new placement (p).applyModifier (
+                    // update line count
+                    lineCountUpdateModifier,
+                    // set width and height immediately
+                    setWidthOrNatural
+                )
+            );
+            contentSize.height = Math.Max (contentSize.height,
+                messageView_.getFrame ().getMaxY ());
+
+            if (!inlineLoadListDirty) {
+                maybeAnnotationsView_.setFrameFromParentLayout(
+                    new placement (p).applyModifier (
+                        // update line count
+                        lineCountUpdateModifier,
+                        setWidthOrNatural
+                    )
+                );
+                contentSize.height += vp;
+            }
+
+            void floatTool (IPortableView view) {
+                view.setFrameFromParentLayout (
+                    new placement (p).applyModifier (
+                        // update line count
+                        lineCountUpdateModifier,
+                        // set width and height immediately
+                        setWidthOrNatural,
+                        // adjust width and height for paddings
+                        (v) => view.padding_outset (ref v)
+                    )
+                );
+                contentSize.height = Math.Max (contentSize.height,
+                    view.getFrame ().getMaxY () + vp);
+
+            }
+
+            floatTool (materialCard_);
+            floatTool (maybeNotesView_);
+
+            
+
+            floatTool (crossSectionEditCard_);
+            floatTool (designBeamView_);
+            floatTool (supportListView_);
+            floatTool (beamCard_);
+
+            if (usingInlineLoadList) {
+                floatTool (loadListView_);
+            }
+
+            floatTool (shearCard_);
+            floatTool (shearResultsCard_);
+            floatTool (deflectionCard_);
+            floatTool (tensionCard_);
+            floatTool (tensionResultsCard_);
+            floatTool (compressionCard_);
+            floatTool (compressionResultsCard_);
+            floatTool (flexureCard_);
+            floatTool (flexureResultsCard_);
+            floatTool (combinationsView_);
+            floatTool (geometryCardView_);
+            floatTool (bendingStressPlot);
+
+            floatTool (shearStressPlot);
+            floatTool(shearDiagramView_);
+            floatTool(tensileForceDiagramView_);
+            floatTool(compressiveForceDiagramView_);
+            floatTool(momentDiagramView_);
+            floatTool(slopeDiagramView_);
+            floatTool(deflectionDiagramView_);
+            floatTool(axialDisplacementDiagramView_);
+            floatTool(shearStressDiagramView_);
+            floatTool(topBendingStressDiagramView_);
+            floatTool(bottomBendingStressDiagramView_);
+            floatTool(disclaimerView_);
+        }
+
+        public override void onUpdateViewModel() {
+            if (this.lastProjectPerformed && !controller_.projectPerformed) {
+                this.isReadOnly = false;
+                inlineLoadListDirty = true;
+                this.updateInlineLoadList();
+                Debug.WriteLine($"projectPerformed {controller_.projectPerformed}");
+            }
+
+            lastProjectPerformed = controller_.projectPerformed;
+            base.onUpdateViewModel();
+        }
+
+        public void maybeUpdateMessageView() {
+            if (controller_.model.wantsMessages &&
+                controller_.model.localized_messages.Count > 0
+            ) {
+                this.messageView_.receiveMessages (
+                    controller_.model.localized_messages
+                );
+                onUpdateViewModel ();
+            } else if (this.hadMessages) {
+                this.messageView_.receiveMessages (
+                    new List<string> ()
+                );
+                onUpdateViewModel ();
+            }
+
+            this.hadMessages = controller_.model.localized_messages.Count > 0;
+        }
+
+        public void updateInlineLoadList() {
+            if (this.inlineLoadListDirty) {
+                if (this.usingInlineLoadList) {
+                    // if using inline load lists, then listen to [x] button on each
+                    // load list item, and do the update.
+                    onUpdateViewModel ();
+                }
+
+                if (this.inlineLoadListDirty) {
+                    this.inlineLoadListDirty = false;
+                }
+            }
+        }
+
+        public void receiveCardProps((IPortableView View, BeamAnalysisModel Model) a) {
+            if (ReferenceEquals(a.View, this.beamCard_)) {
+                this.onDesignMethodChange ();
+            } else if (ReferenceEquals(a.View, this.loadListView_)) {
+                this.updateInlineLoadList();
+            }
+        }
+
+        public void receiveProps(diagrams_update update) {
+            this.shearDiagramView_.receiveProps(update.shear.toListView());
+            this.tensileForceDiagramView_.receiveProps(update.axial_tension.toListView());
+            this.compressiveForceDiagramView_.receiveProps(update.axial_comp.toListView());
+            this.momentDiagramView_.receiveProps(update.moment.toListView());
+            this.slopeDiagramView_.receiveProps(update.slope.toListView());
+            this.deflectionDiagramView_.receiveProps(update.deflection.toListView());
+            this.axialDisplacementDiagramView_.receiveProps(update.deformation.toListView());
+            this.shearStressDiagramView_.receiveProps(update.shear_stresses.toListView());
+            this.topBendingStressDiagramView_.receiveProps(
+                update.stress("StrongAxis",
+                    "0",
+                    (captionOverride: null, pointKey: null),
+                    (captionOverride: null, pointKey: null),
+                    (captionOverride: "Bending Stress (psi)", pointKey: "bending"),
+                    (captionOverride: null, pointKey: null)).toListView()
+            );
+            this.bottomBendingStressDiagramView_.receiveProps (
+               update.stress ("StrongAxis",
+                   "0",
+                   (captionOverride: null, pointKey : null),
+                   (captionOverride: null, pointKey : null),
+                   (captionOverride: null, pointKey : null),
+                   (captionOverride: "Bending Stress (psi)", pointKey : "bending")).toListView ()
+           );
+        }
+
+        public void receiveProps(horizontal_pointer_results? update) {
+            var overlay = update.makeOverlayDiagramPointCollection();
+            var overlayList = overlay.toListView();
+
+            var ln = DiagramView.plot_line.invent ("pointer_x", DiagramView.plot_line.line_style.Solid, false);
+
+            shearDiagramView_.overlay = overlay;
+            tensileForceDiagramView_.overlay = overlay;
+            compressiveForceDiagramView_.overlay = overlay;
+            momentDiagramView_.overlay = overlay;
+            slopeDiagramView_.overlay = overlay;
+            deflectionDiagramView_.overlay = overlay;
+            axialDisplacementDiagramView_.overlay = overlay;
+            shearStressDiagramView_.overlay = overlay;
+            topBendingStressDiagramView_.overlay = overlay;
+            bottomBendingStressDiagramView_.overlay = overlay;
+
+            var ln1 = overlayList.lines.Single((l) => l.lineId == ln.key);
+
+            this.shearDiagramView_.overlayLn             = ln1;
+            this.tensileForceDiagramView_.overlayLn      = ln1;
+            this.compressiveForceDiagramView_.overlayLn  = ln1;
+            this.momentDiagramView_.overlayLn            = ln1;
+            this.slopeDiagramView_.overlayLn             = ln1;
+            this.deflectionDiagramView_.overlayLn        = ln1;
+            this.axialDisplacementDiagramView_.overlayLn = ln1;
+            this.shearStressDiagramView_.overlayLn       = ln1;
+            this.topBendingStressDiagramView_.overlayLn  = ln1;
+
+            var overlayMaybe = overlay
+                .limits_crossed[overlay.limits_crossed.GetValueOrDefault()];
+            var atLimit = overlayMaybe.Maybe();
+            this.notifyAtLimit(atLimit);
+
+            this.onUpdateViewModel();
+            this.controller_.beamDiagramController.notifyCrossSectionAnalysisHasChanged();
+        }
+
+        public void receiveFullResults(beam_analysis_multi_case_results update) {
+            this.combinationsView_.receiveProps(update);
+        }
+        
+        public void receiveProps(
+            max_internal_stress_vertical_plots? v,
+            limit_plot_vectors? limitPlots,
+            ixsavo.limitchecks.stress_ratios? stress
+        )
+        {
+            this.shearStressPlot.receiveProps(
+                new ShearStressPlotView.Props(v, limitPlots, stress)
+            );
+            this.bendingStressPlot.receiveProps(v);
+            this.onUpdateViewModel();
+        }
+
+
+        public void highlightDiagram(string name) {
+            var overlay = this.controller_.beamDiagramController.plot.beam_forces_overlay;
+            var overlayList = overlay.toListView();
+
+            var ln = DiagramView.plot_line.invent ("pointer_x", DiagramView.plot_line.line_style.Solid, false);
+
+            shearDiagramView_.overlay = overlay;
+            tensileForceDiagramView_.overlay = overlay;
+            compressiveForceDiagramView_.overlay = overlay;
+            momentDiagramView_.overlay = overlay;
+            slopeDiagramView_.overlay = overlay;
+            deflectionDiagramView_.overlay = overlay;
+            axialDisplacementDiagramView_.overlay = overlay;
+            shearStressDiagramView_.overlay = overlay;
+            topBendingStressDiagramView_.overlay = overlay;
+            bottomBendingStressDiagramView_.overlay = overlay;
+
+            var ln1 = overlayList.lines.Single((l) => l.lineId == ln.key);
+
+            this.shearDiagramView_.overlayLn             = ls (name, "shear", ln1);
+            this.tensileForceDiagramView_.overlayLn      = ls (name, "axial_tension", ln1);
+            this.compressiveForceDiagramView_.overlayLn  = ls (name, "axial_comp", ln1);
+            this.momentDiagramView_.overlayLn            = ls (name, "moment", ln1);
+            this.slopeDiagramView_.overlayLn             = ls (name, "slope", ln1);
+            this.deflectionDiagramView_.overlayLn        = ls (name, "deflection", ln1);
+            this.axialDisplacementDiagramView_.overlayLn = ls (name, "deformation", ln1);
+            this.shearStressDiagramView_.overlayLn       = ls (name, "shear_stresses_for_diagram_key", ln1);
+            this.topBendingStressDiagramView_.overlayLn  = ls (name, "StrongAxis0bending", ln1);
+
+            this.onUpdateViewModel ();
+        }
+    }
+}

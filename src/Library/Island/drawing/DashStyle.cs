@@ -1,0 +1,5 @@
+namespace jalrofen.drawing {
+	enum DashStyle
+	{None, Dash
+	}
+}

@@ -1,0 +1,6 @@
+namespace jalrofen.app {
+enum DeviceType
+{
+	unknown, phone, tablet, desktop
+}
+}

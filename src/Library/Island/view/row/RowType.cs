@@ -1,0 +1,6 @@
+namespace jalrofen.apps.view {
+enum RowType
+{
+	Header, Footer, Cell
+}
+}

@@ -1,0 +1,110 @@
+using System;
+using jalrofen.core;
+using jalrofen.core.config;
+using jalrofen.drawing;
+using jalrofen.drawing.glscratch;
+using jalrofen.view;
+using ixsavo.view.beam;
+using ixsavo.view.design.numpad;
+
+namespace ixsavo.view.controllers
+{
+    class InputFocusController
+    {
+        private HookableNumpadView _numpad;
+
+        public HookableNumpadView numpad
+        {
+            set
+            {
+                this._numpad = value;
+            }
+        }
+
+        public System.Action<FocusableView> requestViewsToClearInteraction = a => { };
+
+        public System.Action<rectangle> scrollFrameIntoView = a => { };
+
+        public System.Action updateNumpadLayout = () => { };
+
+        private System.Action _currentPersistCallback;
+
+        private System.Func<jalrofen.config.LightweightUserUnitsFacade> _onGetUnits;
+        public System.Func<jalrofen.config.LightweightUserUnitsFacade> onGetUnits
+        {
+            set
+            {
+                this._onGetUnits = value;
+            }
+        }
+
+        private System.Func<jalrofen.app.number_display_formatting> _onGetNotation;
+        public System.Func<jalrofen.app.number_display_formatting> onGetNotation
+        {
+            set
+            {
+                this._onGetNotation = value;
+            }
+        }
+
+        private bool _isNumpadMode = false;
+
+        public bool isNumpadMode
+        {
+            get
+            {
+                return this._isNumpadMode;
+            }
+            private set
+            {
+                this._isNumpadMode = value;
+            }
+        }
+
+        private void _unhook()
+        {
+        }
+
+        /// <summary>
+        /// Configures touch input interactions meant for a NumpadView.
+        /// </summary>
+        public void triggerStartOrTransferNumpadMode(
+            APortableView viewWithinScrollview,
+            rectangle? rectWithinView,
+            BindableLabelController controller,
+            FocusableView excludedView,
+            System.Action onPersist)
+        {
+        }
+
+        /// <summary>
+        /// Syncs the current value from the entered gesture
+        /// with the current numpad representation.
+        /// </summary>
+        public void syncNumpadWithTouchUpdate()
+        {
+        }
+
+        /// <summary>
+        /// Clears the view as portable view focus, if set, within
+        /// the context of the focus indicator element focus design.
+        /// </summary>
+        public void clearPortableFocus(FocusableView sender = null)
+        {
+        }
+
+        /// <summary>
+        /// May be called externally to start scrolling to a specific item.
+        /// </summary>
+        public void scrollToView(IPortableView viewWithinScrollview, rectangle? rectWithinView)
+        {
+        }
+
+        /// <summary>
+        /// Wires up value selection from within a ScrollView to the currently focused control.
+        /// </summary>
+        private void wireUpSelectionToNumpadCallback(BindableLabelController controller, jalrofen.config.LightweightUserUnitsFacade units)
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using ixsavo.view.design.plot;
+using static jalrofen.app.time_point;
+
+
+namespace ixsavo.view.design.diagrams;
+
+internal class DeflectionDiagramView : DiagramView
+{
+    public override void create()
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using ixsavo.view.design.plot;
+using static jalrofen.app.time_point;
+
+namespace ixsavo.view.design.diagrams;
+
+internal class SlopeDiagramView : DiagramView
+{
+    public override void create()
+    {
+    }
+}

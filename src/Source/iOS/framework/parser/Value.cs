@@ -1,0 +1,7 @@
+namespace beamer.model.parser
+{
+    internal class Token
+    {
+        public string EquivalentValue;
+    }
+}

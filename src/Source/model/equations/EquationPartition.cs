@@ -1,0 +1,31 @@
+using System.Runtime.CompilerServices;
+using ixtaro.numerics;
+
+namespace ixsavo.model.equations;
+
+internal class EquationPartition {
+    private NumericValue leftBound;
+    private NumericValue rightBound;
+    private bool lastFlag;
+    private coefficient_equations aggregateCoefficients;
+
+    public NumericValue left {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set { leftBound = value; }
+    }
+    
+    public NumericValue right {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set { rightBound = value; }
+    }
+    
+    public bool isLast {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set { lastFlag = value; }
+    }
+    
+    public coefficient_equations aggregate {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set { aggregateCoefficients = value; }
+    }
+}

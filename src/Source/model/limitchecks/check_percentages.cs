@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+
+namespace ixsavo.model.limitchecks;
+
+public struct check_percentages {
+    private double? @override;
+    
+    public double? overall {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set { @override = value; }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Runtime.CompilerServices;
+
+namespace ixsavo.model.strength;
+
+internal record shear_strength {
+    private readonly strength_result shearResult;
+    private readonly strength_result websWithoutTensionFieldActionResult;
+    private readonly strength_result interiorWebPanelsWithFieldActionResult;
+
+    public strength_result shear {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        init { shearResult = value; }
+    }
+
+    public strength_result websWithoutTensionFieldAction {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        init { websWithoutTensionFieldActionResult = value; }
+    }
+
+    public strength_result interiorWebPanelsWithFieldAction {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        init { interiorWebPanelsWithFieldActionResult = value; }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+
+namespace ixsavo.model.strength;
+
+internal record tension_strength {
+    private readonly strength_result yieldingResult;
+    private readonly strength_result ruptureResult;
+
+    public strength_result yielding {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        init { yieldingResult = value; }
+    }
+
+    public strength_result rupture {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        init { ruptureResult = value; }
+    }
+}

@@ -1,0 +1,5 @@
+namespace ixtaro.ixtaro.ios {
+	static class IxtaroIosConstants {
+		const string DEFLECTION_PACKAGE_UTI = "com.ixtaro.deflection.file-archive";
+	}
+}

@@ -1,0 +1,12 @@
+namespace jalrofen.app
+{
+    internal abstract class Interaction
+    {
+    }
+
+    internal enum DevelopmentStage
+    {
+        Release,
+        Debug,
+    }
+}

@@ -1,0 +1,8 @@
+using System.Runtime.CompilerServices;
+
+namespace beamer.crosssection
+{
+    static class InternalStressProfileMultipliers
+    {
+    }
+}

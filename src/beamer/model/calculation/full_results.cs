@@ -1,0 +1,83 @@
+using System;
+using ixsavo.model.solver;
+using ixsavo.model.equations;
+using jalrofen.vectors;
+using ixsavo.model.plots;
+using ixsavo.model.calculation;
+using frame.model.integration;
+
+namespace ixsavo.model.calculation
+{
+    /// <summary>
+    /// The output solution and various ancillary data.
+    /// This structure contains everything that is, or might be needed to display the progress and results of the solution.
+    /// </summary>
+    /// <remarks>
+    /// Both simple beam results and rigid frame nodal & beam results end up here. For maximal reuse adapter structures are created for these analyses, and are included
+    /// as optional items in this structure. So, a simple beam analysis has a null frameBeam value, and frame nodes have null values for bendingCurve, resultsSummary, spans, equations, flattenedEquations,
+    /// and plots, whereas the inverse occurs for the frame beam solution. 
+    /// </remarks>
+    internal struct full_results
+    {
+        // reasons are recorded in the flags
+        public ixsavo.model.solver.solver_output_flags outputFlags { set => _outputFlags = value; }
+        public ixsavo.model.solver.solver_output_flags _outputFlags;
+
+        /// <summary>
+        /// When applicable (a valid solution occurred), this is the ready to display curve generated from the beam solution
+        /// </summary>
+        public Vector bendingCurve { set => _bendingCurve = value; }
+        public Vector _bendingCurve;
+
+        /// <summary>
+        /// When valid, it indicates that the analysis results are suitable to display.
+        /// </summary>
+        public results_summary? resultsSummary { set => _resultsSummary = value; }
+        public results_summary? _resultsSummary;
+
+        public bool displayResults { set => _displayResults = value; }
+        public bool _displayResults;
+
+        /// <summary>
+        /// Span divisions are recorded here for displaying the bending curve according
+        /// to load effects on span divisions.
+        /// </summary>
+        public span_description[] spans { set => _spans = value; }
+        public span_description[] _spans;
+
+        /// <summary>
+        /// When a valid solution occurs this obtains. One or more equations with some combination of textual and LaTeX formula substitutable output
+        /// </summary>
+        /// <see cref="full_results.flattenedEquations"/>
+        public (equation_source subProblem, EquationPartition[] equations)[] equations { set => _equations = value; }
+        public (equation_source subProblem, EquationPartition[] equations)[] _equations;
+
+        /// <summary>
+        /// A flattenized version of equations 
+        /// <see cref="full_results.equations"/>
+        /// </summary>
+        public EquationPartition[] flattenedEquations { set => _flattenedEquations = value; }
+        public EquationPartition[] _flattenedEquations;
+
+        public shear_moment_deflection_plots plots { set => _plots = value; }
+        public shear_moment_deflection_plots _plots;
+
+        public frame_beam_solver_integration? frameBeam { set => _frameBeam = value; }
+        public frame_beam_solver_integration? _frameBeam;
+
+        public tension_params tension { set => _tension = value; }
+        public tension_params _tension;
+
+        public compression_params compression { set => _compression = value; }
+        public compression_params _compression;
+
+        public flexure_params flexure { set => _flexure = value; }
+        public flexure_params _flexure;
+
+        public shear_params shear { set => _shear = value; }
+        public shear_params _shear;
+
+        public section_properties profile { set => _profile = value; }
+        public section_properties _profile;
+    }
+}

@@ -1,0 +1,9 @@
+using skeuomorph.utl;
+
+namespace beamer.model.crosssection.binding
+{
+    interface ICrossSectionBindings
+    {
+        Binding[] getBindings();
+    }
+}

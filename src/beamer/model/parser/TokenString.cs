@@ -1,0 +1,7 @@
+using hydrogen;
+using hydrogen.platform;
+namespace beamer.model.parser {
+struct TokenString {
+	public Token[] tokens;
+}
+}

@@ -1,0 +1,6 @@
+using ixtaro.numerics;
+using system.unit;
+
+namespace beamer.model.db
+{
+}

@@ -1,0 +1,9 @@
+namespace ixsavo.service.calculation;
+
+internal static class HorizontalRuler
+{
+}
+
+static class MinimalResults
+{
+}

@@ -1,0 +1,5 @@
+namespace ixsavo.service.calculation;
+
+internal class ViewCalculationBackend
+{
+}

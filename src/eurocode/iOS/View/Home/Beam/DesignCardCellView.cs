@@ -1,0 +1,206 @@
+using System;
+using Newtonsoft.Json;
+using jalrofen.drawing;
+using jalrofen.view;
+using jalrofen.app;
+using ixtaro.app;
+using bim.core.framework.view;
+using jalrofen.holypoly;
+using jalrofen.core.config;
+using CoreGraphics;
+
+using jalrofen.config;
+using jalrofen.drawing;
+using jalrofen.log;
+
+
+using Common.Logging.Simple;
+using bim.callouts.frame;
+using bim.cli.view;
+using bim.view;
+using Callouts;
+using jalrofen.core.config;
+using jalrofen.drawing;
+using jalrofen.log;
+using Ketchup.estimates_export;
+using SelectionHandling;
+using ixsavo.app;
+using ixsavo.config;
+using ixsavo.model.design;
+using ixsavo.view.beam;
+using frame.model.file;
+
+namespace ixsavo.view.home
+{
+  internal class DesignCardCellView : PortableCellView
+  {
+    //=========================
+    // internal state
+    //=========================
+    
+    user_context currentUserContext;
+
+    RoundButtonUIViewEx ellipsisButton;
+    string renderType;
+    string title;
+    string description;
+    string updatedOn;
+
+    readonly BeamView beamView = new BeamView();
+    FrameViewModel frameModel;
+
+    //=========================
+    // properties
+    //=========================
+    public user_context userContext{ set{currentUserContext = value;} }
+    
+    public System.Action<INativeView, ValueTuple<string, string>> onOptionsClicked{ set; private get; }
+
+    jalrofen.core.config.theme theme => currentUserContext.getOrSet("app", ()=> new theme(), true);
+    public static double minHeight => 168;
+    
+    //=========================
+    // construction
+    //=========================
+    public DesignCardCellView()
+    {
+        add(ellipsisButton = new RoundButtonUIViewEx(){ 
+          text = "\uf141",
+          icon = theme.icon_medium,
+          onUIViewClicked = onEllipsisClicked
+        });
+        cellForegroundColor = new color(41,41,41);
+    }
+
+    public override void create()
+    {
+      base.create();
+      
+      beamView.userContext = currentUserContext;
+      beamView.create();
+      beamView.appearance_mode = appearance_mode.preview;
+      beamView.interaction_mode = interation_mode.none;
+    }
+
+    public override void style()
+    {
+      base.style();
+      ellipsisButton.shadow = theme.material;
+      ellipsisButton.color = theme.accent_color;
+      ellipsisButton.customTextColor = theme.accent_text_color;
+    }
+
+    public override void wireEvents()
+    {
+      base.wireEvents();
+      ellipsisButton.wireEvents();
+    }
+
+    public override void unwireEvents()
+    {
+      base.unwireEvents();
+      ellipsisButton.unwireEvents();
+    }
+
+    public override void LayoutSubviews()
+    {
+      base.LayoutSubviews();
+      ellipsisButton.frame = new RectangleF(
+        bounds.width - theme.padding - ellipsisButton.desiredSize.width,
+        theme.padding, ellipsisButton.desiredSize.width, ellipsisButton.desiredSize.height
+      );
+    }
+
+    public void setDesignModel(ValueTuple<string,string> rowData){
+      title = rowData.Item1;
+      description = rowData.Item2;
+      refreshView();
+    }
+
+    public override void paint(jalrofen.drawing.IGraphics g)
+    {
+      base.paint(g);
+
+      var left = bounds.left;
+      var top = bounds.top;
+
+
+      var tPos = top + 2;
+
+      g.Color = theme.front_color;
+      g.Font = ixtaro.iOS.JetBrainsCoFactory.ScaledFontRef("Medium", 12);
+      g.DrawString(title, left + 24, tPos); tPos+=16;
+
+      g.Color = theme.secondary_text_color;
+      g.Font = ixtaro.iOS.JetBrainsCoFactory.ScaledFontRef("Medium");
+      g.DrawString(description, left + 24, tPos, bounds.width-24-36);
+
+      if (frameModel != null)
+        g.stroke(new RectangleF(TopLeft + new PointF(8, 8), bounds.size - new SizeF(16, 16)), color.white);
+    }
+    
+    void renderBeamPreview(jalrofen.drawing.IGraphics g)
+    {
+      var w = bounds.width;
+
+      var safeMargin = 128;
+      var x = safeMargin;
+      var y = safeMargin;
+      var bounds_size = new SizeF(Width, 172) - new SizeF(16, 16);
+
+      var autoScaled = g.AutoScale;
+      g.AutoScale = false;
+      var actual_size = w - safeMargin * 2;
+      var padding = new PointF(0,0);
+      if (bounds_size.h> bounds_size.w){
+        actual_size = bounds_size.w - safeMargin * 2;
+        padding.y = bounds_size.h - actual_size;
+      }
+
+      var new_padding = padding / 2;      
+      actual_size += safeMargin*2;
+      
+      var c = g.Pos;
+      g.Pos = c + new PointF(8,8);
+      renderBeamPreview(beamView, g, x - safeMargin + new_padding.x, y - safeMargin + new_padding.y, 1.0 * (actual_size / 512.0));
+      g.stroke(new RectangleF(TopLeft + c + new PointF(8, 8), bounds.size - new SizeF(16, 16)), color.white);
+      g.Pos = c;
+      g.AutoScale = autoScaled;
+    }
+
+    void renderFramePreview(jalrofen.drawing.IGraphics g)
+    {
+      var w = bounds.width;
+
+      var safeMargin = 16;
+      var x = safeMargin;
+      var y = safeMargin;
+      var bounds_size = new SizeF(Width, 172) - new SizeF(16, 16);
+
+      var autoScaled = g.AutoScale;
+      g.AutoScale = false;
+      var actual_size = w - safeMargin * 2;
+      var padding = new PointF(0,0);
+      if (bounds_size.h> bounds_size.w){
+        actual_size = bounds_size.w - safeMargin * 2;
+        padding.y = bounds_size.h - actual_size;
+      }
+
+      var new_padding = padding / 2;      
+      actual_size += safeMargin*2;
+      
+      var c = g.Pos;
+      renderBeamPreview(beamView, g, x - safeMargin + new_padding.x, y - safeMargin + new_padding.y, 1.0 * (actual_size / 512.0));
+      g.stroke(new RectangleF(TopLeft + c + new PointF(8, 8), bounds.size - new SizeF(16, 16)), color.white);
+      g.Pos = c;
+      g.AutoScale = autoScaled;
+
+    }
+
+    void onEllipsisClicked(IPortableView a)
+    {
+      onOptionsClicked?.Invoke(a as INativeView, (title, description));
+    }
+
+  }
+}

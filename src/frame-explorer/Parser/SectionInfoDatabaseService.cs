@@ -1,0 +1,28 @@
+using beamer.model.db;
+using beamer.model.parser;
+using System.Collections.Generic;
+using foundation.data;
+using foundation.interfaces;
+using beamer.model.shape;
+using beamer.app;
+using jalrofen.app;
+
+namespace beamer.db
+{
+    /// <summary>
+    /// Provides access to a database of SectionInfo entries.
+    /// </summary>
+    class SectionInfoDatabaseService
+    {
+        public void loadIntoDBAndCache(List<ShapeInfo> sectionInfos)
+        {
+            sectionInfos.ForEach(a =>
+            {
+                foreach (var property in a.DirectPropertyValuePairs)
+                {
+                    ResourceContainer.shared.add(description: new PropertyValuePairInfo(column: property.key, to: "Y", value: property.value, node: (a.name, false)));
+                }
+            });
+        }
+    }
+}

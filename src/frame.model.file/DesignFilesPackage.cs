@@ -1,0 +1,21 @@
+using ixsavo.model;
+using ixsavo.model.design;
+
+namespace frame.model.file;
+
+record DesignFilesPackage
+{
+    public record frame_beam
+    {
+        public BeamAnalysisFile? beam_design { get; init; }
+        public PersistedCrossSectionModel? cross_section { get; init; }
+    }
+    public const string currentVersion = "1.2";
+    public string? version { get; init; }
+    public string? productVersion { get; init; }
+    public BeamAnalysisFile? beam_design { get; init; }
+    public PersistedCrossSectionModel? cross_section { get; init; }
+    public FrameDesignFile? frame_design { get; init; }
+    public frame_beam[]? frame_beams { get; init; }
+    public frame_beam? beam_template { get; init; }
+}

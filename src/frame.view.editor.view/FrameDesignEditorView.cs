@@ -1,0 +1,58 @@
+using ixtaro.numerics;
+using Foundation;
+using ObjCRuntime;
+using UIKit;
+using ixsavo.view.beam.controller;
+using beamer.model.shape;
+using ixsavo.model.design;
+using Newtonsoft.Json;
+using jalrofen.app;
+using frame.model.file;
+using static frame.view.client.FrameDesignFileUpdateClient;
+using static frame.model.file.FrameDesignFile;
+using static frame.model.file.vector_with_units;
+using static ixsavo.model.design.BeamAnalysisFile;
+using static ixsavo.model.design.BeamSupportedPropertyHelper;
+using static ixsavo.model.design.BeamResultFile;
+using static frame.model.api.multi_variable_solver;
+using static frame.model.api.frame_direction;
+using static ixsavo.model.design.BeamDesignFileBoundaryConditions;
+using static ixsavo.model.design.PersistedCrossSectionModel;
+using static beamer.model.material.material_db;
+using frame.model.api;
+using static ixsavo.model.design.CrossSectionEditHelper;
+using frame.view.client;
+
+namespace frame.view.editor.view;
+
+record dom
+{
+    public FrameViewModel? model { get; init; }
+    public (string, BeamInteractionController)[]? beamControllers { get; init; }
+    public editor_frame_results? results { get; init; }
+    public frame_solver_output_flags message { get; init; }
+}
+record DraggingState
+{
+    public string? draggingNode { get; init; }
+    public string? draggingHinge { get; init; }
+    public string? draggingParentConnection { get; init; }
+    public string? hover { get; init; }
+    public bool needsSplit { private get; set; } = false;
+    public bool moved { private get; set; } = false;
+}
+record DrawingState
+{
+    public (string a, vector_with_units loc)? drawingStart { get; init; }
+    public (string a, vector_with_units loc)? drawingEnd { get; init; }
+}
+record SelectionState
+{
+    public string? preSelected { get; init; }
+    public string? selectedNode { get; init; }
+    public string? selectedConnection { get; init; }
+    public string? selectedHingeNode { get; init; }
+    public string? preSelectedHingeNode { get; init; }
+    public string? preSelectedHingeConnection { get; init; }
+    public bool isLoadSelected { get; init; } = false;
+}

@@ -1,0 +1,214 @@
+using System;
+using System.Linq;
+using System.Web;
+using UIKit;
+using Foundation;
+using CoreGraphics;
+
+using jalrofen.app;
+using jalrofen.core;
+using jalrofen.core.config;
+using jalrofen.drawing;
+using jalrofen.output;
+using jalrofen.text;
+using jalrofen.view;
+using jalrofen.view.ios;
+using jalrofen.view.components;
+using ixsavo.media;
+using ixsavo.model;
+using ixsavo.model.service;
+using ixsavo.view.components;
+using ixsavo.view.constant;
+using ixsavo.view.design.editor;
+using ixsavo.view.design.numpad;
+using ixsavo.view.form;
+using ixsavo.view.session.home;
+using ixsavo.view.session.profile;
+using ixsavo.view.authenticated;
+using ixsavo.view.unauthenticated;
+using ixsavo.view.design.controller;
+using frame.model.@file;
+using frame.view.editor.controller;
+
+namespace frame.view.editor.view
+{ 
+	internal class FrameDesignView : PortableGroupView
+	{
+		
+		#region Views
+
+		jalrofen.app.user_context _userContext;
+		FrameEditor _frameEditor;
+		
+		HookableNumpadView numpad;
+		FrameToolPanel maybeToolPanel;
+		
+		FrameDesignViewTopToolbar _topToolbar;
+
+		ErrorAlert errorAlert;
+
+		FrameDesignViewController _controller;
+		
+		#endregion
+
+
+		#region Views & Settings
+		
+		public jalrofen.app.user_context userContext { set{ _userContext = value; } }
+		public FrameEditor frameEditor { set{ _frameEditor = value; } }
+
+		public FrameDesignViewTopToolbar topToolbar { set{ _topToolbar = value; } }
+		public FrameDesignViewController controller { set{ _controller = value; } }
+
+		#endregion
+
+
+		#region Internal State
+		
+		bool enableToolPanel { get {
+			return Settings.enableToolPanel;
+		} }
+		
+		jalrofen.core.config.theme theme{
+			get{ return Settings.theme; }
+		}
+
+		bool isRightPanelExpanded = false;
+		bool isRightPanelLayoutAvailable = false;
+
+		bool rightPanelExpanded { set{ isRightPanelExpanded = value; } }
+		bool rightPanelLayoutAvailable { set{ isRightPanelLayoutAvailable = value; } }
+		
+		#endregion
+		
+		
+		public override void create ()
+		{
+			wireEvents ();
+		}
+		
+		
+		public override void style ()
+		{
+			view.style = new CSSStyle (){
+				backgroundColor = hex( "#353535FF" )
+			};
+		}
+		
+		public override void wireEvents ()
+		{
+			numpad.onLayoutRequested += handleNumpadLayoutRequest;
+		}
+		
+		public override void unwireEvents ()
+		{
+			numpad.onLayoutRequested -= handleNumpadLayoutRequest;
+		}
+
+		public override void LayoutSubviews ()
+		{
+			var wideScreenMode = Settings.viewPortIsWide && Settings.largeFormatDisplay;
+			if (wideScreenMode) {
+				rightPanelLayoutAvailable = true;
+				var layoutRightPanel = isRightPanelExpanded;
+				layoutDesktopView (this._frame, layoutRightPanel);
+			}
+			else {
+				rightPanelLayoutAvailable = false;
+				layoutMobileView (this._frame);
+			}
+		}
+
+		void layoutDesktopView (rectangle _frame, bool rightPanelExpanded)
+		{
+			var s = Settings.unit;
+
+			var mainViewWidth = _frame.width - s.largeUnit * 14;
+			var sideViewWidth = Math.Min (s.scaledSideViewWidth, _frame.width - mainViewWidth);
+			var mainViewFrame = new rectangle (s.zero, s.zero, mainViewWidth, _frame.height);
+
+			if(rightPanelExpanded)
+				mainViewFrame = new rectangle (s.largeUnit * 7, s.zero, mainViewWidth, _frame.height);
+			
+			var viewWithTopBar = view.children.Where( c=> c is FrameDesignViewTopToolbar ).FirstOrDefault();
+			var toolbarHeight = 0 * s.unit + viewWithTopBar?.height ?? 0;
+			var mainViewY = toolbarHeight;
+
+			// Table view
+			_frameEditor.frame = new rectangle (
+				x: mainViewFrame.x + ( rightPanelExpanded ? new nfloat[] { s.gridUnit, s.largeUnit }.Max() : s.bigUnit2 ),
+				y: (toolbarHeight + mainViewY),
+				width: mainViewFrame.width - 2 * s.scaledBorderSize,
+				height: mainViewFrame.height - toolbarHeight - s.scaledBorderSize);
+
+			var vh = numpad.visibilityHeight;
+			var np = (numpad._frame = new rectangle(
+				new point(
+					this.frame.width - (s.huge + s.largeUnit7),
+					((mainViewY + mainViewFrame.height - ( vh + ( vh != 0 ? s.scaledPadding : 0 )) - 8 ) / 2 ) +
+						( vh != 0 ? 8 : 0 )
+					),
+				0, 0,
+				lazyFit: 1.0, fitHeight: true ));
+
+			_topToolbar.frame = new rectangle (
+				new point (0, 0), _frame.width, toolbarHeight);
+
+			// If the distractor panel is not visible, then do nothing
+			var show = rightPanelExpanded;
+			var visibleY = s.scaledToolbarSize;
+			var hidingY = s.huge;
+			var maybeToolPanelY = (show ? visibleY : hidingY);
+			var maybeToolPanelWidth = sideViewWidth;
+			var maybeToolPanelX = mainViewFrame.x + mainViewFrame.width - (show ? sideViewWidth : 0);
+			
+			if(show) maybeToolPanel.layout (new rectangle (
+				maybeToolPanelX,
+				maybeToolPanelY,
+				maybeToolPanelWidth,
+				mainViewFrame.height - s.scaledToolbarSize
+				));
+		}
+
+		void layoutMobileView (rectangle _frame)
+		{
+			var s = Settings.unit;
+
+			var toolbarHeight = s.scaledToolbarSize;
+			var viewWithTopBar = view.children.Where( c=> c is FrameDesignViewTopToolbar ).FirstOrDefault();
+			var mainViewY = 0 * s.unit + viewWithTopBar?.height ?? 0;
+
+			var table =
+					this.frame.height -
+					numpad.visibilityHeight -
+					mainViewY;
+
+			_frameEditor.frame = new rectangle (
+				x: s.zero,
+				y: mainViewY,
+				width: _frame.width - 2 * s.zero,
+				height: table );
+		}
+
+		public override void onClearPortableFocus (FocusableView sender)
+		{
+			
+		}
+
+		void handleNumpadLayoutRequest()
+		{
+			var s = Settings.unit;
+			
+			var vh = numpad.visibilityHeight;
+			var pw = numpad._frame.width;
+			var ph = numpad._frame.height;
+			var np = ( numpad._frame = new rectangle(
+				new point(
+					this.frame.width - pw - s.scaledPadding,
+					this.frame.height - vh - s.scaledPadding
+				),
+				pw, ph, lazyFit: 1.0, fitHeight: true
+			));
+		}
+	}
+}

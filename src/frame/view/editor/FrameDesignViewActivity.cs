@@ -1,0 +1,75 @@
+using System;
+using System.Threading.Tasks;
+using CoreGraphics;
+
+using System.Web;
+using UIKit;
+using Foundation;
+
+using jalrofen.view;
+using jalrofen.view.form;
+using jalrofen.view.ios;
+using jalrofen.view.ios.web;
+using jalrofen.app;
+using jalrofen.model.ios;
+using jalrofen.code.constant;
+using jalrofen.model.local;
+using jalrofen.model.remote;
+using jalrofen.core;
+using jalrofen.text;
+using jalrofen.drawing;
+using jalrofen.output;
+
+using ixsavo.local.course;
+using ixsavo.media;
+using ixsavo.model.content;
+using ixsavo.model.service;
+using ixsavo.view.authenticated;
+using ixsavo.view.components;
+using ixsavo.view.unauthenticated;
+using ixsavo.view.constant;
+using ixsavo.view.design.editor;
+using frame.model.@file;
+using frame.view.editor.controller;
+using ixsavo.view.design.controller;
+
+namespace frame.view.editor.view
+{
+	internal class FrameDesignViewActivity :
+			PortableController<FrameDesignView>
+	{
+		public override void create ()
+		{
+			Task.Run(() => createAsync() == null);
+			
+			wireEvents ();
+		}
+
+		async Task<bool> createAsync()
+		{
+			await designViewController.loadStoredData();
+			base.create();
+			return true;
+		}
+
+		public override void initView ()
+		{
+			base.initView ();
+		}
+
+		public override void viewWillAppear ()
+		{
+			base.viewWillAppear ();
+		}
+		
+		public override void wireEvents ()
+		{
+			view.wireEvents();
+		}
+
+		public override void unwireEvents ()
+		{
+			view.unwireEvents();
+		}
+	}
+}

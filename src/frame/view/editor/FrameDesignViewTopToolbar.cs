@@ -1,0 +1,110 @@
+using System;
+using CoreGraphics;
+
+using jalrofen.app;
+using jalrofen.core;
+using jalrofen.core.config;
+using jalrofen.output;
+using jalrofen.view;
+using jalrofen.view.components;
+using jalrofen.view.ios;
+using jalrofen.drawing;
+using jalrofen.media.constant;
+
+using ixsavo.media;
+using ixsavo.view.components;
+using ixsavo.view.design.controller;
+using ixsavo.model;
+
+using frame.view.editor.controller;
+
+namespace frame.view.editor.view
+{
+	internal partial class FrameDesignViewTopToolbar : SimpleNavigationTopToolbar
+	{
+		jalrofen.app.user_context _userContext;
+		FrameDesignViewController _controller;
+
+		RoundButtonUIViewEx undoButton;
+		RoundButtonUIViewEx redoButton;
+		ExportToFileButton exportFileButton;
+
+		public RoundButtonUIViewEx saveButton;
+		
+		ExportLinkButton exportLinkButton;
+		ExportPdfButton exportPdfButton;
+		
+		RoundButtonUIViewEx menuButton;
+
+		Action _onSettingsClicked;
+
+		public jalrofen.app.user_context userContext { set{ _userContext = value; } }
+		public FrameDesignViewController controller { set{ _controller = value; } }
+
+		public Action onSettingsClicked { set{ _onSettingsClicked = value; } }
+		
+		public override void create ()
+		{
+			
+		}
+		
+		public override void style ()
+		{
+			view.style = new CSSStyle (){
+				backgroundColor = Settings.theme.defaultTextUnderViewBackground
+			};
+		}
+		
+		public override void wireEvents ()
+		{
+
+			menuButton.tapGestureRecognizer.AddTarget (new Action<IPortableView>( (a) => { _onSettingsClicked(); } ));
+			saveButton.tapGestureRecognizer.AddTarget (new Action<IPortableView>( (a) => { onSaveFileClicked(); } ));
+			exportFileButton.onExportToFile = (code) => { onExportFileClicked (); };
+			undoButton.tapGestureRecognizer.AddTarget (new Action<IPortableView>( (a) => { _controller.triggerUndo(); } ));
+			redoButton.tapGestureRecognizer.AddTarget (new Action<IPortableView>( (a) => { _controller.triggerRedo(); } ));
+			
+			exportPdfButton.onPdfClick = (clickedView, title, onFinish) => {
+				var output = (_controller as FrameDesignViewController).generatePdf(title, onFinish);
+			};
+			exportLinkButton.onShareLinkClick = (clickedView, shareTitle, serverCode) => {
+				var output = (_controller as FrameDesignViewController).getPublicLink (serverCode, title, shareTitle);
+			};
+		}
+
+		public override void unwireEvents ()
+		{
+			
+		}
+
+		public override void LayoutSubviews ()
+		{
+			var mActionSize = Settings.unit.enlargedEditorMenuButtonDimension;
+			var mActionPadding = Settings.unit.scaledPadding / 2; var mActionPaddingSmall = Settings.unit.scaledPadding;
+
+			var portableButtons = new IPortableView[] { undoButton, redoButton, exportFileButton, saveButton, menuButton };
+			var portableRect = frame.Inset ( Settings.unit.scaledBorderSize, Settings.unit.scaledBorderSize );
+			var layoutRects = new PortableViewLayoutHelper ().layoutHorizontalAlign (portableButtons, portableRect, Direction2.LeftToRight, Direction2.Down);
+			undoButton._frame = layoutRects [undoButton];
+			redoButton._frame = layoutRects [redoButton];
+			exportFileButton._frame = layoutRects [exportFileButton];
+			saveButton._frame = layoutRects [saveButton];
+			menuButton._frame = layoutRects [menuButton];							
+		}
+
+		public void onRevisionStateUpdated ()
+		{
+			undoButton.isHidden = (_controller as FrameDesignViewController).isUndoHidden();
+			redoButton.isHidden = (_controller as FrameDesignViewController).isRedoHidden();
+		}
+
+		async void onExportFileClicked ()
+		{
+			await _controller.updateCachedLocalState();
+			await _controller.updateCachedData();
+			await _controller.exportFileToStorage();
+			exportLinkButton.didFinish (true, null);
+			exportPdfButton.didFinish (true, null);
+		}
+	}
+}

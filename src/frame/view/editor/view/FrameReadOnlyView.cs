@@ -1,0 +1,49 @@
+using System.Collections.Concurrent;
+using CoreGraphics;
+using UIKit;
+using jalrofen.app;
+using jalrofen.core;
+using jalrofen.core.config;
+using jalrofen.core.ioc;
+using jalrofen.core.loadable;
+using jalrofen.drawing;
+using jalrofen.view;
+using jalrofen.view.provider;
+using jalrofen.view.stock;
+using jalrofen.view.widgets;
+using jalrofen.vectors;
+using frame.view.editor.controller;
+
+#nullable enable
+
+namespace frame.view.editor.view
+{
+    class FrameReadOnlyView : PortableGroupView
+    {
+        public FrameEditor frameEditor { set => _frameEditor = value; }
+        public user_context userContext { set => _userContext = value; }
+        public FrameDesignViewController controller { set => _controller = value; }
+
+        FrameEditor _frameEditor = null!;
+        user_context _userContext = null!;
+        FrameDesignViewController _controller = null!;
+
+        theme theme => _userContext.theme;
+
+        public override void create()
+        {
+            AddSubview(_frameEditor);
+            _frameEditor.controller = _controller;
+            _frameEditor.user = _userContext;
+        }
+
+        public override void style()
+        {
+        }
+
+        public override void LayoutSubviews()
+        {
+            _frameEditor.Frame = Bounds;
+        }
+    }
+}

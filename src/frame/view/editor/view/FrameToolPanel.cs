@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Concurrent;
+using CoreGraphics;
+using UIKit;
+using jalrofen.app;
+using jalrofen.config;
+using jalrofen.core;
+using jalrofen.core.config;
+using jalrofen.core.invalidatable;
+using jalrofen.core.ioc;
+using jalrofen.core.loadable;
+using jalrofen.core.stock;
+using jalrofen.drawing;
+using jalrofen.view;
+using jalrofen.view.provider;
+using jalrofen.view.widgets;
+using jalrofen.vectors;
+using jalrofen.view.stock;
+using ixsavo.view.design.editor;
+using ixsavo.view.settings;
+using ixsavo.model.design;
+using frame.view.editor.controller;
+using frame.model.file;
+
+#nullable enable
+
+namespace frame.view.editor.view {
+
+    class FrameToolPanel : PortableGroupView {
+        public TemplateBeamView palettePanel = null!;
+
+        public EmbeddedBeamDesignView beamDesignViewPanel = null!;
+
+        SettingsView settingsView = null!;
+
+        user_context _userContext = null!;
+        FrameDesignViewController _frameDesignViewController = null!;
+
+        theme theme => _userContext.theme;
+
+        public user_context userContext {
+            set {
+                _userContext = value;
+            }
+        }
+
+        public FrameDesignViewController? frameDesignViewController {
+            set => _frameDesignViewController = value!;
+        }
+
+        // The currently displaying 'Panel View',
+        // any one of the palette (palettePanel), or beam design (beamDesignView).
+        IPortableView? selectedView;
+
+        ConcurrentDictionary<IPortableView, Object /* null */> invalidatedPanels = new ConcurrentDictionary<IPortableView, Object>();
+
+        public Action onCloseSettings
+        {
+            set => _onCloseSettings = value;
+        }
+
+        Action _onCloseSettings = null!;
+
+        public override void create() {
+
+            AddSubview(palettePanel);
+            AddSubview(beamDesignViewPanel);
+            AddSubview(settingsView);
+
+            IoCGlobal.resolver.resolve(out user_file_storage ufs);
+
+            IoCGlobal.resolver.resolve(out LightweightUserUnitsFacade userUnits);
+            settingsView.componentGraphProvider.setAll(userUnits: userUnits);
+
+            editor_settings palette_settings = (editor_settings)ufs.getView(ironer_settings.beam_palette_editor, editor_settings.TYPEKEY);
+            settingsView.componentGraphProvider.setAll(settings: new ixsavo.view.provider.BeamSettingsFromEditor(settings: palette_settings));
+            settingsView.componentGraphProvider.setAll(showDisturbance: ironer_settings.beam_palette_editor.showDisturbance(user_file_storage: ufs));
+
+            beamDesignViewPanel.panelTopToolbar = settingsView.topToolbar;
+
+            settingsView.doneButton.onClick += () => _onCloseSettings();
+        }
+        
+        public override void style() {
+
+            palettePanel.Hidden = palettePanel != selectedView;
+            beamDesignViewPanel.Hidden = beamDesignViewPanel != selectedView;
+            settingsView.Hidden = settingsView != selectedView;
+        }
+
+        public override void LayoutSubviews()
+        {
+            if (palettePanel  == null || beamDesignViewPanel == null || settingsView == null) {
+                return;
+            }
+            CGRect r = Bounds;
+
+            palettePanel.Frame = r;
+            beamDesignViewPanel.Frame = r;
+            settingsView.Frame = r;
+        }
+
+        void setHiddenFlags()
+        {
+            palettePanel.Hidden = palettePanel != selectedView;
+            beamDesignViewPanel.Hidden = beamDesignViewPanel != selectedView;
+            settingsView.Hidden = settingsView != selectedView;
+        }
+
+        public void displayPalettePanel(bool switchSelectedPanel = true)
+        {
+            if (switchSelectedPanel) {
+                selectedView = palettePanel;
+                setHiddenFlags();
+            } else {
+                invalidate(palettePanel);
+                SetNeedsLayout();
+            }
+        }
+        public void displayBeamDesignViewPanel(bool switchSelectedPanel = true)
+        {
+            if (switchSelectedPanel) {
+                selectedView = beamDesignViewPanel;
+                setHiddenFlags();
+            } else {
+                invalidate(beamDesignViewPanel);  // just fill this
+                SetNeedsLayout();
+            }
+        }
+        public void displaySettingsPanel()
+        {
+            selectedView = settingsView;
+            setHiddenFlags();
+        }
+
+        public void receiveProps(FrameViewModel frameModel)
+        {
+            beamDesignViewPanel.receiveProps(frameCollection: _frameDesignViewController.frameCollection!, frameModel: frameModel!);
+        }
+
+        public void receiveProps(string maybeBeamId)
+        {
+            beamDesignViewPanel.receiveProps(maybeBeamId);
+        }
+
+        public void onDrawMode()
+        {
+            if (selectedView == palettePanel) {
+                invalidate(beamDesignViewPanel);
+            }
+        }
+
+        public void onMoveMode()
+        {
+        }
+
+        public override void onClearPortableFocus(FocusableView sender)
+        {
+            var picked = sender;
+
+            switch (picked) {
+                case TemplateBeamView _:
+                    selectedView = palettePanel;
+                    setHiddenFlags();
+                    break;
+                case EmbeddedBeamDesignView _:
+                    selectedView = beamDesignViewPanel;
+                    setHiddenFlags();
+                    break;
+                case SettingsView _:
+                    selectedView = settingsView;
+                    setHiddenFlags();
+                    break;
+                case FrameEditor:
+                    // The editor itself isn't wired up to switching our panels'
+                    // display, so ignore.
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        void invalidate(IPortableView view)
+        {
+            if (beamDesignViewPanel != null) {
+                beamDesignViewPanel.applyProps(force: false);
+            }
+
+            invalidatedPanels.TryAdd(view, default);
+        }
+
+        void uninvalidate(IPortableView view)
+        {
+            invalidatedPanels.TryRemove(view, out _);
+        }
+    }
+}

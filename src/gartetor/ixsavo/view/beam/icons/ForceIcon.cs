@@ -1,0 +1,20 @@
+using jalrofen.drawing;
+using jalrofen.vectors;
+using beamer.common.render;
+using ixsavo.model;
+using beamer.common.constants;
+
+using ixsavo.model.design;
+using ixsavo.model.design.loads;
+using ixsavo.model.design.loads.beam;
+
+namespace ixsavo.view.beam.icons
+{
+	/// <summary>	Icon for 'adding a force to the simulation'	</summary>
+	class ForceIcon : IconRenderer
+	{
+		public void draw(IGraphics g, Vector Location, Vector Size, double? sign1, double? sign2, double screenScale, Pen basePen, double screenLoadHeight, double screenBeamHalfThickness)
+		{
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using Foundation;
+using UIKit;
+using CoreGraphics;
+
+using jalrofen.drawing;
+using jalrofen.config;
+
+namespace jalrofen.view {
+    internal class MenuButton : PortableButton {
+
+        public string Caption { set { _caption = value; invalidate(); } }
+        public string leftIcon { set { _leftIcon = value; invalidate(); } }
+        public string rightIcon { set { _rightIcon = value; invalidate(); } }
+
+        public double paddingH { set { _paddingH = value; invalidate(); } }
+        public bool centered { set { _centered = value; invalidate(); } }
+        public bool autoIconWidth { set { _autoIconWidth = value; invalidate(); } }
+        public double spacing { set { _spacing = value; invalidate(); } }
+
+        private string _caption;
+        private string _leftIcon, _rightIcon;
+        private double _paddingH = Metrics.shortSide * 0.02;
+        private bool _centered = false;
+        private bool _autoIconWidth = false;
+        private double _spacing = 0;
+
+        protected override void drawBackgroundHandler(IGraphics g) {
+            base.drawBackgroundHandler(g);
+        }
+
+        protected override void drawForegroundHandler(IGraphics g) {
+            var leftIconImage = _leftIcon;
+            if (_autoIconWidth && leftIconImage != null) {
+                var i = UIImage.FromBundle(leftIconImage) ?? UIImage.GetSystemImage(leftIconImage);
+                if (i != null) {
+                    float ratio = (float)(i.Size.Width / i.Size.Height);
+                    leftIconImage = $"{leftIconImage}.{ratio.ToString("0.0", Base.culture.InvariantCulture)}";
+                }
+            }
+
+            ISurface leftIconSurface, rightIconSurface;
+            g.drawIconTextPair(frame, leftIconImage, _caption, _rightIcon, _paddingH, _centered, _spacing, out leftIconSurface, out rightIconSurface);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using CoreGraphics;
+using UIKit;
+using jalrofen.view;
+using jalrofen.drawing;
+using System.Runtime.CompilerServices;
+
+namespace jalrofen.view
+{
+    class RoundButtonUIViewEx : LabelButtonUIViewEx
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void drawBackgroundHandler(jalrofen.drawing.IGraphics g)
+        {
+            g.drawRoundedRectangle(hover ? focusColor : color, borderColor, new rectangle(borderWidth, borderWidth, Bounds.Width - 2 * borderWidth, Bounds.Height - 2 * borderWidth));
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using jalrofen.drawing;
+
+namespace jalrofen.view
+{
+    class ShrinkableViewController
+    {
+        private double maxHeight;
+        private double currentHeight;
+        private bool shrinkLimitReached;
+        public rectangle frame;
+    }
+}

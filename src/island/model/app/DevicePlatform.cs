@@ -1,0 +1,11 @@
+namespace jalrofen.app {
+enum DevicePlatform 
+{
+	unknown,
+	i, 
+	d, 
+	o, 
+	u,
+	w
+}
+}

@@ -1,0 +1,5 @@
+namespace frame.view.editor.render {
+  internal static class EditorRender {
+    private static double maxTargetScreenDisplacement { get; }
+  }
+}

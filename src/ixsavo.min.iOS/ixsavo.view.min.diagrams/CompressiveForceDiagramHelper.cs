@@ -1,0 +1,91 @@
+using System;
+using UIKit;
+using Foundation;
+using ixsavo.view.min.plot;
+using ixsavo.model;
+using ixsavo.model.plots;
+using ixtaro.numerics;
+using ixtaro.drawing.structuredtext;
+
+using jalrofen.drawing.paths_model;
+using jalrofen.drawing.canvas;
+using jalrofen.drawing;
+using jalrofen.config;
+using jalrofen.app;
+
+using static System.Math;
+using static jalrofen.drawing.paths_model.PathsUtility;
+
+using Paths = ixsavo.view.min.plot.Paths;
+
+namespace ixsavo.view.min.diagrams
+{
+	class CompressiveForceDiagramHelper : DiagramViewHelper
+	{
+		/// <summary>
+		/// Identifies this diagram within navigation components.
+		/// </summary>
+		public new const string name = "compressive-force";
+
+
+		/// <summary>
+		/// Returns the identifier for the results page associated with
+		/// this view.
+		/// </summary>
+		/// <value>The results page identifier.</value>
+		public override string resultsPageName { get; }
+			= ResultsPages.compressiveForce;
+
+		/// <summary>
+		/// The diagram's title
+		/// </summary>
+		protected override string caption
+			=> "Compressive Force";
+
+		protected override StructuredText structuredCaption
+			=> CompressiveForceDiagramHelper.symbol;
+
+		/// <summary>
+		/// A string identifying the diagram component after which this one
+		/// is named.
+		/// </summary>
+		protected override string subcaption
+			=> "N";
+
+
+		/// <summary>
+		/// Returns the diagram symbol, structured to format in math type.
+		/// </summary>
+		/// <value>The symbol.</value>
+		public static StructuredText symbol
+		=> new StructuredText { "N" };
+
+		public override void style()
+		{
+			getDefaultStyle();
+
+
+			group.drawLines = false;
+			group.plotLineWeightLightRatio = premiumLineWeightRatio;
+
+
+			if (themeName == MainSettings.themeNameClassic)
+			{
+				selectClassicColors();
+				
+				group.forwardColors = new GraphColors(classicPrimary);
+			}
+			else if (themeName == MainSettings.themeNameModern)
+			{
+
+				selectModernColors();
+
+				group.forwardColors = new GraphColors(modernCompressiveForce,
+					r: mediumAlpha, g: mediumAlpha, b: mediumAlpha,
+					invPrimary: modernDiagramWhite
+				);
+			}
+
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using ixsavo.model.connections;
+using ixsavo.model.design.loads;
+using ixsavo.model.design.supports;
+using ixtaro.numerics;
+using ixtaro.typeutils;
+using ixsavo.model.material;
+using static ixtaro.typeutils.typeutils;
+
+namespace ixsavo.model.solver {
+	internal struct constraint_result_models {
+		private int subProblemIndex__field;
+		private LoadModel forceResult__field;
+		private LoadModel forceXResult__field;
+		private LoadModel momentResult__field;
+		private value_with_units displacementY__field;
+
+		public int subProblemIndex {set => subProblemIndex__field = value;}
+		public LoadModel forceResult {set => forceResult__field = value;}
+		public LoadModel forceXResult {set => forceXResult__field = value;}
+		public LoadModel momentResult {set => momentResult__field = value;}
+		public value_with_units displacementY {set => displacementY__field = value;}
+	}
+}

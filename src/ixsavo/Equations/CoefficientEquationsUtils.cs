@@ -1,0 +1,10 @@
+using beamer.model.crosssection;
+using ixtaro.numerics;
+
+namespace ixsavo.equations
+{
+    static class CoefficientEquationsUtils
+    {
+        public static NumericVector zeroes { get; } = new();
+    }
+}

@@ -1,0 +1,6 @@
+namespace ixsavo.equations
+{
+    class EquationViewService
+    {
+    }
+}

@@ -1,0 +1,149 @@
+using System;
+using System.Reactive.Linq;
+using beamer.model.dto;
+using geotu;
+using jalrofen;
+using jalrofen.app;
+using jalrofen.drawing;
+using jalrofen.view;
+using jalrofen.view.gridview;
+using jalrofen.view.layout;
+using ixsavo.common.app;
+using ixsavo.common.dao.application.dto;
+using ixsavo.common.util;
+using ixsavo.view.beam;
+using ixsavo.view.components;
+using ixsavo.view.design;
+using ixsavo.view.design.controller;
+using ixsavo.view.design.editor;
+using ixsavo.view.frame;
+using ixsavo.view.frame.model;
+using obdatro.utils;
+using ixsavo.view.home;
+using ixsavo.model.design;
+using frame.view.editor.view;
+using frame.view.editor.view.libraryview;
+using geotu.layout;
+using frame.model;
+using frame;
+
+namespace ixsavo.view.home{
+class DesignListView : PortableGroupView
+{
+    HomeTopLeftToolbar homeTopLeftToolbar;
+    HomeTopRightToolbar homeTopRightToolbar;
+    ReadOnlyDesignView previewDesignView;
+    FrameReadOnlyView frameReadOnlyView;
+    user_context _userContext;
+    IPortableView activePreviewView;
+    bool hidePreview;
+    ErrorAlert errorAlert;
+
+    public user_context userContext{set
+    {
+        if(this._userContext==value)
+            return;
+        this._userContext=value;
+    }}
+
+    public override void create()
+    {
+    }
+
+    public override void style()
+    {
+    }
+
+    public override void wireEvents()
+    {
+        homeTopRightToolbar.editButton.action=this.openEditViewForModel;
+    }
+    void openEditViewForModel(string type,string id){
+        var dao=user_context.daos[type];
+		dao.type_iterator.beam_from_handle(_userContext,type,id).subscribe(designHandle=>{
+                designHandle.analysisModel.load();
+                var activity=new FrameEditingActivity(designHandle.analysisModel,designHandle.info,id);
+                activity.userContext=_userContext;
+                activity.start_with_portable();
+                return;
+            },x=>{
+                DialogPanel.instance.showDialog(x.ToString(),"Ok",null);
+                Console.WriteLine(x.ToString());
+            });  
+    }
+
+    public override void unwireEvents()
+    {
+    }
+
+    public override void LayoutSubviews()
+    {
+        var _frame=moveframeToOrigin(frame);
+        if(_frame.width>_frame.height)
+            layoutDesktopView(_frame);
+        else
+            layoutMobileView(_frame);
+    }
+
+    void layoutMobileView(rectangle _frame){
+        int topMenuButtonWidth=(int)(_frame.width/5);
+        int rightMenuButtonWidth=(int)(_frame.width/4.5);
+        int padding=10;
+
+
+        homeTopLeftToolbar.place
+            (_frame.x+padding,_frame.y+padding,topMenuButtonWidth*2,(int)((topMenuButtonWidth)*2.5));
+        homeTopRightToolbar.place
+            (_frame.x2-rightMenuButtonWidth-padding,_frame.y2-rightMenuButtonWidth*3-padding*10,rightMenuButtonWidth,rightMenuButtonWidth*3+padding*10);
+
+        frameReadOnlyView.place
+			(_frame.x+padding,_frame.y+padding,_frame.width-padding*2,_frame.height-padding*2);
+    }
+
+    void layoutDesktopView(rectangle _frame){
+        int padding=10;
+
+        int designListWidth=(int)(_frame.width/2.5);
+        frameReadOnlyView.place
+			(_frame.x2-designListWidth-padding,
+				_frame.y+padding,
+				designListWidth,
+				_frame.height-padding*2);           
+    }
+
+    void handleDelete((string type, string id)a){
+        user_context.daos[a.type].delete_by_id(a.id);
+    }
+
+    protected override void tryUpdateViewModel()
+    {
+        errorAlert.place(frame.x+20,frame.y+20,frame.width-40,100);
+    }
+
+
+    void trySelectAndSetPreviewModel((string type, string id)selected)
+    {
+        var lastSelectedId = selected.id;
+        var dao=user_context.daos[selected.type];
+        this.previewDesignView=new ReadOnlyDesignView();
+        this.previewDesignView.userContext=_userContext;
+        dao.type_iterator.beam_from_handle(_userContext,selected.type,lastSelectedId).subscribe(designHandle=>{
+            this.previewDesignView.analysisModel=designHandle.analysisModel;
+            this.previewDesignView.designInfoModel=designHandle.info;
+            this.selectAndSetPreviewModel(selected);
+            this.activePreviewView=this.previewDesignView;
+
+            return;
+        },x=>{
+            DialogPanel.instance.showDialog(x.ToString(),"Ok",null);
+            Console.WriteLine(x.ToString());
+        }); 
+    }
+
+    void selectAndSetPreviewModel((string type, string id)selected){
+        frameReadOnlyView.setModel(selected.type,selected.id);
+        errorAlert.place(frame.x+20,frame.y+20,frame.width-40,100);
+    }
+}
+
+}

@@ -1,0 +1,72 @@
+using beamer.model.dto;
+using geotu;
+using jalrofen.app;
+using jalrofen.drawing;
+using jalrofen.view.layout;
+using jalrofen.core.config;
+using jalrofen.view;
+using ixsavo.view.design.controller;
+using ixsavo.view.components;
+using ixsavo.view.beam.fixed_load;
+using ixsavo.view.design.fixed_load;
+using ixsavo.view.design.view;
+using ixsavo.view.components.text_dialoges;
+using obdatro.utils;
+using ixsavo.common.dao.history.dto;
+
+namespace ixsavo.view.home{
+class HomeTopRightToolbar : APortableView
+{
+    BeamDesignViewController _controller;
+    public ExportLinkButton exportLinkButton;
+    public ExportPdfButton exportPdfButton;
+    public RoundRectangleButtonUIViewEx editButton;
+    user_context _userContext;
+
+    public BeamDesignViewController controller{set=>_controller=value;}
+
+    public user_context userContext{set
+    {
+        if(this._userContext==value)
+            return;
+        this._userContext=value;
+    }}
+    theme lightTheme=>theme.lightTheme!.with_fill_color(color.white);
+    theme blueTheme=>theme.lightTheme!.with_fill_color(0x003F7CffU);
+
+    public (string type,string id,string share_hash,string share_pass)documentHandle{set
+    {
+        exportPdfButton.setEnabled(_userContext.isAndroid);
+        exportLinkButton.setEnabled(_userContext.isAndroid);
+        editButton.setEnabled(_userContext.isAndroid);
+        exportLinkButton.documentHandle=(type:value.type,id:value.id);
+        exportPdfButton.documentHandle=(id:value.id,type:value.type,share_hash:value.share_hash,share_pass:value.share_pass);
+        editButton.documentHandle=(
+                type:value.type,
+                id:value.id,
+                share_hash:value.share_hash,
+                share_pass:value.share_pass);
+    }}
+
+    public override void create()
+    {
+    }
+
+    public override void style()
+    {
+    }
+
+    public override void wireEvents()
+    {
+    }
+
+    public override void unwireEvents()
+    {
+    }
+
+    public override void LayoutSubviews()
+    {
+    }
+}
+
+}

@@ -1,0 +1,187 @@
+namespace ixsavo.view.design.editor
+{
+    using System;
+    using jalrofen.app;
+    using jalrofen.core.config;
+    using jalrofen.drawing;
+    using jalrofen.view;
+    using ixsavo.view.components;
+    using ixsavo.view.design.controller;
+    using static jalrofen.vectors.Vectors;
+
+    internal class DesignViewTopToolbar : SimpleNavigationTopToolbar
+    {
+        private BeamDesignViewController _controller;
+        private user_context _user = null;
+        private Action _onSettingsClicked = null;
+        private ExportLinkButton exportLinkButton = null;
+        private ExportPdfButton exportPdfButton = null;
+        private ExportToFileButton exportFileButton = null;
+        private RoundButtonUIViewEx undoButton;
+        private RoundButtonUIViewEx redoButton;
+        private RoundButtonUIViewEx menuButton;
+        public RoundButtonUIViewEx saveButton;
+        private bool _exportEnabled = false;
+
+        public BeamDesignViewController controller
+        {
+            set
+            {
+                this._controller = value;
+            }
+        }
+
+        public user_context user
+        {
+            set
+            {
+                this._user = value;
+            }
+        }
+
+        public Action onSettingsClicked
+        {
+            set
+            {
+                this._onSettingsClicked = value;
+            }
+        }
+
+        private theme blueTheme => color_theme.default_theme;
+
+        public bool exportEnabled
+        {
+            set
+            {
+                bool wasEnabled = this._exportEnabled;
+                this._exportEnabled = value;
+
+                if (!value)
+                {
+                    if (wasEnabled)
+                    {
+                        this.removeExportButtons();
+                    }
+                }
+
+                this.setNeedsLayout();
+            }
+        }
+
+        public override void create()
+        {
+            base.create();
+            this.createLeftButtons();
+            this.createRightButtons();
+        }
+
+        public override void style()
+        {
+            base.style();
+            this.Background = theme.active_theme.borders(jalrofen.core.config.border_regions.left);
+
+            this.saveButton.iconColor = this.blueTheme.themeColor.saturationAdjusted(1);
+            this.saveButton.strokeColor = this.blueTheme.themeColor.saturationAdjusted(1);
+
+            this.undoButton.iconColor = theme.active_theme.borders(jalrofen.core.config.border_regions.all).foreground;
+
+            this.redoButton.iconColor = theme.active_theme.borders(jalrofen.core.config.border_regions.all).foreground;
+
+            this.menuButton.iconColor = theme.active_theme.borders(jalrofen.core.config.border_regions.all).foreground;
+
+            this.once(APortableView.events.parent_changed, (a) =>
+            {
+                if (this.Parent != null)
+                {
+                    if (this._exportEnabled)
+                    {
+                        this.createExportButtons();
+                    }
+                }
+            });
+
+            this.undoButton.style();
+            this.redoButton.style();
+            this.saveButton.style();
+            this.menuButton.style();
+        }
+
+        public override void wireEvents()
+        {
+            base.wireEvents();
+            this.saveButton.wireEvents();
+            this.undoButton.wireEvents();
+            this.redoButton.wireEvents();
+            this.menuButton.wireEvents();
+        }
+
+        public override void unwireEvents()
+        {
+            this.saveButton.unwireEvents();
+            this.undoButton.unwireEvents();
+            this.redoButton.unwireEvents();
+            this.menuButton.unwireEvents();
+            base.unwireEvents();
+        }
+
+        public override void LayoutSubviews()
+        {
+            base.LayoutSubviews();
+
+            rectangle frame = this.Frame;
+
+            var titleCenterpiece = this.centerpiece;
+            var titleFrame = frame.cutLeft(out frame, titleCenterpiece.columnWidth);
+            var shareButtonFrame = frame.cutRight(out frame, this.shareButton.columnWidth);
+            shareButtonFrame.origin.X -= 5;
+
+            if (this._exportEnabled)
+            {
+                var exportPdfButtonFrame = this.exportPdfButton.Frame;
+                var exportFileButtonFrame = this.exportFileButton.Frame;
+                var exportLinkButtonFrame = this.exportLinkButton.Frame;
+                this.exportPdfButton.Frame = frame.cutRight(out frame, exportPdfButtonFrame.width);
+                this.exportFileButton.Frame = frame.cutRight(out frame, exportFileButtonFrame.width);
+                this.exportLinkButton.Frame = frame.cutRight(out frame, exportLinkButtonFrame.width);
+            }
+
+            var redoButtonFrame = frame.cutRight(out frame, this.redoButton.Frame.width);
+            var undoButtonFrame = frame.cutRight(out frame, this.undoButton.Frame.width);
+            var menuButtonFrame = frame.cutRight(out frame, this.menuButton.Frame.width);
+
+            var saveButtonFrame = frame.cutLeft(out frame, this.saveButton.Frame.width);
+
+            this.shareButton.Frame = shareButtonFrame;
+
+            this.undoButton.Frame = undoButtonFrame;
+            this.redoButton.Frame = redoButtonFrame;
+            this.menuButton.Frame = menuButtonFrame;
+            this.saveButton.Frame = saveButtonFrame.offsetBy(vectorize(10, 0));
+        }
+
+        public void onRevisionStateUpdated()
+        {
+        }
+
+        private void onMenuOpened(IPortableView a)
+        {
+            this._onSettingsClicked();
+        }
+
+        private void onSaveClicked(IPortableView a)
+        {
+        }
+
+        private void exportButton_onSaveClicked(IPortableView a)
+        {
+            this.exportPdfButton.Parent = this;
+            this.exportLinkButton.Parent = this;
+            this.exportFileButton.Parent = this;
+            this.setNeedsLayout();
+        }
+
+        private void onRichTextChanged(string code)
+        {
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using jalrofen.view;
+using ixsavo.view.util;
+using ixsavo.model.calculation;
+using jalrofen.core.primitives;
+using jalrofen.drawing;
+using jalrofen.core.config;
+using static jalrofen.drawing.GraphicsExtensions;
+
+namespace ixsavo.view.design.messageview {
+    class MessageView : APortableView {
+        message_view_view_model? _viewModel;
+        public message_view_view_model? viewModel { set => _viewModel = value; }
+        theme theme => _theme;
+
+        public override void paint(IGraphics g) {
+            base.paint(g);
+            display_label(g, this, _theme.fonts.update_label.style_text(_theme.normal.text.foreground), new label(_viewModel?.message ?? "", _theme.fonts.update_label));
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace ixtaro.ixsavo.solver.adapter
+{
+	internal static class SpansToFrame
+	{
+	}
+}

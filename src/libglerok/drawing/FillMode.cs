@@ -1,0 +1,7 @@
+using jalrofen.drawing;
+namespace jalrofen.drawing {
+enum FillMode
+{
+	Alternate , Winding
+}
+}

@@ -1,0 +1,52 @@
+using jalrofen.config;
+using ixtaro.numerics;
+using ixsavo.view.bars;
+using ixsavo.view.beam;
+using ixsavo.view.design.fun;
+using ixsavo.view.design.plot.ruler;
+using ixsavo.view.numpad;
+using ixsavo.view.style;
+
+namespace ixsavo.view.design.numpad
+{
+internal class HookableNumpadView : NumpadEditPortableView
+{
+    protected override bool IsHorizontalNumpadMode => this.isNumpadWiredToAModel;
+
+    bool isNumpadWiredToAModel => binding != null;
+
+    public void wireUpSelectionToNumpad(BindableLabelController controller, LightweightUserUnitsFacade userUnits)
+    {
+        if (this.isNumpadWiredToAModel)
+        {
+            unwireSelectionFromNumpad();
+        }
+
+        this.labelBinding = controller;
+        this.unitSettings = userUnits;
+        this.updateViewStateFromModelState();
+    }
+
+    public void unwireSelectionFromNumpad()
+    {
+        if (this.isNumpadWiredToAModel)
+        {
+            this.updateViewStateFromModelState();
+
+            unsetFocusedLabel();
+            binding = null;
+            unitSettings = null;
+        }
+    }
+
+    public void valuesWereChangedThroughTouchHandler()
+    {
+        if (!this.isNumpadWiredToAModel)
+        {
+            return;
+        }
+        
+        updateViewStateFromModelState();
+    }
+}
+}

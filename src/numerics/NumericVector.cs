@@ -1,0 +1,6 @@
+namespace jalrofen.numerics
+{
+    internal class NumericVector : jalrofen.vectors.AbstractVector<NumericValue>
+    {
+    }
+}

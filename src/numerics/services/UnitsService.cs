@@ -1,0 +1,7 @@
+namespace jalrofen.numerics.services
+{
+    internal class UnitsService
+    {
+        private readonly AvailableUnits availableUnits;
+    }
+}

@@ -1,0 +1,4 @@
+using jalrofen.app.text.format;
+
+namespace jalrofen.core.app.text {
+}

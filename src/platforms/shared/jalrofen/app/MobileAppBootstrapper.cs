@@ -1,0 +1,9 @@
+namespace jalrofen.app
+{
+    static class MobileAppBootstrapper
+    {
+        public static void bootstrap(App app)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using jalrofen.app;
+using ixtaro.clerk;
+using ixtaro.core;
+using ixtaro.rw;
+using ixtaro.tec;
+using ixtaro.tec.gui;
+
+namespace jalrofen.app
+{
+	public struct platform_configuration
+	{
+		string _appDataPath, _persistencePathPrefix;
+
+        public string appDataPath                      { set =>            _appDataPath = value; }
+		public string persistencePathPrefix            { set =>    _persistencePathPrefix = value; }
+	}
+}

@@ -1,0 +1,69 @@
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+using jalrofen.app;
+using jalrofen.config;
+using jalrofen.portableUI;
+using ixsavo.view.design.controller;
+using ixsavo.feasibility;
+using ixsavo.model.design;
+using ixsavo.model.design.loads;
+using ixsavo.calculation;
+using jalrofen.view;
+
+using aldador;
+using ixtaro.system.async;
+using static micro.core;
+using CoreGraphics;
+using UIKit;
+using Foundation;
+using jalrofen.drawing;
+using micro;
+using r = micro.rational;
+using ixsavo.model.calculation;
+using jalrofen.shapes;
+using ixsavo.model.solver;
+
+namespace ixsavo.view.design.editor
+{
+    class CombinationsView : jalrofen.view.PortableHorizontalScrollView
+    {
+        BeamDesignViewController _controller;
+        bool _embedded;
+        public BeamDesignViewController controller { [MethodImpl(MethodImplOptions.NoInlining)] set => _controller = value; }
+        public bool embedded { [MethodImpl(MethodImplOptions.NoInlining)] set => _embedded = value; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void LayoutSubviews()
+        {
+            base.LayoutSubviews();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void receiveProps(beam_analysis_multi_case_results update, LightweightUserUnitsFacade units, number_display_formatting notation)
+        {
+            mui_invoke.a01(() => _receivePropsThreadUnsafe(update, units, notation));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void _receivePropsThreadUnsafe(beam_analysis_multi_case_results update, LightweightUserUnitsFacade units, number_display_formatting notation)
+        {
+            update.single_case_job_results.FindComplimentaryPairsInto(subviews.OfType<CombinationCard>().ToArray(),
+                (combination, cell) =>
+                {
+                    cell.controller = _controller;
+                    return false;
+                },
+                (newIds, oldCellsLookup, newEntries) =>
+                {
+                    foreach (var (combination, calc) in newEntries)
+                    {
+                        var m = new CombinationCard() { controller = _controller, parent = this };
+                        m.setModel(combination, update.beam, calc.results, _controller._maybeFirstBeam?.reactions ?? zero.array<LoadModel>(), units, notation);
+                    }
+                    removeOldViews(oldCellsLookup.SelectMany(cells => cells));
+                }, out var redoLayout
+            );
+        }
+    }
+}

@@ -1,0 +1,5 @@
+namespace ixsavo.solver;
+
+internal class LegacyReactionService
+{
+}

@@ -1,0 +1,14 @@
+using jalrofen.config;
+using ixtaro.frame.model;
+using ixtaro.numerics;
+using ixtaro.optimization;
+using ixsavo.model.bridge;
+using static frame.service.api.FrameDesignSolver;
+
+namespace frame.service.api
+{
+	internal static class FrameBracingAnalysis
+	{
+
+	}
+}

@@ -1,0 +1,9 @@
+using jalrofen.vectors;
+
+namespace ixsavo.steelaisc.flexure
+{
+	enum axialStressType
+	{
+		both, tension, compression
+	}
+}

@@ -1,0 +1,9 @@
+using jalrofen.vectors;
+
+namespace ixsavo.steelaisc.slenderness
+{
+	enum flexure_limiting_ratio
+	{
+		compact, noncompact, slender
+	}
+}

@@ -1,0 +1,3 @@
+namespace ixsavo.steelaisc.flexure;
+
+public class F11 { }

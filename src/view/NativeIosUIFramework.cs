@@ -1,0 +1,245 @@
+using System;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using CoreAnimation;
+using CoreGraphics;
+using Foundation;
+using jalrofen.app;
+using jalrofen.drawing;
+using jalrofen.model;
+using jalrofen.model.config;
+using jalrofen.vectors;
+using StoreKit;
+using UIKit;
+
+namespace jalrofen.view {
+    internal class NativeIosUIFramework:
+        IUIFramework
+    {
+        private Action appWillTerminateAction;
+
+        private UIWindow mainWindow;
+
+        private UINavigationController rootController;
+
+        public static NativeIosUIFramework Current { [MethodImpl(MethodImplOptions.NoInlining)] get; } = new ();
+
+        public Action appWillTerminate { [MethodImpl(MethodImplOptions.NoInlining)] set => appWillTerminateAction = value; }
+
+        public UIWindow window { [MethodImpl(MethodImplOptions.NoInlining)] set => mainWindow = value; }
+
+        public UINavigationController RootController {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => rootController = value;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void init() {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void pushp<T>(
+            jalrofen.app.user_context userContext
+            ,object context
+            ,jalrofen.core.config.activity_props props
+            ,Action<object> onPop
+        ) where T : IPortableController
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void configureBackButton(UIViewController strongController) {
+        }
+
+        public void runOnMainThread(Action a) {
+            runOnMainThreadAsync(a);
+        }
+
+        public void runOnMainThreadAsync(Action a) {
+            NSOperationQueue.MainQueue.AddOperation(() => a());
+        }
+
+       public void runOnMainThreadAsync(Func<Task> a) {
+            NSOperationQueue.MainQueue.AddOperation(() => a());
+        }
+
+        public void animation(Action to, double duration, Action then = null, IPortableView mainAnimationView = null) {
+            NSOperationQueue.MainQueue.AddOperation(() => {
+                UIView.Animate(
+                    duration,
+                    to,
+                    then
+                );
+            });
+        }
+
+        public void openUrl(string url) {
+            switch (url) {
+                case Layout.external_webpage.IMPRESSUM:
+                    UIApplication.SharedApplication.OpenUrl(new NSUrl($"https://app.example/legal/imprint"));
+                    break;
+                case Layout.external_webpage.DATA_PROTECTION:
+                    UIApplication.SharedApplication.OpenUrl(new NSUrl($"https://app.example/legal/dataprotection"));
+                    break;
+                case Layout.external_webpage.TERMS_OF_USE:
+                    UIApplication.SharedApplication.OpenUrl(new NSUrl($"https://app.example/legal/terms"));
+                    break;
+                default:
+                    UIApplication.SharedApplication.OpenUrl(new NSUrl($"{url}"));
+                    break;
+            }
+        }
+
+        public Padding screenSafeAreaInsets {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                UIEdgeInsets insets = mainWindow.SafeAreaInsets;
+        
+                return new Padding(
+                    (double)insets.Left,
+                    (double)insets.Top,
+                    (double)insets.Right,
+                    (double)insets.Bottom
+                );
+            }
+        }
+
+        public void openAppInStore(AppToAppLink link) {
+            openUrl($"https://itunes.apple.com/app/apple-store/id{link.iosAppStoreId}");
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void onWillTerminate(object sender, NSNotificationEventArgs args) {
+            Context.app().requestTearDown();
+        }
+
+        public void requestReview() {
+#pragma warning disable CA1416
+            SKStoreReviewController.RequestReview(); // Deprecated in iOS 14.0 - StoreKit
+#pragma warning restore CA1416
+        }
+
+        public void shareAction(string title, string subtitle, string url, INativeView view) {
+            if (view == null) {
+                UIViewController current = UIApplication.SharedApplication.KeyWindow.RootViewController;
+                while (current.PresentedViewController != null) {
+                    current = current.PresentedViewController;
+                }
+
+                current.PresentViewController(new UIActivityViewController(
+                        new NSObject[] { },
+                        new UIActivity[] { }
+                    ),
+                    animated: true,
+                    completionHandler: null
+                );
+            }
+            else {
+                UIViewController current = UIApplication.SharedApplication.KeyWindow.RootViewController;
+                while (current.PresentedViewController != null) {
+                    current = current.PresentedViewController;
+                }
+
+                current.PresentViewController(new UIActivityViewController(
+                        new NSObject[] { },
+                        new[] { (UIActivity)view }
+                    ),
+                    animated: true,
+                    completionHandler: null
+                );
+            }
+        }
+
+        public void showOptions<T>(
+            string maybeTitle,
+            string maybeDescription,
+            (T, string)[] options,
+            bool showCancel,
+            INativeView sourceView,
+            Action<T> callback
+        ) {
+            var alertController = UIAlertController.Create(
+                maybeTitle,
+                maybeDescription,
+                UIAlertControllerStyle.ActionSheet
+            );
+            if (null != alertController) {
+                foreach (var o in options) {
+                    alertController.AddAction(
+                        UIAlertAction.Create(
+                            o.Item2,
+                            UIAlertActionStyle.Default,
+                            (handler) => callback(o.Item1)
+                        )
+                    );
+                }
+
+                if (true == showCancel) {
+                    alertController.AddAction(
+                        UIAlertAction.Create(
+                            "Cancel",
+                            UIAlertActionStyle.Cancel,
+                            (handler) => { }
+                        )
+                    );
+                }
+
+                if (sourceView is UIView v && null != alertController.PopoverPresentationController) {
+                    alertController.PopoverPresentationController.SourceView = v;
+                    alertController.PopoverPresentationController.SourceRect = v.Bounds;
+                }
+
+                var viewController = UIApplication.SharedApplication.ConnectedScenes.OfType<UIWindowScene>().First()
+                    .Windows.First((window) => UIWindowLevel.Normal == window.WindowLevel).RootViewController;
+
+                while (viewController.PresentedViewController != null) {
+                    viewController = viewController.PresentedViewController;
+                }
+
+                viewController.PresentViewController(alertController, true, () => { });
+            }
+            else {
+                callback(default);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void clearNativeFocus() {
+        }
+
+        public void clearPortableFocus(FocusableView sender) {
+            sender.native().runOnMainThreadAsync(() => {
+                if (sender.native() is { self: UIView senderView }) {
+                    senderView.EndEditing(true);
+                }
+            });
+        }
+
+        private static UIImpactFeedbackGenerator rigidImpact;
+        private static UIImpactFeedbackGenerator softImpact;
+
+        public static void haptic(HapticFeedback strength) {
+            UIImpactFeedbackGenerator impact;
+            switch (strength) {
+                case HapticFeedback.RIGID: {
+                    if (null == rigidImpact) {
+                        rigidImpact = new UIImpactFeedbackGenerator(UIImpactFeedbackStyle.Rigid);
+                        rigidImpact.Prepare();
+                    }
+                    impact = rigidImpact;
+                    break;
+                }
+                default: {
+                    if (null == softImpact) {
+                        softImpact = new UIImpactFeedbackGenerator(UIImpactFeedbackStyle.Soft);
+                        softImpact.Prepare();
+                    }
+                    impact = softImpact;
+                    break;
+                }
+            }
+            impact.ImpactOccurred();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using jalrofen.drawing;
+
+namespace jalrofen.view {
+    internal static class UIImageEffects {
+        public static void ApplyBlur(
+            IosGraphics g,
+            double? blurRadius,
+            double? saturationDeltaFactor
+        ) {
+            g.applyBlur(blurRadius, saturationDeltaFactor);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using jalrofen.drawing;
+using static System.Math;
+
+namespace ixsavo.view.crosssections.library {
+  class CrossSectionTabIcon : components.ReadOnlyCrossSectionView {
+
+    public string OverlayText;
+    public bool hide;
+
+    jalrofen.core.config.theme currentTheme;
+    public jalrofen.core.config.theme theme {
+      set => currentTheme = value;
+    }
+
+    public CrossSectionTabIcon() {
+      HasDataToRender = true;
+      Zoom = TargetZoom = 1;
+      Diagram = IconImage;
+    }
+
+    public override void paint(jalrofen.drawing.IGraphics g) {
+      base.paint(g);
+      drawResultCountBadge(g, HasDisplaySummary);
+    }
+  }
+}

@@ -1,0 +1,71 @@
+using System.Linq;
+using jalrofen.core;
+using jalrofen.core.config;
+using jalrofen.drawing;
+using jalrofen.vectors;
+using beamer.common;
+using ixsavo.model.beam;
+using ixsavo.view.beam;
+using ixsavo.view.beam.controller;
+using beamer.common.render;
+using jalrofen.core.geometry;
+
+namespace ixsavo.view.beam.loads
+{
+	class FixedSupportView : LoadView
+	{
+		internal override string Label => "Fixed Support";
+
+		double halfHeight => beamViewscreenBeamHalfThickness + h________Support_Height_Inches * g________p.scale.y * g________p.vertical_multiplier;
+
+		public override rectangle renderRectangle
+		{
+			get
+			{
+				var left = currentState.location.minus(new Vector(h________Support_Width_Inches / 2 * g________p.scale.x, 0));
+				var right = left.plus(new Vector(h________Support_Width_Inches * g________p.scale.x, 0));
+				var bottom = currentState.location.minus(new Vector(0, halfHeight));
+				var top = bottom.plus(new Vector(0, h________Support_Height_Inches * g________p.scale.y * g________p.vertical_multiplier));
+				return new rectangle().initWithOriginSize(origin: left, size: top.minus(bottom));
+			}
+		}
+
+		public FixedSupportView() : base()
+		{ }
+
+		protected override void renderInTouchRectangle(IGraphics g, Pen pen)
+		{
+		}
+
+		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
+		{
+			if (is_unlabeled(g________p.load_fixed_is_a_pin_label)) return;
+
+			stringLineLayout.layout(angleLabelController);
+		}
+
+		public override void layoutBottomLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
+		{
+			currentState.get(g________p.load_position_label).show_forward = true;
+
+			if (is_unlabeled(g________p.load_position_label))
+			{
+				return;
+			}
+
+			var rightPositionLabelHalf = new loadProxyController(loadController: rightPositionLabelController, factor: 0.5);
+
+			stringLineLayout.layout(leftPositionLabelController, rightPositionLabelHalf);
+		}
+
+		void activate()
+		{
+			var axisWindow = beamView.axis_window;
+			var loadWindow = new loadTrimmedWindow(axis_window: axisWindow);
+			var width = g________p.st_variant(@if: axisWindow.min == 0, then: h________Support_Width_Inches, otherwise: h________Number_Symbol_Width_Inches);
+
+			//  show the long marker for pin side only if its not too far out from the edge of the axis window
+			currentState.get(g________p.load_position_label).show_forward = (axisWindow.max - loadWindow.initial_x) > width;
+		}
+	}
+}

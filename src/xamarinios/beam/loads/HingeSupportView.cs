@@ -1,0 +1,51 @@
+using jalrofen.core;
+using jalrofen.core.config;
+using jalrofen.drawing;
+using jalrofen.vectors;
+using beamer.common;
+using ixsavo.model.beam;
+using ixsavo.view.beam;
+using ixsavo.view.beam.controller;
+using beamer.common.render;
+using ixsavo.view.render;
+using jalrofen.core.geometry;
+
+namespace ixsavo.view.beam.loads
+{
+	class HingeSupportView : LoadView
+	{
+		internal override string Label => "Hinge Support";
+
+		double outerRadius => (beamViewscreenLoadHeight * 0.5).fmax(beamViewscreenBeamHalfThickness);
+
+		public override rectangle renderRectangle
+		{
+			get
+			{
+				var diameter = outerRadius * 2;
+				var left = currentState.location.minus(new Vector(outerRadius * g________p.scale.x, 0));
+				var right = left.plus(new Vector(diameter * g________p.scale.x, 0));
+				var bottom = currentState.location.minus(new Vector(0, outerRadius * g________p.vertical_multiplier));
+				var top = bottom.plus(new Vector(0, diameter * g________p.vertical_multiplier));
+				return new rectangle().initWithOriginSize(origin: left, size: top.minus(bottom));
+			}
+		}
+
+		public HingeSupportView() : base()
+		{ }
+
+		protected override void renderInTouchRectangle(IGraphics g, Pen pen)
+		{
+		}
+
+		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
+		{
+			if (is_unlabeled(g________p.load_hinged_is_a_pin_label)) return;
+			stringLineLayout.layout(angleLabelController);
+		}
+
+		public override void layoutBottomLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
+		{
+		}
+	}
+}
