@@ -1,4 +1,6 @@
 using Foundation;
+using UIKit;
+using ixsavo.ios.view;
 using jalrofen.view;
 
 namespace ixtaro.app
@@ -6,5 +8,17 @@ namespace ixtaro.app
     // The UIApplicationDelegate for the application. This class is responsible for launching the
     // User Interface of the application, as well as listening (and optionally responding) to application events from iOS.
     [Register ("AppDelegate")]
-    public class AppDelegate : IosAppDelegate {}
+    public class AppDelegate : IosAppDelegate {
+        // The window is shown with the root navigation controller, into which the screens are pushed.
+        protected override object Configure (UIWindow window)
+        {
+            var framework = NativeIosUIFramework.Current;
+            framework.window = window;
+            var root = new IosRootViewController ();
+            framework.RootController = root;
+            window.RootViewController = root;
+            window.MakeKeyAndVisible ();
+            return root;
+        }
+    }
 }

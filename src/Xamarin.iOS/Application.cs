@@ -1,4 +1,5 @@
 using UIKit;
+using jalrofen.core.ios.app;
 using ixtaro.app;
 using jalrofen.view;
 using Foundation;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UIKit;
+using jalrofen.core.ios.app;
 using Foundation;
 using jalrofen.view;
 using System.Threading.Tasks;

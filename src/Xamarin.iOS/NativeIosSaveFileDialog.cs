@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using UIKit;
+using jalrofen.core.ios.app;
 using ixtaro.core.model;
 using ixtaro.core.util;
 using ixtaro.ixtaro.core.view;

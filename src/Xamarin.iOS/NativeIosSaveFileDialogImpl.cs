@@ -1,5 +1,6 @@
 using System;
 using UIKit;
+using jalrofen.core.ios.app;
 using ixtaro.core.model;
 using ixtaro.core.util;
 using ixtaro.ixtaro.core.view;

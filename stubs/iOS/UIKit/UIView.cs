@@ -1,0 +1,123 @@
+// Part of the iOS stand-in (stubs/iOS): UIResponder and UIView. Layout and display requests are run on the
+// main loop as on iOS; a display pass hands Draw a CGContext that records nothing and shows nothing.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CoreGraphics;
+using Foundation;
+
+namespace UIKit
+{
+    public class UIResponder : NSObject
+    {
+        public virtual bool CanBecomeFirstResponder => false;
+        public virtual bool ResignFirstResponder() => true;
+        public virtual void TouchesBegan(NSSet touches, UIEvent evt) { }
+        public virtual void TouchesMoved(NSSet touches, UIEvent evt) { }
+        public virtual void TouchesEnded(NSSet touches, UIEvent evt) { }
+        public virtual void TouchesCancelled(NSSet touches, UIEvent evt) { }
+        public virtual void PressesBegan(NSSet<UIPress> presses, UIPressesEvent evt) { }
+        public virtual void MotionEnded(UIEventSubtype motion, UIEvent evt) { }
+    }
+
+    public class UIView : UIResponder
+    {
+        readonly List<UIView> subviews = new List<UIView>();
+        readonly List<UIGestureRecognizer> recognizers = new List<UIGestureRecognizer>();
+        CGRect frame;
+        bool needsLayout, needsDisplay;
+
+        public UIView() { }
+        public UIView(CGRect frame) { this.frame = frame; }
+
+        public virtual CGRect Frame {
+            get => frame;
+            set {
+                var resized = value.Size != frame.Size;
+                frame = value;
+                if (resized) { SetNeedsLayout(); SetNeedsDisplay(); }
+            }
+        }
+        public CGRect Bounds {
+            get => new CGRect(CGPoint.Empty, frame.Size);
+            set => Frame = new CGRect(frame.Location, value.Size);
+        }
+        public CGPoint Center {
+            get => new CGPoint(frame.X + frame.Width / 2, frame.Y + frame.Height / 2);
+            set => Frame = new CGRect(value.X - frame.Width / 2, value.Y - frame.Height / 2, frame.Width, frame.Height);
+        }
+        public CGAffineTransform Transform { get; set; } = CGAffineTransform.MakeIdentity();
+        public bool Hidden { get; set; }
+        public nfloat Alpha { get; set; } = 1;
+        public UIColor BackgroundColor { get; set; }
+        public bool UserInteractionEnabled { get; set; } = true;
+        public bool ClipsToBounds { get; set; }
+        public UITraitCollection TraitCollection { get; } = new UITraitCollection();
+        public UIView Superview { get; private set; }
+        public UIView[] Subviews => subviews.ToArray();
+        public UIWindow Window => this as UIWindow ?? Superview?.Window;
+
+        public void AddSubview(UIView view)
+        {
+            view.RemoveFromSuperview();
+            subviews.Add(view);
+            view.Superview = this;
+            view.SetNeedsLayout();
+            view.SetNeedsDisplay();
+        }
+
+        public void RemoveFromSuperview()
+        {
+            Superview?.subviews.Remove(this);
+            Superview = null;
+        }
+
+        public void SetNeedsLayout()
+        {
+            if (needsLayout) return;
+            needsLayout = true;
+            MainLoop.post(LayoutIfNeeded);
+        }
+
+        public void LayoutIfNeeded()
+        {
+            if (!needsLayout) return;
+            needsLayout = false;
+            LayoutSubviews();
+        }
+
+        public void SetNeedsDisplay()
+        {
+            if (needsDisplay) return;
+            needsDisplay = true;
+            MainLoop.post(() => {
+                if (!needsDisplay) return;
+                needsDisplay = false;
+                UIGraphics.PushContext(new CGContext());
+                try { Draw(Bounds); } finally { UIGraphics.PopContext(); }
+            });
+        }
+
+        public virtual void LayoutSubviews() { }
+        public virtual void Draw(CGRect rect) { }
+        public virtual CGSize SizeThatFits(CGSize size) => frame.Size;
+        public virtual void TraitCollectionDidChange(UITraitCollection previousTraitCollection) { }
+        public bool EndEditing(bool force) => true;
+
+        public UIGestureRecognizer[] GestureRecognizers => recognizers.ToArray();
+        public void AddGestureRecognizer(UIGestureRecognizer recognizer) { recognizers.Add(recognizer); recognizer.View = this; }
+        public void RemoveGestureRecognizer(UIGestureRecognizer recognizer) { recognizers.Remove(recognizer); recognizer.View = null; }
+
+        public static bool AnimationsEnabled { get; set; } = true;
+        public static void Animate(double duration, Action animation, Action completion = null)
+        {
+            animation();
+            completion?.Invoke();
+        }
+    }
+
+    public class UITraitCollection : NSObject
+    {
+        public UIUserInterfaceStyle UserInterfaceStyle { get; set; } = UIUserInterfaceStyle.Light;
+    }
+}
