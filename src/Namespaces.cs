@@ -791,7 +791,6 @@ namespace jalrofen.store { }
 namespace jalrofen.store.json { }
 namespace jalrofen.structs { }
 namespace jalrofen.style { }
-namespace jalrofen.system { }
 namespace jalrofen.system.concurrency { }
 namespace jalrofen.text { }
 namespace jalrofen.text.json { }
@@ -801,8 +800,6 @@ namespace jalrofen.uidrawing { }
 namespace jalrofen.unique { }
 namespace jalrofen.units.app { }
 namespace jalrofen.url { }
-namespace jalrofen.util { }
-namespace jalrofen.util.logging { }
 namespace jalrofen.utility { }
 namespace jalrofen.utility.paging { }
 namespace jalrofen.utils.formatters { }

@@ -20,5 +20,7 @@ public char this[char src] { [MethodImpl(MethodImplOptions.NoInlining)] get => t
 
 private readonly Dictionary<char, char> table;
 
+char tryTransform(char src) => table.TryGetValue(src, out var dst) ? dst : src;
+
 }
 }

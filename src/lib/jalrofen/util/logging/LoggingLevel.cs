@@ -1,0 +1,8 @@
+namespace jalrofen.util.logging
+{
+	enum LoggingLevel
+	{
+		DEBUG,
+		INFO,
+	}
+}

@@ -1,0 +1,7 @@
+namespace jalrofen.utils
+{
+	// Handed to an animation's tick and end callbacks.
+	interface ITransitionController
+	{
+	}
+}
