@@ -808,7 +808,6 @@ namespace jalrofen.utility.paging { }
 namespace jalrofen.utils.formatters { }
 namespace jalrofen.utils.transition { }
 namespace jalrofen.value { }
-namespace jalrofen.vectors { }
 namespace jalrofen.vectors.analysis { }
 namespace jalrofen.vectors.interpolation { }
 namespace jalrofen.vectors.linear_structures { }

@@ -1,0 +1,4 @@
+namespace ixtaro.drawing.structuredtext {
+	internal interface StructuredText {
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+using jalrofen.vectors;
+
+namespace jalrofen.drawing {
+	/// <summary>Convenience forms over IGraphics.</summary>
+	public static class GraphicsExtensions {
+		public enum alignment { left, center, right }
+
+		public static void translate(this IGraphics g, Vector d) => g.translate(d.x, d.y);
+		/// <summary>Runs impl with the stroke width set to width, handing it the colour to use.</summary>
+		public static void with_stroke(this IGraphics g, color c, double width, Action<color> impl) { g.setLineWidth(width); impl(c); }
+		/// <summary>Draws f about a frame moved to (dx, dy) and turned by radians; the frame is restored after.</summary>
+		public static void translateWith(this IGraphics g, double dx, double dy, double radians, Action f) {
+			g.save(); g.translate(dx, dy); g.rotate(radians); f(); g.restore();
+		}
+	}
+}

@@ -1,0 +1,67 @@
+using System;
+using jalrofen.vectors;
+
+namespace jalrofen.drawing {
+	/// <summary>A surface to draw on (the platform implements it). Callers use two dialects: the
+	/// lower-case one and the PascalCase one; both are declared.</summary>
+	public interface IGraphics {
+		Vector size { get; }
+		double height { get; }
+
+		void save();
+		void restore();
+		void translate(double dx, double dy);
+		void rotate(double radians);
+		rectangle clip { set; }
+		void unclip();
+		void setColorOpacityMultiplier(double k);
+		void enableHighQualityAntialiasing();
+
+		void setStrokeColor(color c);
+		void setFillColor(color c);
+		color fillColor { set; }
+		void setLineWidth(double w);
+
+		void drawLine(point a, point b, double width, color c);
+		void strokeLine(point a, point b);
+		void line(double x1, double y1, double x2, double y2);
+		void rect(double x, double y, double width, double height);
+		void fillRect(rectangle r);
+		void fill(rectangle r, color c);
+		void fillRectangle(rectangle r, color c);
+		void drawRectangle(color c, rectangle r);
+		void clearRect(rectangle r);
+		void drawRoundedRectangle(color fill, color border, rectangle r, double? radius = null);
+		void fill_round_rectangle(rectangle r, double radius, color c);
+		void stroke_round_rectangle(rectangle r, double radius, color c, double width);
+		void fill_circle(point center, double radius, color c);
+		void stroke_circle(point center, double radius, color c);
+		void fill_circle(rectangle bounds, color c);
+		void stroke_circle(rectangle bounds, color c, double width);
+		void strokePath(Pen pen, point[] path);
+		void draw_vertical_line(double x, double y1, double y2, color c, double width);
+		void drawBounds(rectangle r);
+		Pen handOverPen(Pen pen);
+		SolidBrush handOverBrush(SolidBrush brush);
+
+		void drawText(string text, Font font, SolidBrush brush, point bottomLeft);
+		void drawString(string text, double size, point p, color c);
+		rectangle measureText(string text, Font font);
+
+		color Color { get; set; }
+		Font Font { get; set; }
+		point Pos { get; set; }
+		bool AutoScale { get; set; }
+		void DrawLine(Pen pen, point a, point b);
+		void DrawText(string text, Font font, SolidBrush brush, point bottomLeft);
+		void DrawString(string text, double x, double y, double? width = null);
+		void FillRectangle(SolidBrush brush, rectangle r);
+		void StrokeRectangle(Pen pen, rectangle r);
+		void FillBox(SolidBrush brush, rectangle r);
+		void PushTransform(point offset);
+		void PopTransform();
+		void PushScaling(point scale);
+		void PopScaling();
+		void Clip(point origin, Vector size);
+	}
+}

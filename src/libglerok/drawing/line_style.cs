@@ -1,0 +1,3 @@
+namespace jalrofen.drawing {
+	public enum line_style { solid, dashed, Solid = solid }
+}

@@ -1,0 +1,56 @@
+using System;
+using jalrofen.vectors;
+
+namespace jalrofen.drawing {
+	/// <summary>An axis-aligned rectangle in screen coordinates (y grows downwards).</summary>
+	public struct rectangle {
+		public point origin;
+		public Vector size;
+		public rectangle(double x, double y, double width, double height) { origin = new point(x, y); size = new Vector(width, height); }
+		public rectangle(Vector origin, Vector size) { this.origin = origin; this.size = size; }
+
+		public static rectangle Empty => new rectangle(0, 0, 0, 0);
+
+		public double x { get => origin.x; set => origin.x = value; }
+		public double y { get => origin.y; set => origin.y = value; }
+		public double width { get => size.x; set => size.x = value; }
+		public double height { get => size.y; set => size.y = value; }
+		public Vector Size => size;
+		public double left => x;
+		public double top => y;
+		public double right => x + width;
+		public double bottom => y + height;
+		public double x2 => right;
+		public double y2 => bottom;
+		public double min_y => y;
+		public point lowerLeft => new point(x, bottom);
+		/// <summary>Moving the center keeps the size.</summary>
+		public point center { get => new point(x + width / 2, y + height / 2); set { origin = new point(value.x - width / 2, value.y - height / 2); } }
+		public point Center => center;
+		public (double, double, double, double) xywh => (x, y, width, height);
+
+		public rectangle initWithOriginSize(Vector origin, Vector size) => new rectangle(origin, size);
+		public rectangle initWithXYAndWH(double x, double y, double w, double h) => new rectangle(x, y, w, h);
+
+		public bool contains(point p) => p.x >= x && p.x <= right && p.y >= y && p.y <= bottom;
+		public bool contains(rectangle r) => r.x >= x && r.right <= right && r.y >= y && r.bottom <= bottom;
+
+		public rectangle offsetBy(Vector d) => new rectangle(origin + d, size);
+		public rectangle translate(Vector d) => offsetBy(d);
+		public rectangle inset(double dx, double dy) => new rectangle(x + dx, y + dy, width - 2 * dx, height - 2 * dy);
+		public rectangle insetBy(double dx, double dy) => inset(dx, dy);
+		public rectangle Outset(double left, double top, double right, double bottom) => new rectangle(x - left, y - top, width + left + right, height + top + bottom);
+
+		/// <summary>Cuts a strip of width w off the left; rest is what remains.</summary>
+		public rectangle cutLeft(out rectangle rest, double w) { rest = new rectangle(x + w, y, width - w, height); return new rectangle(x, y, w, height); }
+		public rectangle cutRight(out rectangle rest, double w) { rest = new rectangle(x, y, width - w, height); return new rectangle(right - w, y, w, height); }
+		public rectangle cutTop(out rectangle rest, double h) { rest = new rectangle(x, y + h, width, height - h); return new rectangle(x, y, width, h); }
+		public rectangle cutBottom(out rectangle rest, double h) { rest = new rectangle(x, y, width, height - h); return new rectangle(x, bottom - h, width, h); }
+
+		public static bool operator ==(rectangle a, rectangle b) => a.origin == b.origin && a.size == b.size;
+		public static bool operator !=(rectangle a, rectangle b) => !(a == b);
+		public override bool Equals(object o) => o is rectangle r && this == r;
+		public override int GetHashCode() => HashCode.Combine(origin, size);
+		public override string ToString() => $"[{x}, {y}, {width}, {height}]";
+	}
+}

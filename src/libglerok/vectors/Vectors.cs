@@ -1,0 +1,4 @@
+namespace jalrofen.vectors {
+	public static class Vectors {
+	}
+}
