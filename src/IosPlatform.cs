@@ -41,7 +41,7 @@ namespace jalrofen.core.ios.app {
 
 		/// <summary>The native view of the screen the user sees.</summary>
 		public static INativeView currentVisibleView =>
-			currentVisibleController is NativeIosController { portableView: { nativeView: { } view } } ? view : currentVisibleController?.View.asNative();
+			currentVisibleController is NativeIosController { portableController.portableView.nativeView: { } view } ? view : currentVisibleController?.View.asNative();
 
 		internal class IosPlatformConfig {
 			public platform_configuration configuration;

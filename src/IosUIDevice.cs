@@ -11,7 +11,8 @@ using jalrofen.adto;
 
 namespace jalrofen.core.ios.app {
 	class IosUIDevice : global::jalrofen.app.IDevice {
-		static public void setDarkMode(UIUserInterfaceStyle style) {}
+		static public void setDarkMode(UIUserInterfaceStyle style) { darkMode = style == UIUserInterfaceStyle.Dark; }
+		static bool darkMode;
 		
 		private readonly float MainAreaWidth = (System.Runtime.InteropServices.RuntimeInformation.ProcessArchitecture == System.Runtime.InteropServices.Architecture.Arm64) ? 1376 : 688;
 		private readonly float MainAreaHeight = (System.Runtime.InteropServices.RuntimeInformation.ProcessArchitecture == System.Runtime.InteropServices.Architecture.Arm64) ? 1792 : 896;
@@ -74,8 +75,28 @@ namespace jalrofen.core.ios.app {
 		public string[] SystemPreferredLanguages { get; }
 		public float DeviceScreenScale { get; }
 		public DevicePlatform platform { get; }
-		public bool isDarkMode { set { } }
+		public bool isDarkMode { get => darkMode; set { } }
 		public bool hasKeyboard { get; }
 		public hardware_analytics_attributes analyticsAttributes { get; }
+
+		/// <summary>Reads the screen and the device from UIKit; sizes are in pixels, as the scale turns points into them.</summary>
+		public IosUIDevice() {
+			var screen = UIScreen.MainScreen;
+			var device = UIDevice.CurrentDevice;
+			screenScale = (float)screen.Scale;
+			DeviceScreenScale = screenScale;
+			MainScreenWidth = (float)screen.Bounds.Width * screenScale;
+			MainScreenHeight = (float)screen.Bounds.Height * screenScale;
+			IsTablet = device.UserInterfaceIdiom == UIUserInterfaceIdiom.Pad;
+			IsPhone = device.UserInterfaceIdiom == UIUserInterfaceIdiom.Phone;
+			SystemPreferredLanguages = NSLocale.PreferredLanguages;
+			platform = DevicePlatform.i;
+			darkMode = screen.TraitCollection.UserInterfaceStyle == UIUserInterfaceStyle.Dark;
+			analyticsAttributes = hardwareAttributes = new hardware_analytics_attributes {
+				systemName = device.SystemName,
+				systemVersion = device.SystemVersion,
+				model = device.Model,
+			};
+		}
 	}
 }

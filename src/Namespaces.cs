@@ -547,7 +547,6 @@ namespace ixtaro.laron.measure { }
 namespace ixtaro.library { }
 namespace ixtaro.macos { }
 namespace ixtaro.material { }
-namespace ixtaro.material.model { }
 namespace ixtaro.model { }
 namespace ixtaro.model.checked_string { }
 namespace ixtaro.model.config { }

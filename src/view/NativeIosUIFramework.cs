@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
@@ -12,6 +13,9 @@ using jalrofen.model.config;
 using jalrofen.vectors;
 using StoreKit;
 using UIKit;
+using ixsavo.ios.view;
+using ixtaro.ios.view;
+using jalrofen.core.ios.app;
 
 namespace jalrofen.view {
     internal class NativeIosUIFramework:
@@ -38,6 +42,33 @@ namespace jalrofen.view {
         public void init() {
         }
 
+        /// <summary>The iOS class behind each kind of native view that portable views ask for.</summary>
+        private static readonly Dictionary<Type, Func<INativeView>> nativeViewClasses = new() {
+            [typeof(IPlainNativeView)] = () => new NativeIosView(),
+            [typeof(IPlainNativeGroupView)] = () => new NativeIosView(),
+            [typeof(IStrongReferenceNativeView)] = () => new NativeIosViewStrongReference(),
+        };
+
+        public T createNativeView<T>(INativeViewFactoryArguments viewFactoryArgs) where T : INativeView {
+            if (!nativeViewClasses.TryGetValue(typeof(T), out var create)) {
+                throw new NotSupportedException($"No native iOS view for {typeof(T).Name}");
+            }
+            return (T)create();
+        }
+
+        public INativeAlert createAlert() => new NativeIosAlert();
+
+        public bool tryOpenApp(AppToAppLink link) => UIApplication.SharedApplication.OpenUrl(new NSUrl(link.url));
+
+        public Task<bool> saveFileDialog(string title, string subtitle, byte[] data, string fileName, string fileType, INativeView view) =>
+            NativeIosSaveFileDialog.nativeSaveFileDialog(view, fileType, fileName, data);
+
+        /// <summary>Hands the data on to the app's file writer (IosPlatform.init).</summary>
+        public Task writeToFile(INativeView view, string url, byte[] data, string fileType) {
+            IosPlatform.fileWriter(view, url, fileType, data);
+            return Task.CompletedTask;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void pushp<T>(
             jalrofen.app.user_context userContext
@@ -46,6 +77,12 @@ namespace jalrofen.view {
             ,Action<object> onPop
         ) where T : IPortableController
         {
+            var controller = Activator.CreateInstance<T>();
+            controller.userContext = userContext;
+            controller.context = context;
+            controller.props = props;
+            ((IosRootViewController)rootController).init(controller, props);
+            controller.native.popDelegateAction = onPop;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

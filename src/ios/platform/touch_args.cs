@@ -11,8 +11,8 @@ namespace jalrofen.view
 		private Vector locationValue;
 		private Vector velocityValue;
 		private bool isMouseValue;
-		public Vector location { [MethodImpl(MethodImplOptions.NoInlining)] set { locationValue = value; } }
-		public Vector velocity { [MethodImpl(MethodImplOptions.NoInlining)] set { velocityValue = value; } }
-		public Boolean isMouse { [MethodImpl(MethodImplOptions.NoInlining)] set { isMouseValue = value; } }
+		public Vector location { get => locationValue; [MethodImpl(MethodImplOptions.NoInlining)] set { locationValue = value; } }
+		public Vector velocity { get => velocityValue; [MethodImpl(MethodImplOptions.NoInlining)] set { velocityValue = value; } }
+		public Boolean isMouse { get => isMouseValue; [MethodImpl(MethodImplOptions.NoInlining)] set { isMouseValue = value; } }
     }
 }

@@ -108,6 +108,11 @@ namespace Foundation
         public void Invalidate() => IsValid = false;
     }
 
+    public static class NSLocale
+    {
+        public static string[] PreferredLanguages => new[] { System.Globalization.CultureInfo.CurrentUICulture.Name };
+    }
+
     public class NSNotification : NSObject
     {
         public NSNotification(string name) { Name = name; }

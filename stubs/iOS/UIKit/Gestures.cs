@@ -58,6 +58,7 @@ namespace UIKit
         public UIUserInterfaceIdiom UserInterfaceIdiom { get; set; } = UIUserInterfaceIdiom.Pad;
         public UIInterfaceOrientation Orientation { get; set; } = UIInterfaceOrientation.Portrait;
         public string Model => UserInterfaceIdiom == UIUserInterfaceIdiom.Pad ? "iPad" : "iPhone";
+        public string SystemName => "iOS";
         public string SystemVersion => "17.0";
     }
 }

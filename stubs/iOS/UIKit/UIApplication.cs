@@ -98,6 +98,7 @@ namespace UIKit
         public static UIScreen MainScreen { get; } = new UIScreen();
         public CGRect Bounds { get; set; } = new CGRect(0, 0, 1024, 1366);
         public nfloat Scale { get; set; } = 2;
+        public UITraitCollection TraitCollection { get; } = new UITraitCollection();
     }
 
     public struct UIEdgeInsets

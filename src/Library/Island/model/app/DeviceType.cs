@@ -1,6 +1,7 @@
 namespace jalrofen.app {
 enum DeviceType
 {
-	unknown, phone, tablet, desktop
+	unknown, phone, tablet, desktop,
+	largePhone, smallPhone, iPad
 }
 }

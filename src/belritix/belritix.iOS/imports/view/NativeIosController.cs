@@ -17,7 +17,7 @@ namespace jalrofen.view {
         bool releaseResourcesWhenViewDisappears;
 
 
-        public IPortableController portableController { set => this._portableController = value; }
+        public IPortableController portableController { get => _portableController; set => this._portableController = value; }
         public IPortableView portableView { set { } }
         public Action<object> popDelegateAction { set => this._popDelegateAction = value; }
 
@@ -31,6 +31,16 @@ namespace jalrofen.view {
             _defaultStatusBarStyle = UIStatusBarStyle.Default;
             if (NavigationController != null)
                 NavigationController.InteractivePopGestureRecognizer.Enabled = false;
+        }
+
+        public NativeIosController(IPortableController portableController) : this() {
+            _portableController = portableController;
+            portableController.native = this;
+        }
+
+        public void addSubviews(INativeView[] views) {
+            foreach (var view in views)
+                View.AddSubview((UIView)view.self);
         }
 
         public override void LoadView() {
@@ -81,9 +91,9 @@ namespace jalrofen.view {
             if (_portableController != null && _portableController.releaseResourcesWhenViewDisappears && !_portableController.isRemoved) {
                 _portableController.Build(View.Frame.Width, true);
                 var nativeView = _portableController.native as NativeIosController;
-                nativeView.tempViewHolder.AddSubview(_portableController.portableView.native as UIView);
+                nativeView.tempViewHolder.AddSubview(_portableController.portableView.native() as UIView);
                 for (var i = 0; i < tempViewHolder.Subviews.Length; i++)
-                    (_portableController.portableView.native as UIView).AddSubview(tempViewHolder.Subviews[i]);
+                    (_portableController.portableView.native() as UIView).AddSubview(tempViewHolder.Subviews[i]);
                 _portableController.isValid = true;
             }
 

@@ -14,5 +14,8 @@ namespace jalrofen.app
         public MobileApp mobileApp                        { set =>       _mobileApp = value; }
         public JalrofenServices JalrofenServices              { get =>  _jalrofenServices; protected set =>  _jalrofenServices = value; }
         public static long timestamp                      => _timestamp;
+
+        /// <summary>Asked when the system ends the app.</summary>
+        public virtual void requestTearDown() { }
     }
 }

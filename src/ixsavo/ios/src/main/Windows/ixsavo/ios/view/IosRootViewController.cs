@@ -13,14 +13,14 @@ class IosRootViewController : UINavigationController
 
     public void init(IPortableController portableController,activity_props activityProps)
     {
-        PushViewController(new GenericUIViewController(portableController),false);
+        PushViewController(new NativeIosController(portableController),false);
     }
 
     public override void DidRotate(UIInterfaceOrientation fromInterfaceOrientation)
     {
         base.DidRotate(fromInterfaceOrientation);
         var parent=ParentViewController;
-        if(parent is GenericUIViewController controller)
+        if(parent is NativeIosController controller)
             controller.DidRotate(fromInterfaceOrientation);
     }
 }

@@ -1,0 +1,4 @@
+namespace jalrofen.view
+{
+    enum PTextAlignment { left, center, right }
+}
