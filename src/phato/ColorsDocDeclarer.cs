@@ -12,7 +12,7 @@ using jalrofen.services;
 namespace jalrofen.core.config {
 	struct activity_props {
 		bool _showStatusBar;
-		public bool showStatusBar { set { } }
+		public bool showStatusBar { get => _showStatusBar; set { _showStatusBar = value; } }
 	}
 	
 	struct color_scale {
