@@ -1,5 +1,7 @@
 // Namespaces that using lines name, that no file declares and that nothing is needed from.
 namespace CalcAs.can.geom { }
+namespace CoreAnimation { }
+namespace CoreFoundation { }
 namespace CalcAs.can.geom.ixn.sections { }
 namespace Callouts { }
 namespace Cavorite.cgeom { }
@@ -740,7 +742,6 @@ namespace jalrofen.json_serialization.numerics { }
 namespace jalrofen.layouting { }
 namespace jalrofen.library.request { }
 namespace jalrofen.library.response { }
-namespace jalrofen.localization { }
 namespace jalrofen.log { }
 namespace jalrofen.logging { }
 namespace jalrofen.math { }

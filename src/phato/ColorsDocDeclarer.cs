@@ -13,6 +13,8 @@ namespace jalrofen.core.config {
 	struct activity_props {
 		bool _showStatusBar;
 		public bool showStatusBar { get => _showStatusBar; set { _showStatusBar = value; } }
+		/// <summary>Light status bar and system controls, for screens with a dark top.</summary>
+		public bool lightSystemFeatures { get; set; }
 	}
 	
 	struct color_scale {
