@@ -6,6 +6,7 @@ namespace jalrofen.drawing {
 	public static class GraphicsExtensions {
 		public enum alignment { left, center, right }
 
+		public static void draw(this IGraphics g, shape s) => s.draw(g);
 		public static void translate(this IGraphics g, Vector d) => g.translate(d.x, d.y);
 		/// <summary>Runs impl with the stroke width set to width, handing it the colour to use.</summary>
 		public static void with_stroke(this IGraphics g, color c, double width, Action<color> impl) { g.setLineWidth(width); impl(c); }

@@ -38,7 +38,7 @@ namespace jalrofen.drawing {
 		void stroke_circle(point center, double radius, color c);
 		void fill_circle(rectangle bounds, color c);
 		void stroke_circle(rectangle bounds, color c, double width);
-		void strokePath(Pen pen, point[] path);
+		void strokePath(Pen pen, path path);
 		void draw_vertical_line(double x, double y1, double y2, color c, double width);
 		void drawBounds(rectangle r);
 		Pen handOverPen(Pen pen);

@@ -23,6 +23,8 @@ namespace jalrofen.drawing {
 		public color stroke { get => color; set => color = value; }
 
 		public static Vector Origin() => Vector.zero;
+		/// <summary>Makes this pen the graphics' stroke.</summary>
+		public void Begin(IGraphics g) { g.setStrokeColor(color.withAlpha(color.a / 255.0 * alpha)); g.setLineWidth(Width); }
 		public Pen withLineWidth(double w) => this with { Width = w };
 		public Pen withLineWidths(double w) => withLineWidth(w);
 		public Pen withLineCap(line_caps c) => this with { cap = c };

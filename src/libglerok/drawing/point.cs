@@ -14,6 +14,7 @@ namespace jalrofen.drawing {
 		public Vector to(point p) => p - this;
 		public bool EqualsApprox(point p, double eps) => Math.Abs(x - p.x) <= eps && Math.Abs(y - p.y) <= eps;
 		public point transformedBy(Matrix m) => m.apply(this);
+		public point translatedBy(Vector d) => this + d;
 
 		public static implicit operator Vector(point p) => new Vector(p.x, p.y);
 		public static implicit operator point(Vector v) => new point(v.x, v.y);

@@ -49,7 +49,7 @@ namespace ixtaro.drawing.structuredtext
 
 		private Vector _size;
 
-		public Vector size {
+		public override Vector size {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected set {
 				_size = value;
@@ -103,7 +103,7 @@ namespace ixtaro.drawing.structuredtext
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void draw(IGraphics g, Font font, SolidBrush brush, point bottomLeft)
+		public override void draw(IGraphics g, Font font, SolidBrush brush, point bottomLeft)
 		{
 			if (_superscript != null && _superscript != "") {
 				g.drawText(

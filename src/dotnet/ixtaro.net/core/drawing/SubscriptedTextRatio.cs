@@ -47,9 +47,9 @@ namespace ixtaro.drawing.structuredtext
 			}
 		}
 
-		public Vector size {
+		public override Vector size {
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			private set {
+			protected set {
 				_size = value;
 			}
 			get {
@@ -58,7 +58,7 @@ namespace ixtaro.drawing.structuredtext
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void draw(IGraphics g, Font font, SolidBrush brush, point pt)
+		public override void draw(IGraphics g, Font font, SolidBrush brush, point pt)
 		{
 			numerator.draw(g, font, brush, point.mk(
 				pt.x + (size.x - size1.x) / 2,

@@ -16,7 +16,7 @@ namespace ixtaro.drawing.structuredtext
 		private double lineHeight;
 		private Vector _size;
 
-		public Vector size {
+		public override Vector size {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected set {
 				_size = value;
@@ -30,7 +30,7 @@ namespace ixtaro.drawing.structuredtext
 		private readonly double paddingBetweenSigns = Font.measureCharacter(' ', Font.infoLineFont).width;
 		private readonly double indent = Font.measureCharacter(' ', Font.infoLineFont).width * 3.0;
 
-		public double? maxWidth
+		public override double? maxWidth
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -57,12 +57,12 @@ namespace ixtaro.drawing.structuredtext
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void draw(IGraphics g, Font font, SolidBrush brush, point bottomLeft)
+		public override void draw(IGraphics g, Font font, SolidBrush brush, point bottomLeft)
 		{
 			var lineWidth = _maxWidth ?? 0;
 			var lineHeight = this.lineHeight;
 			var signWidth = indent +
-						   g.measureText(ixtaro.drawing.structuredtext.Symbols.MinusSymbol, font).size.width +
+						   g.measureText(global::ixtaro.drawing.structuredtext.Symbols.MinusSymbol, font).size.width +
 						   paddingBetweenSigns;
 			Vector verticalTranslate = new Vector(signWidth + 10, lineHeight / 2);
 

@@ -30,7 +30,7 @@ namespace ixtaro.drawing.structuredtext
 			}
 		}
 
-		public Vector size {
+		public override Vector size {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected set {
 				_size = value;
@@ -41,13 +41,13 @@ namespace ixtaro.drawing.structuredtext
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void draw(IGraphics g, Font font, SolidBrush brush, point pt)
+		public override void draw(IGraphics g, Font font, SolidBrush brush, point pt)
 		{
 			if (_isPositive == false) {
-				g.drawText(ixtaro.drawing.structuredtext.Symbols.MinusSymbol, font, brush,
+				g.drawText(global::ixtaro.drawing.structuredtext.Symbols.MinusSymbol, font, brush,
 					new point(pt.x, pt.y));
 			} else {
-				g.drawText(ixtaro.drawing.structuredtext.Symbols.PlusSymbol, font, brush,
+				g.drawText(global::ixtaro.drawing.structuredtext.Symbols.PlusSymbol, font, brush,
 					new point(pt.x, pt.y));
 			}
 

@@ -11,7 +11,7 @@ namespace ixtaro.drawing.structuredtext
 
 		public StructuredText[] elements;
 
-		public Vector size {
+		public override Vector size {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected set {
 				_size = value;
@@ -22,7 +22,7 @@ namespace ixtaro.drawing.structuredtext
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void draw(IGraphics g, Font font, SolidBrush brush, point pt)
+		public override void draw(IGraphics g, Font font, SolidBrush brush, point pt)
 		{
 			var character = font.scriptHeightScale * ((double) Font.UNIFORM_WHITESPACE_PLACEHOLDER_SYMBOL.measureString(font).size.height);
 			var lineHeight = character;
