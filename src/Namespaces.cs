@@ -686,10 +686,8 @@ namespace jalrofen.drawing.extensions { }
 namespace jalrofen.drawing.glscratch { }
 namespace jalrofen.drawing.objects { }
 namespace jalrofen.drawing.outlining { }
-namespace jalrofen.drawing.paths_model { }
 namespace jalrofen.drawing.primitives { }
 namespace jalrofen.drawing.primitives.curve { }
-namespace jalrofen.drawing.shapes { }
 namespace jalrofen.drawing.shapes.bounds { }
 namespace jalrofen.drawing.skia { }
 namespace jalrofen.encoding.json { }

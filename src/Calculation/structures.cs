@@ -10,7 +10,7 @@ using ixsavo.model.design;
 using ixsavo.model.equations;
 using ixsavo.model.situation;
 using ixsavo.model.tabluar;
-using Point = jalrofen.drawing.primitives.point;
+using Point = jalrofen.drawing.point;
 
 namespace ixtaro.frame.model
 {

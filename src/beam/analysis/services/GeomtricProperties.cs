@@ -11,7 +11,7 @@ using ixsavo.model.calculation;
 using ixsavo.model.design;
 using static beamer.geometric_properties.strength.section.simple_section_strength;
 using static jalrofen.drawing.shapes.cartesianPointsFactory;
-using Point = jalrofen.drawing.primitives.point;
+using Point = jalrofen.drawing.point;
 
 
 

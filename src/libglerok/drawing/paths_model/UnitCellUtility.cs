@@ -1,0 +1,4 @@
+namespace jalrofen.drawing.paths_model {
+	public static class UnitCellUtility {
+	}
+}

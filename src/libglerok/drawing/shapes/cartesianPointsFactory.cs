@@ -1,0 +1,4 @@
+namespace jalrofen.drawing.shapes {
+	public static class cartesianPointsFactory {
+	}
+}
