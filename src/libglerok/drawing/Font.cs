@@ -16,6 +16,7 @@ namespace jalrofen.drawing {
 		public bool italic { get; set; }
 		public Font() { }
 		public Font(string name, double size, Weight weight = Weight.Regular) { this.name = name; this.size = size; this.weight = weight; }
+		public Font(string name, double size, bool bold, bool italic) : this(name, size, bold ? Weight.Bold : Weight.Regular) { this.italic = italic; }
 
 		public static Font Default => new Font();
 		public static Font infoLineFont => new Font("Helvetica", 14);

@@ -7,6 +7,12 @@ namespace jalrofen.drawing {
 		public enum alignment { left, center, right }
 
 		public static void draw(this IGraphics g, shape s) => s.draw(g);
+		/// <summary>Draws f with the graphics state saved before and restored after.</summary>
+		public static void frame(this IGraphics g, Action<IGraphics> f) { g.save(); f(g); g.restore(); }
+		public static void guard(this IGraphics g, Action f) => g.frame(_ => f());
+		public static void handOverPenAndBrush(this IGraphics g, Pen pen, SolidBrush brush) { g.handOverPen(pen); g.handOverBrush(brush); }
+		public static void fill(this IGraphics g, rectangle r, SolidBrush brush) => g.fill(r, brush.color);
+		public static void draw(this IGraphics g, rectangle r, Pen pen) => g.StrokeRectangle(pen, r);
 		public static void translate(this IGraphics g, Vector d) => g.translate(d.x, d.y);
 		/// <summary>Runs impl with the stroke width set to width, handing it the colour to use.</summary>
 		public static void with_stroke(this IGraphics g, color c, double width, Action<color> impl) { g.setLineWidth(width); impl(c); }

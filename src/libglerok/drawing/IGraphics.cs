@@ -1,4 +1,5 @@
 using System;
+using ixtaro.drawing.structuredtext;
 using jalrofen.vectors;
 
 namespace jalrofen.drawing {
@@ -40,6 +41,11 @@ namespace jalrofen.drawing {
 		void stroke_circle(rectangle bounds, color c, double width);
 		void strokePath(Pen pen, path path);
 		void draw_vertical_line(double x, double y1, double y2, color c, double width);
+		void circle(point center, double rx, double ry, Pen pen);
+		void circle(double x, double y, double radius);
+		void rect_round(rectangle r, double corner);
+		void shadow(double blurRadius, double outset, color color);
+		IDisposable ClippingRect(rectangle r);
 		void drawBounds(rectangle r);
 		Pen handOverPen(Pen pen);
 		SolidBrush handOverBrush(SolidBrush brush);
@@ -47,6 +53,9 @@ namespace jalrofen.drawing {
 		void drawText(string text, Font font, SolidBrush brush, point bottomLeft);
 		void drawString(string text, double size, point p, color c);
 		rectangle measureText(string text, Font font);
+		void stext(StructuredText text, double x, double y, (double x, double y) anchor = default);
+		rectangle stext__bounds(StructuredText text);
+		Vector string__size(string text, Font font);
 
 		color Color { get; set; }
 		Font Font { get; set; }

@@ -8,6 +8,7 @@ namespace jalrofen.drawing {
 		public Vector size;
 		public rectangle(double x, double y, double width, double height) { origin = new point(x, y); size = new Vector(width, height); }
 		public rectangle(Vector origin, Vector size) { this.origin = origin; this.size = size; }
+		public rectangle(Vector size) : this(Vector.zero, size) { }
 
 		public static rectangle Empty => new rectangle(0, 0, 0, 0);
 
@@ -40,6 +41,10 @@ namespace jalrofen.drawing {
 		public rectangle inset(double dx, double dy) => new rectangle(x + dx, y + dy, width - 2 * dx, height - 2 * dy);
 		public rectangle insetBy(double dx, double dy) => inset(dx, dy);
 		public rectangle Outset(double left, double top, double right, double bottom) => new rectangle(x - left, y - top, width + left + right, height + top + bottom);
+
+		/// <summary>Insets given as fractions of the width (il, ir) and height (it, ib).</summary>
+		public rectangle forSubRows(double il, double ir, double it, double ib) => new rectangle(x + il * width, y + it * height, width * (1 - il - ir), height * (1 - it - ib));
+		public T mapWith<T>(Func<rectangle, T> f) => f(this);
 
 		/// <summary>Cuts a strip of width w off the left; rest is what remains.</summary>
 		public rectangle cutLeft(out rectangle rest, double w) { rest = new rectangle(x + w, y, width - w, height); return new rectangle(x, y, w, height); }

@@ -7,6 +7,10 @@ namespace jalrofen.vectors {
 		public Vector(double x, double y) { this.x = x; this.y = y; }
 		public Vector(point p) : this(p.x, p.y) { }
 
+		/// <summary>Curve values with their minimum and maximum.</summary>
+		public struct VectorAggregation { }
+
+		public double this[int i] => i == 0 ? x : y;
 		public double X { get => x; set => x = value; }
 		public double Y { get => y; set => y = value; }
 		public double width { get => x; set => x = value; }

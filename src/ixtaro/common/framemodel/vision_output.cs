@@ -8,7 +8,7 @@ using static ixsavo.model.solver.view_output_flags;
 
 namespace ixtaro.frame.model;
 
-using jalrofen.vectors;
+using global::jalrofen.vectors;
 
 struct editor_beam_plots
 {
