@@ -21,6 +21,7 @@ namespace jalrofen.drawing {
 		public double thickness { get => Width; set => Width = value; }
 		public double weight { get => Width; set => Width = value; }
 		public color stroke { get => color; set => color = value; }
+		public color stroke_color { get => color; set => color = value; }
 
 		public static Vector Origin() => Vector.zero;
 		/// <summary>Makes this pen the graphics' stroke.</summary>

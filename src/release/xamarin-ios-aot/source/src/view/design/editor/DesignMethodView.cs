@@ -12,7 +12,7 @@ using ixsavo.view.design.controller;
 using ixsavo.view.crosssections.summary;
 
 using jalrofen.core.config;
-using Color = jalrofen.drawing.Color;
+using Color = jalrofen.drawing.color;
 
 namespace ixsavo.view.design.editor
 {

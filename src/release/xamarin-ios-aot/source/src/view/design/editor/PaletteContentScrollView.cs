@@ -9,7 +9,7 @@ using ixsavo.view.desktop.button;
 
 using ixsavo.core;
 
-using Color = jalrofen.drawing.Color;
+using Color = jalrofen.drawing.color;
 
 using ixsavo.view.design.shapeeditor;
 using ixsavo.view.design.cards;

@@ -26,7 +26,7 @@ using ixsavo.view.design.geometrycard;
 using ixsavo.view.design.controller;
 using ixsavo.view.controllers;
 
-using Color = jalrofen.drawing.Color;
+using Color = jalrofen.drawing.color;
 
 
 namespace ixsavo.view.design.editor
