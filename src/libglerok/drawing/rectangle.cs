@@ -24,10 +24,18 @@ namespace jalrofen.drawing {
 		public double x2 => right;
 		public double y2 => bottom;
 		public double min_y => y;
+		public double W => width;
+		public double H => height;
+		public point topLeft => origin;
+		public point top_right => new point(right, y);
+		public point bottom_left => new point(x, bottom);
+		public point bottom_right => new point(right, bottom);
+		public point bottomRight => bottom_right;
 		public point lowerLeft => new point(x, bottom);
 		/// <summary>Moving the center keeps the size.</summary>
 		public point center { get => new point(x + width / 2, y + height / 2); set { origin = new point(value.x - width / 2, value.y - height / 2); } }
 		public point Center => center;
+		public point mid => center;
 		public (double, double, double, double) xywh => (x, y, width, height);
 
 		public rectangle initWithOriginSize(Vector origin, Vector size) => new rectangle(origin, size);
@@ -40,6 +48,17 @@ namespace jalrofen.drawing {
 		public rectangle translate(Vector d) => offsetBy(d);
 		public rectangle inset(double dx, double dy) => new rectangle(x + dx, y + dy, width - 2 * dx, height - 2 * dy);
 		public rectangle insetBy(double dx, double dy) => inset(dx, dy);
+		public rectangle outset(double d) => inset(-d, -d);
+		public rectangle deflatedBy(double d) => inset(d, d);
+		public rectangle withSize(double w, double h) => new rectangle(x, y, w, h);
+		public rectangle withWidth(double w) => withSize(w, height);
+		public rectangle withHeight(double height) => withSize(width, height);
+		public rectangle withPosition(double x, double y) => new rectangle(x, y, width, height);
+		public rectangle withY(double y, double height) => new rectangle(x, y, width, height);
+		/// <summary>The strip of height h along the top edge.</summary>
+		public rectangle atTopEdge(double h) => withHeight(h);
+		/// <summary>The same size, moved up or down so that its bottom edge is at y.</summary>
+		public rectangle atBottomEdge(double y) => withPosition(x, y - height);
 		public rectangle Outset(double left, double top, double right, double bottom) => new rectangle(x - left, y - top, width + left + right, height + top + bottom);
 
 		/// <summary>Insets given as fractions of the width (il, ir) and height (it, ib).</summary>
