@@ -63,6 +63,7 @@ namespace jalrofen.drawing {
 		bool AutoScale { get; set; }
 		void DrawLine(Pen pen, point a, point b);
 		void DrawText(string text, Font font, SolidBrush brush, point bottomLeft);
+		void DrawWord(string text, Vector at, Word placement, Font font, SolidBrush brush);
 		void DrawString(string text, double x, double y, double? width = null);
 		void FillRectangle(SolidBrush brush, rectangle r);
 		void StrokeRectangle(Pen pen, rectangle r);
