@@ -394,7 +394,6 @@ namespace ixsavo.view.beam.fixed_load { }
 namespace ixsavo.view.beam.points { }
 namespace ixsavo.view.beam.support { }
 namespace ixsavo.view.candy { }
-namespace ixsavo.view.color { }
 namespace ixsavo.view.column { }
 namespace ixsavo.view.common { }
 namespace ixsavo.view.common.transitions { }

@@ -6,7 +6,7 @@ using ixsavo.view.design.plot;
 using ixsavo.view.min.diagrams;
 using ixsavo.view.widgets;
 using ixsavo.view.gestures;
-using ixsavo.view.color;
+using jalrofen.drawing; // the colours; a namespace ixsavo.view.color would hide the type color in ixsavo.view
 using ixsavo.view.widgets.topsformmenu;
 using ixsavo.view.inputaccessory;
 using ixsavo.view.animation;

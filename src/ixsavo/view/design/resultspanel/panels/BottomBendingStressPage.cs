@@ -19,7 +19,7 @@ using microzu.tensor;
 using ixsavo.model.calculation;
 using ixsavo.model.units;
 using ixsavo.view.beam;
-using ixsavo.view.color;
+using jalrofen.drawing; // the colours; a namespace ixsavo.view.color would hide the type color in ixsavo.view
 using ixsavo.view.crosssections.summary;
 using ixsavo.view.design.controller;
 using ixsavo.view.design.plot;
