@@ -1,6 +1,9 @@
-namespace jalrofen.numerics
+namespace ixtaro.numerics
 {
-    internal class NumericVector : jalrofen.vectors.AbstractVector<NumericValue>
+    internal class NumericVector : global::jalrofen.vectors.AbstractVector<NumericValue>
     {
+        public NumericVector(int count) : base(count)
+        {
+        }
     }
 }

@@ -1,4 +1,4 @@
-namespace jalrofen.numerics
+namespace ixtaro.numerics
 {
     internal enum KnownBaseUnitTypes
     {
@@ -16,25 +16,26 @@ namespace jalrofen.numerics
 
     internal enum MeasurementType
     {
-        Length,
-        Area,
-        Volume,
-        Inertia,
-        Length6,
-        Force,
-        ForceDensity,
-        MassVolumeDensity,
-        Moment,
-        Pressure,
-        Angle,
-        Dimensionless,
+        length,
+        area,
+        VOLUME,
+        inertia,
+        length6,
+        force,
+        forceDensity,
+        MASS_V_DENSITY,
+        MOMENT,
+        PRESSURE,
+        angle,
+        dimensionless,
+        ROTATION = angle,
     }
 
     internal enum UnitFamily
     {
         Dimensionless,
-        SI,
-        FPS,
+        METRIC,
+        BRITISH,
     }
 
     internal static class UnitSemantic

@@ -1,6 +1,7 @@
 using jalrofen.dags;
 using jalrofen.vectors;
 using jalrofen.numerics;
+using ixtaro.numerics;
 using jalrofen.procx.renderers;
 using aldador.frame.service.api.frameserializer;
 using frame.model.file;

@@ -1,4 +1,5 @@
 using jalrofen.numerics;
+using ixtaro.numerics;
 
 namespace ixsavo.model.material
 {

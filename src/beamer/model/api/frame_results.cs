@@ -1,5 +1,6 @@
 using ixsavo.model.solver;
 using jalrofen.numerics;
+using ixtaro.numerics;
 using jalrofen.unique;
 
 namespace frame.model.api

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using jalrofen.numerics;
+using ixtaro.numerics;
 using ixsavo.model.design.loads;
 
 namespace frame.model.integration

@@ -4,6 +4,7 @@ using frame.model.file;
 using jalrofen.filesystem;
 using frame.service.api;
 using jalrofen.numerics;
+using ixtaro.numerics;
 using jalrofen.config;
 using static jalrofen.util.BasicMath;
 using ixsavo.view;

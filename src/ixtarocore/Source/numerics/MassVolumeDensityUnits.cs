@@ -100,6 +100,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.MASS_V_DENSITY,
             Family = UnitFamily.BRITISH,
             Display = "lbs/ft3",
+            ReferenceConversion = new RationalNumber(ForceUnits.NEWTONS_PER_POUND, System.Math.Pow(LengthUnits.METERS_PER_FOOT, 3)),
         };
 
     }

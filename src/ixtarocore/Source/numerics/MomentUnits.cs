@@ -73,6 +73,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.MOMENT,
             Family = UnitFamily.METRIC,
             Display = "kNm",
+            ReferenceConversion = new RationalNumber(1e3),
             legacyLongId = "kN.m",
             legacyShortId = "kN.m",
         };
@@ -134,6 +135,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.MOMENT,
             Family = UnitFamily.BRITISH,
             Display = "lbft",
+            ReferenceConversion = new RationalNumber(ForceUnits.NEWTONS_PER_POUND * LengthUnits.METERS_PER_FOOT),
             legacyLongId = "Libra-Pie",
             legacyShortId = "Lb.ft",
         };
@@ -164,6 +166,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.MOMENT,
             Family = UnitFamily.BRITISH,
             Display = "lbin",
+            ReferenceConversion = new RationalNumber(ForceUnits.NEWTONS_PER_POUND * LengthUnits.METERS_PER_INCH),
             legacyLongId = "Libra-Pulgada",
             legacyShortId = "Lb.in",
         };
@@ -194,6 +197,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.MOMENT,
             Family = UnitFamily.BRITISH,
             Display = "kip·ft",
+            ReferenceConversion = new RationalNumber(1000 * ForceUnits.NEWTONS_PER_POUND * LengthUnits.METERS_PER_FOOT),
             legacyLongId = "Kip.ft",
             legacyShortId = "Kip.ft",
         };
@@ -223,6 +227,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.MOMENT,
             Family = UnitFamily.BRITISH,
             Display = "kip·in",
+            ReferenceConversion = new RationalNumber(1000 * ForceUnits.NEWTONS_PER_POUND * LengthUnits.METERS_PER_INCH),
             legacyLongId = "Kip.in",
             legacyShortId = "Kip.in",
         };

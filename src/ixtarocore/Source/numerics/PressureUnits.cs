@@ -79,6 +79,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.PRESSURE,
             Family = UnitFamily.METRIC,
             Display = "KPa",
+            ReferenceConversion = new RationalNumber(1e3),
             legacyLongId = "Kilo-Pascales",
             legacyShortId = "KPa",
         };
@@ -109,6 +110,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.PRESSURE,
             Family = UnitFamily.METRIC,
             Display = "MPa",
+            ReferenceConversion = new RationalNumber(1e6),
             legacyLongId = "Mega-Pascales",
             legacyShortId = "MPa",
         };
@@ -139,6 +141,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.PRESSURE,
             Family = UnitFamily.METRIC,
             Display = "GPa",
+            ReferenceConversion = new RationalNumber(1e9),
             legacyLongId = "Giga-Pascales",
             legacyShortId = "GPa",
         };
@@ -231,7 +234,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.PRESSURE,
             Family = UnitFamily.METRIC,
             Display = "kg/cm2",
-            ReferenceConversion = new RationalNumber(9.80665),
+            ReferenceConversion = new RationalNumber(9.80665, 0.0001),
             legacyLongId = "Kilogramos/Cm\u00b2",
             legacyShortId = "Kg/cm\u00b2",
         };
@@ -268,6 +271,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.PRESSURE,
             Family = UnitFamily.METRIC,
             Display = "N/mm2",
+            ReferenceConversion = new RationalNumber(1e6),
             legacyLongId = "N/mm\u00b2",
             legacyShortId = "N/mm\u00b2",
         };

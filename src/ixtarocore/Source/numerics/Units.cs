@@ -66,6 +66,14 @@ namespace ixtaro.numerics
 
         public double numerator;
         public double denominator;
+
+        public bool hasValue(out RationalNumber value)
+        {
+            value = this;
+            return denominator != 0;
+        }
+
+        public static implicit operator double(RationalNumber value) => value.numerator / value.denominator;
     }
 
     internal static class Units
@@ -73,9 +81,9 @@ namespace ixtaro.numerics
         private static readonly Dictionary<MeasurementType, Dictionary<unit_info,unit_info_data>>
             measurementTypeToUnits;
 
-        private static readonly Dictionary<unit_info, unit_info_data> equalityLookup;
+        internal static readonly Dictionary<unit_info, unit_info_data> equalityLookup;
 
-        private static readonly Dictionary<string, unit_info_data> nameIdLookup;
+        internal static readonly Dictionary<string, unit_info_data> nameIdLookup;
 
         internal static readonly UnitConfiguration InternalUnits = new UnitConfiguration();
 
@@ -87,6 +95,14 @@ namespace ixtaro.numerics
                 .Union(MassVolumeDensityUnits.All)
                 .Union(MomentUnits.All)
                 .Union(VolumeUnits.All)
+                .Union(LengthUnits.All)
+                .Union(AreaUnits.All)
+                .Union(InertiaUnits.All)
+                .Union(Length6Units.All)
+                .Union(ForceUnits.All)
+                .Union(ForceDensityUnits.All)
+                .Union(AngleUnits.All)
+                .Union(DimensionlessUnits.All)
                 .ToList();
             
             if (InternalUnits.arbitraryUnits == null)
@@ -235,7 +251,7 @@ namespace ixtaro.numerics
         private base_unit[] _factors;
     }
 
-    internal struct unit_info_data
+    internal partial struct unit_info_data
     {
         public unit_info key;
         
@@ -260,6 +276,8 @@ namespace ixtaro.numerics
 
         public double value {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _cachedValueInUserUnits;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => _cachedValueInUserUnits = value;
         }
         
@@ -269,8 +287,8 @@ namespace ixtaro.numerics
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                _displayUnits = null;
                 _cachedValueInUserUnits = value_with_units.convert(this, value);
+                _displayUnits = null;
                 _units = value;
             }
         }
@@ -289,13 +307,15 @@ namespace ixtaro.numerics
 
         public unit_info? displayUnits {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _displayUnits;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 if (value != null)
                 {
-                    _units.measurementType!.Value.getFamilyAndType().hasValue(out var unitFamily, out _);
+                    _units.getFamilyAndType().hasValue(out var unitFamily, out _);
                     var valueData = value.Value.data!.Value;
-                    value.Value.measurementType!.Value.getFamilyAndType().hasValue(out var userFamily, out _);
+                    value.Value.getFamilyAndType().hasValue(out var userFamily, out _);
 
                     if (_units.data!.Value.measurementType == MeasurementType.ROTATION)
                     {
@@ -305,11 +325,11 @@ namespace ixtaro.numerics
                     _cachedValueInUserUnits = (userFamily == UnitFamily.BRITISH)
                         ? this.ValueInDefaultUnits /
                         ((valueData.ReferenceConversion.hasValue(out var conversion))
-                            ? conversion.numerator
+                            ? conversion.numerator / conversion.denominator
                             : 1)
-                        : this.ValueInDefaultUnits *
+                        : this.ValueInDefaultUnits /
                           ((valueData.ReferenceConversion.hasValue(out var conversion2))
-                              ? conversion2.numerator
+                              ? conversion2.numerator / conversion2.denominator
                               : 1);
                 }
                 else
@@ -336,11 +356,11 @@ namespace ixtaro.numerics
             get
             {
                 return (this.UserUnits.data!.Value.Family == UnitFamily.BRITISH)
-                    ? (this.ValueInUserUnits * ((_units.data!.Value.ReferenceConversion.hasValue(out var conversion))
-                        ? conversion.numerator
+                    ? (this.ValueInUserUnits * ((UserUnits.data!.Value.ReferenceConversion.hasValue(out var conversion))
+                        ? conversion.numerator / conversion.denominator
                         : 1))
-                    : this.ValueInUserUnits / ((_units.data!.Value.ReferenceConversion.hasValue(out var conversion2))
-                        ? conversion2.numerator
+                    : this.ValueInUserUnits * ((UserUnits.data!.Value.ReferenceConversion.hasValue(out var conversion2))
+                        ? conversion2.numerator / conversion2.denominator
                         : 1);
             }
         }

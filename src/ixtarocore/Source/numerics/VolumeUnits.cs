@@ -60,7 +60,7 @@ namespace ixtaro.numerics
             Display = "cm3",
             legacyLongId = "Cm3",
             legacyShortId = "cm\u00b3",
-            ReferenceConversion = new RationalNumber(numerator: 0.001, denominator: 1)
+            ReferenceConversion = new RationalNumber(numerator: 0.001, denominator: 1000)
         };
         
         public static unit_info_data Millimeter => new unit_info_data
@@ -106,6 +106,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.VOLUME,
             Family = UnitFamily.BRITISH,
             Display = "in3",
+            ReferenceConversion = new RationalNumber(System.Math.Pow(LengthUnits.METERS_PER_INCH, 3)),
             legacyLongId = "In3",
             legacyShortId = "in\u00b3",
         };
@@ -129,6 +130,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.VOLUME,
             Family = UnitFamily.BRITISH,
             Display = "ft3",
+            ReferenceConversion = new RationalNumber(System.Math.Pow(LengthUnits.METERS_PER_FOOT, 3)),
             legacyLongId = "Ft3",
             legacyShortId = "ft\u00b3",
         };
@@ -152,6 +154,7 @@ namespace ixtaro.numerics
             measurementType = MeasurementType.VOLUME,
             Family = UnitFamily.BRITISH,
             Display = "yd3",
+            ReferenceConversion = new RationalNumber(System.Math.Pow(3 * LengthUnits.METERS_PER_FOOT, 3)),
             legacyLongId = "Yd3",
             legacyShortId = "yd\u00b3",
         };

@@ -29,5 +29,18 @@ namespace ixtaro.numerics
 			this.Add(MeasurementType.area, AreaUnits.All.ToDictionary<unit_info_data, unit_info, unit_info_data>(unit => unit.symbol, unit => unit));
 			this.Add(MeasurementType.angle, AngleUnits.All.ToDictionary<unit_info_data, unit_info, unit_info_data>(unit => unit.symbol, unit => unit));
 		}
+
+		/// <summary>The units of one family offered for a measurement type.</summary>
+		public AvailableFamilyUnits this[MeasurementType type, UnitFamily family]
+		{
+			get
+			{
+				if (!TryGetValue(type, out var units))
+				{
+					this[type] = units = new Dictionary<unit_info, unit_info_data>();
+				}
+				return new AvailableFamilyUnits(units, family);
+			}
+		}
 	}
 }

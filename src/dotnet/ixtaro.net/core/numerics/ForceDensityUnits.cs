@@ -49,7 +49,7 @@ namespace ixtaro.numerics
 					MeasurementType.forceDensity,
 					new[] { "kilo newton per meter" },
 					new[] { "kN/m" },
-					new ConversionLinear(1.0 / 1000.0),
+					new ConversionLinear(1000.0),
 					null
 				);
 			}
@@ -66,7 +66,7 @@ namespace ixtaro.numerics
 					MeasurementType.forceDensity,
 					new[] { "kilogram per meter" },
 					new[] { "kg/m" },
-					ConversionLinear.fromLesserToConversion(1 / LengthUnits.METERS_PER_FOOT),
+					ConversionLinear.fromLesserToConversion(ForceUnits.NEWTONS_PER_KILOGRAM),
 					null 
 				);
 			}
@@ -83,7 +83,7 @@ namespace ixtaro.numerics
 					MeasurementType.forceDensity,
 					new[] { "pound per foot", "pounds per foot", "lbs/ft", "lbs per foot" },
 					new string[0],
-					new ConversionLinear(4.4482216 * 12 / LengthUnits.METERS_PER_INCH),
+					new ConversionLinear(4.4482216 / (12 * LengthUnits.METERS_PER_INCH)),
 					null 
 				);
 			}
@@ -100,7 +100,7 @@ namespace ixtaro.numerics
 					MeasurementType.forceDensity,
 					new[] { "kip per foot", "kips per foot", "kips/ft", "kips per foot" },
 					new string[0],
-					new ConversionLinear(4448.2216 * 12 / LengthUnits.METERS_PER_INCH),
+					new ConversionLinear(4448.2216 / (12 * LengthUnits.METERS_PER_INCH)),
 					null 
 					);
 			}

@@ -8,13 +8,13 @@ namespace ixtaro.numerics
 	{
 		public static RationalNumber NEWTONS_PER_POUND { 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get; }
+			get; } = new RationalNumber(0.45359237 * 9.80665);
 		public static RationalNumber NEWTONS_PER_KILOGRAM { 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get; }
+			get; } = new RationalNumber(9.80665);
 		public static RationalNumber KG_PER_POUND { 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get; }
+			get; } = new RationalNumber(0.45359237);
 		
 		public static unit_info_data[] All {
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -56,7 +56,7 @@ namespace ixtaro.numerics
 					MeasurementType.force, 
 					new[] { "kilo newton", "kilo-newton" }, 
 					new[] { "kN" }, 
-					new ConversionLinear(1.0 / 1000.0), 
+					new ConversionLinear(1000.0), 
 					new ConversionToSymbols(ForceUnits.Kilogram)
 				);
 			}
@@ -68,7 +68,7 @@ namespace ixtaro.numerics
 				return new unit_info_data(
 					">kvmN<",
 					">kvmN<",
-					MeasurementType.force, new[] { "kilo gram-force", "kilo gram-forces", "kg-force", "kg force", "kgf", "kgforce", "kgforces", "kilogram-force", "kilogram-forces" }.Concat(new[] { "kg" }).ToArray(), new[] { "kgf" }, new ConversionLinear(1 / NEWTONS_PER_KILOGRAM), 
+					MeasurementType.force, new[] { "kilo gram-force", "kilo gram-forces", "kg-force", "kg force", "kgf", "kgforce", "kgforces", "kilogram-force", "kilogram-forces" }.Concat(new[] { "kg" }).ToArray(), new[] { "kgf" }, new ConversionLinear(NEWTONS_PER_KILOGRAM), 
 					DerivedZero.instance
 				);
 			}
@@ -80,7 +80,7 @@ namespace ixtaro.numerics
 				return new unit_info_data(
 					">kvt<",
 					">kvt<",
-					MeasurementType.force, new[] { "metric ton", "metric tonn", "metric tonne" }, new[] { "tf", "tonf", "t", "tonneforce", "tonneforces" }, new ConversionLinear(1 / (1000 * NEWTONS_PER_KILOGRAM)), DerivedZero.instance
+					MeasurementType.force, new[] { "metric ton", "metric tonn", "metric tonne" }, new[] { "tf", "tonf", "t", "tonneforce", "tonneforces" }, new ConversionLinear(1000 * NEWTONS_PER_KILOGRAM), DerivedZero.instance
 				);
 			}
 		}
@@ -91,7 +91,7 @@ namespace ixtaro.numerics
 				return new unit_info_data(
 					">lbf<",
 					">lbf<",
-					MeasurementType.force, new[] { "pound", "pound-force" }, new[] { "lb" }, new ConversionLinear(1 / NEWTONS_PER_POUND), DerivedZero.instance
+					MeasurementType.force, new[] { "pound", "pound-force" }, new[] { "lb" }, new ConversionLinear(NEWTONS_PER_POUND), DerivedZero.instance
 				);
 			}
 		}
@@ -102,7 +102,7 @@ namespace ixtaro.numerics
 				return new unit_info_data(
 					">kvlbf<",
 					">kvlbf<",
-					MeasurementType.force, new[] { "kip", "kips" }, new[] { "klb" }, new ConversionLinear(1 / (1000 * NEWTONS_PER_POUND)), DerivedZero.instance
+					MeasurementType.force, new[] { "kip", "kips" }, new[] { "klb" }, new ConversionLinear(1000 * NEWTONS_PER_POUND), DerivedZero.instance
 				);
 			}
 		}
@@ -113,7 +113,7 @@ namespace ixtaro.numerics
 				return new unit_info_data(
 					">kvsht<",
 					">kvsht<",
-					MeasurementType.force, new[] { "short ton" }, new string[0], new ConversionLinear(1 / (2000 * NEWTONS_PER_POUND)), DerivedZero.instance
+					MeasurementType.force, new[] { "short ton" }, new string[0], new ConversionLinear(2000 * NEWTONS_PER_POUND), DerivedZero.instance
 				);
 			}
 		}
@@ -124,7 +124,7 @@ namespace ixtaro.numerics
 				return new unit_info_data(
 					">kvlt<",
 					">kvlt<",
-					MeasurementType.force, new[] { "long ton" }, new string[0], new ConversionLinear(1 / (2240 * NEWTONS_PER_POUND)), DerivedZero.instance
+					MeasurementType.force, new[] { "long ton" }, new string[0], new ConversionLinear(2240 * NEWTONS_PER_POUND), DerivedZero.instance
 				);
 			}
 		}

@@ -7,10 +7,10 @@ namespace ixtaro.numerics
 	{
 		public static RationalNumber METERS_PER_FOOT { 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get; }
+			get; } = new RationalNumber(0.0254 * 12);
 		public static RationalNumber METERS_PER_INCH { 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get; }
+			get; } = new RationalNumber(0.0254);
 		
 		public static unit_info_data[] All {
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -92,6 +92,7 @@ namespace ixtaro.numerics
 					">in<",
 					">in<",
 					MeasurementType.length, new[] { "inch", "aa", "in.", "in." }, new[] { "in" }, ConversionLinear.fromLesserToConversion(METERS_PER_INCH),
+					null,
 					Length6Units.Inch
 				);
 			}

@@ -4,6 +4,7 @@ using frame.model.api;
 using jalrofen.app;
 using jalrofen.app.importExport.prorves;
 using jalrofen.numerics;
+using ixtaro.numerics;
 using jalrofen.config.boundaryConditions;
 using aldador.frame.service.api.frameserializer;
 using frame.model.file;

@@ -1,5 +1,6 @@
 using jalrofen.config;
 using jalrofen.numerics;
+using ixtaro.numerics;
 using ixsavo.model.design.support;
 
 namespace ixsavo.model.calculation;

@@ -2,6 +2,7 @@ using jalrofen.app;
 using jalrofen.config;
 using jalrofen.model;
 using jalrofen.numerics;
+using ixtaro.numerics;
 using ixsavo.model.calculation;
 
 namespace ixsavo.model.limits;

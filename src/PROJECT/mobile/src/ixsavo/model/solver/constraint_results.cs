@@ -1,4 +1,5 @@
 using jalrofen.numerics;
+using ixtaro.numerics;
 using ixsavo.model.design.loads;
 using static ixsavo.model.design.loads.LoadModelExExtensions;
 using static ixsavo.model.design.loads.LoadModelExtensions;

@@ -7,7 +7,7 @@ using ixsavo.model.design.support;
 using ixsavo.model.solver;
 using static jalrofen.app.number_display_formatting;
 using static jalrofen.config.LightweightUserUnitsFacadeExtensions;
-using static jalrofen.numerics.NumericValue;
+using static ixtaro.numerics.NumericValue;
 
 namespace ixtaro.frame.model;
 

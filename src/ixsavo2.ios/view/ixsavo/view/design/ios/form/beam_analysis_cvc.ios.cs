@@ -60,7 +60,7 @@ namespace ixsavo.view.design
 
 		public jalrofen.vectors.Vector sectionWrapperDimensions { private get; set; }
 
-		public jalrofen.numerics.value_with_units minimumBeamLength { private get; set; }
+		public ixtaro.numerics.value_with_units minimumBeamLength { private get; set; }
 	}
 
 	public struct edit_design_context

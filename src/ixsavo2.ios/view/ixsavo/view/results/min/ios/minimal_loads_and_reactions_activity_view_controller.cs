@@ -37,7 +37,7 @@ namespace ixsavo.view.min.plot
 {
 	struct diagrams_update
 	{
-		public jalrofen.numerics.value_with_units beamLength { private get; set; }
+		public ixtaro.numerics.value_with_units beamLength { private get; set; }
 
 		public jalrofen.app.number_display_formatting notation { private get; set; }
 

@@ -1,0 +1,6 @@
+namespace jalrofen.algebra
+{
+    internal static class MatrixHelper
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace jalrofen.numerics
+{
+    internal static class value_with_unitsExtensions
+    {
+    }
+}
