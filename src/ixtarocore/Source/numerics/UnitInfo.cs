@@ -18,6 +18,9 @@ namespace ixtaro.numerics
             return null;
         }
 
+        /// <summary>A value in these units, as in <c>1 % foot</c>.</summary>
+        public static value_with_units operator %(double value, unit_info units) => value_with_units.fromDouble(value, units);
+
         public bool Equals(unit_info other) => nameId == other.nameId;
 
         public override bool Equals(object obj) => obj is unit_info other && Equals(other);

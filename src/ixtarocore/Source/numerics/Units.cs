@@ -78,7 +78,7 @@ namespace ixtaro.numerics
 
     internal static class Units
     {
-        private static readonly Dictionary<MeasurementType, Dictionary<unit_info,unit_info_data>>
+        internal static readonly Dictionary<MeasurementType, Dictionary<unit_info,unit_info_data>>
             measurementTypeToUnits;
 
         internal static readonly Dictionary<unit_info, unit_info_data> equalityLookup;

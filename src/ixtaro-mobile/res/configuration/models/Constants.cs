@@ -90,8 +90,38 @@ namespace jalrofen.app
         string _type;
         int _significantFigures;
 
-        public string type { set { _type = value; } }
-        public int significantFigures { set { _significantFigures = value; }}
+        public string type { get => _type; set { _type = value; } }
+        public int significantFigures { get => _significantFigures; set { _significantFigures = value; }}
         public bool isEngineering { get; }
+
+        /// <summary>Scientific notation threshold: numbers of this many digits or more are written with an exponent.</summary>
+        public int value;
+
+        /// <summary>How many significant figures to retain.</summary>
+        public int precision { get => significantFigures; set => significantFigures = value; }
+
+        public static number_display_formatting revert((int value, int precision) notation) =>
+            new number_display_formatting { value = notation.value, precision = notation.precision };
+
+        public static number_display_formatting revert(number_display_formatting notation) => revert((notation.value, notation.precision));
+
+        public static number_display_formatting @checked(int value, int precision) =>
+            revert((System.Math.Max(0, value), System.Math.Clamp(precision, 1, 15)));
+
+        public string Format(double number)
+        {
+            if (number == 0 || double.IsNaN(number) || double.IsInfinity(number))
+            {
+                return number.ToString();
+            }
+            var exponent = (int)System.Math.Floor(System.Math.Log10(System.Math.Abs(number)));
+            if (value > 0 && System.Math.Abs(exponent) >= value)
+            {
+                return number.ToString("E" + System.Math.Max(0, precision - 1));
+            }
+            var lastDigit = exponent - System.Math.Max(1, precision) + 1;
+            var scale = System.Math.Pow(10, lastDigit);
+            return (System.Math.Round(number / scale) * scale).ToString("F" + System.Math.Max(0, -lastDigit));
+        }
     }
 }
