@@ -18,6 +18,9 @@ namespace ixtaro.numerics
             return null;
         }
 
+        /// <summary>The symbol the unit is shown with.</summary>
+        public string name() => data?.Display ?? nameId;
+
         /// <summary>A value in these units, as in <c>1 % foot</c>.</summary>
         public static value_with_units operator %(double value, unit_info units) => value_with_units.fromDouble(value, units);
 

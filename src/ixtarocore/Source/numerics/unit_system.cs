@@ -1,0 +1,6 @@
+namespace ixtaro.units
+{
+    internal static class unit_system
+    {
+    }
+}
