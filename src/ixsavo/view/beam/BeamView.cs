@@ -1,5 +1,6 @@
 using beamer.model.design;
 using jalrofen.config;
+using ixtaro.numerics;
 using jalrofen.drawing;
 using jalrofen.vectors;
 using ixsavo.controller;

@@ -1,0 +1,6 @@
+namespace ixtaro.numerics
+{
+    internal static class ContinuousVector
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace jalrofen.numerics.math
+{
+    internal static class RowReduce
+    {
+    }
+}
