@@ -547,7 +547,6 @@ namespace ixtaro.laron.measure { }
 namespace ixtaro.library { }
 namespace ixtaro.macos { }
 namespace ixtaro.material { }
-namespace ixtaro.material.model { }
 namespace ixtaro.model { }
 namespace ixtaro.model.checked_string { }
 namespace ixtaro.model.config { }
@@ -791,7 +790,6 @@ namespace jalrofen.store { }
 namespace jalrofen.store.json { }
 namespace jalrofen.structs { }
 namespace jalrofen.style { }
-namespace jalrofen.system { }
 namespace jalrofen.system.concurrency { }
 namespace jalrofen.text { }
 namespace jalrofen.text.json { }
@@ -801,14 +799,11 @@ namespace jalrofen.uidrawing { }
 namespace jalrofen.unique { }
 namespace jalrofen.units.app { }
 namespace jalrofen.url { }
-namespace jalrofen.util { }
-namespace jalrofen.util.logging { }
 namespace jalrofen.utility { }
 namespace jalrofen.utility.paging { }
 namespace jalrofen.utils.formatters { }
 namespace jalrofen.utils.transition { }
 namespace jalrofen.value { }
-namespace jalrofen.vectors { }
 namespace jalrofen.vectors.analysis { }
 namespace jalrofen.vectors.interpolation { }
 namespace jalrofen.vectors.linear_structures { }
