@@ -1,4 +1,6 @@
 using ixtaro.numerics;
+using jalrofen.app;
+using jalrofen.config;
 using Xunit;
 
 public class UnitsTests
@@ -20,5 +22,13 @@ public class UnitsTests
 
         Assert.Equal(14.2233, pressure.ValueInUserUnits, 4);
         Assert.Equal(98066.5, pressure.ValueInDefaultUnits, 6);
+    }
+
+    [Fact]
+    public void MomentFormattedInUserUnitsToSignificantFigures()
+    {
+        var moment = new value_with_units { units = MomentUnits.KiloNewtonMeter.key, value = 1.23456 };
+
+        Assert.Equal("1230 Nm", moment.format(LightweightUserUnitsFacade.createDefaults(), number_display_formatting.@checked(0, 3)));
     }
 }
