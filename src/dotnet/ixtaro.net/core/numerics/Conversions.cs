@@ -27,7 +27,7 @@ namespace ixtaro.numerics
 
         public static ConversionLinear fromLesserToConversion(double factor) => new ConversionLinear(factor);
 
-        public static ConversionLinear fromConversionToLesser(double factor) => new ConversionLinear(factor);
+        public static ConversionLinear fromConversionToLesser(double factor) => fromLesserToConversion(factor);
 
         /// <summary>The names of the length units of this size that go by <paramref name="name"/>.</summary>
         public string[] quickMatches(string name) => LengthUnits.All
