@@ -21,6 +21,8 @@ namespace ixtaro.numerics
 
         public static value_with_units get(unit_info units, double value) => fromDouble(value, units);
 
+        public MeasurementType? measurementType => _units.measurementType;
+
         /// <summary>The value in <see cref="units"/>, whatever units it is shown in.</summary>
         public double value_canonical_units => convert(this, _units);
 
