@@ -51,7 +51,7 @@ namespace ixtaro.ios.view {
 
 		public override void Perform ()
 		{
-			IosPlatform.currentVisibleView.openUrl(new ixtaro.material.model.IxtaroUrl(_url.ToString()));
+			IosPlatform.currentVisibleView.openUrl(new global::ixtaro.material.model.IxtaroUrl(_url.ToString()));
 		}
 	}
 

@@ -22,7 +22,7 @@ namespace jalrofen.view {
         public double alpha {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                BackgroundColor = new Color(1, 1, 1, 1).toUIColor(0xFF).ColorWithAlpha((float) value); // adding color manually
+                BackgroundColor = color.white.toUIColor(0xFF).ColorWithAlpha((float) value); // adding color manually
             }
         }
 
@@ -47,7 +47,7 @@ namespace jalrofen.view {
 
         public bool acceptKeyboardEvents { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        private Vector _previousSize = null;
+        private Vector? _previousSize = null;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void TraitCollectionDidChange(UITraitCollection previousTraitCollection) {

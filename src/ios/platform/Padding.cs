@@ -9,6 +9,11 @@ namespace jalrofen.view
 
         public Padding(double all) : this(all, all) { }
 
+        public Padding(double left, double top, double right, double bottom)
+        {
+            this.left = left; this.top = top; this.right = right; this.bottom = bottom;
+        }
+
         public Padding(double vertical, double horizontal)
         {
             top = bottom = vertical;

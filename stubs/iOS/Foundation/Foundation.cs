@@ -71,17 +71,18 @@ namespace Foundation
 
     public class NSSet : NSObject, IEnumerable<NSObject>
     {
-        protected readonly List<NSObject> items;
+        readonly List<NSObject> items;
         public NSSet(params NSObject[] items) { this.items = items.Distinct().ToList(); }
-        public nuint Count => (nuint)items.Count;
         public IEnumerator<NSObject> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class NSSet<T> : NSSet, IEnumerable<T> where T : NSObject
+    public class NSSet<T> : NSObject, IEnumerable<T> where T : NSObject
     {
-        public NSSet(params T[] items) : base(items) { }
-        public new IEnumerator<T> GetEnumerator() => items.Cast<T>().GetEnumerator();
+        readonly List<T> items;
+        public NSSet(params T[] items) { this.items = items.Distinct().ToList(); }
+        public IEnumerator<T> GetEnumerator() => items.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class NSOperationQueue : NSObject

@@ -104,7 +104,10 @@ namespace UIKit
         public UIDocumentState DocumentState { get; }
     }
 
-    public class UIDocumentInteractionControllerDelegate : NSObject { }
+    public class UIDocumentInteractionControllerDelegate : NSObject
+    {
+        public virtual UIViewController ViewControllerForPreview(UIDocumentInteractionController controller) => null;
+    }
 
     public class UIDocumentInteractionController : NSObject
     {

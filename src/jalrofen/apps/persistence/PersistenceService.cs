@@ -6,6 +6,10 @@ namespace jalrofen.apps.persistence
 {
 	interface PersistenceService
 	{
+		/// <summary>The service the app keeps its objects with, once one is configured.</summary>
+		static PersistenceService Current() => current;
+		static PersistenceService current;
+
 		void configure(in string endpoint);
 		void storeObject(user_context context, string collection, global::ixsavo.model.PersistedModel obj, bool storeRemotely, bool writeRevision);
 		T loadObject<T>(user_context context, string collection, string id, string maybeRevision)

@@ -11,7 +11,7 @@ namespace jalrofen.app
         private static readonly long _timestamp;
 
         public static App Current                        { get =>         _current; private set =>         _current = value; }
-        public MobileApp mobileApp                        { set =>       _mobileApp = value; }
+        public MobileApp mobileApp                        { get =>       _mobileApp; set =>       _mobileApp = value; }
         public JalrofenServices JalrofenServices              { get =>  _jalrofenServices; protected set =>  _jalrofenServices = value; }
         public static long timestamp                      => _timestamp;
 

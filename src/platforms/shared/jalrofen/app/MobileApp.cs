@@ -15,5 +15,6 @@ namespace jalrofen.app
         public Guid ii                                 { get =>                    _ii; private set =>                    _ii = value; }
         public long? installationTimestamp             { get => _installationTimestamp; private set => _installationTimestamp = value; }
         public UserSettings UserSettings               => _userSettings;
+        public static MobileApp current                => App.Current?.mobileApp;
     }
 }

@@ -37,5 +37,8 @@ namespace jalrofen.app
         public IDevice Device                                               { get =>              _device; protected set =>              _device = value; }
         public IUIFramework UIFramework                                     { get =>         _uiFramework; protected set =>         _uiFramework = value; }
         public jalrofen.core.app.ThirdPartyAnalytics thirdPartyAnalytics      { get => _thirdPartyAnalytics; protected set => _thirdPartyAnalytics = value; }
+
+        public static Platform current() => Current;
+        public IDevice device => Device;
     }
 }
