@@ -15,7 +15,7 @@ namespace jalrofen.core.config {
 		public bool showStatusBar { get => _showStatusBar; set { _showStatusBar = value; } }
 	}
 	
-	struct color_scale {
+	partial struct color_scale {
 		color _left;
 		color _center;
 		color _right;
@@ -24,41 +24,41 @@ namespace jalrofen.core.config {
 		public color right { set {} }
 	}
 	
-	struct theme {
+	partial struct theme {
 		stylesheet _baseStyle;
 		stylesheet _iconStyle;
 		color _solidBackground;
 		sub_theme _none;
 		sub_theme _highlighted;
-		sub_theme _selected;
+		color _selected;
 		sub_theme _selectedSubtle;
 		sub_theme _selectedHighlighted;
-		sub_theme _accent;
+		color _accent;
 		sub_theme _clickable;
 		sub_theme _subtle;
 		sub_theme _grayedOut;
-		sub_theme _error;
+		color _error;
 		sub_theme _warn;
 		public stylesheet baseStyle { set { } }
 		public stylesheet iconStyle { set { } }
 		public color solidBackground { set {} }
 		public sub_theme none { set {} }
 		public sub_theme highlighted { set {} }
-		public sub_theme selected { set {} }
+		public color selected { get => _selected; set { _selected = value; } }
 		public sub_theme selectedSubtle { set {} }
 		public sub_theme selectedHighlighted { set {} }
-		public sub_theme accent { set {} }
+		public color accent { get => _accent; set { _accent = value; } }
 		public sub_theme clickable { set {} }
 		public sub_theme subtle { set {} }
 		public sub_theme grayedOut { set {} }
-		public sub_theme error { set {} }
+		public color error { get => _error; set { _error = value; } }
 		public sub_theme warn { set {} }
 	}
 	
-	struct sub_theme {
+	partial struct sub_theme {
 		color _foreground;
 		color? _background;
-		public color foreground { set {} }
-		public color? background { set {} }
+		public color foreground { get => _foreground; set { _foreground = value; } }
+		public color? background { get => _background; set { _background = value; } }
 	}
 }

@@ -1,5 +1,5 @@
 namespace jalrofen.config {
-struct stylesheet 
+partial struct stylesheet 
 {
 	public jalrofen.drawing.color? BackgroundColor;
 	public jalrofen.drawing.color? ForegroundColor;
