@@ -13,6 +13,7 @@ namespace jalrofen.core.config {
 	struct activity_props {
 		bool _showStatusBar;
 		public bool showStatusBar { get => _showStatusBar; set { _showStatusBar = value; } }
+		public bool lightSystemFeatures { get; set; }
 	}
 	
 	partial struct color_scale {

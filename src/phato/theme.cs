@@ -19,7 +19,7 @@ namespace jalrofen.core.config {
 			selected = accentBlue, accent = accentBlue, error = color.red,
 			themeColor = color.white, lightBrightness = color.white,
 			hairlineColor = color.system_light_gray, secondaryFillColor = color.whitesmoke, highlight_fill = color.system_light_gray,
-			form2_background = color.whitesmoke,
+			form2_background = color.whitesmoke, verypale = color.whitesmoke,
 			borderColor = color.system_dark_gray, mutedBorderColor = color.system_light_gray, secondaryBorderColor = color.gray_60,
 			content = new color(0x414141ffU), bg = color.white, bgHighlight = accentBlue, ghost = color.gray_60,
 			font_16 = new Font("Helvetica", 16), font_bold_16 = new Font("Helvetica-Bold", 16, Font.Weight.Bold),
@@ -71,6 +71,7 @@ namespace jalrofen.core.config {
 		public color secondaryFillColor { get; set; }
 		public color highlight_fill { get; set; }
 		public color form2_background { get; set; }
+		public color verypale { get; set; }
 		public color borderColor { get; set; }
 		public color mutedBorderColor { get; set; }
 		public color secondaryBorderColor { get; set; }

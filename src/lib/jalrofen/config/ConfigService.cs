@@ -1,0 +1,6 @@
+namespace jalrofen.config
+{
+	static class ConfigService
+	{
+	}
+}
