@@ -14,5 +14,8 @@ namespace jalrofen.core.config {
 		public color? border { get; set; }
 		public stylesheet text { get; set; }
 		public double paddingRight { get; set; }
+
+		// Where a colour is wanted (a view's Background), a sub_theme gives its background.
+		public static implicit operator color(sub_theme s) => s.background ?? color.clear;
 	}
 }
