@@ -1,5 +1,7 @@
 // Namespaces that using lines name, that no file declares and that nothing is needed from.
 namespace CalcAs.can.geom { }
+namespace CoreAnimation { }
+namespace CoreFoundation { }
 namespace CalcAs.can.geom.ixn.sections { }
 namespace Callouts { }
 namespace Cavorite.cgeom { }
@@ -392,7 +394,6 @@ namespace ixsavo.view.beam.fixed_load { }
 namespace ixsavo.view.beam.points { }
 namespace ixsavo.view.beam.support { }
 namespace ixsavo.view.candy { }
-namespace ixsavo.view.color { }
 namespace ixsavo.view.column { }
 namespace ixsavo.view.common { }
 namespace ixsavo.view.common.transitions { }
@@ -547,7 +548,6 @@ namespace ixtaro.laron.measure { }
 namespace ixtaro.library { }
 namespace ixtaro.macos { }
 namespace ixtaro.material { }
-namespace ixtaro.material.model { }
 namespace ixtaro.model { }
 namespace ixtaro.model.checked_string { }
 namespace ixtaro.model.config { }
@@ -686,10 +686,8 @@ namespace jalrofen.drawing.extensions { }
 namespace jalrofen.drawing.glscratch { }
 namespace jalrofen.drawing.objects { }
 namespace jalrofen.drawing.outlining { }
-namespace jalrofen.drawing.paths_model { }
 namespace jalrofen.drawing.primitives { }
 namespace jalrofen.drawing.primitives.curve { }
-namespace jalrofen.drawing.shapes { }
 namespace jalrofen.drawing.shapes.bounds { }
 namespace jalrofen.drawing.skia { }
 namespace jalrofen.encoding.json { }
@@ -741,7 +739,6 @@ namespace jalrofen.json_serialization.numerics { }
 namespace jalrofen.layouting { }
 namespace jalrofen.library.request { }
 namespace jalrofen.library.response { }
-namespace jalrofen.localization { }
 namespace jalrofen.log { }
 namespace jalrofen.logging { }
 namespace jalrofen.math { }

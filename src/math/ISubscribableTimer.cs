@@ -1,6 +1,6 @@
 namespace jalrofen.utils
 {
-	// The animation timer that the app's services hand out.
+	/// <summary>The app's animation clock, which animations subscribe to.</summary>
 	interface ISubscribableTimer
 	{
 	}
