@@ -3,7 +3,7 @@ using jalrofen.drawing;
 namespace jalrofen.view {
     internal static class UIImageEffects {
         public static void ApplyBlur(
-            IosGraphics g,
+            NativeIosGraphics g,
             double? blurRadius,
             double? saturationDeltaFactor
         ) {
