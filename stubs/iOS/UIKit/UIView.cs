@@ -93,7 +93,9 @@ namespace UIKit
             MainLoop.post(() => {
                 if (!needsDisplay) return;
                 needsDisplay = false;
-                UIGraphics.PushContext(new CGContext());
+                var context = new CGContext();
+                context.ClipToRect(Bounds);
+                UIGraphics.PushContext(context);
                 try { Draw(Bounds); } finally { UIGraphics.PopContext(); }
             });
         }
