@@ -47,6 +47,13 @@ namespace jalrofen.view {
             [typeof(IPlainNativeView)] = () => new NativeIosView(),
             [typeof(IPlainNativeGroupView)] = () => new NativeIosView(),
             [typeof(IStrongReferenceNativeView)] = () => new NativeIosViewStrongReference(),
+            [typeof(INativeLabel)] = () => new NativeIosLabel(),
+            [typeof(INativeTextBox)] = () => new NativeIosTextBox(),
+            [typeof(INativeTextView)] = () => new NativeIosTextView(),
+            [typeof(INativeScrollView)] = () => new NativeIosScrollView(),
+            [typeof(INativeHorizontalScrollView)] = () => new NativeIosScrollView(),
+            [typeof(INativeSearchBar)] = () => new NativeIosSearchBar(),
+            [typeof(INativePageControl)] = () => new NativePageControl(),
         };
 
         public T createNativeView<T>(INativeViewFactoryArguments viewFactoryArgs) where T : INativeView {

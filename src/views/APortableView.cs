@@ -41,6 +41,11 @@ namespace jalrofen.view
             return _nativeView;
         }
 
+        /// <summary>Runs the action on the native (main) thread, against the native view (created first if need be).</summary>
+        public void runInNativeThreadIfThereIsOne(Action action) { native(); Platform.Current.UIFramework.runOnMainThread(action); }
+        /// <summary>Runs the action now, in the portable view, once its native view exists.</summary>
+        public void runInView(Action action) { native(); action(); }
+
         public IPortableView Parent {
             get => _parent;
             set {

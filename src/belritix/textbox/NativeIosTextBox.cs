@@ -16,19 +16,30 @@ namespace jalrofen.view {
 		private string _placeholderText;
 		private jalrofen.drawing.color _placeholderColor;
 
-		public string placeholder { set { } }
-		public jalrofen.drawing.color placeholderColor { set { } }
+		private Action<string> valueChangedAction;
+
+		public string placeholder { set { _placeholderText = value; applyStyling(); } }
+		public jalrofen.drawing.color placeholderColor { set { _placeholderColor = value; applyStyling(); } }
+		public Action<string> onValueChanged { set => valueChangedAction = value; }
 
 		#region View Lifecycle
-		public NativeIosTextBox() : base() { }
+		public NativeIosTextBox() : base() {
+			EditingChanged += didUpdateSelection;
+		}
 
-		public override void PressesBegan(NSSet<UIPress> presses, UIPressesEvent evt) { }
+		public override void PressesBegan(NSSet<UIPress> presses, UIPressesEvent evt) {
+			base.PressesBegan(presses, evt);
+		}
 
-		private void applyStyling() { }
+		private void applyStyling() {
+			AttributedPlaceholder = new NSAttributedString(_placeholderText ?? "", foregroundColor: _placeholderColor.toUIColor());
+		}
 		
 		#endregion
 		#region Native Methods
-		private void didUpdateSelection(object sender, EventArgs args) { }
+		private void didUpdateSelection(object sender, EventArgs args) {
+			valueChangedAction?.Invoke(Text);
+		}
 		#endregion
 	}
 }

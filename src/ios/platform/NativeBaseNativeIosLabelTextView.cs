@@ -13,7 +13,7 @@ namespace jalrofen.view
 	class BaseNativeIosLabel : UITextField, INativeView
 	{
 		private IPortableView ownerView;
-		public IPortableView portableView { [MethodImpl(MethodImplOptions.NoInlining)] set { ownerView = value; } }
+		public IPortableView portableView { get => ownerView; [MethodImpl(MethodImplOptions.NoInlining)] set { ownerView = value; } }
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void wireEvents()
@@ -27,12 +27,12 @@ namespace jalrofen.view
 			KeyboardManager.unregisterViewForUpdates(this);
 		}
 		public string text { [MethodImpl(MethodImplOptions.NoInlining)] set { Text = value; relayout(); } }
-		public color foreground { [MethodImpl(MethodImplOptions.NoInlining)] set { TextColor = value == null ? UIColor.Black : value; } }
-		public Font font { [MethodImpl(MethodImplOptions.NoInlining)] set {  relayout(); } }
-		public double alpha { [MethodImpl(MethodImplOptions.NoInlining)] set { Alpha = value; } }
+		public color foreground { [MethodImpl(MethodImplOptions.NoInlining)] set { TextColor = value == null ? UIColor.Black : value.toUIColor(); } }
+		public Font font { [MethodImpl(MethodImplOptions.NoInlining)] set { Font = value.toUIFont(); relayout(); } }
+		public double alpha { [MethodImpl(MethodImplOptions.NoInlining)] set { Alpha = (nfloat)value; } }
 		public bool hidden { [MethodImpl(MethodImplOptions.NoInlining)] set { Hidden = value; } }
-		public rectangle frame { [MethodImpl(MethodImplOptions.NoInlining)] set { Frame = value; relayout(); } }
-		public color backgroundColor { [MethodImpl(MethodImplOptions.NoInlining)] set { BackgroundColor = value; } }
+		public rectangle frame { [MethodImpl(MethodImplOptions.NoInlining)] set { Frame = value.toCGRect(); relayout(); } }
+		public color backgroundColor { [MethodImpl(MethodImplOptions.NoInlining)] set { BackgroundColor = value.toUIColor(); } }
 		public bool isAnimating { [MethodImpl(MethodImplOptions.NoInlining)] set { UserInteractionEnabled = !value; } }
 		public bool isMeasuring { [MethodImpl(MethodImplOptions.NoInlining)] set { UserInteractionEnabled = !value; } }
 		public INativeView[] subviews { [MethodImpl(MethodImplOptions.NoInlining)] get => null; }
@@ -52,7 +52,7 @@ namespace jalrofen.view
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void invalidate()
 		{
-			if(null != ownerView && ownerView._viewContainer.value != null && !ownerView._viewContainer.value.isVisible && ownerView._viewContainer.value.nativeView != this )
+			if(null != ownerView && ownerView.Parent?.nativeView?.self is UIView container && container.Hidden && ownerView.Parent.nativeView != this )
 			{
 				text = null;
 			}

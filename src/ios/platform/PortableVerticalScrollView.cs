@@ -15,6 +15,8 @@ namespace jalrofen.view
         public Boolean adjustForKeyboard { [MethodImpl(MethodImplOptions.NoInlining)] set { runInNativeThreadIfThereIsOne(() => nativeView.adjustForKeyboard = value); } }
         private Action<IPortableView> scrolledHandler;
         public Action<IPortableView> Scrolled { [MethodImpl(MethodImplOptions.NoInlining)] set { runInView(() => { scrolledHandler = value; if(nativeView != null) nativeView.Scrolled = value; }); } }
-        public Vector contentSize {[MethodImpl(MethodImplOptions.NoInlining)]  set { runInNativeThreadIfThereIsOne(() => nativeView.contentSize = value); } }
+        private Vector _contentSize;
+        public Vector contentSize { get => _contentSize; [MethodImpl(MethodImplOptions.NoInlining)]  set { _contentSize = value; runInNativeThreadIfThereIsOne(() => nativeView.contentSize = value); } }
+        public Vector contentOffset => nativeView?.contentOffset ?? Vector.zero;
 	}
 }

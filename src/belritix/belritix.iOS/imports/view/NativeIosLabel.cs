@@ -3,10 +3,10 @@ using CoreGraphics;
 
 namespace jalrofen.view {
 	sealed class NativeIosLabel : BaseNativeIosLabel, INativeLabel {
-		public bool adjustsFontSizeToFitWidth { set { ((UILabel)View).AdjustsFontSizeToFitWidth = value; } }
+		public bool adjustsFontSizeToFitWidth { set { this.AdjustsFontSizeToFitWidth = value; } }
 
 		public PTextAlignment textAlignment {
-			set => ((UILabel)View).TextAlignment = value.toUITextAlignment();
+			set => this.TextAlignment = value.toUITextAlignment();
 		}
 	}
 }
