@@ -54,6 +54,7 @@ namespace jalrofen.view {
             [typeof(INativeHorizontalScrollView)] = () => new NativeIosScrollView(),
             [typeof(INativeSearchBar)] = () => new NativeIosSearchBar(),
             [typeof(INativePageControl)] = () => new NativePageControl(),
+            [typeof(INativeCellView)] = () => new NativeIosCellView(NativeIosCellView.COMMON_CELL_IDENTIFIER),
         };
 
         public T createNativeView<T>(INativeViewFactoryArguments viewFactoryArgs) where T : INativeView {

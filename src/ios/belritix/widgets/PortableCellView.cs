@@ -1,5 +1,6 @@
 using UIKit;
 using jalrofen.drawing;
+using jalrofen.vectors;
 
 namespace jalrofen.view {
     internal class PortableCellView : PortableStrongReferenceView<INativeCellView> {
@@ -14,5 +15,25 @@ namespace jalrofen.view {
         public override void create() {
             base.create();
         }
+
+        /// <summary>A text, colour or font of the cell changed: it is laid out again.</summary>
+        void toggleNeedsLayout<T>(IPortableView sender, returnRef<T> previous) => setNeedsLayout();
+
+        public void themeDidChange() => invalidate();
+
+        /// <summary>The native cell has sized its labels: the portable cell lays itself out around them.</summary>
+        public void preferredSizesHaveBeenUpdated_() => relayout();
+
+        public void onTouchBegan(PPoint location) => touch(touch_phase.began, location, new optional<PPoint>());
+        public void onTouchMoved(PPoint location, bool isMouse) => touch(touch_phase.moved, location, new optional<PPoint>(), isMouse);
+        public void onTouchEnded(PPoint location, optional<PPoint> velocity, int tapCount) => touch(touch_phase.ended, location, velocity);
+        public void onTouchCancelled(PPoint location) => touch(touch_phase.cancelled, location, new optional<PPoint>());
+
+        void touch(touch_phase phase, PPoint location, optional<PPoint> velocity, bool isMouse = false) =>
+            ((IPortableView)this).touched(phase, new touch_args {
+                location = new Vector(location.x, location.y),
+                velocity = velocity.hasValue ? new Vector(velocity.value.x, velocity.value.y) : Vector.zero,
+                isMouse = isMouse,
+            });
     }
 }

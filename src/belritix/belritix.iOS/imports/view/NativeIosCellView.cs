@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UIKit;
 using Foundation;
 using CoreGraphics;
@@ -60,10 +61,15 @@ namespace jalrofen.view {
         }
 
         public void addSubviews(INativeView[] views) {
+            foreach (var v in views) ContentView.AddSubview((UIView)v.self);
         }
 
         public void removeSubview(INativeView view) {
+            view.removeFromParent();
         }
+
+        /// <summary>The native views among the cell's content views.</summary>
+        static INativeView[] FindViews(UIView[] views) => views.OfType<INativeView>().ToArray();
 
         public void invalidate() {
             SetNeedsDisplay();

@@ -1,0 +1,9 @@
+namespace jalrofen.view
+{
+    /// <summary>A value that may be missing (new optional&lt;T&gt;() has none).</summary>
+    struct optional<T>
+    {
+        public bool hasValue;
+        public T value;
+    }
+}
