@@ -37,7 +37,8 @@ namespace jalrofen.view
             _nativeView.frame = _frame;
             _nativeView.hidden = _hidden;
             _nativeView.backgroundColor = _background;
-            _nativeView.addSubviews(_children.Select(c => c.native()).ToArray());
+            if (_children.Count > 0)
+                _nativeView.addSubviews(_children.Select(c => c.native()).ToArray());
             return _nativeView;
         }
 
