@@ -123,8 +123,9 @@ namespace jalrofen.view
 
         public virtual void create() { }
         public virtual void style() { }
-        public virtual void wireEvents() { }
-        public virtual void unwireEvents() { }
+        /// <summary>Base: has the native view listen to its events (and stop).</summary>
+        public virtual void wireEvents() => _nativeView?.wireEvents();
+        public virtual void unwireEvents() => _nativeView?.unwireEvents();
         public virtual void LayoutSubviews() { }
         public virtual void paint(IGraphics g) { }
         public virtual void Draw(IGraphics g) => paint(g);
