@@ -7,8 +7,7 @@ namespace jalrofen.apps.persistence
 	interface PersistenceService
 	{
 		/// <summary>The service the app keeps its objects with, once one is configured.</summary>
-		static PersistenceService Current() => current;
-		static PersistenceService current;
+		static PersistenceService Current() => PersistenceServiceInstance.current;
 
 		void configure(in string endpoint);
 		void storeObject(user_context context, string collection, global::ixsavo.model.PersistedModel obj, bool storeRemotely, bool writeRevision);

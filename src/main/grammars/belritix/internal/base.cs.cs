@@ -7,6 +7,7 @@ namespace jalrofen.apps.persistence {
     static class PersistenceServiceInstance {
         private static PersistenceService current_instance;
         public static PersistenceService current {
+            get => current_instance;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => current_instance = value;
         }
