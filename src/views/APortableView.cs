@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using CoreGraphics;
+using Foundation;
 using jalrofen.app;
+using jalrofen.core.config;
 using jalrofen.drawing;
 using jalrofen.vectors;
 
@@ -50,10 +53,14 @@ namespace jalrofen.view
             }
         }
 
+        public IPortableView parent { get => Parent; set => Parent = value; }
+        public IPortableView superview => Parent;
+
         void IPortableView.movedTo(IPortableView parent)
         {
             _parent = parent;
             if (parent != null) createIfNeeded();
+            emit(events.parent_changed);
         }
 
         /// <summary>Runs create() the first time the view joins a tree or its controller builds it.</summary>
@@ -66,6 +73,7 @@ namespace jalrofen.view
 
         public IPortableView[] children => _children.ToArray();
         public IPortableView[] subviews => children;
+        public IPortableView[] nestedPortableViews => children;
 
         public void addSubview(IPortableView view)
         {
@@ -90,6 +98,44 @@ namespace jalrofen.view
             foreach (var c in children) removeSubview(c);
         }
 
+        /// <summary>Moves the child in front of its siblings, in the portable order and on screen.</summary>
+        public void BringSubviewToFront(IPortableView view)
+        {
+            if (!_children.Remove(view)) return;
+            _children.Add(view);
+            if (_nativeView != null) _nativeView.addSubviews(new[] { view.native() });
+        }
+
+        /// <summary>Moves this view in front of its siblings.</summary>
+        public void BringToFront() => (_parent as APortableView<T>)?.BringSubviewToFront(this);
+
+        /// <summary>Sends the given children that match behind all other children.</summary>
+        public void lowerArrayAt(IPortableView[] views, Func<IPortableView, bool> lower)
+        {
+            var lowered = views.Where(v => _children.Contains(v) && lower(v)).ToList();
+            if (lowered.Count == 0) return;
+            var rest = _children.Except(lowered).ToList();
+            _children.Clear();
+            _children.AddRange(lowered.Concat(rest));
+            if (_nativeView != null) _nativeView.addSubviews(rest.Select(c => c.native()).ToArray());
+        }
+
+        /// <summary>Adds as children the view's own fields that hold portable views, creating those left empty.</summary>
+        public void addChildPortableViewsFromProperties()
+        {
+            for (var type = GetType(); type != null && type != typeof(APortableView<T>); type = type.BaseType) {
+                foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+                    if (!typeof(IPortableView).IsAssignableFrom(field.FieldType)) continue;
+                    var view = (IPortableView)field.GetValue(this);
+                    if (view == null && !field.FieldType.IsAbstract && !field.FieldType.IsInterface && field.FieldType.GetConstructor(Type.EmptyTypes) != null) {
+                        view = (IPortableView)Activator.CreateInstance(field.FieldType);
+                        field.SetValue(this, view);
+                    }
+                    if (view != null) addSubview(view);
+                }
+            }
+        }
+
         public rectangle frame {
             get => _frame;
             set {
@@ -101,9 +147,29 @@ namespace jalrofen.view
         }
         public rectangle Frame { get => frame; set => frame = value; }
         /// <summary>The frame moved to the origin: what the view lays its children out in.</summary>
-        public rectangle bounds => new rectangle(0, 0, _frame.width, _frame.height);
+        public rectangle bounds => moveframeToOrigin(_frame);
+        public rectangle Bounds => bounds;
+        public rectangle moveframeToOrigin(rectangle f) => new rectangle(0, 0, f.width, f.height);
+
+        public double x { get => _frame.x; set => frame = _frame.withPosition(value, _frame.y); }
+        public double y { get => _frame.y; set => frame = _frame.withPosition(_frame.x, value); }
+        public double width { get => _frame.width; set => frame = _frame.withWidth(value); }
+        public double height { get => _frame.height; set => frame = _frame.withHeight(value); }
 
         public void place(double x, double y, double width, double height) => frame = new rectangle(x, y, width, height);
+
+        /// <summary>The width the view takes when its parent lays it out in a column, and the height of a row.</summary>
+        public double columnWidth { get; set; }
+        public double rowHeight { get; set; }
+
+        /// <summary>The size the view would take within the given space; it fills the space unless it knows better.</summary>
+        public virtual Vector preferredSize(double width, double height, IGraphics g) => new Vector(width, height);
+
+        /// <summary>Screen points to pixels.</summary>
+        public double ViewContentScaleFactor => Platform.Current.Device.DeviceScreenScale;
+
+        public user_context userContext { get; set; }
+        public theme theme => userContext?.theme ?? theme.current;
 
         public color Background {
             get => _background;
@@ -114,6 +180,8 @@ namespace jalrofen.view
             get => _hidden;
             set { _hidden = value; if (_nativeView != null) _nativeView.hidden = value; }
         }
+        public bool Hidden { get => hidden; set => hidden = value; }
+        public bool isVisible { get => !hidden; set => hidden = !value; }
 
         public virtual void create() { }
         public virtual void style() { }
@@ -124,7 +192,21 @@ namespace jalrofen.view
         public virtual void Draw(IGraphics g) => paint(g);
 
         public void draw(IGraphics g) => Draw(g);
-        public void relayout() => LayoutSubviews();
+        public void relayout()
+        {
+            LayoutSubviews();
+            emit(events.updated);
+        }
+        public void forceLayout() => relayout();
+
+        /// <summary>Called when the view's model changed: the view reads it again, then lays out and paints anew.</summary>
+        public virtual void onUpdateViewModel()
+        {
+            tryUpdateViewModel();
+            setNeedsLayout();
+            invalidate();
+        }
+        protected virtual void tryUpdateViewModel() { }
         public void safeRelayout()
         {
             try { LayoutSubviews(); }
@@ -137,6 +219,55 @@ namespace jalrofen.view
         /// <summary>Asks for a new paint of this view and its children.</summary>
         public virtual void invalidate() => _nativeView?.invalidate();
         public void setNeedsDisplay() => invalidate();
+        public void markDirty() => invalidate();
+
+        /// <summary>Runs the action on the main thread after the given number of seconds.</summary>
+        public void setTimeout(double seconds, Action action) => NSTimer.CreateScheduledTimer(seconds, false, _ => action());
+
+        /// <summary>What the view tells its one-time listeners about (once).</summary>
+        public static class events
+        {
+            public const string updated = "updated";
+            public const string parent_changed = "parent_changed";
+            public const string clicked = "clicked";
+        }
+
+        readonly Dictionary<string, List<Action<IPortableView>>> _onceHandlers = new Dictionary<string, List<Action<IPortableView>>>();
+
+        /// <summary>Calls the handler the next time the view emits the event, then forgets it.</summary>
+        public void once(string e, Action<IPortableView> handler)
+        {
+            if (!_onceHandlers.TryGetValue(e, out var list)) _onceHandlers[e] = list = new List<Action<IPortableView>>();
+            list.Add(handler);
+        }
+        public void once(string e, Action handler) => once(e, _ => handler());
+
+        protected void emit(string e)
+        {
+            if (!_onceHandlers.Remove(e, out var list)) return;
+            foreach (var handler in list) handler(this);
+        }
+
+        /// <summary>Raised by a descendant that gave up input focus.</summary>
+        public event Action<FocusableView> DescendantDidResign;
+
+        /// <summary>Tells the ancestors that the focusable view gave up input focus.</summary>
+        public void descendantDidResign(FocusableView sender)
+        {
+            DescendantDidResign?.Invoke(sender);
+            (_parent as APortableView<IPlainNativeView>)?.descendantDidResign(sender);
+            (_parent as APortableView<IPlainNativeGroupView>)?.descendantDidResign(sender);
+        }
+
+        /// <summary>Focus left the sender: every focusable view below this one, other than the sender, gives up its interaction.</summary>
+        public virtual void onClearPortableFocus(FocusableView sender)
+        {
+            foreach (var child in _children) {
+                if (child is FocusableView f && !ReferenceEquals(f, sender)) f.triggerClearInteractionConditionally(sender);
+                (child as APortableView<IPlainNativeView>)?.onClearPortableFocus(sender);
+                (child as APortableView<IPlainNativeGroupView>)?.onClearPortableFocus(sender);
+            }
+        }
 
         public view_bindings bindings() => new view_bindings(new bindings.IosInput());
 

@@ -1,8 +1,11 @@
+using System;
+using System.Collections.Generic;
+using jalrofen.core.config;
 using jalrofen.localization;
 
 namespace jalrofen.app
 {
-    struct user_context
+    class user_context
     {
         string _installIdBase64;
         string _installId;
@@ -10,6 +13,8 @@ namespace jalrofen.app
         string _userIp;
 
         L? _language;
+        theme? _theme;
+        readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
         public string installIdBase64 { set { _installIdBase64 = value; } }
         public string installId { set { _installId = value; } }
@@ -17,5 +22,20 @@ namespace jalrofen.app
         public string userIp { set { _userIp = value; } }
 
         public L? language { set { _language = value; }}
+
+        /// <summary>The user's theme: the one set for this user, else the app's current theme.</summary>
+        public theme theme { get => _theme ?? theme.current; set => _theme = value; }
+
+        /// <summary>The value kept for the user under the key, or the type's default when none is kept.</summary>
+        public T fetch<T>(string key) => _values.TryGetValue(key, out var v) && v is T t ? t : default;
+
+        /// <summary>The value kept under the key; when none is, a new one from create, kept if keep is set.</summary>
+        public T getOrSet<T>(string key, Func<T> create, bool keep)
+        {
+            if (_values.TryGetValue(key, out var v) && v is T t) return t;
+            var created = create();
+            if (keep) _values[key] = created;
+            return created;
+        }
     }
 }
