@@ -107,7 +107,7 @@ namespace jalrofen.view
         }
 
         /// <summary>Moves this view in front of its siblings.</summary>
-        public void BringToFront() => (_parent as APortableView<T>)?.BringSubviewToFront(this);
+        public void BringToFront() => _parent?.BringSubviewToFront(this);
 
         /// <summary>Sends the given children that match behind all other children.</summary>
         public void lowerArrayAt(IPortableView[] views, Func<IPortableView, bool> lower)
@@ -255,8 +255,7 @@ namespace jalrofen.view
         public void descendantDidResign(FocusableView sender)
         {
             DescendantDidResign?.Invoke(sender);
-            (_parent as APortableView<IPlainNativeView>)?.descendantDidResign(sender);
-            (_parent as APortableView<IPlainNativeGroupView>)?.descendantDidResign(sender);
+            _parent?.descendantDidResign(sender);
         }
 
         /// <summary>Focus left the sender: every focusable view below this one, other than the sender, gives up its interaction.</summary>
@@ -264,8 +263,7 @@ namespace jalrofen.view
         {
             foreach (var child in _children) {
                 if (child is FocusableView f && !ReferenceEquals(f, sender)) f.triggerClearInteractionConditionally(sender);
-                (child as APortableView<IPlainNativeView>)?.onClearPortableFocus(sender);
-                (child as APortableView<IPlainNativeGroupView>)?.onClearPortableFocus(sender);
+                child.onClearPortableFocus(sender);
             }
         }
 
@@ -274,7 +272,8 @@ namespace jalrofen.view
         protected virtual void touchesBegan(touch_args args) { }
         protected virtual void touchesMoved(touch_args args) { }
         protected virtual void touchesEnded(touch_args args) { }
-        protected virtual void touchesCancelled(touch_args args) { }
+        protected virtual void touchesCancelled(touch_args args) => touchesCancelled(args.location);
+        protected virtual void touchesCancelled(Vector location) { }
 
         void IPortableView.touched(touch_phase phase, touch_args args)
         {

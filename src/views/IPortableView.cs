@@ -1,4 +1,5 @@
 using jalrofen.drawing;
+using jalrofen.vectors;
 
 namespace jalrofen.view
 {
@@ -15,6 +16,7 @@ namespace jalrofen.view
 
         void addSubview(IPortableView view);
         void removeSubview(IPortableView view);
+        void BringSubviewToFront(IPortableView view);
         /// <summary>Told by the parent that adds or removes the view.</summary>
         void movedTo(IPortableView parent);
         void touched(touch_phase phase, touch_args args);
@@ -30,6 +32,9 @@ namespace jalrofen.view
         void invalidate();
         void draw(IGraphics g);
         view_bindings bindings();
+        Vector preferredSize(double width, double height, IGraphics g);
+        void onClearPortableFocus(FocusableView sender);
+        void descendantDidResign(FocusableView sender);
     }
 
     /// <summary>What a native view hands its input events to.</summary>

@@ -1,0 +1,7 @@
+namespace jalrofen.view
+{
+    /// <summary>A picture placed among the portable views.</summary>
+    class PortableImageView : APortableView
+    {
+    }
+}
