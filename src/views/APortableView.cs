@@ -40,9 +40,15 @@ namespace jalrofen.view
             _nativeView.frame = _frame;
             _nativeView.hidden = _hidden;
             _nativeView.backgroundColor = _background;
-            _nativeView.addSubviews(_children.Select(c => c.native()).ToArray());
+            if (_children.Count > 0)
+                _nativeView.addSubviews(_children.Select(c => c.native()).ToArray());
             return _nativeView;
         }
+
+        /// <summary>Runs the action on the native (main) thread, against the native view (created first if need be).</summary>
+        public void runInNativeThreadIfThereIsOne(Action action) { native(); Platform.Current.UIFramework.runOnMainThread(action); }
+        /// <summary>Runs the action now, in the portable view, once its native view exists.</summary>
+        public void runInView(Action action) { native(); action(); }
 
         public IPortableView Parent {
             get => _parent;
