@@ -19,6 +19,6 @@ namespace jalrofen.view
 {
     class UIFramework
     {
-        public static IUIFramework Current { [MethodImpl(MethodImplOptions.NoInlining)] get; } = new IosUIFramework();
+        public static IUIFramework Current { [MethodImpl(MethodImplOptions.NoInlining)] get; } = NativeIosUIFramework.Current;
     }
 }

@@ -1,0 +1,6 @@
+namespace ixsavo.view.crosssections.generator
+{
+    static class CrossSectionGenerator
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ixsavo.view.forms.samples
+{
+    static class ExampleViews
+    {
+    }
+}
