@@ -91,6 +91,11 @@ namespace jalrofen.view
         }
 
         public void AddSubview(IPortableView view) => addSubview(view);
+        public void addChild(IPortableView view) => addSubview(view);
+        public void insert(IPortableView view) => addSubview(view);
+        public void add(params IPortableView[] views) { foreach (var v in views) addSubview(v); }
+        public void AddSubviews(params IPortableView[] views) => add(views);
+        public void addChildren(params IPortableView[] views) => add(views);
 
         public void removeSubview(IPortableView view)
         {
@@ -98,6 +103,9 @@ namespace jalrofen.view
             view.movedTo(null);
             if (_nativeView != null && view.nativeView != null) _nativeView.removeSubview(view.nativeView);
         }
+
+        public void removeChild(IPortableView view) => removeSubview(view);
+        public IPortableView[] GetChildrenExcluding(IPortableView view) => _children.Where(c => !ReferenceEquals(c, view)).ToArray();
 
         public void clearChildren()
         {
@@ -174,6 +182,9 @@ namespace jalrofen.view
         /// <summary>Screen points to pixels.</summary>
         public double ViewContentScaleFactor => Platform.Current.Device.DeviceScreenScale;
 
+        /// <summary>The iOS UI framework, for what only it offers (option sheets).</summary>
+        protected static NativeIosUIFramework Native => NativeIosUIFramework.Current;
+
         public user_context userContext { get; set; }
         public theme theme => userContext?.theme ?? theme.current;
 
@@ -181,6 +192,8 @@ namespace jalrofen.view
             get => _background;
             set { _background = value; if (_nativeView != null) _nativeView.backgroundColor = value; }
         }
+        public color background { get => Background; set => Background = value; }
+        public color BackgroundColor { get => Background; set => Background = value; }
 
         public bool hidden {
             get => _hidden;
