@@ -201,9 +201,15 @@ namespace jalrofen.view
         }
         public bool Hidden { get => hidden; set => hidden = value; }
         public bool isVisible { get => !hidden; set => hidden = !value; }
+        public bool visible { get => isVisible; set => isVisible = value; }
+        public void hide() => hidden = true;
+        public void show() => hidden = false;
+        public void unhide() => show();
 
         public virtual void create() { }
         public virtual void style() { }
+        /// <summary>Run by the controller after style(), when the screen is built.</summary>
+        public virtual void initView() { }
         public virtual void wireEvents() { }
         public virtual void unwireEvents() { }
         public virtual void LayoutSubviews() { }

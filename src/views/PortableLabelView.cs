@@ -22,6 +22,8 @@ namespace jalrofen.view
 
         public Font font { get => _font; set { _font = value; invalidate(); } }
         public color foreground { get => _foreground ?? theme.foreground; set { _foreground = value; invalidate(); } }
+        public color color { get => foreground; set => foreground = value; }
+        public color textColor { get => foreground; set => foreground = value; }
         public bool isBold { get => _isBold; set { _isBold = value; invalidate(); } }
         /// <summary>How many lines the text may take; 0: as many as it needs.</summary>
         public int lines { get => _lines; set { _lines = value; invalidate(); } }
@@ -48,6 +50,19 @@ namespace jalrofen.view
             result.Add(line);
             if (_lines > 0 && result.Count > _lines) result.RemoveRange(_lines, result.Count - _lines);
             return result;
+        }
+
+        /// <summary>Sizes the view to its text on one line, or as wide as it is when the text wraps.</summary>
+        public void sizeToFit()
+        {
+            var size = Font.measureStringToSize(_text, paintFont);
+            if (_wordwrap && width > 0 && size.x > width) {
+                var count = System.Math.Ceiling(size.x / width);
+                if (_lines > 0) count = System.Math.Min(count, _lines);
+                frame = frame.withHeight(size.y * count);
+            } else {
+                frame = frame.withSize(size.x, size.y);
+            }
         }
 
         public override void paint(IGraphics g)
