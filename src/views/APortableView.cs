@@ -234,7 +234,7 @@ namespace jalrofen.view
         protected virtual void tryUpdateViewModel() { }
         public void safeRelayout()
         {
-            try { LayoutSubviews(); }
+            try { relayout(); }
             catch (Exception e) { Console.WriteLine($"{GetType().Name}.LayoutSubviews: {e.Message}"); }
         }
 
