@@ -195,7 +195,7 @@ namespace jalrofen.view {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void addSubviews(INativeView[] views) {
             foreach (var child in views) {
-                AddSubview((NativeIosView)child.self);
+                AddSubview((UIView)child.self);
             }
         }
 
