@@ -2,6 +2,7 @@
 namespace CalcAs.can.geom { }
 namespace CoreAnimation { }
 namespace CoreFoundation { }
+namespace ObjCRuntime { }
 namespace CalcAs.can.geom.ixn.sections { }
 namespace Callouts { }
 namespace Cavorite.cgeom { }
