@@ -25,6 +25,7 @@ namespace jalrofen.core.ios.app {
 		public static void init(FileWriter writer, IosPlatformConfig config) {
 			fileWriter = writer;
 			Current = new IosPlatform(config);
+			jalrofen.apps.persistence.PersistenceServiceInstance.current = new jalrofen.apps.persistence.AppPersistenceService();
 			Current.UIFramework.init();
 			Current.thirdPartyAnalytics.init();
 		}

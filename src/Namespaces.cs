@@ -621,7 +621,6 @@ namespace jalrofen.app.service.api.child { }
 namespace jalrofen.app.text.format { }
 namespace jalrofen.app.widget.progressbar { }
 namespace jalrofen.apps { }
-namespace jalrofen.apps.objects { }
 namespace jalrofen.ass { }
 namespace jalrofen.auth { }
 namespace jalrofen.auxiliary { }

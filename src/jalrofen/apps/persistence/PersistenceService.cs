@@ -1,3 +1,4 @@
+using System.IO;
 using jalrofen.doc;
 using jalrofen.domain;
 using jalrofen.app;
@@ -8,6 +9,13 @@ namespace jalrofen.apps.persistence
 	{
 		/// <summary>The service the app keeps its objects with, once one is configured.</summary>
 		static PersistenceService Current() => PersistenceServiceInstance.current;
+
+		static string fsCollectionIdsPath(user_context context, string rawCollectionPath) =>
+			RevisionStore.fsPath(rawCollectionPath + "/ids.json");
+		static string fsCollectionDeletedIdsPath(user_context context, string rawCollectionPath) =>
+			RevisionStore.fsPath(rawCollectionPath + "/deleted-ids.json");
+		static void setupCollectionStorage(string rawCollectionPath) =>
+			Directory.CreateDirectory(RevisionStore.fsPath(rawCollectionPath + "/revisions"));
 
 		void configure(in string endpoint);
 		void storeObject(user_context context, string collection, global::ixsavo.model.PersistedModel obj, bool storeRemotely, bool writeRevision);

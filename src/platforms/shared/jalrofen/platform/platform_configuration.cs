@@ -11,7 +11,7 @@ namespace jalrofen.app
 	{
 		string _appDataPath, _persistencePathPrefix;
 
-        public string appDataPath                      { set =>            _appDataPath = value; }
-		public string persistencePathPrefix            { set =>    _persistencePathPrefix = value; }
+        public string appDataPath                      { get => _appDataPath; set =>            _appDataPath = value; }
+		public string persistencePathPrefix            { get => _persistencePathPrefix; set =>    _persistencePathPrefix = value; }
 	}
 }
