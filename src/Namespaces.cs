@@ -153,6 +153,7 @@ namespace frame.model.common { }
 namespace frame.model.context { }
 namespace frame.model.db { }
 namespace frame.model.load { }
+namespace frame.model.project.persisted { }
 namespace frame.model.results { }
 namespace frame.model.serialized_graph { }
 namespace frame.model.settings { }
