@@ -154,6 +154,7 @@ namespace frame.model.common { }
 namespace frame.model.context { }
 namespace frame.model.db { }
 namespace frame.model.load { }
+namespace frame.model.project.persisted { }
 namespace frame.model.results { }
 namespace frame.model.serialized_graph { }
 namespace frame.model.settings { }
@@ -622,7 +623,6 @@ namespace jalrofen.app.service.api.child { }
 namespace jalrofen.app.text.format { }
 namespace jalrofen.app.widget.progressbar { }
 namespace jalrofen.apps { }
-namespace jalrofen.apps.objects { }
 namespace jalrofen.ass { }
 namespace jalrofen.auth { }
 namespace jalrofen.auxiliary { }
