@@ -11,9 +11,21 @@ namespace jalrofen.view
         public double? radiusFraction { [MethodImpl(MethodImplOptions.NoInlining)] set { radius = value == null ? null : (double?)value.Value * Bounds.Height; } }
         private double? radius;
 
+        public RoundRectangleButtonUIViewEx() { }
+        public RoundRectangleButtonUIViewEx(string caption) : base(caption) { }
+        public RoundRectangleButtonUIViewEx(rectangle frame) : base(frame) { }
+
+        public color RoundedButtonBackgroundColor { set => color = value; }
+        public color RoundedButtonBorderColor { set => borderColor = value; }
+        /// <summary>Outlines the button with a heavier line (the mode it stands for is on).</summary>
+        public bool HeavyStrokeMode { set => borderWidth = value ? 2 : 1; }
+        /// <summary>Where the centre of the button's image lies, from the button's centre.</summary>
+        public point buttonImageCenter { get; set; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void drawBackgroundHandler(jalrofen.drawing.IGraphics g)
         {
+            g.setLineWidth(borderWidth);
             g.drawRoundedRectangle(hover ? focusColor : color, borderColor, new rectangle(borderWidth, borderWidth, Bounds.Width - 2 * borderWidth, Bounds.Height - 2 * borderWidth), radius == null ? new double?() : radius.Value - 2 * borderWidth);
         }
     }

@@ -7,6 +7,7 @@ using jalrofen.model;
 using jalrofen.model.config;
 using jalrofen.text;
 using jalrofen.vectors;
+using jalrofen.controls2;
 
 namespace jalrofen.view.components {
     internal class Dropdown<T> : LabelButtonUIViewEx {
@@ -28,9 +29,9 @@ namespace jalrofen.view.components {
 
                 this.value = option.Item1;
                 hasValueSelected = true;
-                label.text = option.Item2;
+                caption = option.Item2;
 
-                this.onPress = scr => {
+                this.onClick = scr => {
                     Native.showOptions(
                         null,
                         $"Select an option",
@@ -59,7 +60,7 @@ namespace jalrofen.view.components {
             set {
                 selectedValue = value;
                 if (false == hasValueSelected) {
-                    label.text = value?.ToString() ?? string.Empty;
+                    caption = value?.ToString() ?? string.Empty;
                 }
             }
         }
@@ -72,7 +73,7 @@ namespace jalrofen.view.components {
         public bool isReadOnly {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                label.hide();
+                caption = null;
             }
         }
 
@@ -81,42 +82,26 @@ namespace jalrofen.view.components {
             base.create();
 
             if (true == hasIcon) {
-                iconLeft.name = "arrow";
-                iconLeft.show();
-                iconLeft.parentLayoutData = new FlexLayout.Child(
-                    basis: new jalrofen.common_unit.number(22),
-                    padding: new common_unit.padding(
-                        new common_unit.number(2)
-                    ),
-                    margin: new common_unit.padding(
-                        new common_unit.number(5),
-                        new common_unit.number(5),
-                        new common_unit.number(5),
-                        new common_unit.number(5)
-                    )
-                );
+                icon = symbols.fa.caret_down;
             }
             else {
-                iconLeft.hide();
+                icon = null;
             }
-            iconRight.hide();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void wireEvents() {
             base.wireEvents();
-            scroller.onDoingBeginInteraction += onScroll;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void unwireEvents() {
             base.unwireEvents();
-            scroller.onDoingBeginInteraction -= onScroll;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void onScroll(IPortableView sender) {
-            native().clearNativeFocus();
+            Native.clearNativeFocus();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

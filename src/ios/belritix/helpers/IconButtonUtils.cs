@@ -31,11 +31,11 @@ namespace jalrofen.view {
         public static void styleRadioButton(LabelButtonUIViewEx btn, theme theme, color? prerenderBackground = null, bool selected = false) {
             theme t = (prerenderBackground != null) ? theme.customPrerenderBackground(prerenderBackground.Value, matching: theme) : theme;
             color? _srcBackGround = theme.background;
-            color backCol = prerenderBackground ?? _srcBackGround.NNValue(theme.name);
+            color backCol = prerenderBackground ?? _srcBackGround.Value;
             color foreCol = backCol.contrastingOpaqueColor();
             color accentCol = foreCol.blend(theme.accent);
 
-            float ux = uiView.uiStrockWidth;
+            float ux = 1;
             btn.NormalStyle = new stylesheet(color: accentCol, backgroundColor: null, borderWidth: null, borderColor: null, outset: ux*2, shadowRadius: null, shadowColor: null, shadowOffset: null, animationDuration: null);
             btn.HighlightedStyle = new stylesheet(color: backCol.blend(theme.inverse().with(alpha: 0.5f)), backgroundColor: null, borderWidth: null, borderColor: null, outset: ux*2, shadowRadius: null, shadowColor: null, shadowOffset: null, animationDuration: null);
 

@@ -3,24 +3,63 @@ using UIKit;
 
 using jalrofen.drawing;
 using jalrofen.config;
+using jalrofen.core.config;
+using jalrofen.controls2;
 
 namespace jalrofen.view {
     internal class LabelButtonUIViewEx : PortableButton {
 
         public string Caption { set { _caption = value; invalidate(); } }
+        public string caption { set => Caption = value; }
         private string _caption;
+
+        public color? captionColor { set { _captionColor = value; invalidate(); } }
+        private color? _captionColor;
+        /// <summary>A glyph of the icon font (symbols.fa), drawn beside the caption or alone.</summary>
+        public string icon { set { _icon = value; invalidate(); } }
+        private string _icon;
+        public color? iconColor { set { _iconColor = value; invalidate(); } }
+        private color? _iconColor;
+        public buttonshape buttonShape { get; set; }
+        /// <summary>The sides of the button drawn with a border line.</summary>
+        public border? borders { set { _borders = value; invalidate(); } }
+        private border? _borders;
+
+        public LabelButtonUIViewEx() { }
+        public LabelButtonUIViewEx(string caption) { _caption = caption; }
+        public LabelButtonUIViewEx(rectangle frame) { this.frame = frame; }
+
+        color foreground => _captionColor ?? CurrentStyle.color ?? theme.foreground;
+
+        protected override void drawBackgroundHandler(IGraphics g) {
+            base.drawBackgroundHandler(g);
+            if (_borders is not border b) return;
+            var c = CurrentStyle.borderColor ?? theme.borderColor;
+            var r = bounds;
+            if (b.regions is border_regions.left or border_regions.all) g.drawLine(r.topLeft, r.bottom_left, 1, c);
+            if (b.regions is border_regions.right or border_regions.bottom_right or border_regions.all) g.drawLine(r.top_right, r.bottom_right, 1, c);
+            if (b.regions is border_regions.bottom or border_regions.bottom_right or border_regions.all) g.drawLine(r.bottom_left, r.bottom_right, 1, c);
+            if (b.regions is border_regions.all) g.drawLine(r.topLeft, r.top_right, 1, c);
+        }
 
         public bool fitFontSize;
 
         protected override void drawForegroundHandler(IGraphics g) {
+            if (_icon != null) {
+                var f = new Font(symbols.fa.font, Font.buttonLabel * 1.5);
+                var size = g.string__size(_icon, f);
+                var x = string.IsNullOrEmpty(_caption) ? bounds.mid.x - size.x / 2 : size.x / 2;
+                g.drawText(_icon, f, new SolidBrush(_iconColor ?? foreground), new point(x, bounds.mid.y + size.y / 2));
+            }
             if (_caption != null) {
                 double fontSize = Font.buttonLabel;
-                while (g.font(fontSize, bold: true).preciseTextWidthMinSpacing(_caption) >= frame.width) {
+                while (g.string__size(_caption, new Font(Font.Default.name, fontSize, Font.Weight.Bold)).x > frame.width) {
                     fontSize -= 0.25;
                 }
 
-                font f = g.font(fontSize, bold: true);
-                g.drawString(_caption, location: this.frame.mid, anchor: 0, kern: f.recommendedMaterialKerning, drawLeftEdge: false, drawRightEdge: false);
+                Font f = new Font(Font.Default.name, fontSize, Font.Weight.Bold);
+                var size = g.string__size(_caption, f);
+                g.drawText(_caption, f, new SolidBrush(foreground), new point(bounds.mid.x - size.x / 2, bounds.mid.y + size.y / 2));
             }
         }
 

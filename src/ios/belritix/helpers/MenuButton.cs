@@ -34,12 +34,14 @@ namespace jalrofen.view {
                 var i = UIImage.FromBundle(leftIconImage) ?? UIImage.GetSystemImage(leftIconImage);
                 if (i != null) {
                     float ratio = (float)(i.Size.Width / i.Size.Height);
-                    leftIconImage = $"{leftIconImage}.{ratio.ToString("0.0", Base.culture.InvariantCulture)}";
+                    leftIconImage = $"{leftIconImage}.{ratio.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture)}";
                 }
             }
 
-            ISurface leftIconSurface, rightIconSurface;
-            g.drawIconTextPair(frame, leftIconImage, _caption, _rightIcon, _paddingH, _centered, _spacing, out leftIconSurface, out rightIconSurface);
+            var f = new Font(Font.Default.name, Font.buttonLabel);
+            var size = g.string__size(_caption ?? "", f);
+            var iconWidth = leftIconImage == null ? 0 : bounds.height + _spacing;
+            g.drawText(_caption, f, new SolidBrush(CurrentStyle.color ?? theme.foreground), new point(_centered ? bounds.mid.x - size.x / 2 : _paddingH + iconWidth, bounds.mid.y + size.y / 2));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
@@ -11,6 +12,7 @@ using jalrofen.drawing;
 using jalrofen.config;
 using jalrofen.iosdev;
 using jalrofen.core.config;
+using jalrofen.app;
 
 using NotNullReferenceException = System.NullReferenceException;
 
@@ -29,6 +31,18 @@ namespace jalrofen.view {
             }
         }
 
+        protected bool isMouseDown;
+        public bool disabled;
+        public bool showInstant;
+        private bool mouseOver;
+        /// <summary>Runs from the start of the latest action the button fired.</summary>
+        protected readonly Stopwatch recentAsyncAction = new Stopwatch();
+
+        public color? DisabledBackground;
+
+        /// <summary>Called with the button when a touch that began on it ends inside it.</summary>
+        public Action<IPortableView> onClick;
+
         private color? _shadowColor;
         private color? shadowColor { set => _shadowColor = value; }
 
@@ -39,15 +53,15 @@ namespace jalrofen.view {
         private Func<bool> _allowHoverHighlight;
         public Func<bool> allowHoverHighlight { set => _allowHoverHighlight = value; }
 
-        public override void setHover(bool value) {
+        public virtual void setHover(bool value) {
             if (disabled) return;
             if (!_allowHoverHighlight?.Invoke() ?? false) return;
-            instantHoverValue = value;
+            instantHoverValue = mouseOver = value;
 
-            if (true.toggle(ref pendingDelayedUnhighlight)) Base._main.addTimerAction(500, isPeriodic: false, (_this) => {
-                var vp = ReferenceEquals(_superview, Base.currentWindow);
-                vp = vp && ReferenceEquals(Base.currentWindow.modalView, _superview.theContainingViewController);
-                vp = vp && _superview.theViewController.active;
+            if (true.toggle(ref pendingDelayedUnhighlight)) setTimeout(0.5, () => {
+                var vp = superview != null;
+                vp = vp && !hidden;
+                vp = vp && nativeView != null;
                 if (vp) {
                     if (!isMouseDown) {
                         if (instantHoverValue) {
@@ -64,12 +78,12 @@ namespace jalrofen.view {
         private bool pendingDelayedUnhighlight;
 
         private void unhighlight() {
+            isMouseDown = false;
             lastRenderedStyle = null;
             markDirty();
         }
 
-        protected override void onDoneAsyncAction() {
-            base.onDoneAsyncAction();
+        protected virtual void onDoneAsyncAction() {
             if (showInstant || !_delayUnhighlight) {
                 unhighlight();
             } else {
@@ -80,10 +94,10 @@ namespace jalrofen.view {
                 } else {
                     Action<double> x = null;
                     x = (remaining) => {
-                        Base._main.addTimerAction(500 * remaining, isPeriodic: false, (d) => {
-                            var vp = ReferenceEquals(_superview, Base.currentWindow);
-                            vp = vp && ReferenceEquals(Base.currentWindow.modalView, _superview.theContainingViewController);
-                            vp = vp && _superview.theViewController.active;
+                        setTimeout(0.5 * remaining, () => {
+                            var vp = superview != null;
+                            vp = vp && !hidden;
+                            vp = vp && nativeView != null;
                             vp = vp && tpl == System.Threading.Thread.CurrentThread.ManagedThreadId;
                             vp = vp && !showInstant;
                             if (vp) {
@@ -104,13 +118,11 @@ namespace jalrofen.view {
         }
 
         public override void paint(IGraphics g0) {
-            var g = g0.with(delegate {
-                return context.manual(this.frame, merged: true);
-            });
+            var g = g0;
 
             g.fillColor = this.Background;
 
-            var position = this.frame;
+            var position = this.bounds;
             g.fillRect(position);
 
             drawBackgroundHandler(g);
@@ -120,14 +132,12 @@ namespace jalrofen.view {
         protected virtual void drawBackgroundHandler(IGraphics g) {
             g.fillColor = CurrentStyle.backgroundColor ?? Background;
 
-            if (CurrentStyle.outset != 0) {
-                g.fillRect(frame.outset(this.CurrentStyle.outset));
-                if (this._shadowColor != null) g.shadow(blurRadius: 0, CurrentStyle.outset, color: this._shadowColor.Value);
+            if (CurrentStyle.outset is double outset && outset != 0) {
+                g.fillRect(bounds.outset(outset));
+                if (this._shadowColor != null) g.shadow(blurRadius: 0, outset, color: this._shadowColor.Value);
             }
 
-            using (var c = g.context.then(_ => _.roundedCornersFromFrame(frame))) {
-                g.fillRect(c.none);
-            }
+            g.fill_round_rectangle(bounds, CurrentStyle.cornerRadius ?? 0, disabled && DisabledBackground != null ? DisabledBackground.Value : CurrentStyle.backgroundColor ?? Background);
         }
 
         protected virtual void drawForegroundHandler(IGraphics g) {
@@ -136,36 +146,77 @@ namespace jalrofen.view {
         private stylesheet? lastRenderedStyle;
 
         public void invalidateIfStyleChanged() {
-            Base._main.performOnMainThread(() => {
-                if (this.CurrentStyle != lastRenderedStyle) {
+            Platform.Current.UIFramework.runOnMainThread(() => {
+                if (!Equals(this.CurrentStyle, lastRenderedStyle)) {
                     markDirty();
                 }
             });
         }
 
+        /// <summary>The fill, highlighted fill and outline of the button: its styles' values, the view's background where they give none.</summary>
+        public color color { get => NormalStyle.backgroundColor ?? Background; set { NormalStyle.backgroundColor = value; markDirty(); } }
+        public color focusColor { get => HighlightedStyle.backgroundColor ?? color; set { HighlightedStyle.backgroundColor = value; markDirty(); } }
+        public color borderColor { get => NormalStyle.borderColor ?? color.clear; set { NormalStyle.borderColor = value; markDirty(); } }
+        public double borderWidth { get => NormalStyle.borderWidth ?? 0; set { NormalStyle.borderWidth = value; markDirty(); } }
+        /// <summary>Whether the button shows itself pressed.</summary>
+        protected bool hover => isMouseDown && !disabled;
+
+        public void setEnabled(bool enabled) {
+            disabled = !enabled;
+            markDirty();
+        }
+
+        protected override void touchesBegan(touch_args args) {
+            if (disabled) return;
+            isMouseDown = true;
+            markDirty();
+        }
+
+        protected override void touchesEnded(touch_args args) {
+            if (!isMouseDown) return;
+            if (!bounds.contains(args.location)) {
+                unhighlight();
+                return;
+            }
+            recentAsyncAction.Restart();
+            touchesUpInside();
+            onDoneAsyncAction();
+        }
+
+        protected override void touchesCancelled(touch_args args) => unhighlight();
+
+        /// <summary>A touch that began on the button ended inside it: the button fires its action.</summary>
+        protected virtual void touchesUpInside() {
+            onClick?.Invoke(this);
+            emit(events.clicked);
+        }
+
+        /// <summary>The button styles itself over the background its owner gave it.</summary>
+        public override void style() => style(theme, stylesheet.Default, prerenderBackground: Background);
+
         public void style(theme theme, stylesheet? _baseStyle = null, color? prerenderBackground = null, bool isSelected = false, bool isGrayedOut = false, bool useAccent = false, bool isClickable = true, sub_theme? normalStyle = null, sub_theme? highlightedStyle = null, bool isIcon = false) {
             normalStyle = normalStyle ?? (isSelected ? new sub_theme(background: theme.selected) : default(sub_theme?));
             highlightedStyle = highlightedStyle ?? (isSelected ? normalStyle : new sub_theme(border: theme.selected, background: theme.selected));
 
-            theme current = Base.currentTheme;
+            theme current = theme.current;
             void assertTheme() {
-                if (prerenderBackground == null && current != Base.currentTheme) throw new Exception("Theme changed");
+                if (prerenderBackground == null && current.name != theme.current.name) throw new Exception("Theme changed");
             }
 
-            CGSize buttonSize;
+            (double Width, double Height) buttonSize;
             {
                 var hyx = Styles.styleSingleLineHeight(_baseStyle) ?? (UIDevice.CurrentDevice.UserInterfaceIdiom == UIUserInterfaceIdiom.Phone ? Metrics.screenWidth * 0.11 : 69);
                 if (isIcon && UIDevice.CurrentDevice.UserInterfaceIdiom == UIUserInterfaceIdiom.Pad) hyx = hyx * 0.75;
-                buttonSize = new CGSize { Width = hyx, Height = hyx };
+                buttonSize = (hyx, hyx);
             }
 
             {
                 string textForMeasurement = "Mg"; //weighted for capital letters, and for descenders
 
                 var f = Styles.fontManual(_baseStyle);
-                var s = textForMeasurement.sizeWithFont(f);
-                double height = s.Height;
-                double width = s.Width;
+                var s = Font.measureStringToSize(textForMeasurement, f);
+                double height = s.height;
+                double width = s.width;
 
                 var lineHeight = Math.Min(buttonSize.Height, height);
 
@@ -193,7 +244,7 @@ namespace jalrofen.view {
                 shadow.outset = shadow.outset ?? ((iconSize - buttonSize.Width) / 2);
             }
 
-            var _Background = prerenderBackground ?? theme.background;
+            var _Background = prerenderBackground ?? theme.background ?? Background;
             assertTheme();
 
             color normalText, normalBackground;
@@ -219,7 +270,7 @@ namespace jalrofen.view {
             {
                 if (isSelected) {
                     normalBackground = shadow.backgroundColor ?? theme.selected;
-                    normalBackground = normalBackground.limit(min: theme.selected.blend(prerenderBackground ?? theme.background, recommended.uiElement.clickBlend), max: theme.selected.blend(prerenderBackground ?? theme.background, 1 - recommended.uiElement.clickBlend)).blend(theme.error);
+                    normalBackground = normalBackground.limit(min: theme.selected.blend(prerenderBackground ?? theme.background ?? Background, recommended.uiElement.clickBlend), max: theme.selected.blend(prerenderBackground ?? theme.background ?? Background, 1 - recommended.uiElement.clickBlend)).blend(theme.error);
                 } else {
                     assertTheme();
                     normalBackground = shadow.backgroundColor ?? _Background;
@@ -230,7 +281,7 @@ namespace jalrofen.view {
                 if (isSelected) {
                     highlightedBackground = theme.selected;
                 } else if (prerenderBackground == null) {
-                    Base.currentTheme.setCurrent();
+                    assertTheme();
                     var ocb = Background.blend(theme.selected, 2 * recommended.uiElement.clickBlend);
                     highlightedBackground = ocb.setLightness(.8, anchor: .6);
                     highlightedBackground = highlightedBackground.mix(normalBackground, ocb.lightness);
