@@ -19,8 +19,6 @@ namespace jalrofen.view
         public color RoundedButtonBorderColor { set => borderColor = value; }
         /// <summary>Outlines the button with a heavier line (the mode it stands for is on).</summary>
         public bool HeavyStrokeMode { set => borderWidth = value ? 2 : 1; }
-        /// <summary>Where the centre of the button's image lies, from the button's centre.</summary>
-        public point buttonImageCenter { get; set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void drawBackgroundHandler(jalrofen.drawing.IGraphics g)

@@ -21,6 +21,8 @@ namespace jalrofen.view {
         public color? iconColor { set { _iconColor = value; invalidate(); } }
         private color? _iconColor;
         public buttonshape buttonShape { get; set; }
+        /// <summary>Where the centre of the button's image lies, from the button's centre.</summary>
+        public point buttonImageCenter { get; set; }
         /// <summary>The sides of the button drawn with a border line.</summary>
         public border? borders { set { _borders = value; invalidate(); } }
         private border? _borders;

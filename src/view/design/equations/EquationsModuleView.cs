@@ -45,12 +45,12 @@ namespace ixsavo.view.design.equations
 
         public override void wireEvents()
         {
-            useAbsoluteCoordsButton._button.clicked += onUseAbsoluteCoordsClicked;
+            useAbsoluteCoordsButton.onClick += onUseAbsoluteCoordsClicked;
         }
 
         public override void unwireEvents()
         {
-            useAbsoluteCoordsButton._button.clicked -= onUseAbsoluteCoordsClicked;
+            useAbsoluteCoordsButton.onClick -= onUseAbsoluteCoordsClicked;
         }
 
         public override void paint(IGraphics g)

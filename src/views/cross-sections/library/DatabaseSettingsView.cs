@@ -22,7 +22,7 @@ namespace ixsavo.view.crosssections.library {
       buttons = availableDatabases.ToDictionary(
           key => key,
           key => new LabelButtonUIViewEx {
-            pressAction = __ => toggle(key)
+            onClick = __ => toggle(key)
           });
 
       buttons.ForEach(button => insert(button.Value));

@@ -109,11 +109,11 @@ namespace ixsavo.view.settings
         (x, ListMemberViews().ElementAt(ListMemberViews().Count()-1-x))._(t=>
         {  
           t.Item2.wireEvents();
-          t.Item2.onUIViewClicked = _ => onButtonClicked(t.Item1);
+          t.Item2.onClick = _ => onButtonClicked(t.Item1);
         });
       }
 
-      scientificButton.onUIViewClicked = _ =>
+      scientificButton.onClick = _ =>
       {
         var notation = number_display_formatting.revert((this.notation.value, this.notation.precision));
         var vnotation = number_for_input.parse(scientificButton.title, currentUserContext.fetch<config_data>("app").settings.units);
@@ -124,7 +124,7 @@ namespace ixsavo.view.settings
         this.notation = currentUserContext.fetch<jalrofen.app.config_data>("app").settings.notation;
       };
 
-      engineeringButton.onUIViewClicked = _ =>
+      engineeringButton.onClick = _ =>
       {
         var notation = number_display_formatting.revert((this.notation.value, this.notation.precision));
         var vnotation = number_for_input.parse(engineeringButton.title, currentUserContext.fetch<config_data>("app").settings.units);
@@ -142,11 +142,11 @@ namespace ixsavo.view.settings
         (x, ListMemberViews().ElementAt(ListMemberViews().Count()-1-x))._(t=>
         {
           t.Item2.unwireEvents();
-          t.Item2.onUIViewClicked = _ => {};
+          t.Item2.onClick = _ => {};
         });
 
-      scientificButton.onUIViewClicked = _ => {};
-      engineeringButton.onUIViewClicked = _ => {};
+      scientificButton.onClick = _ => {};
+      engineeringButton.onClick = _ => {};
       base.unwireEvents();
     }
 

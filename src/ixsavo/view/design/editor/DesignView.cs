@@ -879,7 +879,7 @@ namespace ixsavo.view.design.editor
                 this.addLeftButton();
             }
 
-            this.leftButton.once(LabelButtonUIView.events.clicked, this.onRightPanelOpenClicked);
+            this.leftButton.once(LabelButtonUIViewEx.events.clicked, this.onRightPanelOpenClicked);
         }
 
         private void createRightButton()
@@ -899,7 +899,7 @@ namespace ixsavo.view.design.editor
             };
             this.rightButton = rightOption;
             this.rightButton.wireEvents();
-            this.rightButton.once(LabelButtonUIView.events.clicked, this.onRightPanelCloseClicked);
+            this.rightButton.once(LabelButtonUIViewEx.events.clicked, this.onRightPanelCloseClicked);
         }
 
         private void onRightPanelOpenClicked(jalrofen.view.IPortableView sender)

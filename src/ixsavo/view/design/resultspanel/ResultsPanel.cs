@@ -125,7 +125,7 @@ namespace ixsavo.view.design.resultspanel {
                     displayPageInHost();
                 }
             };
-            expandButton.onClick = () => {
+            expandButton.onClick = _ => {
                 _maximizeResultsPage(currentPage);
             };
         }

@@ -116,11 +116,11 @@ namespace ixsavo.view.design.shapeeditor {
         }
 
         public override void wireEvents() {
-            rotateButton.onClick = rotateShape;
+            rotateButton.onClick = _ => rotateShape();
         }
 
         public override void unwireEvents() {
-            rotateButton.onClick = () => { };
+            rotateButton.onClick = _ => { };
         }
 
         public void receiveProps(IPortableView sender) {

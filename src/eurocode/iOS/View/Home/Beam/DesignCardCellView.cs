@@ -67,7 +67,7 @@ namespace ixsavo.view.home
         add(ellipsisButton = new RoundButtonUIViewEx(){ 
           text = "\uf141",
           icon = theme.icon_medium,
-          onUIViewClicked = onEllipsisClicked
+          onClick = onEllipsisClicked
         });
         cellForegroundColor = new color(41,41,41);
     }

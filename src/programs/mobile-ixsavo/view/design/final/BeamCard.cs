@@ -78,7 +78,7 @@ namespace ixsavo.view.design.cards
             wire(onInputEdited, beamAngleInput, String_model.scr_angle_unit, ket(), data(), (fvec_real value) => values().withTiltValue(value).userEntered());
             wire(onInputEdited, totalWeight, String_model.scr_force_unit, ket(), data(), (fvec_real value) => values().withWeightValue(value).userEntered());
             wire(onLinearWeightEdited, linearWeight, String_model.scr_distributed_force_unit, ket(), data(), (fvec_real value) => values().withLinearWeightValue(value).userEntered());
-            enableWeightButton.OnTap = delegate {
+            enableWeightButton.onClick = delegate {
                 var default_size = values().has_weight();
                 if (applyBeamWeight == default_size || default_size) switchOnBeamWeight(!applyBeamWeight);
                 else if (applyBeamWeight) switchOnBeamWeight(false);

@@ -109,7 +109,7 @@ namespace ixsavo.view.design.geometrycard
             wire(onInputEdited, elasticModulusSx, (section_properties section, value_with_units? value) => section.withElasticModulusSxValue(value));
             wire(onInputEdited, elasticModulusSy, (section_properties section, value_with_units? value) => section.withElasticModulusSyValue(value));
             //
-            if (openCrossSectionLibraryButton is UIView v) openCrossSectionLibraryButton.OnTap = () => openSectionLibrary?.Invoke();
+            if (openCrossSectionLibraryButton is UIView v) openCrossSectionLibraryButton.onClick = _ => openSectionLibrary?.Invoke();
         }
 
         public override void unwireEvents()

@@ -81,7 +81,7 @@ namespace ixsavo.view.design.materialcard
             wire(onInputEdited, bendingStrength, (material_model a, value_with_units? value) => model.material_model.withBendingStrengthValue(value));
             wire(onInputEdited, negativeBendingStrength, (material_model a, value_with_units? value) => model.material_model.withNegativeBendingStrengthValue(value));
             wire(onInputEdited, shearStrength, (material_model a, value_with_units? value) => model.material_model.withShearStrengthValue(value));
-            openMaterialLibraryButton.OnTap = () => openMaterialLibrary?.Invoke();
+            openMaterialLibraryButton.onClick = _ => openMaterialLibrary?.Invoke();
         }
 
         public override void unwireEvents()

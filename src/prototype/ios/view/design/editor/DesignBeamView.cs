@@ -59,7 +59,7 @@ namespace ixsavo.view.design.editor
         {
             base.wireEvents();
 
-            addButton.addActionBlock(deliver);
+            addButton.onClick += _ => deliver();
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             void deliver()

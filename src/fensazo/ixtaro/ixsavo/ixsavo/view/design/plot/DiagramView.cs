@@ -62,7 +62,7 @@ namespace ixsavo.view.design.plot
             base.create();
 
             this.AddSubview(openButton);
-            openButton.triggerTouchUpInside = () =>
+            openButton.onClick = _ =>
             {
                 beamDesignController.onDiagramSelected(this);
             };
