@@ -7,7 +7,6 @@ using jalrofen.model;
 using jalrofen.model.config;
 using jalrofen.text;
 using jalrofen.vectors;
-using jalrofen.controls2;
 
 namespace jalrofen.view.components {
     internal class Dropdown<T> : LabelButtonUIViewEx {
@@ -29,9 +28,9 @@ namespace jalrofen.view.components {
 
                 this.value = option.Item1;
                 hasValueSelected = true;
-                caption = option.Item2;
+                label.text = option.Item2;
 
-                this.onClick = scr => {
+                this.onPress = scr => {
                     Native.showOptions(
                         null,
                         $"Select an option",
@@ -60,7 +59,7 @@ namespace jalrofen.view.components {
             set {
                 selectedValue = value;
                 if (false == hasValueSelected) {
-                    caption = value?.ToString() ?? string.Empty;
+                    label.text = value?.ToString() ?? string.Empty;
                 }
             }
         }
@@ -73,7 +72,7 @@ namespace jalrofen.view.components {
         public bool isReadOnly {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                caption = null;
+                label.hide();
             }
         }
 
@@ -82,26 +81,42 @@ namespace jalrofen.view.components {
             base.create();
 
             if (true == hasIcon) {
-                icon = symbols.fa.caret_down;
+                iconLeft.name = "arrow";
+                iconLeft.show();
+                iconLeft.parentLayoutData = new FlexLayout.Child(
+                    basis: new jalrofen.common_unit.number(22),
+                    padding: new common_unit.padding(
+                        new common_unit.number(2)
+                    ),
+                    margin: new common_unit.padding(
+                        new common_unit.number(5),
+                        new common_unit.number(5),
+                        new common_unit.number(5),
+                        new common_unit.number(5)
+                    )
+                );
             }
             else {
-                icon = null;
+                iconLeft.hide();
             }
+            iconRight.hide();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void wireEvents() {
             base.wireEvents();
+            scroller.onDoingBeginInteraction += onScroll;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void unwireEvents() {
             base.unwireEvents();
+            scroller.onDoingBeginInteraction -= onScroll;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void onScroll(IPortableView sender) {
-            Native.clearNativeFocus();
+            native().clearNativeFocus();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
