@@ -5,6 +5,7 @@ namespace CoreFoundation { }
 namespace ObjCRuntime { }
 namespace CalcAs.can.geom.ixn.sections { }
 namespace Callouts { }
+namespace ClipperLib { }
 namespace Cavorite.cgeom { }
 namespace CroppingRectPannerCommon { }
 namespace Embers.ios { }
@@ -20,6 +21,7 @@ namespace P.services.user.files.local { }
 namespace Portable { }
 namespace SelectionHandling { }
 namespace View.min.plot { }
+namespace YamlDotNet.Serialization.ValueSerializers { }
 namespace active.app { }
 namespace aldador.frame.service.api.frameserializer { }
 namespace aldador.import.json { }
