@@ -30,5 +30,9 @@ namespace beamer.model.crosssection
             horizontalLegThickness = units.inches(0.1);
             verticalLegThickness = units.inches(0.1);
         }
+
+        public override double[] getThicknesses() => new[] { si(horizontalLegThickness), si(verticalLegThickness) };
+
+        public override ShapeSelector getCategory() => ShapeSelector.sections;
     }
 }

@@ -37,5 +37,9 @@ namespace beamer.model.crosssection
             bottomSectionLength = units.inches(0.5);
             bottomSectionThickness = units.inches(0.25);
         }
+
+        public override double[] getThicknesses() => new[] { si(middleSectionThickness), si(topSectionThickness), si(bottomSectionThickness) };
+
+        public override ShapeSelector getCategory() => ShapeSelector.sections;
     }
 }

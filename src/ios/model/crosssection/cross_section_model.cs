@@ -25,5 +25,8 @@ namespace beamer.model.crosssection
         public abstract double[] getThicknesses();
 
         public abstract ShapeSelector getCategory();
+
+        /// <summary>A dimension in SI units (m); 0 when it is not set.</summary>
+        protected static double si(value_with_units? value) => value?.ValueInDefaultUnits ?? 0;
     }
 }

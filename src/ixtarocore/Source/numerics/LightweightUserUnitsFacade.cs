@@ -30,6 +30,11 @@ namespace jalrofen.config
         /// <summary>A length given in inches, in the user's length units.</summary>
         public value_with_units inches(double value) => value_with_units.fromDouble(value, LengthUnits.Inch.key).convertTo(unitInfo(MeasurementType.length));
 
+        /// <summary>Default dimensions of a new section, in the user's length units.</summary>
+        public value_with_units height => inches(2);
+        public value_with_units length => inches(0.5);
+        public value_with_units thickness => inches(0.25);
+
         /// <summary>Converts <paramref name="value"/> with <paramref name="convert"/>.</summary>
         public R inter_convert<T, R>(T value, Func<T, R> convert) => convert(value);
     }

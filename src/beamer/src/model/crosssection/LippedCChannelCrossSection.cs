@@ -6,10 +6,10 @@ namespace beamer.model.crosssection
 {
     internal class LippedCChannelCrossSection : CrossSectionModel
     {
-        public value_with_units totalHeight;
-        public value_with_units thickness;
-        public value_with_units flange_width;
-        public value_with_units lip_length;
+        public value_with_units? totalHeight;
+        public value_with_units? thickness;
+        public value_with_units? flange_width;
+        public value_with_units? lip_length;
         public override string renderHint
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -39,6 +39,16 @@ namespace beamer.model.crosssection
             {
                 this.lip_length = units.length;
             }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override double[] getThicknesses()
+        {
+            return new[] { si(this.thickness) };
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override beamer.model.material.ShapeSelector getCategory()
+        {
+            return beamer.model.material.ShapeSelector.sections;
         }
     }
 }

@@ -6,11 +6,11 @@ namespace beamer.model.crosssection
 {
     internal class LippedZCrossSection : CrossSectionModel
     {
-        public value_with_units depth;
-        public value_with_units thickness;
-        public value_with_units top_flange_width;
-        public value_with_units bottom_flange_width;
-        public value_with_units lip_length;
+        public value_with_units? depth;
+        public value_with_units? thickness;
+        public value_with_units? top_flange_width;
+        public value_with_units? bottom_flange_width;
+        public value_with_units? lip_length;
         public override string renderHint
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -44,6 +44,16 @@ namespace beamer.model.crosssection
             {
                 this.lip_length = units.length;
             }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override double[] getThicknesses()
+        {
+            return new[] { si(this.thickness) };
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override beamer.model.material.ShapeSelector getCategory()
+        {
+            return beamer.model.material.ShapeSelector.sections;
         }
     }
 }

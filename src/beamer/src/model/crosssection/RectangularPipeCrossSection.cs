@@ -6,10 +6,10 @@ namespace beamer.model.crosssection
 {
     internal class RectangularPipeCrossSection : CrossSectionModel
     {
-        public value_with_units totalHeight;
-        public value_with_units totalWidth;
-        public value_with_units horizontalWallThickness;
-        public value_with_units verticalWallThickness;
+        public value_with_units? totalHeight;
+        public value_with_units? totalWidth;
+        public value_with_units? horizontalWallThickness;
+        public value_with_units? verticalWallThickness;
         public value_with_units? outer_radius;
         public value_with_units? inner_radius;
         public override string renderHint
@@ -41,6 +41,16 @@ namespace beamer.model.crosssection
             {
                 this.verticalWallThickness = units.thickness;
             }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override double[] getThicknesses()
+        {
+            return new[] { si(this.horizontalWallThickness), si(this.verticalWallThickness) };
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override beamer.model.material.ShapeSelector getCategory()
+        {
+            return beamer.model.material.ShapeSelector.sections;
         }
     }
 }

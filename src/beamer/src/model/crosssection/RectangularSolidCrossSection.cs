@@ -6,8 +6,8 @@ namespace beamer.model.crosssection
 {
     internal class RectangularSolidCrossSection : CrossSectionModel
     {
-        public value_with_units height;
-        public value_with_units width;
+        public value_with_units? height;
+        public value_with_units? width;
         public override string renderHint
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -29,6 +29,16 @@ namespace beamer.model.crosssection
             {
                 this.width = units.length;
             }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override double[] getThicknesses()
+        {
+            return new[] { si(this.height), si(this.width) };
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override beamer.model.material.ShapeSelector getCategory()
+        {
+            return beamer.model.material.ShapeSelector.bars;
         }
     }
 }

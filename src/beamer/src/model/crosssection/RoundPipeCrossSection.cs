@@ -6,8 +6,8 @@ namespace beamer.model.crosssection
 {
     internal class RoundPipeCrossSection : CrossSectionModel
     {
-        public value_with_units outerDiameter;
-        public value_with_units innerDiameter;
+        public value_with_units? outerDiameter;
+        public value_with_units? innerDiameter;
         public override string renderHint
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -25,6 +25,16 @@ namespace beamer.model.crosssection
             {
                 this.outerDiameter = units.length;
             }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override double[] getThicknesses()
+        {
+            return new[] { (si(this.outerDiameter) - si(this.innerDiameter)) / 2 };
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override beamer.model.material.ShapeSelector getCategory()
+        {
+            return beamer.model.material.ShapeSelector.sections;
         }
     }
 }

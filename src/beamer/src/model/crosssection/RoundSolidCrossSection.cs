@@ -6,7 +6,7 @@ namespace beamer.model.crosssection
 {
     internal class RoundSolidCrossSection : CrossSectionModel
     {
-        public value_with_units diameter;
+        public value_with_units? diameter;
         public override string renderHint
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -24,6 +24,16 @@ namespace beamer.model.crosssection
             {
                 this.diameter = units.length;
             }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override double[] getThicknesses()
+        {
+            return new[] { si(this.diameter) };
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override beamer.model.material.ShapeSelector getCategory()
+        {
+            return beamer.model.material.ShapeSelector.bars;
         }
     }
 }

@@ -6,10 +6,10 @@ namespace beamer.model.crosssection
 {
     internal class TBeamCrossSection : CrossSectionModel, HasTaperedFlange, HasRootRadius
     {
-        public value_with_units totalHeight;
-        public value_with_units middleSectionThickness;
-        public value_with_units topSectionLength;
-        public value_with_units topSectionThickness;
+        public value_with_units? totalHeight;
+        public value_with_units? middleSectionThickness;
+        public value_with_units? topSectionLength;
+        public value_with_units? topSectionThickness;
         value_with_units? _rootRadius;
         double? _flangeSlope;
         public override string renderHint
@@ -22,6 +22,7 @@ namespace beamer.model.crosssection
         }
         public value_with_units? root_radius
         {
+            get { return this._rootRadius; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -30,6 +31,7 @@ namespace beamer.model.crosssection
         }
         public double? flangeSlope
         {
+            get { return this._flangeSlope; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -65,6 +67,16 @@ namespace beamer.model.crosssection
             {
                 _flangeSlope = 0.0;
             }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override double[] getThicknesses()
+        {
+            return new[] { si(this.middleSectionThickness), si(this.topSectionThickness) };
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override beamer.model.material.ShapeSelector getCategory()
+        {
+            return beamer.model.material.ShapeSelector.sections;
         }
     }
 }
