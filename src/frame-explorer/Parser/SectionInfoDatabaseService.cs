@@ -14,8 +14,12 @@ namespace beamer.db
     /// </summary>
     class SectionInfoDatabaseService
     {
+        /// <summary>The loaded shapes, in table order.</summary>
+        public List<ShapeInfo> sectionInfos = new List<ShapeInfo>();
+
         public void loadIntoDBAndCache(List<ShapeInfo> sectionInfos)
         {
+            this.sectionInfos = sectionInfos;
             sectionInfos.ForEach(a =>
             {
                 foreach (var property in a.DirectPropertyValuePairs)

@@ -1,6 +1,7 @@
 using beamer.model.db;
 using beamer.model.parser;
 using beamer.model.shape;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace beamer.parser
@@ -15,5 +16,11 @@ namespace beamer.parser
         public UserQueryService()
         {
         }
+
+        /// <summary>The terms of a search query: quoted phrases or runs of characters between separators.</summary>
+        public string[] tokenize(string query) => implicitTokenRegex.Matches(whitespaceRegex.Replace(query ?? "", " "))
+            .Select(match => match.Value.Trim('"', '\''))
+            .Where(token => token.Length > 0)
+            .ToArray();
     }
 }

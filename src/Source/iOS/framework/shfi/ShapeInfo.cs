@@ -14,23 +14,55 @@ namespace beamer.model.shape
         public Dictionary<string, string> stringValues { get; init; }
         public beamer.model.parser.TokenString[] tokenStrings { get; set; }
 
-        public string[] dbDisplayString { get; }
-        public string designationId { get; }
+        public string[] dbDisplayString => new[] { designationId, string.Join(", ", standards ?? Array.Empty<string>()) };
+        public string designationId => designationFPS ?? designationSI;
         [Obsolete]
-        public string designationUS { get; }
-        public string designationFPS { get; }
-        public string designationFPSAlt { get; }
-        public string designationSI { get; }
-        public string designationSIAlt { get; }
+        public string designationUS => designationFPS;
+        public string designationFPS => sourceData?["designation_fps"];
+        public string designationFPSAlt => sourceData?["designation_fps_alt"];
+        public string designationSI => sourceData?["designation_si"];
+        public string designationSIAlt => sourceData?["designation_si_alt"];
         [Obsolete]
-        public string designationEU { get; }
+        public string designationEU => designationSI;
 
-        public string material { get; }
+        public string material => sourceData?["material"];
 
-        public value_with_units Ix { get; }
-        public value_with_units Iy { get; }
-        public value_with_units Area { get; }
-        public value_with_units Width { get; }
-        public value_with_units Height { get; }
+        public value_with_units Ix => sourceData?.value("inertia_xx") ?? default;
+        public value_with_units Iy => sourceData?.value("inertia_yy") ?? default;
+        public value_with_units Area => sourceData?.value("area") ?? default;
+        public value_with_units Width => sourceData?.value("flange_width") ?? sourceData?.value("width") ?? default;
+        public value_with_units Height => sourceData?.value("depth") ?? default;
+
+        public string name => designationId;
+        public string type => sectionType;
+        /// <summary>Depth in m.</summary>
+        public double h => sourceData?.value("depth")?.ValueInDefaultUnits ?? 0;
+
+        /// <summary>The cross-section model the strength calculations treat the shape as (a SectionTypes key).</summary>
+        public string calculation_type => sectionType switch
+        {
+            "W" or "M" or "S" or "HP" => beamer.model.db.SectionTypes.i_beam,
+            "C" or "MC" => beamer.model.db.SectionTypes.c_channel,
+            "L" => beamer.model.db.SectionTypes.angle,
+            "WT" or "MT" or "ST" => beamer.model.db.SectionTypes.t_beam,
+            "PIPE" => beamer.model.db.SectionTypes.round_pipe,
+            "HSS" => sourceData?["outer_diameter"] != null ? beamer.model.db.SectionTypes.round_pipe : beamer.model.db.SectionTypes.rectangular_pipe,
+            _ => sectionType,
+        };
+
+        public symmetry symmetry => calculation_type switch
+        {
+            beamer.model.db.SectionTypes.angle => symmetry.none,
+            beamer.model.db.SectionTypes.c_channel or beamer.model.db.SectionTypes.t_beam => symmetry.single,
+            _ => symmetry.@double,
+        };
+
+        /// <summary>Axis of the major (I1) and minor (I2) moment of inertia: 0 is x-x, 1 is y-y.</summary>
+        public (int, int) iDirections => sourceData?.value("inertia_yy")?.ValueInDefaultUnits > sourceData?.value("inertia_xx")?.ValueInDefaultUnits ? (1, 0) : (0, 1);
+
+        public IEnumerable<(string key, string value)> DirectPropertyValuePairs => sourceData?.pairs() ?? Array.Empty<(string, string)>();
+
+        /// <summary>The column the library shows for a shape when none is chosen.</summary>
+        public static beamer.model.db.shape_property_key optimized_column => beamer.model.db.shape_property_key.weight;
     }
 }

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+namespace jalrofen.app
+{
+    static class EnumerableExtensions
+    {
+        public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
+        {
+            foreach (var item in items)
+                action(item);
+        }
+    }
+}
