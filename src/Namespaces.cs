@@ -70,8 +70,6 @@ namespace beamer.model.collections { }
 namespace beamer.model.common { }
 namespace beamer.model.core { }
 namespace beamer.model.cross_section { }
-namespace beamer.model.crosssection.area { }
-namespace beamer.model.crosssection.description { }
 namespace beamer.model.crosssection.geometries { }
 namespace beamer.model.crosssection.offsets { }
 namespace beamer.model.crosssection.structures { }

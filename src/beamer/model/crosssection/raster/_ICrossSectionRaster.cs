@@ -5,7 +5,7 @@ using beamer.model.render;
 
 namespace beamer.model.crosssection.raster
 {
-    interface ICrossSectionRaster
+    partial interface ICrossSectionRaster
     {
         point[][] getDescriptionPath(CrossSectionModel model);
         rasterized_path[] getPath(CrossSectionModel model, RasterQuality quality);
