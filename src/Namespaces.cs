@@ -744,7 +744,6 @@ namespace jalrofen.log { }
 namespace jalrofen.logging { }
 namespace jalrofen.math { }
 namespace jalrofen.math.shape { }
-namespace jalrofen.math.std { }
 namespace jalrofen.matrix { }
 namespace jalrofen.media.constant { }
 namespace jalrofen.mmodel { }

@@ -76,6 +76,7 @@ namespace beamer.model.crosssection.binding
         }
         public Func<CrossSectionModel, value_with_units> getter
         {
+            get { return this._getter; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -89,6 +90,14 @@ namespace beamer.model.crosssection.binding
             {
                 this._setter = value;
             }
+        }
+        /// <summary>A dimension of a section: its label, the properties it sets, and how it is read and written.</summary>
+        public Binding(string key, shape_property_key[] propertyKeys, Func<CrossSectionModel, value_with_units> getter, Action<CrossSectionModel, value_with_units> setter)
+        {
+            this.key = key;
+            this.propertyKeys = propertyKeys;
+            this._getter = getter;
+            this._setter = setter;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void write(CrossSectionModel model, value_with_units value)
