@@ -204,7 +204,7 @@ namespace ixtaro.numerics
             Family = UnitFamily.BRITISH,
             ReferenceConversion = new RationalNumber(1000 * PASCALS_PER_PSI.numerator,
                 PASCALS_PER_PSI.denominator),
-            Display = "KSI",
+            Display = "ksi",
             legacyLongId = "Kilo-lb/in\u00b2",
             legacyShortId = "KSI",
         };

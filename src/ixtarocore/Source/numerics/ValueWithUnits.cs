@@ -40,6 +40,9 @@ namespace ixtaro.numerics
             return absolute;
         }
 
+        /// <summary>The value and its unit's symbol, as in "36ksi".</summary>
+        public string toString() => value.ToString(System.Globalization.CultureInfo.InvariantCulture) + _units.name();
+
         /// <summary>The value in the user's units for its measurement type, with the unit's symbol.</summary>
         public string format(LightweightUserUnitsFacade units, number_display_formatting format)
         {

@@ -4,6 +4,9 @@ namespace beamer.model.material
 {
     record material_db_record
     {
+        /// <summary>Density of structural steel, kg/m³.</summary>
+        public const double __default_steel_density_SI = 7850;
+
         public string id { get; set; }
         public bool legacy { get; set; }
 
@@ -41,5 +44,26 @@ namespace beamer.model.material
         public value_with_units? extremeFiberStressNegative { get; set; }
         public value_with_units? extremeFiberStressYY { get; set; }
         public (value_with_units, (value_with_units, value_with_units)[])[] extremeFiberStresses { get; set; }
+
+        /* The steel and timber tables' schema: strengths in the record's unit system (SI: Pa, AISC: psi), density in kg/m³. */
+        public string name { get; set; }
+        public string manufacturingProcess { get; set; }
+        public string unit_system { get; set; }
+        public string standardName { get; set; }
+        public string specification { get; set; }
+        public string gradeName { get; set; }
+        public double yield { get; set; }
+        public double ultimate { get; set; }
+        public double? E { get; set; }
+        public double? density { get; set; }
+        public string url { get; set; }
+        public string validation_status { get; set; }
+
+        /// <summary>The record's values as each design standard reads them.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public material_standard_data data => new material_standard_data
+        {
+            AISC = unit_system == "AISC" ? new aisc_material_data { minYieldStrength = value_with_units.fromDouble(yield / 1000, PressureUnits.Ksi.key) } : null,
+        };
     }
 }
