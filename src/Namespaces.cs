@@ -5,6 +5,7 @@ namespace CoreFoundation { }
 namespace ObjCRuntime { }
 namespace CalcAs.can.geom.ixn.sections { }
 namespace Callouts { }
+namespace ClipperLib { }
 namespace Cavorite.cgeom { }
 namespace CroppingRectPannerCommon { }
 namespace Embers.ios { }
@@ -20,6 +21,7 @@ namespace P.services.user.files.local { }
 namespace Portable { }
 namespace SelectionHandling { }
 namespace View.min.plot { }
+namespace YamlDotNet.Serialization.ValueSerializers { }
 namespace active.app { }
 namespace aldador.frame.service.api.frameserializer { }
 namespace aldador.import.json { }
@@ -68,8 +70,6 @@ namespace beamer.model.collections { }
 namespace beamer.model.common { }
 namespace beamer.model.core { }
 namespace beamer.model.cross_section { }
-namespace beamer.model.crosssection.area { }
-namespace beamer.model.crosssection.description { }
 namespace beamer.model.crosssection.geometries { }
 namespace beamer.model.crosssection.offsets { }
 namespace beamer.model.crosssection.structures { }
@@ -744,7 +744,6 @@ namespace jalrofen.log { }
 namespace jalrofen.logging { }
 namespace jalrofen.math { }
 namespace jalrofen.math.shape { }
-namespace jalrofen.math.std { }
 namespace jalrofen.matrix { }
 namespace jalrofen.media.constant { }
 namespace jalrofen.mmodel { }
