@@ -12,10 +12,10 @@ namespace ixsavo.model.design
         private System.Nullable<int> _significantFigures;
         private System.Nullable<bool> _flipMomentDiagram;
 
-        public  System.Collections.Generic.Dictionary<string, ixtaro.numerics.unit_info> units { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  string notation { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  System.Nullable<int> significantFigures { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  System.Nullable<bool> flipMomentDiagram { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  System.Collections.Generic.Dictionary<string, ixtaro.numerics.unit_info> units { get => _units; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _units = value; }
+        public  string notation { get => _notation; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _notation = value; }
+        public  System.Nullable<int> significantFigures { get => _significantFigures; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _significantFigures = value; }
+        public  System.Nullable<bool> flipMomentDiagram { get => _flipMomentDiagram; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _flipMomentDiagram = value; }
     }
 }
 
@@ -42,12 +42,12 @@ namespace ixsavo.model.design.loads
         /// <summary>
         /// A human-readable ID, that can be used in results.
         /// </summary>
-        public  string id { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  string id { get => _id; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _id = value; }
 
         /// <summary>
         /// Always-present type discriminator.
         /// </summary>
-        public  string type { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  string type { get => _type; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _type = value; }
 
         /// <summary>
         /// A reference point, used for display.
@@ -58,22 +58,22 @@ namespace ixsavo.model.design.loads
         /// <summary>
         /// Where the constraint is applied in the beam.
         /// </summary>
-        public  ixtaro.numerics.value_with_units position { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  ixtaro.numerics.value_with_units position { get => _position; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _position = value; }
 
         /// <summary>
         /// The unit to use in the results/plot.
         /// </summary>
-        public  ixtaro.numerics.unit_info rightSideDisplayUnits { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  ixtaro.numerics.unit_info rightSideDisplayUnits { get => _rightSideDisplayUnits; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _rightSideDisplayUnits = value; }
 
         /// <summary>
         /// The limit of any settlement on this support. May not be set.
         /// </summary>
-        public  System.Nullable<ixtaro.numerics.value_with_units> settlementY { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  System.Nullable<ixtaro.numerics.value_with_units> settlementY { get => _settlementY; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _settlementY = value; }
 
         /// <summary>
         /// This support's spring constant. May not be set.
         /// </summary>
-        public  System.Nullable<ixtaro.numerics.value_with_units> springConstantY { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  System.Nullable<ixtaro.numerics.value_with_units> springConstantY { get => _springConstantY; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _springConstantY = value; }
 
     }
 
@@ -99,7 +99,7 @@ namespace ixsavo.model.design.loads
         /// <summary>
         /// A human-readable ID, that can be used in results.
         /// </summary>
-        public  string id { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  string id { get => _id; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _id = value; }
 
         /// <summary>
         /// A reference point, used for display.
@@ -110,34 +110,34 @@ namespace ixsavo.model.design.loads
         /// <summary>
         /// Where the load is applied in the beam.
         /// </summary>
-        public  ixtaro.numerics.value_with_units position { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  ixtaro.numerics.value_with_units position { get => _position; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _position = value; }
 
         /// <summary>
         /// The magnitude of the load, in the units specified by the value.
         /// </summary>
-        public  ixtaro.numerics.value_with_units magnitude { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  ixtaro.numerics.value_with_units magnitude { get => _magnitude; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _magnitude = value; }
 
         /// <summary>
         /// The unit to use in the results/plot.
         /// </summary>
-        public  ixtaro.numerics.unit_info rightSideDisplayUnits { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  ixtaro.numerics.unit_info rightSideDisplayUnits { get => _rightSideDisplayUnits; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _rightSideDisplayUnits = value; }
 
         /// <summary>
         /// Always-present type discriminator.
         /// </summary>
-        public  string type { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  string type { get => _type; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _type = value; }
 
         /// <summary>
         /// The load category (e.g., Dead or Live), which later gets mapped to a factor for LRFD.
         /// </summary>
-        public  string category { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  string category { get => _category; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _category = value; }
 
         /// <summary>
         /// The angle at which the load is applied. If set, the load will always be applied along this angle. For example, to specify loads on a sloped roof, define two loads - one for parallel to the roof and one for perpendicular - and specify the angle of the roof for both.
         ///
         /// By default, point loads are in the plane of the beam and primary, minor, and combined load directions are taken perpendicular and parallel to the beam's primary and minor axes. When an angle is specified, the load type is taken as perpendicular and parallel to the *load's* primary and minor axes.
         /// </summary>
-        public  System.Nullable<ixtaro.numerics.value_with_units> angle { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  System.Nullable<ixtaro.numerics.value_with_units> angle { get => _angle; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _angle = value; }
 
     }
 
@@ -166,7 +166,7 @@ namespace ixsavo.model.design.loads
         /// <summary>
         /// A human-readable ID, that can be used in results.
         /// </summary>
-        public  string id { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  string id { get => _id; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _id = value; }
 
         /// <summary>
         /// A reference point, used for display.
@@ -177,47 +177,47 @@ namespace ixsavo.model.design.loads
         /// <summary>
         /// The start of the load's application.
         /// </summary>
-        public  ixtaro.numerics.value_with_units position1 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  ixtaro.numerics.value_with_units position1 { get => _position1; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _position1 = value; }
 
         /// <summary>
         /// The magnitude of the load at the start of its application, in the units specified by the value.
         /// </summary>
-        public  ixtaro.numerics.value_with_units magnitude1 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  ixtaro.numerics.value_with_units magnitude1 { get => _magnitude1; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _magnitude1 = value; }
 
         /// <summary>
         /// The end of the load's application.
         /// </summary>
-        public  ixtaro.numerics.value_with_units position2 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  ixtaro.numerics.value_with_units position2 { get => _position2; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _position2 = value; }
 
         /// <summary>
         /// The magnitude of the load at the end of its application, in the units specified by the value.
         /// </summary>
-        public  ixtaro.numerics.value_with_units magnitude2 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  ixtaro.numerics.value_with_units magnitude2 { get => _magnitude2; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _magnitude2 = value; }
 
         /// <summary>
         /// The unit to use in the results/plot.
         /// </summary>
-        public  ixtaro.numerics.unit_info rightSideDisplayUnits { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  ixtaro.numerics.unit_info rightSideDisplayUnits { get => _rightSideDisplayUnits; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _rightSideDisplayUnits = value; }
 
         /// <summary>
         /// Always-present type discriminator.
         /// </summary>
-        public  string type { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  string type { get => _type; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _type = value; }
 
         /// <summary>
         /// The load category (e.g., Dead or Live), which later gets mapped to a factor for LRFD.
         /// </summary>
-        public  string category { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  string category { get => _category; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _category = value; }
 
         /// <summary>
         /// The angle at which the load is applied. If set, the load will always be applied along this angle. For example, to specify loads on a sloped roof, define two loads - one for parallel to the roof and one for perpendicular - and specify the angle of the roof for both.
         ///
         /// By default, distributed loads are in the plane of the beam and primary, minor, and combined load directions are taken perpendicular and parallel to the beam's primary and minor axes. When an angle is specified, the load type is taken as perpendicular and parallel to the *load's* primary and minor axes.
         /// </summary>
-        public  System.Nullable<ixtaro.numerics.value_with_units> angle { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  System.Nullable<ixtaro.numerics.value_with_units> angle { get => _angle; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _angle = value; }
 
         [Newtonsoft.Json.JsonIgnore]
-        public bool _isBeamWeight { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public bool _isBeamWeight { get => _beamWeight; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _beamWeight = value; }
     }
 
     internal static class LoadType
@@ -256,13 +256,13 @@ namespace ixsavo.model.calculation
         private ixsavo.model.design.limits_model _limits;
         private ixsavo.model.design.loads.ConstraintModel[] _supports;
 
-        public  string id { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixtaro.numerics.value_with_units beamLength { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  System.Nullable<ixtaro.numerics.value_with_units> beamAngle { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixsavo.model.design.geometry_model crossSection { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixsavo.model.design.material_model material { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixsavo.model.design.limits_model limits { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixsavo.model.design.loads.ConstraintModel[] supports { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  string id { get => _id; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _id = value; }
+        public  ixtaro.numerics.value_with_units beamLength { get => _beamLength; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _beamLength = value; }
+        public  System.Nullable<ixtaro.numerics.value_with_units> beamAngle { get => _beamAngle; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _beamAngle = value; }
+        public  ixsavo.model.design.geometry_model crossSection { get => _crossSection; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _crossSection = value; }
+        public  ixsavo.model.design.material_model material { get => _material; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _material = value; }
+        public  ixsavo.model.design.limits_model limits { get => _limits; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _limits = value; }
+        public  ixsavo.model.design.loads.ConstraintModel[] supports { get => _supports; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _supports = value; }
     }
 
     /// <summary>
@@ -282,11 +282,11 @@ namespace ixsavo.model.calculation
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public compression_params() { }
 
-        public double safetyFactor { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public double resistanceFactor { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public System.Nullable<double> kx { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public System.Nullable<double> ky { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public double kz { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
+        public double safetyFactor { get => _safetyFactor; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _safetyFactor = value; }
+        public double resistanceFactor { get => _resistanceFactor; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _resistanceFactor = value; }
+        public System.Nullable<double> kx { get => _kx; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _kx = value; }
+        public System.Nullable<double> ky { get => _ky; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _ky = value; }
+        public double kz { get => _kz; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _kz = value; }
     }
 
     /// <summary>
@@ -297,8 +297,8 @@ namespace ixsavo.model.calculation
         private ixsavo.model.design.loads.LoadModel[] _pointLoads;
         private ixsavo.model.design.loads.LoadModelEx[] _distributedLoads;
 
-        public  ixsavo.model.design.loads.LoadModel[] pointLoads { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixsavo.model.design.loads.LoadModelEx[] distributedLoads { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  ixsavo.model.design.loads.LoadModel[] pointLoads { get => _pointLoads; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _pointLoads = value; }
+        public  ixsavo.model.design.loads.LoadModelEx[] distributedLoads { get => _distributedLoads; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _distributedLoads = value; }
     }
 
     /// <summary>
@@ -323,16 +323,16 @@ namespace ixsavo.model.calculation
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public flexure_params() { }
 
-        public double safetyFactor { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public double resistanceFactor { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public ixsavo.model.calculation.ltb ltb { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public System.Nullable<double> unbracedLength { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public System.Nullable<double> Cb { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public bool usesUnbracedLength { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public bool usesLTB { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public System.Nullable<double> Mp_allowed { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public System.Nullable<double> Mr_allowed { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public System.Nullable<double> maxSpanLength { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public double safetyFactor { get => _safetyFactor; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _safetyFactor = value; }
+        public double resistanceFactor { get => _resistanceFactor; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _resistanceFactor = value; }
+        public ixsavo.model.calculation.ltb ltb { get => _ltb; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _ltb = value; }
+        public System.Nullable<double> unbracedLength { get => _unbracedLength; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _unbracedLength = value; }
+        public System.Nullable<double> Cb { get => _cb; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _cb = value; }
+        public bool usesUnbracedLength { get => _usesUnbracedLength; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _usesUnbracedLength = value; }
+        public bool usesLTB { get => _usesLTB; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _usesLTB = value; }
+        public System.Nullable<double> Mp_allowed { get => _mpAllowed; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _mpAllowed = value; }
+        public System.Nullable<double> Mr_allowed { get => _mrAllowed; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _mrAllowed = value; }
+        public System.Nullable<double> maxSpanLength { get => _maxSpanLength; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _maxSpanLength = value; }
     }
 
     /// <summary>
@@ -351,10 +351,10 @@ namespace ixsavo.model.calculation
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ltb() { }
 
-        public double Mp { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public double Mr { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public double Lp { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
-        public double Lr { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init { } }
+        public double Mp { get => _mp; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _mp = value; }
+        public double Mr { get => _mr; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _mr = value; }
+        public double Lp { get => _lp; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _lp = value; }
+        public double Lr { get => _lr; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] init => _lr = value; }
     }
 
     /// <summary>
@@ -374,17 +374,17 @@ namespace ixsavo.model.calculation
         private ixsavo.model.design.loads.ConstraintModel[] _supports;
         private ixsavo.model.design.limits_model _limits;
 
-        public  string id { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixtaro.numerics.value_with_units beamLength { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  System.Nullable<ixtaro.numerics.value_with_units> beamAngle { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixsavo.model.design.geometry_model crossSection { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixsavo.model.design.material_model material { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  bool applyBeamWeight { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  System.Nullable<double> linearWeightDensity { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixsavo.model.design.loads.LoadModel[] pointLoads { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixsavo.model.design.loads.LoadModelEx[] distributedLoads { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixsavo.model.design.loads.ConstraintModel[] supports { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-        public  ixsavo.model.design.limits_model limits { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+        public  string id { get => _id; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _id = value; }
+        public  ixtaro.numerics.value_with_units beamLength { get => _beamLength; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _beamLength = value; }
+        public  System.Nullable<ixtaro.numerics.value_with_units> beamAngle { get => _beamAngle; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _beamAngle = value; }
+        public  ixsavo.model.design.geometry_model crossSection { get => _crossSection; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _crossSection = value; }
+        public  ixsavo.model.design.material_model material { get => _material; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _material = value; }
+        public  bool applyBeamWeight { get => _applyBeamWeight; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _applyBeamWeight = value; }
+        public  System.Nullable<double> linearWeightDensity { get => _linearWeightDensity; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _linearWeightDensity = value; }
+        public  ixsavo.model.design.loads.LoadModel[] pointLoads { get => _pointLoads; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _pointLoads = value; }
+        public  ixsavo.model.design.loads.LoadModelEx[] distributedLoads { get => _distributedLoads; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _distributedLoads = value; }
+        public  ixsavo.model.design.loads.ConstraintModel[] supports { get => _supports; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _supports = value; }
+        public  ixsavo.model.design.limits_model limits { get => _limits; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _limits = value; }
     }
 }
 #pragma warning restore CS1591

@@ -334,7 +334,7 @@ namespace ixtaro.numerics
                 }
                 else
                 {
-                    _cachedValueInUserUnits = this.ValueInDefaultUnits;
+                    _cachedValueInUserUnits = value_with_units.convert(this, _units);
                 }
 
                 _displayUnits = value;

@@ -22,4 +22,9 @@ namespace ixsavo.model.design.loads
 	{
 		value_with_units position {get;set;}
 	}
+
+	interface HasAngle
+	{
+		value_with_units? angle {get;set;}
+	}
 }

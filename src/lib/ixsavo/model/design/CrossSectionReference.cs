@@ -12,12 +12,12 @@ namespace ixsavo.model.design {
         private string _designationEU;
         private double _rotation;
 
-        public string designationId { set => _designationId = value; }
-        public string id { set => _id = value; }
-        public string revision { set => _revision = value; }
-        public string designationSI { set => _designationSI = value; }
-        public string designationUS { set => _designationUS = value; }
-        public string designationEU { set => _designationEU = value; }
-        public double rotation { set => _rotation = value; }
+        public string designationId { get => _designationId; set => _designationId = value; }
+        public string id { get => _id; set => _id = value; }
+        public string revision { get => _revision; set => _revision = value; }
+        public string designationSI { get => _designationSI; set => _designationSI = value; }
+        public string designationUS { get => _designationUS; set => _designationUS = value; }
+        public string designationEU { get => _designationEU; set => _designationEU = value; }
+        public double rotation { get => _rotation; set => _rotation = value; }
     }
 }

@@ -9,10 +9,10 @@ namespace ixsavo.model.design {
         private readonly value_with_units _area;
         private readonly cross_section_reference? _reference;
 
-        public string renderHint { init => _renderHint = value; }
-        public value_with_units momentOfInertia { init => _momentOfInertia = value; }
-        public value_with_units area { init => _area = value; }
-        public cross_section_reference? reference { init => _reference = value; }
+        public string renderHint { get => _renderHint; init => _renderHint = value; }
+        public value_with_units momentOfInertia { get => _momentOfInertia; init => _momentOfInertia = value; }
+        public value_with_units area { get => _area; init => _area = value; }
+        public cross_section_reference? reference { get => _reference; init => _reference = value; }
 
         public geometry_model() { }
     }

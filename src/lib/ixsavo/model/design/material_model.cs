@@ -14,16 +14,16 @@ namespace ixsavo.model.design {
         private readonly value_with_units? _yieldStrength;
         private readonly value_with_units? _minimumTensileStrength;
 
-        public material_reference? reference { init => _reference = value; }
-        public string renderHint { init => _renderHint = value; }
-        public value_with_units elasticModulus { init => _elasticModulus = value; }
-        public value_with_units? shearModulus { init => _shearModulus = value; }
-        public value_with_units weightDensity { init => _weightDensity = value; }
-        public value_with_units? bendingStrength { init => _bendingStrength = value; }
-        public value_with_units? negativeBendingStrength { init => _negativeBendingStrength = value; }
-        public value_with_units? shearStrength { init => _shearStrength = value; }
-        public value_with_units? yieldStrength { init => _yieldStrength = value; }
-        public value_with_units? minimumTensileStrength { init => _minimumTensileStrength = value; }
+        public material_reference? reference { get => _reference; init => _reference = value; }
+        public string renderHint { get => _renderHint; init => _renderHint = value; }
+        public value_with_units elasticModulus { get => _elasticModulus; init => _elasticModulus = value; }
+        public value_with_units? shearModulus { get => _shearModulus; init => _shearModulus = value; }
+        public value_with_units weightDensity { get => _weightDensity; init => _weightDensity = value; }
+        public value_with_units? bendingStrength { get => _bendingStrength; init => _bendingStrength = value; }
+        public value_with_units? negativeBendingStrength { get => _negativeBendingStrength; init => _negativeBendingStrength = value; }
+        public value_with_units? shearStrength { get => _shearStrength; init => _shearStrength = value; }
+        public value_with_units? yieldStrength { get => _yieldStrength; init => _yieldStrength = value; }
+        public value_with_units? minimumTensileStrength { get => _minimumTensileStrength; init => _minimumTensileStrength = value; }
 
         public material_model() { }
     }

@@ -7,8 +7,8 @@ namespace ixsavo.model.design {
         private string _nameKey;
         private bool? _autoSelected;
 
-        public string id { set => _id = value; }
-        [System.Obsolete] public string nameKey { set => _nameKey = value; }
-        public bool? autoSelected { set => _autoSelected = value; }
+        public string id { get => _id; set => _id = value; }
+        [System.Obsolete] public string nameKey { get => _nameKey; set => _nameKey = value; }
+        public bool? autoSelected { get => _autoSelected; set => _autoSelected = value; }
     }
 }
