@@ -9,6 +9,16 @@ namespace aldador
         AE,
     }
 
+    public enum ActionCategory
+    {
+        Deletable,
+        Nondeletable,
+    }
+
+    public enum LimitStateType
+    {
+    }
+
     public enum DesignSituationClass
     {
         persistent,

@@ -13,9 +13,9 @@ namespace ixsavo.solver;
 
 record beam_internal_multi_case_output
 {
-	public ixsavo.model.solver.beam_solver_output baseOutput { get; init; }
+	public ixsavo.model.solver.internal_solver_output baseOutput { get; init; }
 	public (string, int, double, node_solution)[] aggregateReactions { get; set; }
-	public (load_combination, ixsavo.model.solver.beam_solver_output, frame.model.solver.beam_load[])[] combinations { get; init; }
+	public (load_combination, ixsavo.model.solver.internal_solver_output, frame.model.solver.beam_load[])[] combinations { get; init; }
 	public frame.model.api.frame_solver_output_flags flags { get; init; }
 	public bool? someLoadsIgnored { get; init; }
 	public bool? someConstraintsIgnored { get; init; }

@@ -1,0 +1,6 @@
+namespace beamer.equations
+{
+    static class EquationContext
+    {
+    }
+}

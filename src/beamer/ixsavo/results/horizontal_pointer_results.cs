@@ -1,0 +1,11 @@
+namespace ixsavo.model.calculation
+{
+    /// <summary>
+    /// Where the pointer (ruler) stands along the beam's diagrams.
+    /// </summary>
+    internal struct horizontal_pointer_results
+    {
+        public double x;
+        public double positionAlongGraph_0_1;
+    }
+}

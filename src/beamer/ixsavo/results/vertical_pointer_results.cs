@@ -1,0 +1,6 @@
+namespace ixsavo.model.calculation
+{
+    internal struct vertical_pointer_results
+    {
+    }
+}

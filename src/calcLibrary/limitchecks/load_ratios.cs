@@ -1,0 +1,6 @@
+namespace ixsavo.limitchecks
+{
+	internal struct load_ratios
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace ixsavo.model.calculation
+{
+    static class minimal_beam_setup_modelExtensions
+    {
+    }
+}

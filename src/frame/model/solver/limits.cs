@@ -1,0 +1,5 @@
+namespace frame.model.solver {
+static class limits
+{
+}
+}

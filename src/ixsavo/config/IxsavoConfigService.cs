@@ -1,0 +1,6 @@
+namespace ixsavo.config
+{
+    static class IxsavoConfigService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ixsavo.model.unit
+{
+    static class StandardUnits
+    {
+    }
+}

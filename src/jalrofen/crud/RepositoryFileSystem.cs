@@ -1,0 +1,6 @@
+namespace jalrofen.crud.nosql
+{
+    static class RepositoryFileSystem
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace ixsavo.model.design.loads
+{
+	static class LoadModelExtensions
+	{
+	}
+
+	static class LoadModelExExtensions
+	{
+	}
+}
