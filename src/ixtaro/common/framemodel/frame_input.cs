@@ -11,7 +11,7 @@ record frame_input
 	private readonly beam_input[] _beams;
 	private readonly beam_load[][] _loads;
 
-	public node[] nodes { init => _nodes = value.Select(n => n with { }).ToArray(); }
-	public beam_input[] beams { init => _beams = value.Select(b => b with { }).ToArray(); }
-	public beam_load[][] loads { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
+	public node[] nodes { get => _nodes; init => _nodes = value.Select(n => n with { }).ToArray(); }
+	public beam_input[] beams { get => _beams; init => _beams = value.Select(b => b with { }).ToArray(); }
+	public beam_load[][] loads { get => _loads; [MethodImpl(MethodImplOptions.NoInlining)] init => _loads = value; }
 }

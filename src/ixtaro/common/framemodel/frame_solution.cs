@@ -9,6 +9,6 @@ struct frame_solution
 	node_solution[] _nodes;
 	beam_solution[] _beams;
 
-	public node_solution[] nodes { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-	public beam_solution[] beams { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+	public node_solution[] nodes { get => _nodes; [MethodImpl(MethodImplOptions.NoInlining)] set => _nodes = value; }
+	public beam_solution[] beams { get => _beams; [MethodImpl(MethodImplOptions.NoInlining)] set => _beams = value; }
 }

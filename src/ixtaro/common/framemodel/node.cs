@@ -17,14 +17,14 @@ record node
 	private readonly double? _settlementX;
 	private readonly double? _settlementY;
 
-	public double x { [MethodImpl(MethodImplOptions.NoInlining)] init { } }                
-	public double y { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
-	public bool restraintX { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
-	public bool restraintY { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
-	public bool restraintZRotation { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
-	public double? fx { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
-	public double? fy { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
-	public double? momz { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
-	public double? settlementX { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
-	public double? settlementY { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
+	public double x { get => _x; [MethodImpl(MethodImplOptions.NoInlining)] init => _x = value; }                
+	public double y { get => _y; [MethodImpl(MethodImplOptions.NoInlining)] init => _y = value; }
+	public bool restraintX { get => _restraintX; [MethodImpl(MethodImplOptions.NoInlining)] init => _restraintX = value; }
+	public bool restraintY { get => _restraintY; [MethodImpl(MethodImplOptions.NoInlining)] init => _restraintY = value; }
+	public bool restraintZRotation { get => _restraintZRotation; [MethodImpl(MethodImplOptions.NoInlining)] init => _restraintZRotation = value; }
+	public double? fx { get => _fx; [MethodImpl(MethodImplOptions.NoInlining)] init => _fx = value; }
+	public double? fy { get => _fy; [MethodImpl(MethodImplOptions.NoInlining)] init => _fy = value; }
+	public double? momz { get => _momz; [MethodImpl(MethodImplOptions.NoInlining)] init => _momz = value; }
+	public double? settlementX { get => _settlementX; [MethodImpl(MethodImplOptions.NoInlining)] init => _settlementX = value; }
+	public double? settlementY { get => _settlementY; [MethodImpl(MethodImplOptions.NoInlining)] init => _settlementY = value; }
 }

@@ -10,12 +10,12 @@ struct node_loads
 	NumericVector _localApplied, _localDisplacement, _localTotal;
 	NumericVector _globalApplied, _globalDisplacement, _globalTotal, _globalReactions;
 
-	public NumericVector localApplied { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-	public NumericVector localDisplacement { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-	public NumericVector localTotal { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+	public NumericVector localApplied { get => _localApplied; [MethodImpl(MethodImplOptions.NoInlining)] set => _localApplied = value; }
+	public NumericVector localDisplacement { get => _localDisplacement; [MethodImpl(MethodImplOptions.NoInlining)] set => _localDisplacement = value; }
+	public NumericVector localTotal { get => _localTotal; [MethodImpl(MethodImplOptions.NoInlining)] set => _localTotal = value; }
 
-	public NumericVector globalApplied { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-	public NumericVector globalDisplacement { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-	public NumericVector globalTotal { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-	public NumericVector globalReactions { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+	public NumericVector globalApplied { get => _globalApplied; [MethodImpl(MethodImplOptions.NoInlining)] set => _globalApplied = value; }
+	public NumericVector globalDisplacement { get => _globalDisplacement; [MethodImpl(MethodImplOptions.NoInlining)] set => _globalDisplacement = value; }
+	public NumericVector globalTotal { get => _globalTotal; [MethodImpl(MethodImplOptions.NoInlining)] set => _globalTotal = value; }
+	public NumericVector globalReactions { get => _globalReactions; [MethodImpl(MethodImplOptions.NoInlining)] set => _globalReactions = value; }
 }

@@ -1,0 +1,6 @@
+namespace ixtaro.typeutils
+{
+	internal static class typeutils
+	{
+	}
+}
