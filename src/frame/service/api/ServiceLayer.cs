@@ -1,0 +1,3 @@
+namespace frame.service.api {
+  internal static class ServiceLayer {}
+}

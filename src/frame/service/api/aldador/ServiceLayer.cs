@@ -1,0 +1,3 @@
+namespace aldador.frame.service.api {
+  internal static class ServiceLayer {}
+}

@@ -1,0 +1,3 @@
+namespace jalrofen.app.orchestration {
+  internal static class ErrorReporter {}
+}
