@@ -1,3 +1,5 @@
+using System.IO;
+using Newtonsoft.Json;
 using ixsavo.model;
 using ixsavo.model.design;
 
@@ -18,4 +20,8 @@ record DesignFilesPackage
     public FrameDesignFile? frame_design { get; init; }
     public frame_beam[]? frame_beams { get; init; }
     public frame_beam? beam_template { get; init; }
+
+    /// <summary>The package the file at the path holds.</summary>
+    public static DesignFilesPackage? read_design_package_for(string filePath) =>
+        JsonConvert.DeserializeObject<DesignFilesPackage>(File.ReadAllText(filePath));
 }

@@ -27,10 +27,10 @@ record FrameDesignFile : PersistedModel
 record frame_node
 {
     public string? id { get; init; }
-    public vector_with_units location { get; init; }
-    public bool constraintX { get; init; }
-    public bool constraintY { get; init; }
-    public bool rotationConstraintZ { get; init; }
+    public vector_with_units position { get; init; }
+    public double constrainX { get; init; }
+    public double constrainY { get; init; }
+    public double constrainRotationZ { get; init; }
     public double? forceX { get; init; }
     public double? forceY { get; init; }
     public double? momentZ { get; init; }
@@ -40,8 +40,8 @@ record frame_connection
 {
     public string? id { get; init; }
     public string? revision { get; init; }
-    public string? nodeA { get; init; }
-    public string? nodeB { get; init; }
-    public bool hingeA { get; init; }
-    public bool hingeB { get; init; }
+    public string? start { get; init; }
+    public string? end { get; init; }
+    public bool start_hinged { get; init; }
+    public bool end_hinged { get; init; }
 }

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using ixsavo.model.design;
 
 namespace frame.model.file;
@@ -5,5 +8,20 @@ namespace frame.model.file;
 record FrameViewModel
 {
     public required FrameDesignFile frame { get; init; }
+    /// <summary>The design of each connection's beam, in the order of frame.connections.</summary>
     public required (BeamAnalysisModel, PersistedCrossSectionModel)[] beams { get; init; }
+
+    public DateTime last_updated { get; init; }
+    public frame_connection[] connections => frame.connections;
+    public Dictionary<string, frame_connection> connectionDict => frame.connections.ToDictionary(c => c.id!);
+    public Dictionary<string, frame_node> nodeDict => frame.nodes.ToDictionary(n => n.id!);
+    /// <summary>The id the next new node takes: one past the highest numbered node, 0 in an empty frame.</summary>
+    public int next_node_id => frame.nodes.Select(n => int.TryParse(n.id, out var id) ? id + 1 : 0).DefaultIfEmpty(0).Max();
+
+    public (string key, BeamAnalysisModel analysis)[] beamEntries => frame.connections.Zip(beams, (c, b) => (c.id!, b.Item1)).ToArray();
+    public BeamAnalysisModel? getBeam(string connectionId) => beamEntries.FirstOrDefault(e => e.key == connectionId).analysis;
+
+    public List<string> selectedConnections { get; init; } = [];
+    public BeamAnalysisModel[] selectedBeams { get; set; } = [];
+    public BeamAnalysisModel? singleSelectedBeam => selectedBeams.Length == 1 ? selectedBeams[0] : null;
 }

@@ -13,13 +13,14 @@ namespace frame.service.api
     /// </summary>
     static class FrameDesignFileService
     {
-        static jalrofen.apps.persistence.PersistenceService persistence => user_context.Updateable.persistence;
+        static jalrofen.apps.persistence.PersistenceService persistence => jalrofen.apps.persistence.PersistenceService.Current();
 
         #region File operations
 
         static public void deleteFile(string collection, string id, jalrofen.app.user_context userContext)
         {
             // Delete file in this frame session data, route through document collection layer
+            persistence.deleteObject(userContext, collection, id);
 
         }
 

@@ -34,7 +34,7 @@ namespace frame.service.api
     /// </summary>
     static class FrameDesignLoadService
     {
-        static jalrofen.apps.persistence.PersistenceService persistence => user_context.Updateable.persistence;
+        static jalrofen.apps.persistence.PersistenceService persistence => jalrofen.apps.persistence.PersistenceService.Current();
 
         #region Load
 

@@ -53,13 +53,11 @@ namespace frame.service.api
             jalrofen.app.user_context userContext,
             string rootCollection )
         {
-            jalrofen.apps.persistence.PersistenceService persistence = userContext.family.Updateable.persistence;
+            jalrofen.apps.persistence.PersistenceService persistence = jalrofen.apps.persistence.PersistenceService.Current();
 
-            string package_folder_path = "";
-            foreach (var member in package.frames)
+            foreach (var member in new[] { package.frame_design }.Where(frame => frame != null))
             {
-                persistence.writeTo(package_folder_path, member.revision,
-                        stream: new MemoryStream(Encoding.ASCII.GetBytes(member.frame_revision)));
+                persistence.storeObject(userContext, rootCollection, member, storeRemotely: false, writeRevision: true);
             }
         }
 
@@ -76,7 +74,7 @@ namespace frame.service.api
 
         #region Import from API
 
-        private static string[] supportedVersion = { "0.3" };
+        private static string[] supportedVersion = { DesignFilesPackage.currentVersion };
 
         /// <summary>
         /// Imports the package on one device i.e. after app launch. The package is checked for

@@ -11,8 +11,8 @@ namespace frame.model.integration
         double _beamLength;
         public beam_input beam { set => _beam = value; }
         beam_input _beam;
-        public FrameLoad[] beamLoads { set => _beamLoads = value; }
-        FrameLoad[] _beamLoads;
+        public beam_load[] beamLoads { set => _beamLoads = value; }
+        beam_load[] _beamLoads;
         public beam_solution beamResults { set => _beamResults = value; }
         beam_solution _beamResults;
         public (double? kl_rx, double? kl_ry) compressionEffectiveLengthFactorK { set => _compressionEffectiveLengthFactorK = value; }
