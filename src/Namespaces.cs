@@ -747,6 +747,7 @@ namespace jalrofen.logging { }
 namespace jalrofen.math { }
 namespace jalrofen.math.shape { }
 namespace jalrofen.math.std { }
+namespace jalrofen.math.std.math { }
 namespace jalrofen.matrix { }
 namespace jalrofen.media.constant { }
 namespace jalrofen.mmodel { }

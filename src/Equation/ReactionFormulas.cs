@@ -10,6 +10,6 @@ namespace ixsavo.equations
 {
     static class ReactionFormulas
     {
-        private static NumericValue _ { get; } = NumericValue.Unknown;
+        private static NumericValue _ { get; } = NumericValue.NaN;
     }
 }

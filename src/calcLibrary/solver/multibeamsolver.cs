@@ -19,6 +19,7 @@ namespace ixsavo.model.solver {
 		double beamLength, double E, double I, double A) {
 		[Obsolete]
 		public (double, double, double)[] EIA{set => value.ForEach((va, i) => EIAField[i] = va);}
+		public (double, double, double)[] EIAField {get; init;}
 		
 		public bool? someLoadsIgnored {get; init;}
 		public bool? someConstraintsIgnored {get; init;}

@@ -5,6 +5,6 @@ namespace ixsavo.equations
 {
     static class CoefficientEquationsUtils
     {
-        public static NumericVector zeroes { get; } = new();
+        public static NumericVector zeroes { get; } = new(0);
     }
 }

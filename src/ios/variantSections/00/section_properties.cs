@@ -1,3 +1,5 @@
+using beamer.model.shape;
+
 namespace ixsavo.model.calculation {
     internal record section_properties {
         public string type { get; init; }
