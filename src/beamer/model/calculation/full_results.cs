@@ -79,5 +79,22 @@ namespace ixsavo.model.calculation
 
         public section_properties profile { set => _profile = value; }
         public section_properties _profile;
+
+        // the checks' results as the result pages show them
+        public ixsavo.model.strength.strength_result flexure_bending_s { get; set; }
+        public ixsavo.model.strength.strength_result flexure_bending_IS { get; set; }
+        public ixsavo.model.strength.strength_result flexure_bending_ff { get; set; }
+        public ixsavo.model.strength.strength_result shear_s { get; set; }
+        public ixsavo.model.strength.strength_result shear_IS { get; set; }
+        public ixsavo.model.strength.strength_result shear_ff { get; set; }
+        public ixsavo.model.strength.strength_result tension_s { get; set; }
+        public ixsavo.model.strength.strength_result tension_IS { get; set; }
+        public ixsavo.model.strength.strength_result tension_ff { get; set; }
+        public ixsavo.model.strength.strength_result compression_s { get; set; }
+        public ixsavo.model.strength.strength_result compression_IS { get; set; }
+        public ixsavo.model.strength.strength_result compression_ff { get; set; }
+        public ixsavo.model.strength.strength_result deflection_fs { get; set; }
+        public ixsavo.model.strength.strength_result deflection_IS { get; set; }
+        public ixsavo.model.strength.strength_result deflection_ff { get; set; }
     }
 }

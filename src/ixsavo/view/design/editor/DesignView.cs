@@ -812,7 +812,7 @@ namespace ixsavo.view.design.editor
             if (info.stress_ratios != null)
             {
                 var _stress_ratios = info.stress_ratios.Value;
-                this.maybeResultsPanel.analysisInfo.stress_analysis.stress_ratios = _stress_ratios.pos_mult > _stress_ratios.neg_mult ? _stress_ratios.pos_mult : _stress_ratios.neg_mult;
+                this.maybeResultsPanel.analysisInfo.stress_analysis.stress_ratios = _stress_ratios.Max;
             }
 
             this.maybeResultsPanel.analysisInfo.plot_vectors = info.limit_plot_vectors;

@@ -48,7 +48,7 @@ namespace ixsavo.view.design.editor
         [MethodImpl(MethodImplOptions.NoInlining)]
         void _receivePropsThreadUnsafe(beam_analysis_multi_case_results update, LightweightUserUnitsFacade units, number_display_formatting notation)
         {
-            update.single_case_job_results.FindComplimentaryPairsInto(subviews.OfType<CombinationCard>().ToArray(),
+            update.combination_results.FindComplimentaryPairsInto(subviews.OfType<CombinationCard>().ToArray(),
                 (combination, cell) =>
                 {
                     cell.controller = _controller;
@@ -59,7 +59,7 @@ namespace ixsavo.view.design.editor
                     foreach (var (combination, calc) in newEntries)
                     {
                         var m = new CombinationCard() { controller = _controller, parent = this };
-                        m.setModel(combination, update.beam, calc.results, _controller._maybeFirstBeam?.reactions ?? zero.array<LoadModel>(), units, notation);
+                        m.setModel(combination, update.beam_setup, calc.results, _controller._maybeFirstBeam?.reactions ?? zero.array<LoadModel>(), units, notation);
                     }
                     removeOldViews(oldCellsLookup.SelectMany(cells => cells));
                 }, out var redoLayout
