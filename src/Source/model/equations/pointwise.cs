@@ -1,0 +1,4 @@
+namespace ixsavo.model.equations;
+
+internal static class pointwise {
+}

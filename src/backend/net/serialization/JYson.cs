@@ -1,0 +1,6 @@
+namespace jalrofen.json_serialization
+{
+    internal static class JYson
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ixsavo.model.commands
+{
+    static class command
+    {
+    }
+}

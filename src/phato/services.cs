@@ -1,0 +1,6 @@
+namespace jalrofen.services
+{
+	static class services
+	{
+	}
+}
