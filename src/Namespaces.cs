@@ -70,8 +70,6 @@ namespace beamer.model.collections { }
 namespace beamer.model.common { }
 namespace beamer.model.core { }
 namespace beamer.model.cross_section { }
-namespace beamer.model.crosssection.area { }
-namespace beamer.model.crosssection.description { }
 namespace beamer.model.crosssection.geometries { }
 namespace beamer.model.crosssection.offsets { }
 namespace beamer.model.crosssection.structures { }
@@ -746,8 +744,6 @@ namespace jalrofen.log { }
 namespace jalrofen.logging { }
 namespace jalrofen.math { }
 namespace jalrofen.math.shape { }
-namespace jalrofen.math.std { }
-namespace jalrofen.math.std.math { }
 namespace jalrofen.matrix { }
 namespace jalrofen.media.constant { }
 namespace jalrofen.mmodel { }
