@@ -1,6 +1,7 @@
 using beamer.model.shape;
 using jalrofen.app;
 using jalrofen.transport;
+using static jalrofen.transport.http;
 using ixsavo.model.design;
 using frame.model.file;
 using beamer.model.material;
@@ -21,7 +22,7 @@ static class FrameDesignEditClient
         (string connection, string revision) designId,
         beamer.model.material.material_db_record material)
     {
-        get($"/material/update/{jalrofen_coder.encode(frameId.account)}/{jalrofen_coder.encode(frameId.project)}/{jalrofen_coder.encode(frameId.frame)}/{jalrofen_coder.encode(designId.connection)}/{designId.revision}?material_key={jalrofen_coder.encode(material.key)}",
+        get($"/material/update/{jalrofen_coder.encode(frameId.account)}/{jalrofen_coder.encode(frameId.project)}/{jalrofen_coder.encode(frameId.frame)}/{jalrofen_coder.encode(designId.connection)}/{designId.revision}?material_key={jalrofen_coder.encode(material.id)}",
             userContext, v => { });
     }
     public static void setCrossSection(user_context userContext,

@@ -4,6 +4,7 @@ using jalrofen.app;
 using ixsavo.model.design;
 using ixsavo.view.client;
 using jalrofen.transport;
+using static jalrofen.transport.http;
 using ixsavo.model;
 
 namespace frame.view.client;

@@ -1,0 +1,8 @@
+namespace jalrofen.app
+{
+    partial class Configuration
+    {
+        /// <summary>The web API url of the current configuration.</summary>
+        public static string apiEndpoint => _instance.BaseApiUrl;
+    }
+}

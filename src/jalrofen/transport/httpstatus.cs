@@ -1,0 +1,7 @@
+namespace jalrofen.transport
+{
+    enum httpstatus
+    {
+        ok = 200,
+    }
+}
