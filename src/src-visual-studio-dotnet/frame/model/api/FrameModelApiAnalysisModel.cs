@@ -27,6 +27,8 @@ namespace frame.model.api
 	{
 		public editor_node_results[] nodes {get;set;}
 		public (string id, editor_beam_results results)[] beams {get;set;}
+		/// <summary>Each connection's beam design, as the frame's analysis leaves it for its beam editor.</summary>
+		public (string connectionId, BeamAnalysisModel model)[] results1ds {get;set;}
 	}
 	struct editor_node_results
 	{
