@@ -10,6 +10,6 @@ namespace ixsavo.view.numpad
 {
 	enum Digit
 	{
-		_0, _1, _2, _3, _4, _5, _6, _7, _8, _9
+		k0, k1, k2, k3, k4, k5, k6, k7, k8, k9
 	}
 }

@@ -264,7 +264,7 @@ namespace ixsavo.view.design.controller
 		public void resume(
 			string collection,
 			BeamAnalysisModel _model,
-			(string id, frame.model.file.FrameViewModel frame)? frame = null,
+			(string id, global::frame.model.file.FrameViewModel frame)? frame = null,
 			report_formatting? beamPaletteFormat = null
 		)
 		{

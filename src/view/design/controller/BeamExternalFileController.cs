@@ -1,3 +1,6 @@
+using System.Threading.Tasks;
+using frame.model.file;
+using ixsavo.model.design;
 using ixsavo.view.controllers;
 
 namespace ixsavo.view.design.controller
@@ -11,5 +14,13 @@ namespace ixsavo.view.design.controller
 		protected override string currentRevision { get; }
 
 		protected override string maybeTitle { get; }
+
+		protected override DesignFilesPackage createPackage() => new DesignFilesPackage {
+			version = DesignFilesPackage.currentVersion,
+			beam_design = _controller.model.design as BeamAnalysisFile,
+			cross_section = _controller.model.maybeCrossSectionModel
+		};
+
+		protected override Task onSaveOpenFile() => Task.CompletedTask;
 	}
 }

@@ -12,13 +12,16 @@ namespace ixsavo.view.design.controller
 		FrameViewModel frameBacking;
 		ixsavo.model.design.report_formatting? beamPaletteFormatBacking;
 
-		public string frameCollection { set {
+		public string frameCollection { get => frameCollectionBacking; set {
 				frameCollectionBacking = value;
 		} }
-		public string collection { set { collectionBacking = value; } }
-		public BeamAnalysisModel design { set { designBacking = value;} }
-		public ixsavo.model.design.PersistedCrossSectionModel maybeCrossSectionModel { set { crossSectionModelBacking = value; } }
-		public FrameViewModel frame { set { frameBacking = value; } }
-		public ixsavo.model.design.report_formatting? beamPaletteFormat {set{ beamPaletteFormatBacking = value; }}
+		public string collection { get => collectionBacking; set { collectionBacking = value; } }
+		public BeamAnalysisModel design { get => designBacking; set { designBacking = value;} }
+		public ixsavo.model.design.PersistedCrossSectionModel maybeCrossSectionModel { get => crossSectionModelBacking; set { crossSectionModelBacking = value; } }
+		public FrameViewModel frame { get => frameBacking; set { frameBacking = value; } }
+		/// <summary>Runs the action over the view model (the controller's modelReadWrite guards the writes).</summary>
+		public void read(System.Action<DesignViewModel> action) => action(this);
+		public void write(System.Action<DesignViewModel> action) => action(this);
+		public ixsavo.model.design.report_formatting? beamPaletteFormat {get => beamPaletteFormatBacking; set{ beamPaletteFormatBacking = value; }}
 	}
 }

@@ -1,0 +1,6 @@
+namespace jalrofen
+{
+	static class Prelude
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace jalrofen.app
+{
+	class table<T>
+	{
+	}
+}

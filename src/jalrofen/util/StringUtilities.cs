@@ -1,0 +1,6 @@
+namespace jalrofen.util
+{
+	static class StringUtilities
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace beamer.common
+{
+	static class InCompleteCases
+	{
+	}
+}

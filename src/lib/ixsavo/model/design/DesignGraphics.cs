@@ -1,0 +1,6 @@
+namespace ixsavo.model.design
+{
+	class DesignGraphics
+	{
+	}
+}

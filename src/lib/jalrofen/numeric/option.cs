@@ -1,0 +1,6 @@
+namespace jalrofen.numeric.nested
+{
+	struct option<T>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace limit.checks.engine.report
+{
+	static class Utils
+	{
+	}
+}
