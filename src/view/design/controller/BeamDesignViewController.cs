@@ -153,7 +153,7 @@ namespace ixsavo.view.design.controller
 			bool? enablePlusButtonOverride = null,
 			bool isNotPalette = true)
 		{
-			undoHistoryController = new UndoHistoryController(
+			undoHistoryController = new BeamUndoHistoryController(
 				this
 				, rejected_values: false
 				, enableAddSupports: enableAddSupports
@@ -415,7 +415,7 @@ namespace ixsavo.view.design.controller
 					m.needsKeepalive = true;
 					undoHistoryController.acceptUpdate(null, false);
 					this.editController.down_commit(false);
-					rightPanelMaterialAndCrossSectionReceiveProps(null);
+					rightPanelMaterialAndCrossSectionReceiveProps.invoke((object)null);
 				}
 			});
 		}

@@ -15,6 +15,13 @@ namespace ixsavo.view.design.controller
 
 		protected override string maybeTitle { get; }
 
+		/// <summary>Opens the external file the design was launched with.</summary>
+		public void launch((string fileUri, string fileName, string revision) handle, BeamDesignViewController controller)
+		{
+			this.controller = controller;
+			init(handle);
+		}
+
 		protected override DesignFilesPackage createPackage() => new DesignFilesPackage {
 			version = DesignFilesPackage.currentVersion,
 			beam_design = _controller.model.design as BeamAnalysisFile,

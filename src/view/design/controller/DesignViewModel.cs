@@ -19,6 +19,32 @@ namespace ixsavo.view.design.controller
 		public BeamAnalysisModel design { get => designBacking; set { designBacking = value;} }
 		public ixsavo.model.design.PersistedCrossSectionModel maybeCrossSectionModel { get => crossSectionModelBacking; set { crossSectionModelBacking = value; } }
 		public FrameViewModel frame { get => frameBacking; set { frameBacking = value; } }
+		public readonly design_structure structure = new design_structure();
+		public readonly undo_model undoModel = new undo_model();
+		public readonly interaction_state interaction = new interaction_state();
+		/// <summary>Who is editing the model now (a panel or the controller), none when no edit is under way.</summary>
+		public object touch { get; set; }
+		public bool blockLoadEdit { get; set; }
+		public bool needsKeepalive { get; set; }
+		public bool needsFullRecompute { get; private set; }
+		public bool showEquations { get; private set; }
+		public ixsavo.model.design.report_formatting format { get; set; }
+		public aldador.load_combination selectedCombination { get; private set; }
+		/// <summary>Asks the views to redraw the model.</summary>
+		public System.Action onRedraw;
+
+		public void triggerRedraw() => onRedraw?.Invoke();
+		public void update_combination(aldador.load_combination combination) => selectedCombination = combination;
+		public void require_recompute_full() => needsFullRecompute = true;
+		public void clear_redo_history() => undoModel.clear_redo();
+
+		public void setShowEquations(bool value, bool force = false)
+		{
+			if (!force && showEquations == value) return;
+			showEquations = value;
+			triggerRedraw();
+		}
+
 		/// <summary>Runs the action over the view model (the controller's modelReadWrite guards the writes).</summary>
 		public void read(System.Action<DesignViewModel> action) => action(this);
 		public void write(System.Action<DesignViewModel> action) => action(this);

@@ -10,6 +10,21 @@ namespace ixsavo.view.design.controller
 	class BeamUndoHistoryController : UndoHistoryController
 	{
 		System.Action<string,BeamAnalysisModel> _onResume;
+		readonly BeamDesignViewController controller;
+		readonly bool rejectedValues, enableAddSupports, enableEditBeamLength;
+
+		public BeamUndoHistoryController(BeamDesignViewController controller, bool rejected_values, bool enableAddSupports, bool enableEditBeamLength)
+		{
+			this.controller = controller;
+			this.rejectedValues = rejected_values;
+			this.enableAddSupports = enableAddSupports;
+			this.enableEditBeamLength = enableEditBeamLength;
+		}
+
+		protected override object currentModel => controller.model.design;
+
+		public override void copyModelSettingsToControllers() =>
+			controller.model.write(m => m.format = (m.design as BeamAnalysisFile)?.format ?? m.format);
 
 		public System.Action<string,BeamAnalysisModel> onResume
 		{

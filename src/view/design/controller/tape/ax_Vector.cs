@@ -1,0 +1,7 @@
+namespace ixsavo.view.design.controller.tape
+{
+	struct ax_Vector
+	{
+		public double x, y;
+	}
+}
