@@ -431,6 +431,7 @@ namespace ixsavo.view.design.driver { }
 namespace ixsavo.view.design.drivers { }
 namespace ixsavo.view.design.fixed_load { }
 namespace ixsavo.view.design.fun { }
+namespace ixsavo.view.design.geometrycard { }
 namespace ixsavo.view.design.icons { }
 namespace ixsavo.view.design.info { }
 namespace ixsavo.view.design.labels { }

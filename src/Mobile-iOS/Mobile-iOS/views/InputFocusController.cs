@@ -63,6 +63,8 @@ namespace ixsavo.view.controllers
 
         private void _unhook()
         {
+            this._numpad?.unwireSelectionFromNumpad();
+            this._currentPersistCallback = null;
         }
 
         /// <summary>
@@ -75,6 +77,16 @@ namespace ixsavo.view.controllers
             FocusableView excludedView,
             System.Action onPersist)
         {
+            if (this.isNumpadMode)
+            {
+                this._currentPersistCallback?.Invoke();
+            }
+            this.isNumpadMode = true;
+            this._currentPersistCallback = onPersist;
+            this.requestViewsToClearInteraction(excludedView);
+            this.wireUpSelectionToNumpadCallback(controller, this._onGetUnits?.Invoke());
+            this.updateNumpadLayout();
+            this.scrollToView(viewWithinScrollview, rectWithinView);
         }
 
         /// <summary>
@@ -83,6 +95,7 @@ namespace ixsavo.view.controllers
         /// </summary>
         public void syncNumpadWithTouchUpdate()
         {
+            this._numpad?.valuesWereChangedThroughTouchHandler();
         }
 
         /// <summary>
@@ -91,6 +104,15 @@ namespace ixsavo.view.controllers
         /// </summary>
         public void clearPortableFocus(FocusableView sender = null)
         {
+            if (!this.isNumpadMode)
+            {
+                return;
+            }
+            this._currentPersistCallback?.Invoke();
+            this._unhook();
+            this.isNumpadMode = false;
+            this.requestViewsToClearInteraction(sender);
+            this.updateNumpadLayout();
         }
 
         /// <summary>
@@ -98,6 +120,9 @@ namespace ixsavo.view.controllers
         /// </summary>
         public void scrollToView(IPortableView viewWithinScrollview, rectangle? rectWithinView)
         {
+            var viewFrame = viewWithinScrollview.frame;
+            var rect = rectWithinView ?? new rectangle(0, 0, viewFrame.width, viewFrame.height);
+            this.scrollFrameIntoView(new rectangle(viewFrame.x + rect.x, viewFrame.y + rect.y, rect.width, rect.height));
         }
 
         /// <summary>
@@ -105,6 +130,7 @@ namespace ixsavo.view.controllers
         /// </summary>
         private void wireUpSelectionToNumpadCallback(BindableLabelController controller, jalrofen.config.LightweightUserUnitsFacade units)
         {
+            this._numpad?.wireUpSelectionToNumpad(controller, units);
         }
     }
 }

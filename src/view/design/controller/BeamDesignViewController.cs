@@ -165,6 +165,7 @@ namespace ixsavo.view.design.controller
 			calculationController = new CalculationController { controller = this }; // must init before model controller
 			viewModelController = new DesignViewModelController { controller = this };
 			inputFocusController = focusController ?? new InputFocusController();
+			equationsSelectedRangeController = new EquationsSelectedRangeController();
 			// -------- Basic model update: keep the domain model up to date -----------
 			//   -- this also propagates model_changed to other controllers
 			undoHistoryController.onAcceptedUpdate += (model, done, undo, redo, undoData, isSignificant, debug) =>

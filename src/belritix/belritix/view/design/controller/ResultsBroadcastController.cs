@@ -15,7 +15,7 @@ using System.Linq;
 
 namespace ixsavo.view.design.controller
 {
-	class ResultsBroadcastController
+	partial class ResultsBroadcastController
 	{
 		BeamDesignViewController _controller;
 
