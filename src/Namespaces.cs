@@ -7,6 +7,7 @@ namespace CalcAs.can.geom.ixn.sections { }
 namespace Callouts { }
 namespace ClipperLib { }
 namespace Cavorite.cgeom { }
+namespace Ceras.DataServices.Models.Search { }
 namespace CroppingRectPannerCommon { }
 namespace Embers.ios { }
 namespace Eurocode.iOS.View.Home { }
@@ -229,7 +230,6 @@ namespace ixsavo.corelib.design { }
 namespace ixsavo.corelib.responsive { }
 namespace ixsavo.corelib.snapshots { }
 namespace ixsavo.cores { }
-namespace ixsavo.data { }
 namespace ixsavo.design.model.Loads { }
 namespace ixsavo.development { }
 namespace ixsavo.engineering { }
@@ -275,7 +275,6 @@ namespace ixsavo.model.config.quipment { }
 namespace ixsavo.model.connections { }
 namespace ixsavo.model.constraints { }
 namespace ixsavo.model.content { }
-namespace ixsavo.model.crosssections { }
 namespace ixsavo.model.db { }
 namespace ixsavo.model.definitions { }
 namespace ixsavo.model.design.analysis { }
@@ -768,7 +767,6 @@ namespace jalrofen.pair { }
 namespace jalrofen.payments { }
 namespace jalrofen.physics { }
 namespace jalrofen.physics.model { }
-namespace jalrofen.platform { }
 namespace jalrofen.portableUI { }
 namespace jalrofen.pricecalculator { }
 namespace jalrofen.primitive { }

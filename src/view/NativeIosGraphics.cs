@@ -103,7 +103,9 @@ namespace jalrofen.view {
                 if (p.cmd == segment.Move) cgContext.MoveTo(f(p.p.x), f(p.p.y));
                 else cgContext.AddLineToPoint(f(p.p.x), f(p.p.y));
             }
-            cgContext.StrokePath();
+            if (pen.fill_color.a == 0) { cgContext.StrokePath(); return; }
+            setFillColor(pen.fill_color);
+            cgContext.DrawPath(CGPathDrawingMode.FillStroke);
         });
         public void draw_vertical_line(double x, double y1, double y2, color c, double width) => drawLine(new point(x, y1), new point(x, y2), width, c);
         public void circle(point center, double rx, double ry, Pen pen) => framed(() => {

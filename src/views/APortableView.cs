@@ -163,6 +163,7 @@ namespace jalrofen.view
         /// <summary>The frame moved to the origin: what the view lays its children out in.</summary>
         public rectangle bounds => moveframeToOrigin(_frame);
         public rectangle Bounds => bounds;
+        public rectangle BoundsRect => bounds;
         public rectangle moveframeToOrigin(rectangle f) => new rectangle(0, 0, f.width, f.height);
 
         public double x { get => _frame.x; set => frame = _frame.withPosition(value, _frame.y); }
@@ -170,7 +171,13 @@ namespace jalrofen.view
         public double width { get => _frame.width; set => frame = _frame.withWidth(value); }
         public double height { get => _frame.height; set => frame = _frame.withHeight(value); }
 
+        public double left => _frame.left;
+        public double top => _frame.top;
+
         public void place(double x, double y, double width, double height) => frame = new rectangle(x, y, width, height);
+        public void layout(rectangle r) => frame = r;
+        /// <summary>Places the view at the position, with the size given or the one it has.</summary>
+        public void layoutAt(Vector position, Vector? size) => frame = new rectangle(position, size ?? _frame.size);
 
         /// <summary>The width the view takes when its parent lays it out in a column, and the height of a row.</summary>
         public double columnWidth { get; set; }

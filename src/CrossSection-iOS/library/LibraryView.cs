@@ -57,8 +57,8 @@ namespace ixsavo.view.crosssections.library
             shape_category.angle, shape_category.argument, shape_category.channel,
             shape_category.shs, shape_category.hss, shape_category.hssrect, shape_category.others,
         };
-        readonly string heightSortKey = nameof(shape_property_key.HEIGHT).ToLowerInvariant();
-        readonly string widthSortKey = nameof(shape_property_key.WIDTH).ToLowerInvariant();
+        readonly string heightSortKey = nameof(shape_property_key.depth).ToLowerInvariant();
+        readonly string widthSortKey = nameof(shape_property_key.flange_width).ToLowerInvariant();
 
         private jalrofen.core.config.theme _theme = theme.dimens;
         private jalrofen.drawing.color _headerBackgroundColor = jalrofen.drawing.color.black;

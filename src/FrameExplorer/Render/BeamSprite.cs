@@ -9,6 +9,10 @@ namespace beamer.common.render
         public bool drawCenterline;
         public bool drawAxes;
         public int degreesClockwise;
+        /// <summary>The beam's lower corners and its depth, when it is drawn from the side.</summary>
+        public jalrofen.vectors.Vector leftLowerBound;
+        public jalrofen.vectors.Vector rightLowerBound;
+        public double depth;
 
         public label_settings labelSettings
         {

@@ -20,5 +20,15 @@ namespace beamer.common.render
         public jalrofen.drawing.Pen HighlightedDashedRulerPen { get; }
         public jalrofen.drawing.Pen crossSectionlessBeamLine { get; set; }
         public jalrofen.drawing.Pen crossSectionlessDeflectionLine { get; set; }
+
+        /// <summary>The light that shades the drawn sections.</summary>
+        public static class lightingParams
+        {
+            public static readonly jalrofen.vectors.Vector lightDirection = new jalrofen.vectors.Vector(-1, -1).unit;
+        }
+
+        /// <summary>The drawing's background in each display mode (light, dark), and the mode in use.</summary>
+        public static readonly jalrofen.drawing.color[] backgroundColors = { jalrofen.drawing.color.white, jalrofen.drawing.color.black };
+        public static int modeIndex;
     }
 }

@@ -29,9 +29,9 @@ namespace ixsavo.view.crosssections
 		private jalrofen.config.LightweightUserUnitsFacade _units;
 		public jalrofen.app.user_context userContext { set { this._userContext = value; } }
 		public ixsavo.view.design.controller.BeamDesignViewController designViewController { set { this._designViewController = value; } }
-		public System.ValueTuple<string, ixsavo.model.design.BeamAnalysisModel, frame.model.file.FrameViewModel> activityModel { set { } }
+		public System.ValueTuple<string, ixsavo.model.design.BeamAnalysisModel, global::frame.model.file.FrameViewModel> activityModel { set { } }
 		ixsavo.model.design.BeamAnalysisFile modelDesign { get { return null; } }
-		frame.model.file.FrameViewModel modelFrame { get { return null; } }
+		global::frame.model.file.FrameViewModel modelFrame { get { return null; } }
 		public ixsavo.view.crosssections.create.CreateCrossSectionPanel maybeCreatePanel { get { return this._createPanel; } private set { this._createPanel = value; } }
 		public override void create() { }
 		public override void style() { }

@@ -50,7 +50,7 @@ namespace ixsavo.view.crosssections.summary
 		public System.Action<System.Nullable<beamer.model.db.shape_property_key>> ButtonSelectionHandler;
 
 		private bool _enableSafeArea;
-		private System.Nullable<jalrofen.app.user_context> _userContext;
+		private jalrofen.app.user_context _userContext;
 
 		private jalrofen.app.number_display_formatting notation { set { this._notation = value; } }
 		private jalrofen.config.LightweightUserUnitsFacade units { set { this._units = value; } }
@@ -60,7 +60,7 @@ namespace ixsavo.view.crosssections.summary
 		jalrofen.view.IPortableView selectedRow;
 
 		public bool enableSafeArea { set { this._enableSafeArea = value; } }
-		public System.Nullable<jalrofen.app.user_context> userContext { set { this._userContext = value; } }
+		public jalrofen.app.user_context userContext { set { this._userContext = value; } }
 
 		public override void create() { }
 

@@ -29,7 +29,7 @@ namespace jalrofen.view
 
         public SelectionHighlighter highlighterView;
 
-        private color highlighterFill = ColorExtensions.clear;
+        private color highlighterFill = color.clear;
 
         private int currentPage;
 
@@ -42,6 +42,7 @@ namespace jalrofen.view
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void create()
         {
+            addSubview(highlighterView = new SelectionHighlighter());
             wireEvents();
             base.create();
         }
@@ -76,7 +77,7 @@ namespace jalrofen.view
         {
             tabWidth = UIDevice.CurrentDevice.Orientation.IsPortrait() ? Frame.Width / 3 : Frame.Height / 3;
             for (int i = 0; i < tabs.Count; ++i)
-                tabs[i].layoutAt(new Vector(i * tabWidth, 0), null);
+                tabs[i].layoutAt(new Vector(i * tabWidth, 0), new Vector(tabWidth, Frame.Height));
             contentSize = new Vector(tabs.Count * tabWidth, 0);
             setSelectedTab(currentPage);
         }
@@ -88,6 +89,7 @@ namespace jalrofen.view
             if (currentPage < 0 || currentPage >= tabs.Count)
                 return;
             var tab = tabs[currentPage];
+            highlighterView.fillColor = highlighterFill;
             highlighterView.layout(new rectangle(tab.left, 10 + tab.top, tabWidth, 4));
         }
     }

@@ -25,37 +25,35 @@ namespace beamer.view.drawing
             Vector labelSize,
             Action<IGraphics, label_settings, Vector, Vector> rightIconRenderingDelegate = null)
         {
-            var horizontal = labelSettings.horizontal;
-            var vertical = labelSettings.vertical;
+            var horizontal = labelSettings.horizontalAlign;
+            var vertical = labelSettings.verticalAlign;
             
-            applyRenderTransform(g, location, labelSize, horizontal, vertical, labelSettings.labelTextLine);
+            applyRenderTransform(g, location, labelSize, horizontal, vertical, labelSettings.textLine);
            
             if (str != null)
             {
-                var strSize = g.MeasureText(str, labelSettings.labelFormatInfo.font, labelSize, horizontal, vertical);
+                var strSize = g.measureText(str, labelSettings.Font);
                 
                 rightIconRenderingDelegate?.Invoke(g, labelSettings, labelSize, default);
             
-                g.DrawText(str, labelSettings.labelFormatInfo.brush, 
-                    default,
-                    labelSettings.labelFormatInfo.font,
-                    labelSize,
-                    default);
+                g.DrawText(str, labelSettings.Font,
+                    new SolidBrush(labelSettings.Foreground),
+                    new point(-strSize.width / 2, strSize.height / 2));
             }
             
-            g.Pop();
+            g.restore();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DrawLabel(IGraphics g, label_render_info label,
             Action<IGraphics, label_settings, Vector, Vector> rightIconRenderingDelegate = null)
         {
-            var str = label.callback();
+            var str = label.text?.text;
             
             var pt = label.location;
             var labelSettings = label.labelSettings;
 
-            var size = label.size;
+            var size = label.totalSize;
 
             DrawLabel(g, str, pt, labelSettings, size, rightIconRenderingDelegate);
         }
@@ -82,7 +80,7 @@ namespace beamer.view.drawing
                 
                 switch (align)
                 {
-                    case label_settings.vertical_alignment.middle:
+                    case label_settings.vertical_alignment.center:
                         val += valAbs / 2;
                         break;
                     case label_settings.vertical_alignment.top:
@@ -97,10 +95,10 @@ namespace beamer.view.drawing
             alignment(ref pt.y, vertical);
             sign(ref pt.y, vertical);
             
-            g.Push(MatrixOrder.Append);
+            g.save();
             
-            g.Translate(pt, MatrixOrder.Append);
-            g.Rotate(g.Rotation);
+            g.translate(pt.x, pt.y);
+            g.rotate(textLine.isZero ? 0 : textLine.angle);
         }
     }
     

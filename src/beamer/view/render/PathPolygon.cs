@@ -12,7 +12,7 @@ namespace beamer.view.render
      */
     class PathPolygon
     {
-        public IGraphicsPath path;
+        public path path;
         public double depth;
         public bool culled;
         public color? fill = null;

@@ -21,6 +21,11 @@ namespace beamer.view.render
             bool drawWallEdges, 
             double s = 1)
         {
+            if (p.culled) return;
+            var pen = (p.pen ?? new Pen()) with { fill_color = p.fill ?? color.clear };
+            DrawingUtils.modulatePen(pen, s);
+            if (!drawWallEdges && p.fill is color fill) pen.color = fill;
+            g.strokePath(pen, p.path);
         }
     }
 }

@@ -12,6 +12,8 @@ namespace beamer.view.render
         [MethodImpl(MethodImplOptions.NoInlining)]
         public QuadRenderer(Vector deflectionVector, Vector maybeXVector)
         {
+            xVector = maybeXVector.isZero ? Vector.Right : maybeXVector.unit;
+            yVector = deflectionVector.isZero ? xVector.rotateNinetyDegrees() : deflectionVector.unit;
         }
     }
 }

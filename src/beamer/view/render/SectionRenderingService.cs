@@ -51,6 +51,8 @@ namespace beamer.view.render
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SectionRenderingService()
         {
+            drawer = new SectionDrawingService();
+            transformer = new SectionLayoutService { drawer = drawer };
         }
     }
 }

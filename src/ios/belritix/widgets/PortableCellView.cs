@@ -16,6 +16,25 @@ namespace jalrofen.view {
             base.create();
         }
 
+        /// <summary>Called with the cell when a touch that began on it ends on it.</summary>
+        public System.Action<PortableCellView> pressAction;
+
+        public bool Selected { get; private set; }
+        public bool Hover { get; private set; }
+        public virtual void setSelected(bool value) { Selected = value; invalidate(); }
+        public virtual void setHover(bool value) { Hover = value; invalidate(); }
+
+        /// <summary>The list reuses the cell for another row: the cell lets go of the row it showed.</summary>
+        public virtual void recycle() { }
+        public void HideFromDisplay() => hidden = true;
+
+        protected override void touchesBegan(touch_args args) => setHover(true);
+        protected override void touchesCancelled(touch_args args) => setHover(false);
+        protected override void touchesEnded(touch_args args) {
+            setHover(false);
+            pressAction?.Invoke(this);
+        }
+
         /// <summary>A text, colour or font of the cell changed: it is laid out again.</summary>
         void toggleNeedsLayout<T>(IPortableView sender, returnRef<T> previous) => setNeedsLayout();
 

@@ -27,23 +27,23 @@ namespace ixsavo.view.components
 
         public string? title
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]set {}
+            [MethodImpl(MethodImplOptions.NoInlining)]set { _title = value; setNeedsLayout(); }
         }
         string? _title;
 
-        public bool enableBackButton { [MethodImpl(MethodImplOptions.NoInlining)]set { } }
+        public bool enableBackButton { [MethodImpl(MethodImplOptions.NoInlining)]set { _enableBackButton = value; setNeedsLayout(); } }
         bool _enableBackButton;
 
-        public bool enableSettingsButton { [MethodImpl(MethodImplOptions.NoInlining)]set { } }
+        public bool enableSettingsButton { [MethodImpl(MethodImplOptions.NoInlining)]set { _enableSettingsButton = value; } }
         bool _enableSettingsButton;
 
         public System.Action? onGoBack
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]set {}
+            [MethodImpl(MethodImplOptions.NoInlining)]set { onGoBackBlock = value; }
         }
         System.Action onGoBackBlock;
 
-        public theme theme { [MethodImpl(MethodImplOptions.NoInlining)]set { } }
+        public theme theme { [MethodImpl(MethodImplOptions.NoInlining)]set { _theme = value; } }
         theme? _theme;
 
         IPortableView[] children =>
@@ -56,7 +56,7 @@ namespace ixsavo.view.components
             
         public string? backButtonCaptionOverride
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]set {}
+            [MethodImpl(MethodImplOptions.NoInlining)]set { _backButtonCaptionOverride = value; }
         }
         string? _backButtonCaptionOverride;
         #endregion
@@ -75,6 +75,8 @@ namespace ixsavo.view.components
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void style()
         {
+            Background = (_theme ?? base.theme).background ?? Background;
+            backButton.caption = _backButtonCaptionOverride ?? "Back";
             children.applyStyleToArray();
         }
         #endregion
@@ -84,12 +86,14 @@ namespace ixsavo.view.components
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void wireEvents()
         {
+            backButton.onClick = _ => onGoBackBlock?.Invoke();
             base.wireEvents();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void unwireEvents()
         {
+            backButton.onClick = null;
             base.unwireEvents();
         }
         #endregion
@@ -133,6 +137,10 @@ namespace ixsavo.view.components
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void layoutSubview(IPortableView a)
         {
+            var side = bounds.height - 8;
+            if (a == backButton) a.frame = new rectangle(8, 4, 2 * side, side);
+            else if (a == settingsButton) a.frame = new rectangle(bounds.width - 8 - side, 4, side, side);
+            else if (a == titleLabel) a.frame = bounds.inset(16 + 2 * side, 0);
         }
         #endregion
 

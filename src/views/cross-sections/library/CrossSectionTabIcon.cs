@@ -19,6 +19,11 @@ namespace ixsavo.view.crosssections.library {
       Diagram = IconImage;
     }
 
+    /// <summary>Called with the tab when it is tapped.</summary>
+    public Action<jalrofen.view.IPortableView> onSelected;
+
+    protected override void touchesEnded(jalrofen.view.touch_args args) => onSelected?.Invoke(this);
+
     public override void paint(jalrofen.drawing.IGraphics g) {
       base.paint(g);
       drawResultCountBadge(g, HasDisplaySummary);

@@ -25,11 +25,13 @@ namespace ixsavo.view.crosssections.summary {
 
     ShapeInfo latestShape = null;
     public ShapeInfo latestModel {
+      get => latestShape;
       private set => latestShape = value;
     }
 
     components.SimpleNavigationTopToolbar toolbarView;
     public components.SimpleNavigationTopToolbar toolbar {
+      get => toolbarView;
       private set => toolbarView = value;
     }
 

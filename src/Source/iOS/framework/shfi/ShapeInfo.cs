@@ -62,6 +62,50 @@ namespace beamer.model.shape
 
         public IEnumerable<(string key, string value)> DirectPropertyValuePairs => sourceData?.pairs() ?? Array.Empty<(string, string)>();
 
+        /// <summary>The section of the shape's kind with the shape's dimensions, to draw and calculate (null for kinds without one).</summary>
+        public beamer.model.crosssection.CrossSectionModel model
+        {
+            get
+            {
+                value_with_units d(string column) => sourceData?.value(column) ?? default;
+                return calculation_type switch
+                {
+                    beamer.model.db.SectionTypes.i_beam => new beamer.model.crosssection.IBeamCrossSection
+                    {
+                        totalHeight = d("depth"), middleSectionThickness = d("web_thickness"),
+                        topSectionLength = d("flange_width"), topSectionThickness = d("flange_thickness"),
+                        bottomSectionLength = d("flange_width"), bottomSectionThickness = d("flange_thickness"),
+                    },
+                    beamer.model.db.SectionTypes.c_channel => new beamer.model.crosssection.CChannelCrossSection
+                    {
+                        totalHeight = d("depth"), middleSectionThickness = d("web_thickness"),
+                        topSectionLength = d("flange_width"), topSectionThickness = d("flange_thickness"),
+                        bottomSectionLength = d("flange_width"), bottomSectionThickness = d("flange_thickness"),
+                    },
+                    beamer.model.db.SectionTypes.t_beam => new beamer.model.crosssection.TBeamCrossSection
+                    {
+                        totalHeight = d("depth"), middleSectionThickness = d("web_thickness"),
+                        topSectionLength = d("flange_width"), topSectionThickness = d("flange_thickness"),
+                    },
+                    beamer.model.db.SectionTypes.angle => new beamer.model.crosssection.AngleCrossSection
+                    {
+                        verticalLegLength = d("depth"), horizontalLegLength = d("width"),
+                        verticalLegThickness = d("thickness"), horizontalLegThickness = d("thickness"),
+                    },
+                    beamer.model.db.SectionTypes.round_pipe => new beamer.model.crosssection.RoundPipeCrossSection
+                    {
+                        outerDiameter = d("outer_diameter"), innerDiameter = d("inner_diameter"),
+                    },
+                    beamer.model.db.SectionTypes.rectangular_pipe => new beamer.model.crosssection.RectangularPipeCrossSection
+                    {
+                        totalHeight = d("depth"), totalWidth = d("width"),
+                        horizontalWallThickness = d("wall_thickness_design"), verticalWallThickness = d("wall_thickness_design"),
+                    },
+                    _ => null,
+                };
+            }
+        }
+
         /// <summary>The column the library shows for a shape when none is chosen.</summary>
         public static beamer.model.db.shape_property_key optimized_column => beamer.model.db.shape_property_key.weight;
     }

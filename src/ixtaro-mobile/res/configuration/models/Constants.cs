@@ -100,6 +100,9 @@ namespace jalrofen.app
         /// <summary>How many significant figures to retain.</summary>
         public int precision { get => significantFigures; set => significantFigures = value; }
 
+        /// <summary>Four significant figures, with an exponent from six digits on.</summary>
+        public static number_display_formatting humanReadable => @checked(6, 4);
+
         public static number_display_formatting revert((int value, int precision) notation) =>
             new number_display_formatting { value = notation.value, precision = notation.precision };
 

@@ -1,0 +1,6 @@
+namespace beamer.model.db
+{
+    static class number_property_value
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ixsavo.data
+{
+    static class DatabaseFiles
+    {
+    }
+}

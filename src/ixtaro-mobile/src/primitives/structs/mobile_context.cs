@@ -1,0 +1,8 @@
+namespace jalrofen.app
+{
+    /// <summary>The user's context on a phone: compact layouts, previews left out.</summary>
+    class mobile_context : user_context
+    {
+        public static readonly mobile_context Instance = new mobile_context();
+    }
+}

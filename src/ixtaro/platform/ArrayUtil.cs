@@ -1,0 +1,6 @@
+namespace ixtaro.platform
+{
+    static class ArrayUtil
+    {
+    }
+}

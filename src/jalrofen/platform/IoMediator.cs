@@ -1,0 +1,6 @@
+namespace jalrofen.platform
+{
+    static class IoMediator
+    {
+    }
+}
