@@ -12,16 +12,16 @@ namespace ixsavo.model.solver
     internal struct internal_solver_output
     {
 
-        public equation_source[] subProblems { set => _subProblems = value; }
+        public equation_source[] subProblems { get => _subProblems; set => _subProblems = value; }
         equation_source[] _subProblems;
 
         /// <summary>
         /// returns in the same sorted order as the inputs
         /// </summary>
-        public (string id, int n, double l, column_beam_node_results result)[] supportReactionsV2 { set => _supportReactionsV2 = value; }
+        public (string id, int n, double l, column_beam_node_results result)[] supportReactionsV2 { get => _supportReactionsV2; set => _supportReactionsV2 = value; }
         (string id, int n, double l, column_beam_node_results result)[] _supportReactionsV2;
 
-        public bool solverFailure { set => _solverFailure = value; }
+        public bool solverFailure { get => _solverFailure; set => _solverFailure = value; }
         bool _solverFailure;
 
         public bool fatalError { set => _fatalError = value; }

@@ -10,21 +10,25 @@ internal class EquationPartition {
     private coefficient_equations aggregateCoefficients;
 
     public NumericValue left {
+        get => leftBound;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set { leftBound = value; }
     }
     
     public NumericValue right {
+        get => rightBound;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set { rightBound = value; }
     }
     
     public bool isLast {
+        get => lastFlag;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set { lastFlag = value; }
     }
     
     public coefficient_equations aggregate {
+        get => aggregateCoefficients;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set { aggregateCoefficients = value; }
     }

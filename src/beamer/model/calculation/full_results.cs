@@ -20,7 +20,7 @@ namespace ixsavo.model.calculation
     internal struct full_results
     {
         // reasons are recorded in the flags
-        public ixsavo.model.solver.solver_output_flags outputFlags { set => _outputFlags = value; }
+        public ixsavo.model.solver.solver_output_flags outputFlags { get => _outputFlags; set => _outputFlags = value; }
         public ixsavo.model.solver.solver_output_flags _outputFlags;
 
         /// <summary>
@@ -32,52 +32,52 @@ namespace ixsavo.model.calculation
         /// <summary>
         /// When valid, it indicates that the analysis results are suitable to display.
         /// </summary>
-        public results_summary? resultsSummary { set => _resultsSummary = value; }
+        public results_summary? resultsSummary { get => _resultsSummary; set => _resultsSummary = value; }
         public results_summary? _resultsSummary;
 
-        public bool displayResults { set => _displayResults = value; }
+        public bool displayResults { get => _displayResults; set => _displayResults = value; }
         public bool _displayResults;
 
         /// <summary>
         /// Span divisions are recorded here for displaying the bending curve according
         /// to load effects on span divisions.
         /// </summary>
-        public span_description[] spans { set => _spans = value; }
+        public span_description[] spans { get => _spans; set => _spans = value; }
         public span_description[] _spans;
 
         /// <summary>
         /// When a valid solution occurs this obtains. One or more equations with some combination of textual and LaTeX formula substitutable output
         /// </summary>
         /// <see cref="full_results.flattenedEquations"/>
-        public (equation_source subProblem, EquationPartition[] equations)[] equations { set => _equations = value; }
+        public (equation_source subProblem, EquationPartition[] equations)[] equations { get => _equations; set => _equations = value; }
         public (equation_source subProblem, EquationPartition[] equations)[] _equations;
 
         /// <summary>
         /// A flattenized version of equations 
         /// <see cref="full_results.equations"/>
         /// </summary>
-        public EquationPartition[] flattenedEquations { set => _flattenedEquations = value; }
+        public EquationPartition[] flattenedEquations { get => _flattenedEquations; set => _flattenedEquations = value; }
         public EquationPartition[] _flattenedEquations;
 
-        public shear_moment_deflection_plots plots { set => _plots = value; }
+        public shear_moment_deflection_plots plots { get => _plots; set => _plots = value; }
         public shear_moment_deflection_plots _plots;
 
         public frame_beam_solver_integration? frameBeam { set => _frameBeam = value; }
         public frame_beam_solver_integration? _frameBeam;
 
-        public tension_params tension { set => _tension = value; }
+        public tension_params tension { get => _tension; set => _tension = value; }
         public tension_params _tension;
 
-        public compression_params compression { set => _compression = value; }
+        public compression_params compression { get => _compression; set => _compression = value; }
         public compression_params _compression;
 
-        public flexure_params flexure { set => _flexure = value; }
+        public flexure_params flexure { get => _flexure; set => _flexure = value; }
         public flexure_params _flexure;
 
-        public shear_params shear { set => _shear = value; }
+        public shear_params shear { get => _shear; set => _shear = value; }
         public shear_params _shear;
 
-        public section_properties profile { set => _profile = value; }
+        public section_properties profile { get => _profile; set => _profile = value; }
         public section_properties _profile;
 
         // the checks' results as the result pages show them

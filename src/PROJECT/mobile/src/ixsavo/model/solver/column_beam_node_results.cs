@@ -12,6 +12,7 @@ internal struct column_beam_node_results
 
     public NumericValue fx
     {
+        get => _fx;
         set
         {
             _fx = value;
@@ -20,16 +21,19 @@ internal struct column_beam_node_results
 
     public NumericValue fy
     {
+        get => _fy;
         set => _fy = value;
     }
 
     public NumericValue mz
     {
+        get => _mz;
         set => _mz = value;
     }
 
     public NumericValue[] displacements
     {
+        get => _displacements;
         set => _displacements = value;
     }
 }
