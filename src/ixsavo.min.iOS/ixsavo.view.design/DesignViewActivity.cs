@@ -31,10 +31,13 @@ namespace ixsavo.view.design
 
 		public override void create()
 		{
+			base.create();
+			view.userContext = userContext;
 		}
 
 		public override void viewWillAppear()
 		{
+			view.setNeedsLayout();
 		}
 	}
 }

@@ -1,0 +1,6 @@
+namespace ixsavo.model.design.eif
+{
+	static class bam_list_eif
+	{
+	}
+}
