@@ -7,6 +7,7 @@ namespace CalcAs.can.geom.ixn.sections { }
 namespace Callouts { }
 namespace ClipperLib { }
 namespace Cavorite.cgeom { }
+namespace Common.Logging.Simple { }
 namespace CroppingRectPannerCommon { }
 namespace Embers.ios { }
 namespace Eurocode.iOS.View.Home { }

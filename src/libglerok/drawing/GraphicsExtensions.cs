@@ -20,5 +20,10 @@ namespace jalrofen.drawing {
 		public static void translateWith(this IGraphics g, double dx, double dy, double radians, Action f) {
 			g.save(); g.translate(dx, dy); g.rotate(radians); f(); g.restore();
 		}
+		/// <summary>The size of the text in the current font.</summary>
+		public static Vector measure(this IGraphics g, string text) => g.string__size(text, g.Font);
+		/// <summary>Draws the text of the given size with its top-left corner at the point, in the current font and colour.</summary>
+		public static void draw_string(this IGraphics g, string text, Vector topLeft, Vector size) =>
+			g.drawText(text, g.Font, new SolidBrush(g.Color), new point(topLeft.x, topLeft.y + size.y));
 	}
 }

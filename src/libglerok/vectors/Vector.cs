@@ -15,6 +15,8 @@ namespace jalrofen.vectors {
 		public double Y { get => y; set => y = value; }
 		public double width { get => x; set => x = value; }
 		public double height { get => y; set => y = value; }
+		public double w { get => x; set => x = value; }
+		public double h { get => y; set => y = value; }
 
 		public static Vector zero => new Vector(0, 0);
 		public static Vector Zero => zero;

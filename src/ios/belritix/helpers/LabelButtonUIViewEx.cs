@@ -11,6 +11,7 @@ namespace jalrofen.view {
 
         public string Caption { set { _caption = value; invalidate(); } }
         public string caption { set => Caption = value; }
+        public override string text { get => _caption; set => Caption = value; }
         private string _caption;
 
         public color? captionColor { set { _captionColor = value; invalidate(); } }

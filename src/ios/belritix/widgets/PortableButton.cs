@@ -141,7 +141,17 @@ namespace jalrofen.view {
         }
 
         protected virtual void drawForegroundHandler(IGraphics g) {
+            if (string.IsNullOrEmpty(text)) return;
+            var size = g.string__size(text, font);
+            g.drawText(text, font, new SolidBrush(textColor ?? CurrentStyle.color ?? theme.foreground), new point(bounds.mid.x - size.x / 2, bounds.mid.y + size.y / 2));
         }
+
+        string _text;
+        /// <summary>The text drawn centred on the button, in its font and text colour.</summary>
+        public virtual string text { get => _text; set { _text = value; markDirty(); } }
+        public string title { get => text; set => text = value; }
+        public Font font { get; set; } = Font.Default;
+        public color? textColor { get; set; }
 
         private stylesheet? lastRenderedStyle;
 

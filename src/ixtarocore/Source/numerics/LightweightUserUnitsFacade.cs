@@ -27,6 +27,9 @@ namespace jalrofen.config
 
         public unit_info unitInfo(MeasurementType type) => units[type];
 
+        /// <summary>These units, with the given unit for its measurement type.</summary>
+        public LightweightUserUnitsFacade withUnit(MeasurementType type, unit_info unit) => new LightweightUserUnitsFacade(new Dictionary<MeasurementType, unit_info>(units) { [type] = unit });
+
         /// <summary>A length given in inches, in the user's length units.</summary>
         public value_with_units inches(double value) => value_with_units.fromDouble(value, LengthUnits.Inch.key).convertTo(unitInfo(MeasurementType.length));
 

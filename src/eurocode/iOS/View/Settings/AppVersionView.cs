@@ -1,6 +1,7 @@
 using jalrofen.drawing;
 using jalrofen.view;
 using jalrofen.core.config;
+using PointF = jalrofen.vectors.Vector;
 
 namespace ixsavo.view.settings
 {

@@ -19,6 +19,7 @@ using bim.callouts.frame;
 using bim.cli.view;
 using bim.view;
 using Callouts;
+using RectangleF = jalrofen.drawing.rectangle;
 using jalrofen.core.config;
 using jalrofen.drawing;
 using jalrofen.log;

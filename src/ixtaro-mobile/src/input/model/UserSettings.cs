@@ -26,5 +26,9 @@ namespace jalrofen.app
         public PersistedAppSettings persistedSettings { set { _persistedSettings = value; } }
 
         #endregion Setters
+
+        /// <summary>How numbers are shown, and the units values are shown and typed in.</summary>
+        public number_display_formatting notation { get; set; }
+        public LightweightUserUnitsFacade units { get; set; } = LightweightUserUnitsFacade.createDefaults();
     }
 }

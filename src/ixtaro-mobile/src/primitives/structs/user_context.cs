@@ -13,8 +13,8 @@ namespace jalrofen.app
         string _userIp;
 
         L? _language;
-        theme? _theme;
-        readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+        // Kept values by key and type: a key such as "app" holds one value of each kind (theme, config_data...).
+        readonly Dictionary<(string, Type), object> _values = new Dictionary<(string, Type), object> { [("app", typeof(theme))] = theme.current };
 
         public string installIdBase64 { set { _installIdBase64 = value; } }
         public string installId { set { _installId = value; } }
@@ -23,18 +23,18 @@ namespace jalrofen.app
 
         public L? language { set { _language = value; }}
 
-        /// <summary>The user's theme: the one set for this user, else the app's current theme.</summary>
-        public theme theme { get => _theme ?? theme.current; set => _theme = value; }
+        /// <summary>The user's theme (kept under "app"): the one set for this user, else the app's current theme.</summary>
+        public theme theme { get => fetch<theme>("app"); set => _values[("app", typeof(theme))] = value; }
 
         /// <summary>The value kept for the user under the key, or the type's default when none is kept.</summary>
-        public T fetch<T>(string key) => _values.TryGetValue(key, out var v) && v is T t ? t : default;
+        public T fetch<T>(string key) => _values.TryGetValue((key, typeof(T)), out var v) ? (T)v : default;
 
         /// <summary>The value kept under the key; when none is, a new one from create, kept if keep is set.</summary>
         public T getOrSet<T>(string key, Func<T> create, bool keep)
         {
-            if (_values.TryGetValue(key, out var v) && v is T t) return t;
+            if (_values.TryGetValue((key, typeof(T)), out var v)) return (T)v;
             var created = create();
-            if (keep) _values[key] = created;
+            if (keep) _values[(key, typeof(T))] = created;
             return created;
         }
     }

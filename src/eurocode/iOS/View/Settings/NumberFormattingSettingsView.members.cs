@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using System.Linq;
+using jalrofen.view;
+
+namespace ixsavo.view.settings
+{
+  internal partial class NumberFormattingSettingsView
+  {
+    /// <summary>The view's buttons: the threshold and precision values, then one per number of significant figures.</summary>
+    IEnumerable<PortableButton> ListMemberViews() => children.OfType<PortableButton>();
+
+    /// <summary>The x-th significant-figures button was tapped: that many figures, past the minimum, are kept.</summary>
+    void onButtonClicked(int x)
+    {
+      var config = currentUserContext.fetch<jalrofen.app.config_data>("app");
+      config.settings.notation = jalrofen.app.number_display_formatting.@checked(notation.value, x + MIN_SIG_FIGS);
+      notation = config.settings.notation;
+      settingsModified?.Invoke(notation);
+      onUpdateViewModel();
+    }
+  }
+}
