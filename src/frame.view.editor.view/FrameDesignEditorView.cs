@@ -40,11 +40,17 @@ record DraggingState
     public string? hover { get; init; }
     public bool needsSplit { private get; set; } = false;
     public bool moved { private get; set; } = false;
+    public bool isDragging { get; init; }
+    public bool active { get; init; }
+    public string? preSelectedHing { get; init; }
+    public frame_connection? maybeDraggingConnection { get; init; }
+    public frame.view.editor.view.edit_mode mode { get; init; }
 }
 record DrawingState
 {
     public (string a, vector_with_units loc)? drawingStart { get; init; }
     public (string a, vector_with_units loc)? drawingEnd { get; init; }
+    public bool isDrawing { get; init; }
 }
 record SelectionState
 {
@@ -55,4 +61,14 @@ record SelectionState
     public string? preSelectedHingeNode { get; init; }
     public string? preSelectedHingeConnection { get; init; }
     public bool isLoadSelected { get; init; } = false;
+    public bool isAnythingSelected { get; init; }
+    public BeamAnalysisModel? selectedBeam { get; init; }
+    public string? selectedHinge { get; init; }
+    /// <summary>The beam ends (connection, node) the hinge and fixed buttons act on.</summary>
+    public List<(string connectionId, string nodeId)> selectedInputs { get; init; } = [];
+    /// <summary>The beams that the selection touches: the selected beam, or those meeting at the selected node.</summary>
+    public HashSet<string> connectedBeamIds { get; init; } = [];
+
+    /// <summary>What a selection may hold.</summary>
+    public enum optional { node, connection, hinge }
 }

@@ -227,6 +227,24 @@ namespace frame.view.editor.controller
                 _designViewController = value;
             }
         }
+
+        readonly System.Collections.Generic.List<FrameViewModel> history = new();
+        int position = -1;
+
+        public bool canUndo => position > 0;
+        public bool canRedo => position < history.Count - 1;
+
+        /// <summary>Makes the model the current state: the states undone after the current one are dropped.</summary>
+        public void push(FrameViewModel model)
+        {
+            history.RemoveRange(position + 1, history.Count - position - 1);
+            history.Add(model);
+            position++;
+        }
+
+        public FrameViewModel undo() => history[--position];
+
+        public FrameViewModel redo() => history[++position];
     }
 
     record template_beam

@@ -1,0 +1,6 @@
+namespace beamer.model.material
+{
+    static class material_db
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace frame.view.client
+{
+    static class FrameDesignFileUpdateClient
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace frame.pal
+{
+    static class Palette
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace jalrofen.core
+{
+    static class PointLine
+    {
+    }
+}

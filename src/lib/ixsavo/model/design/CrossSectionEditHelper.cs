@@ -1,0 +1,6 @@
+namespace ixsavo.model.design
+{
+    static class CrossSectionEditHelper
+    {
+    }
+}

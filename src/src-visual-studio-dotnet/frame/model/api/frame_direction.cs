@@ -1,0 +1,6 @@
+namespace frame.model.api
+{
+    static class frame_direction
+    {
+    }
+}

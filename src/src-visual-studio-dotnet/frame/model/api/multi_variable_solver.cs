@@ -1,0 +1,6 @@
+namespace frame.model.api
+{
+    static class multi_variable_solver
+    {
+    }
+}
