@@ -24,4 +24,10 @@ record FrameViewModel
     public List<string> selectedConnections { get; init; } = [];
     public BeamAnalysisModel[] selectedBeams { get; set; } = [];
     public BeamAnalysisModel? singleSelectedBeam => selectedBeams.Length == 1 ? selectedBeams[0] : null;
+
+    /// <summary>The edits made to the model, as the user would name them.</summary>
+    public List<string> instructions { get; init; } = [];
+    /// <summary>The beam editor's mode while one is on (sliding a beam's hinges), else null.</summary>
+    public object? editorMode { get; set; }
+    public void addInstruction(string instruction) => instructions.Add(instruction);
 }

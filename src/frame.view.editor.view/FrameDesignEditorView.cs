@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ixtaro.numerics;
 using Foundation;
 using ObjCRuntime;

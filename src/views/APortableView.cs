@@ -207,6 +207,8 @@ namespace jalrofen.view
             set { _hidden = value; if (_nativeView != null) _nativeView.hidden = value; }
         }
         public bool Hidden { get => hidden; set => hidden = value; }
+        /// <summary>Whether the view paints all of its frame (nothing behind it shows through).</summary>
+        public bool Opaque { get; set; }
         public bool isVisible { get => !hidden; set => hidden = !value; }
         public bool visible { get => isVisible; set => isVisible = value; }
         public void hide() => hidden = true;

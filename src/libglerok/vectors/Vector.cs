@@ -25,6 +25,7 @@ namespace jalrofen.vectors {
 		public static Vector Right => new Vector(1, 0);
 
 		public double length => Math.Sqrt(x * x + y * y);
+		public double maxDimension() => Math.Max(x, y);
 		public double mag() => length;
 		public double extent2 => x * x + y * y;
 		public double angle => Math.Atan2(y, x);

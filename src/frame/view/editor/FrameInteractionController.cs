@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using frame.model.api;
 using frame.model.file;
@@ -44,7 +45,9 @@ namespace frame.view.editor.view
             selectedBeam = model.singleSelectedBeam,
             selectedNode = state.selectedNode,
             selectedHinge = state.selectedHing,
-            selectedConnection = connectionIsSelected
+            selectedConnection = state.selectedConnection,
+            selectedInputs = selectedEnds(),
+            connectedBeamIds = model.connections.Where(c => c.id == state.selectedConnection || (state.selectedNode != null && (c.start == state.selectedNode || c.end == state.selectedNode))).Select(c => c.id).ToHashSet()
         };
 
         public DraggingState dragging => new()
@@ -53,16 +56,15 @@ namespace frame.view.editor.view
             active = state.active,
             draggingNode = state.draggingNode,
             preSelectedHing = state.preSelectedHing,
-            maybeDraggingConnection = this.model.beam_models().Where(a => a.id == state.draggingConnection).FirstOrDefault()
+            maybeDraggingConnection = this.model.connections.Where(a => a.id == state.draggingConnection).FirstOrDefault(),
+            mode = state.mode
 
         };
 
         public DrawingState drawing => new()
         {
-            startNodeId = state.drawingStart?.nodeId,
-            startNodePosition = state.drawingStart?.position,
-            endNodeId = state.drawingEnd?.nodeId,
-            endNodePosition = state.drawingEnd?.position,
+            drawingStart = state.drawingStart,
+            drawingEnd = state.drawingEnd,
             isDrawing = state.isDrawing,
         };
 
@@ -118,7 +120,7 @@ namespace frame.view.editor.view
             var state = this.state;
 
             var drawingMode = state.isDrawing;
-            var hoverId = controller.hitTest(args.currentTouch.position - touchOffset)?.id;
+            var hoverId = controller.hitTest(args.location - touchOffset)?.id;
             if (hoverId is null)
             {
                 hoverId = controller.model.selectedConnections.FirstOrDefault();
@@ -134,7 +136,7 @@ namespace frame.view.editor.view
             {
                 stateController.isDragging(state, hoverId);
             }
-            if (args.previousTouch.HasValue == false)
+            if (touchBegan)
             {
                 if (hoverId is string hoverId1)
                 {
@@ -151,7 +153,13 @@ namespace frame.view.editor.view
 
             if (drawingMode)
             {
-                stateController.drawingMoved(state, controller.getFrameEndFromPosition(controller.convertScreenSpaceToRealSpace(args.currentTouch.position - touchOffset)));
+                stateController.drawingMoved(state, controller.getFrameEndFromPosition(controller.convertScreenSpaceToRealSpace(args.location - touchOffset)));
+            }
+
+            if (this.state.draggingNode is string movingNode && this.state.mode == edit_mode.move
+                && controller.getFrameEndFromPosition(controller.convertScreenSpaceToRealSpace(args.location - touchOffset), movingNode) is var (_, position))
+            {
+                controller.edit.movingNode(movingNode, position);
             }
 
         }
@@ -160,6 +168,110 @@ namespace frame.view.editor.view
         public void onTouchesCancelled(touch_args args)
         {
             stateController.clearInteractionState();
+            if (state.mode == edit_mode.draw) startDrawingMode();
+        }
+
+        /// <summary>The state as the editor's buttons and renderers read it.</summary>
+        public InteractionState current => state with { dragging = dragging, drawing = drawing, selection = selection };
+
+        bool touchBegan;
+        Vector touchStart;
+
+        /// <summary>The beam ends the selection stands for: the selected hinge, the ends at the selected node, or the selected beam's two ends.</summary>
+        List<(string connectionId, string nodeId)> selectedEnds() =>
+            state.selectedNode is string node
+                ? model.connections.Where(c => c.start == node || c.end == node).Where(c => state.selectedHing == null || c.id == state.selectedHing).Select(c => (c.id!, node)).ToList()
+                : model.connections.Where(c => c.id == state.selectedConnection).SelectMany(c => new[] { (c.id!, c.start!), (c.id!, c.end!) }).ToList();
+
+        public void toDrawMode(interaction_event e)
+        {
+            stateController.clearInteractionState();
+            stateController.setMode(edit_mode.draw);
+            startDrawingMode();
+        }
+
+        public void toMoveMode(interaction_event e)
+        {
+            stateController.clearInteractionState();
+            stateController.setMode(edit_mode.move);
+        }
+
+        /// <summary>Turns the paint mode on, or back to drawing when it is on.</summary>
+        public void togglePaintMode(edit_mode paint)
+        {
+            if (state.mode == paint) toDrawMode(new interaction_event { kind = interaction_kind.tap });
+            else
+            {
+                stateController.clearInteractionState();
+                stateController.setMode(paint);
+            }
+        }
+
+        /// <summary>A touch starts: drawing starts a beam at the node or grid point under it; moving takes the node under it.
+        /// False when the touch is the editor's to pan the view.</summary>
+        public bool onTouchesBegan(touch_args args)
+        {
+            touchStart = args.location;
+            if (state.isDrawing)
+            {
+                if (controller.getFrameEndFromPosition(controller.convertScreenSpaceToRealSpace(args.location - touchOffset)) is var (nodeId, position))
+                    stateController.setDrawingStartNode((nodeId, position));
+            }
+            touchBegan = true;
+            onTouchesMoved(args);
+            touchBegan = false;
+            var hit = controller.hitTest(args.location - touchOffset);
+            if (state.mode == edit_mode.move && hit is (string node, true)) stateController.setDraggingNode(node);
+            return state.mode != edit_mode.move || hit != null;
+        }
+
+        /// <summary>A touch ends: a drawn beam is added, a moved node is put down (on another node it merges),
+        /// a tap selects what it hits, or paints the beam end nearest to it.</summary>
+        public void onTouchesEnded(touch_args args)
+        {
+            var state = this.state;
+            var tapped = (args.location - touchStart).length < HitMath.hitThresholdDistance;
+            if (state.isDrawing && state.drawingStart is { } start && state.drawingEnd is { } end && !tapped)
+            {
+                controller.edit.addConnection(start, end, false);
+            }
+            else if (state.draggingNode is string moved && !tapped)
+            {
+                controller.edit.finishedMovingNode(moved, controller.getFrameEndFromPosition(controller.convertScreenSpaceToRealSpace(args.location - touchOffset), moved)?.nodeId);
+            }
+            else if (state.mode is edit_mode.hingePaint or edit_mode.fixedPaint)
+            {
+                if (controller.hitTest(args.location - touchOffset) is (string beam, false)
+                    && controller.model.connectionDict[beam] is var c
+                    && nearestEnd(c, args.location - touchOffset) is var node
+                    && controller.isHinged(beam, node) != (state.mode == edit_mode.hingePaint))
+                {
+                    controller.edit.toggleHinge(beam, node);
+                }
+            }
+            else
+            {
+                select(controller.hitTest(args.location - touchOffset));
+            }
+            stateController.endDrawing();
+            stateController.endDragging();
+        }
+
+        string nearestEnd(frame_connection c, Vector screen)
+        {
+            var m = controller.worldToScreenFor(view.Bounds);
+            double distance(string node) => (((jalrofen.drawing.point)FrameDesignViewController.world(model.nodeDict[node].position)).transformedBy(m) - (jalrofen.drawing.point)screen).length;
+            return distance(c.start) <= distance(c.end) ? c.start : c.end;
+        }
+
+        void select((string id, bool isNode)? hit)
+        {
+            switch (hit)
+            {
+                case (string node, true): stateController.setSelectedNode(node, null); break;
+                case (string beam, false): stateController.setSelectedConnection(beam, false); break;
+                default: stateController.clearSelection(); break;
+            }
         }
 
 
@@ -169,13 +281,13 @@ namespace frame.view.editor.view
             if (controller.currentHingeModifier() is HingeModifier modifier)
             {
                 var maybeNodeId = state.selectedNode ?? state.preSelectedNode;
-                controller.beamUpdateSink.value.updateHinge(maybeNodeId, modifier());
+                controller.updateHinge(maybeNodeId, modifier());
                 controller.model.addInstruction("edited hinge");
             }
             else
             {
                 var maybeHingeNode = state.selectedHing ?? state.preSelectedHing;
-                controller.beamUpdateSink.value.updateHinge(maybeHingeNode, delta => +1);
+                controller.updateHinge(maybeHingeNode, delta => +1);
                 controller.model.addInstruction("edited hinge");
             }
 
@@ -188,7 +300,7 @@ namespace frame.view.editor.view
             if (controller.currentHingeModifier() is HingeModifier modifier)
             {
                 var maybeNodeId = state.selectedNode ?? state.preSelectedNode;
-                controller.beamUpdateSink.value.updateConstraints(maybeNodeId, modifier());
+                controller.updateConstraints(maybeNodeId, modifier());
                 controller.model.addInstruction("edited hinge");
             }
 
@@ -202,7 +314,7 @@ namespace frame.view.editor.view
             if (controller.currentHingeModifier() is HingeModifier modifier)
             {
                 var maybeNodeId = state.selectedNode ?? state.preSelectedNode;
-                controller.beamUpdateSink.value.updateConstraints(maybeNodeId, modifier(2));
+                controller.updateConstraints(maybeNodeId, modifier(2));
                 controller.model.addInstruction("edited hinge");
             }
 
@@ -216,7 +328,7 @@ namespace frame.view.editor.view
             if (controller.currentHingeModifier() is HingeModifier modifier)
             {
                 var maybeNodeId = state.selectedNode ?? state.preSelectedNode;
-                controller.beamUpdateSink.value.updateConstraints(maybeNodeId, modifier(3));
+                controller.updateConstraints(maybeNodeId, modifier(3));
                 controller.model.addInstruction("edited hinge");
             }
 
@@ -248,11 +360,14 @@ namespace frame.view.editor.view
 
     class FrameBeamDesignViewActivity : AbstractDesignViewActivity
     {
+        /// <summary>The frame whose selected member's beam the screen designs.</summary>
+        FrameViewModel model => context as FrameViewModel;
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void create()
         {
 
-            model.selected_beams([model.singleSelectedBeam]);
+            model.selectedBeams = [model.singleSelectedBeam];
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -202,6 +202,27 @@ namespace frame.view.editor.controller
             state = _s;
         }
 
+        public void setMode(edit_mode mode)
+        {
+            state = state with { mode = mode };
+        }
+
+        /// <summary>The beam being drawn is done with; drawing mode stays on.</summary>
+        public void endDrawing()
+        {
+            state = state with { drawingStart = null, drawingEnd = null };
+        }
+
+        public void endDragging()
+        {
+            state = state with { isDragging = false, active = false, draggingNode = null, draggingConnection = null };
+        }
+
+        public void clearSelection()
+        {
+            state = state with { selectedNode = null, selectedHing = null, selectedConnection = null, preSelectedNode = null, preSelectedHing = null };
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void _updateBeamSelection(InteractionState oldState, InteractionState newState)
         {
@@ -229,7 +250,7 @@ namespace frame.view.editor.controller
         }
 
         readonly System.Collections.Generic.List<FrameViewModel> history = new();
-        int position = -1;
+        public int position { get; private set; } = -1;
 
         public bool canUndo => position > 0;
         public bool canRedo => position < history.Count - 1;
@@ -253,5 +274,18 @@ namespace frame.view.editor.controller
         public material_model material { get; init; }
         public PersistedCrossSectionModel section { get; init; }
         public bool enableWeight { get; init; }
+
+        /// <summary>The beam a new member takes until the palette picks another: a W14X22 in structural steel (E = 29000 ksi).</summary>
+        public static template_beam standard => new() {
+            geometry = new geometry_model {
+                area = ixtaro.numerics.value_with_units.fromDouble(6.49, ixtaro.numerics.AreaUnits.Inch.key),
+                momentOfInertia = ixtaro.numerics.value_with_units.fromDouble(199, ixtaro.numerics.InertiaUnits.Inch.key),
+                reference = new cross_section_reference { designationId = "W14X22" }
+            },
+            material = new material_model {
+                elasticModulus = ixtaro.numerics.value_with_units.fromDouble(29000, ixtaro.numerics.PressureUnits.Ksi.key),
+                weightDensity = ixtaro.numerics.value_with_units.fromDouble(76972.86, ixtaro.numerics.MassVolumeDensityUnits.NewtonsPerCubicMeter.key)
+            }
+        };
     }
 }

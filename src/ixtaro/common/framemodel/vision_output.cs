@@ -21,4 +21,7 @@ struct editor_beam_plots
 	public view_output_flags outputFlags { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 	public beam_analysis_multi_case_results analysis { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 	beam_analysis_multi_case_results _analysis;
+
+	/// <summary>The beam's internal forces (SI: N, N, N·m) at points along it, by their distance from its start.</summary>
+	public (double position, double axial, double shear, double moment)[] internalForces { get; set; }
 }

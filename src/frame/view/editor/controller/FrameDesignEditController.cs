@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Runtime.CompilerServices;
 using jalrofen.vectors;
 using jalrofen.app.persistence;
@@ -38,50 +39,109 @@ namespace frame.view.editor.controller {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void addConnection((string _, vector_with_units) a, (string _, vector_with_units) b, bool initHinged) {
+            var model = this._controller.model;
+            var nodes = model.frame.nodes.ToList();
+            var nextNode = model.next_node_id;
+            string nodeAt((string id, vector_with_units position) end) {
+                if (end.id != null) return end.id;
+                var existing = nodes.FirstOrDefault(n => n.position.Equals(end.position));
+                if (existing != null) return existing.id;
+                nodes.Add(new frame_node { id = (nextNode++).ToString(), position = end.position });
+                return nodes[^1].id;
+            }
+            var (start, end) = (nodeAt(a), nodeAt(b));
+            if (start == end) return;
+            var ids = model.connections.Select(c => c.id).ToHashSet();
+            var connection = new frame_connection {
+                id = Enumerable.Range(0, ids.Count + 1).Select(i => "c" + i).First(id => !ids.Contains(id)),
+                start = start, end = end, start_hinged = initHinged, end_hinged = initHinged
+            };
+            this._controller.apply(model with {
+                frame = model.frame with { nodes = nodes.ToArray(), connections = [.. model.connections, connection] }
+            }, [.. model.beams, this._controller.newBeam(connection, FrameDesignViewController.lengthOf(connection, nodes))]);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void deleteConnection(string id) {
+            var model = this._controller.model;
+            this.applyWithout(model, model.connections.Where(c => c.id == id).ToArray(), []);
+        }
+
+        /// <summary>The model less the connections and nodes given, and less the nodes that no beam joins any more.</summary>
+        void applyWithout(FrameViewModel model, frame_connection[] connections, string[] nodes) {
+            var kept = model.connections.Select((c, i) => (c, beam: model.beams[i])).Where(e => !connections.Contains(e.c)).ToArray();
+            var joined = kept.SelectMany(e => new[] { e.c.start, e.c.end }).ToHashSet();
+            this._controller.apply(model with {
+                frame = model.frame with {
+                    nodes = model.frame.nodes.Where(n => !nodes.Contains(n.id) && joined.Contains(n.id)).ToArray(),
+                    connections = kept.Select(e => e.c).ToArray()
+                }
+            }, kept.Select(e => e.beam).ToArray());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void tryDeleteNode(string id) {
+            var model = this._controller.model;
+            if (!model.nodeDict.ContainsKey(id)) return;
+            this.applyWithout(model, model.connections.Where(c => c.start == id || c.end == id).ToArray(), [id]);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void movingNode(string id, vector_with_units newLocation) {
+            var model = this._controller.model;
+            this._controller.apply(model with {
+                frame = model.frame with { nodes = model.frame.nodes.Select(n => n.id == id ? n with { position = newLocation } : n).ToArray() }
+            }, commit: false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void finishedMovingNode(string id, string mergeId) {
+            var model = this._controller.model;
+            if (mergeId == null || mergeId == id) {
+                this._controller.apply(model);
+                return;
+            }
+            // the node joins the one it was put down on: its beams end there, those left without length go
+            var moved = model.connections.Select(c => c with { start = c.start == id ? mergeId : c.start, end = c.end == id ? mergeId : c.end }).ToArray();
+            var merged = model with { frame = model.frame with { connections = moved } };
+            this.applyWithout(merged, moved.Where(c => c.start == c.end).ToArray(), [id]);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void toggleHinge(string connectionId, string nodeId) {
-            if (this._controller.model.connections.TryGetValue(connectionId, out var connection)) {
+            if (this._controller.model.connectionDict.TryGetValue(connectionId, out var connection)) {
                 var newConnection = connection with {
-                    start_hinged = (connection.start == nodeId) != connection.start_hinged && connection.end_hinged,
-                    end_hinged = (connection.end == nodeId) != connection.end_hinged && connection.start_hinged
+                    start_hinged = (connection.start == nodeId) != connection.start_hinged,
+                    end_hinged = (connection.end == nodeId) != connection.end_hinged
                 };
 
                 this._controller.apply(this._controller.model with {
+                    frame = this._controller.model.frame with { connections = this._controller.model.connections.Select(c => c.id == connectionId ? newConnection : c).ToArray() }
                 }, null);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void toggleNodeConstraintX(string nodeId) {
-            maybeToggleNode(node => node with { constrainX = node.constrainX.squish(0, 1).round() == 0.0 ? 1.0 : 0.0 });
+            maybeToggleNode(nodeId, node => node with { constrainX = node.constrainX.squish(0, 1).round() == 0.0 ? 1.0 : 0.0 });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void toggleNodeConstraintY(string nodeId) {
-            maybeToggleNode(node => node with { constrainY = node.constrainY.squish(0, 1).round() == 0.0 ? 1.0 : 0.0 });
+            maybeToggleNode(nodeId, node => node with { constrainY = node.constrainY.squish(0, 1).round() == 0.0 ? 1.0 : 0.0 });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void toggleNodeConstraintRotationZ(string nodeId) {
-            maybeToggleNode(node => node with { constrainRotationZ = node.constrainRotationZ.squish(0, 1).round() == 0.0 ? 1.0 : 0.0 });
+            maybeToggleNode(nodeId, node => node with { constrainRotationZ = node.constrainRotationZ.squish(0, 1).round() == 0.0 ? 1.0 : 0.0 });
+        }
+
+        void maybeToggleNode(string nodeId, System.Func<frame_node, frame_node> toggle) {
+            var model = this._controller.model;
+            if (!model.nodeDict.ContainsKey(nodeId)) return;
+            this._controller.apply(model with {
+                frame = model.frame with { nodes = model.frame.nodes.Select(n => n.id == nodeId ? toggle(n) : n).ToArray() }
+            });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

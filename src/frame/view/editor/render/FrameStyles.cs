@@ -7,7 +7,7 @@ namespace frame.view.editor.render {
     internal static class FrameStyles {
         static bool darkMode {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => Application.shared.theme.preferred == Application.theme.dark;
+            get => Platform.Current.Device.isDarkMode;
         }
 
         static readonly color plateSteelColor = new(0x414141ff);
@@ -70,5 +70,9 @@ namespace frame.view.editor.render {
 
         public static color selectedPenColor;
         public static Pen crossSectionlessBeamPen { [MethodImpl(MethodImplOptions.NoInlining)] get => new(FrameStyles.selectedPenColor, 2.0); }
+
+        public static color forceReactionColor => darkMode ? new color(0xff6b6bff) : new color(157, 7, 7);
+        public static color moments => darkMode ? new color(0x6bb5ffff) : new color(0x003f7cff);
+        public static color diagramColor => darkMode ? new color(0x6bb5ffff) : new color(0x003f7cff);
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.CompilerServices;
 using jalrofen.app;
 using jalrofen.config;
@@ -28,5 +29,12 @@ static class GridRulerRender {
         Vector screenLocation,
         Padding safeInsets
     ) {
+        // x on the bottom ruler below the point, y on the left ruler beside it
+        var font = GridRender.gridFont;
+        var brush = new SolidBrush(foreground);
+        var (x, y) = (world.x.format(units, format), world.y.format(units, format));
+        var xSize = Font.measureStringToSize(x, font);
+        g.drawText(x, font, brush, new point(Math.Clamp(screenLocation.x - xSize.x / 2, screenRectangle.left, screenRectangle.right - xSize.x), screenRectangle.bottom - safeInsets.bottom - 14));
+        g.drawText(y, font, brush, new point(screenRectangle.left + safeInsets.left + 2, Math.Clamp(screenLocation.y, screenRectangle.top + xSize.y, screenRectangle.bottom)));
     }
 }

@@ -22,8 +22,9 @@ namespace frame.view.editor.render {
         ) {
             var boltSize = 7.0;
 
-            var pt = a.lerp(b, offsetMeters);
-            var radius = radiusMeters;
+            var length = (b - a).length;
+            var pt = a.lerp(b, length == 0 ? 0 : Math.Min(offsetMeters * worldToScreen.scaling, maxOffsetRatio * length) / length);
+            var radius = Math.Min(radiusMeters * worldToScreen.scaling, maxRadiusRatio * length);
 
             void drawType(Action<color> impl) {
                 if (isHingePreselected) {

@@ -21,6 +21,16 @@ namespace frame.view.editor.render {
             Dictionary<string, frame_node> nodesLookup,
             Padding safeInsets
         ) {
+            var (drawing, _, _) = state;
+            if (drawing?.isDrawing != true) return;
+            foreach (var end in new[] { drawing.drawingStart, drawing.drawingEnd }) {
+                if (end is not { } e) continue;
+                var screenPt = e.a != null && nodesLookup.TryGetValue(e.a, out var node)
+                    ? RenderUtils.screenPtForWorldNode(node, worldToScreen)
+                    : RenderUtils.screenPt(e.loc, worldToScreen);
+                if (!screenRectangle.contains(screenPt)) continue;
+                g.fill_circle(screenPt, 6, FrameStyles.nodeDraggingColor);
+            }
         }
     }
 }

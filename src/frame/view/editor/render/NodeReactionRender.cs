@@ -11,7 +11,7 @@ using ixtaro.system.formatting;
 
 namespace frame.view.editor.render {
     internal static partial class NodeReactionRender {
-        static color labelColor { [MethodImpl(MethodImplOptions.NoInlining)] get => Application.shared.theme.label.kind == Application.style.kind.basic ? Application.shared.theme.label.color : color.black; }
+        static color labelColor { [MethodImpl(MethodImplOptions.NoInlining)] get => jalrofen.core.config.theme.current.foreground; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void maybeDrawFx(
@@ -46,11 +46,9 @@ namespace frame.view.editor.render {
             number_display_formatting format
         ) {
             void f(value_with_units val, bool up) {
-                var magnitude = (val
+                var magnitude = val
                     .Absolute()
-                    .value
-                    .NewValue(up ? Force.Kilonewtons : Force.Pounds)
-                    .As(val.units)).Absolute();
+                    .convertTo(ForceUnits.KiloNewton.key).value;
 
                 if (magnitude > 1000 || magnitude < 0.01) {
                 }

@@ -27,6 +27,15 @@ namespace frame.view.editor.render {
             SelectionState state,
             Dictionary<string, editor_node_results> nodeResultsLookup
         ) {
+            var (units, format) = (LightweightUserUnitsFacade.createDefaults(), number_display_formatting.humanReadable);
+            var pen = new Pen(FrameStyles.forceReactionColor, 1.0);
+            foreach (var node in model.frame.nodes) {
+                if (!nodeResultsLookup.TryGetValue(node.id, out var results)) continue;
+                var screenPt = RenderUtils.screenPtForWorldNode(node, worldToScreen);
+                NodeReactionRender.maybeDrawFx(g, results.reactions.f1, screenPt, pen, units, format);
+                NodeReactionRender.maybeDrawFy(g, results.reactions.f2, screenPt, pen, units, format);
+                NodeReactionRender.maybeDrawMz(g, results.reactions.f3, screenPt, pen, units, format);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -39,6 +48,17 @@ namespace frame.view.editor.render {
             rectangle screenRectangle,
             Padding safeInsets
         ) {
+            var (drawing, selection, dragging) = state;
+            var nodeId = dragging?.draggingNode ?? selection?.selectedNode;
+            if (nodeId == null || !frameNodes.TryGetValue(nodeId, out var node)) return;
+            var (units, format) = (LightweightUserUnitsFacade.createDefaults(), number_display_formatting.humanReadable);
+            var text = "(" + node.position.x.format(units, format) + ", " + node.position.y.format(units, format) + ")";
+            var screenPt = RenderUtils.screenPtForWorldNode(node, worldToScreen);
+            var font = new Font("Helvetica", 12);
+            var size = Font.measureStringToSize(text, font);
+            var x = System.Math.Clamp(screenPt.x + 12, screenRectangle.left + safeInsets.left, screenRectangle.right - safeInsets.right - size.x);
+            var y = System.Math.Clamp(screenPt.y - 12, screenRectangle.top + safeInsets.top + size.y, screenRectangle.bottom - safeInsets.bottom);
+            g.drawText(text, font, new SolidBrush(FrameStyles.nodeSelectOutlineColor), new shapePoint(x, y));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -48,6 +68,12 @@ namespace frame.view.editor.render {
             (DrawingState, SelectionState, DraggingState) state,
             Dictionary<string, frame_node> nodesLookup
         ) {
+            // the node a beam being drawn will end on
+            var (drawing, _, _) = state;
+            if (drawing?.drawingEnd is not { } end || end.a == null || !nodesLookup.TryGetValue(end.a, out var node)) return;
+            var screenPt = RenderUtils.screenPtForWorldNode(node, worldToScreen);
+            g.setLineWidth(2.0);
+            g.stroke_circle(screenPt, 12, FrameStyles.nodePreselectColor);
         }
     }
 }

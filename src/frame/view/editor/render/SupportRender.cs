@@ -21,6 +21,14 @@ namespace frame.view.editor.render {
             double intensity,
             bool drawBorder
         ) {
+            var (selection, dragging) = state;
+            foreach (var node in model.frame.nodes) {
+                var selected = node.id == selection?.selectedNode || node.id == dragging?.draggingNode;
+                drawSupport(g, worldToScreen, node,
+                    (selected ? FrameStyles.supportSelectedColor : FrameStyles.supportColor).withAlpha(intensity),
+                    jalrofen.core.config.theme.current.bg,
+                    drawBorder ? (selected ? FrameStyles.supportSelectedOutlineColor : FrameStyles.supportOutlineColor) : null);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -17,6 +17,9 @@ using static frame.view.editor.view.HitMath;
 using static jalrofen.core.utilities.lib;
 using frame.model.file;
 using frame.view.editor.controller;
+using frame.view.editor.render;
+using Point = jalrofen.drawing.point;
+using RectangleF = jalrofen.drawing.rectangle;
 
 #nullable enable
 
@@ -29,6 +32,7 @@ namespace frame.view.editor.view {
         public FrameDesignViewController controller = null!;
 
         FrameInteractionController interaction => controller.interaction;
+        public FrameDesignViewController dataSource => controller;
         public BeamControllerRouter router = null!;
 
         theme theme => _user.theme;
@@ -82,8 +86,19 @@ namespace frame.view.editor.view {
         public System.Action expandToolPanel { set => _expandToolPanel = value; }
         public System.Action collapseToolPanel { set => _collapseToolPanel = value; }
 
+        bool interacting;
+
         public override void create()
         {
+            interaction.view = this;
+            interaction.stateController.view = this;
+
+            deleteButton.onClick += a => {
+                controller.deleteSelected();
+                _setButtonVisibility();
+                SetNeedsLayout();
+            };
+
             drawButton.onClick += a => {
                 interaction.toDrawMode(new interaction_event()
                 {
@@ -286,6 +301,7 @@ namespace frame.view.editor.view {
         }
 
         public override void LayoutSubviews() {
+            worldToScreen = controller.worldToScreenFor(Bounds);
             if (_worldToScreen == null) {
                 return;
             }
@@ -294,7 +310,7 @@ namespace frame.view.editor.view {
                 return;
             }
 
-            double size = valueOf(_user.config.theme.value.widgets.drawingEditorButtonWidth);
+            double size = valueOf(theme.widgets.drawingEditorButtonWidth);
             double buttonHeight = size, buttonWidth = size;
 
             var pixelsPerUserUnits = worldIncrementUserUnits * _worldToScreen.scaling;
@@ -445,6 +461,11 @@ namespace frame.view.editor.view {
                 return;
             }
 
+            if (!_readOnly && (interacting = interaction.onTouchesBegan(args))) {
+                invalidate();
+                return;
+            }
+
             panning = true;
             panned = false;
             initialPanningStart = new Vector(args.touches[0]);
@@ -454,6 +475,12 @@ namespace frame.view.editor.view {
         protected override void touchesMoved(touch_args args) {
             if (args.touches.Length > 1) {
                 // no multi-finger, we are zooming
+                return;
+            }
+
+            if (interacting) {
+                interaction.onTouchesMoved(args);
+                invalidate();
                 return;
             }
 
@@ -467,14 +494,23 @@ namespace frame.view.editor.view {
 
             diagnostics.assert(panning);
 
-            var rel = (args.touches[0].subtract(panningStart)).extent2;
+            var rel = (args.touches[0].subtract(panningStart));
 
             panningStart = args.touches[0];
 
-            panView(rel);
+            panView((rel.x, rel.y));
         }
 
         protected override void touchesEnded(touch_args args) {
+            if (interacting) {
+                interacting = false;
+                interaction.onTouchesEnded(args);
+                updateAllButtons();
+                SetNeedsLayout();
+                invalidate();
+                return;
+            }
+
             if (panning) {
                 // don't end until all touches are up
                 if (args.touches.Length > 0) {
@@ -486,11 +522,25 @@ namespace frame.view.editor.view {
         }
 
         protected override void touchesCancelled(touch_args args) {
+            if (interacting) {
+                interacting = false;
+                interaction.onTouchesCancelled(args);
+                invalidate();
+                return;
+            }
+
             // same as end in this case
             touchesEnded(args);
         }
 
         #endregion // Touch Handling
+
+        public override void paint(IGraphics g) {
+            if (_worldToScreen == null || controller.model == null) {
+                return;
+            }
+            FrameRender.render(g, controller.model, _worldToScreen, Bounds, interaction.current, controller.results, diagramMode, globalScaleDiagrams, _user);
+        }
 
         public FrameEditor() {
 
@@ -554,7 +604,7 @@ namespace frame.view.editor.view {
         internal void _updateNodeConstraintButtonsVisibility()
         {
             // If we don't have a node constraint structure initialized yet, don't enable visibility.
-            var visible = controller != null && controller.nodeConstraints?.nodes != null && controller.nodeConstraints?.nodes.Count > 0;
+            var visible = controller != null && interaction.displayNodeConstraintButtons;
             constraintX.Hidden = !visible;
             constraintY.Hidden = !visible;
             constraintRot.Hidden = !visible;

@@ -6,6 +6,7 @@ enum mode
 {
 	none, 
 	drawing, 
-	move
+	move,
+	selectTool
 }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using jalrofen.app;
 using beamer.view.tools.cutProposal;
 using frame.view.editor.tools.chiralform;
 using jalrofen.core.config;
@@ -18,9 +21,9 @@ static class SkeletonRender
   {
     Pen[] penBg = new[]
     {
-      new Pen(theme.visible.bgHighlight.cgColor, 0.9, line_style.solid),
-      new Pen(theme.visible.bg.cgColor, 0.45, line_style.solid),
-      new Pen(theme.visible.editing().cgColor, 0.9, line_style.solid)
+      new Pen(theme.visible.bgHighlight, 0.9, line_style.solid),
+      new Pen(theme.visible.bg, 0.45, line_style.solid),
+      new Pen(theme.visible.editing(), 0.9, line_style.solid)
     };
 
     var nodesLookup = model.nodeDict;
@@ -33,14 +36,14 @@ static class SkeletonRender
        = nodesLookup[connection.start];
       var endNode 
        = nodesLookup[connection.end];
-      var start = startNode.position;
-      var end = endNode.position;
+      var start = RenderUtils.worldPt(startNode.position);
+      var end = RenderUtils.worldPt(endNode.position);
 
       var isEditingConnection = (selectedConnection != null && connection.id == selectedConnection) ||
                                 (selectedConnectionObj != null &&
-                                 selectedConnectionObj.connectionTypeID == connection.connectionTypeID);
+                                 selectedConnectionObj.id == connection.id);
 
-      var isSelected = selection?.selection.connectedBeamIds.Contains(connection.id) == true;
+      var isSelected = selection?.connectedBeamIds.Contains(connection.id) == true;
 
       var penNumber = 
         (isSelected, selectedConnection,isEditingConnection) switch
@@ -53,8 +56,8 @@ static class SkeletonRender
 
       var pen = penBg[penNumber];
 
-      var startPathParts = line(start, end, 25,worldToScreen);
-      var endPathParts = line(end, start, 25,worldToScreen);
+      var startPathParts = line(start, end, 25 / worldToScreen.scaling,worldToScreen);
+      var endPathParts = line(end, start, 25 / worldToScreen.scaling,worldToScreen);
    
       var renderPath = new path(
         startPathParts
@@ -68,7 +71,7 @@ static class SkeletonRender
     IEnumerable<(point, point)> line(point start, point end, double setback,Matrix worldToScreen)
     {
       var ray = new ray(start, end).translatedBy(modelname.eps);
-      var radius = theme.visible.connection( ).rect.size.maxDimension() / 2;
+      var radius = theme.visible.connection( ).rect.size.maxDimension() / 2 / worldToScreen.scaling;
       var startHole = new circle(start, radius * 1.5);
       var existingBeam = ixtaro.frame.selection.dom.existingBeamBetween(model, start.vector, end.vector);
       point startPathStart, startPathEnd; // start connection

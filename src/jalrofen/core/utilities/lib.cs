@@ -1,0 +1,33 @@
+using jalrofen.core.config;
+using jalrofen.drawing;
+using jalrofen.view;
+
+namespace jalrofen.core.utilities
+{
+    /// <summary>Helpers of the drawing editors: their y axis runs up from the bottom of the view, as in their design files.</summary>
+    static class lib
+    {
+        /// <summary>A y measured up from the bottom of a view of the given height, as a screen y.</summary>
+        public static double POS_Y_TO_SCREEN(double y, double sizeY) => sizeY - y;
+
+        public static double valueOf(double value) => value;
+
+        /// <summary>Styles an editor button: the theme's button colours; toContent outlines it as one that acts on the content.</summary>
+        public static void SetupButton(LabelButtonUIViewEx button, bool toContent = true)
+        {
+            var buttons = theme.current.controls.themeButtons;
+            button.color = buttons.foreground;
+            button.focusColor = buttons.pressed;
+            button.borderColor = toContent ? buttons.outline : buttons.pressedOutline;
+            button.borderWidth = 1;
+        }
+
+        /// <summary>Places the button centred on a point given up from the bottom of its parent; a negative x counts from its right edge.</summary>
+        public static void LayoutButtonByWorldCoordinates(LabelButtonUIViewEx theButton, double buttonWidth, double buttonHeight, double worldCenterX, double worldCenterY)
+        {
+            var parent = theButton.Parent?.frame ?? default;
+            var x = worldCenterX < 0 ? parent.width + worldCenterX : worldCenterX;
+            theButton.frame = new rectangle(x - buttonWidth / 2, POS_Y_TO_SCREEN(worldCenterY, parent.height) - buttonHeight / 2, buttonWidth, buttonHeight);
+        }
+    }
+}
