@@ -23,16 +23,16 @@ namespace ixsavo.view.components
     {
         #region properties
         BeamDesignViewController _controller;
-        public BeamDesignViewController controller { [MethodImpl(MethodImplOptions.NoInlining)]set { } }
+        public BeamDesignViewController controller { [MethodImpl(MethodImplOptions.NoInlining)]set { _controller = value; } }
 
         jalrofen.view.IPortableView[]? _layoutChildren;
-        protected jalrofen.view.IPortableView[] layoutChildren { [MethodImpl(MethodImplOptions.NoInlining)]set { } }
+        protected jalrofen.view.IPortableView[] layoutChildren { [MethodImpl(MethodImplOptions.NoInlining)]set { _layoutChildren = value; } }
 
         bool _isMultiColumn = false;
-        public bool isMultiColumn { [MethodImpl(MethodImplOptions.NoInlining)]set { } }
+        public bool isMultiColumn { [MethodImpl(MethodImplOptions.NoInlining)]set { _isMultiColumn = value; } }
 
         bool _drawSeparator = true;
-        public bool drawSeparator { [MethodImpl(MethodImplOptions.NoInlining)]set { } }
+        public bool drawSeparator { [MethodImpl(MethodImplOptions.NoInlining)]set { _drawSeparator = value; } }
 
         protected double leftColumnWidth;
 
