@@ -479,6 +479,7 @@ namespace ixsavo.view.min { }
 namespace ixsavo.view.min.Tables { }
 namespace ixsavo.view.min.Templates { }
 namespace ixsavo.view.min.geometry { }
+namespace ixsavo.view.min.plot.Paths { }
 namespace ixsavo.view.min.strings { }
 namespace ixsavo.view.min.units { }
 namespace ixsavo.view.min.widget { }

@@ -16,6 +16,10 @@ namespace beamer.common.render
         public double cornerRadius;
         public jalrofen.vectors.Vector textLine;
         public bool disableIcon;
+        /// <summary>Extra space between characters.</summary>
+        public decimal kern;
+        public jalrofen.drawing.Pen stroke { get => Border; set => Border = value; }
+        public jalrofen.drawing.Font font { get => Font; set => Font = value; }
 
         public bool centeredX
         {

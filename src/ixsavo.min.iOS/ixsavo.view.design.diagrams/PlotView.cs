@@ -51,7 +51,8 @@ namespace ixsavo.view.design.diagrams
 		{ set => plotModel = value; }
 
 		public PlotSettings settings
-		{ set
+		{ get => plotSettings;
+		  set
 			{
 				plotSettings = value;
 				graph.plotSettings = value;

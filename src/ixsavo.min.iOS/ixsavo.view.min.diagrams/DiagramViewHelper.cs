@@ -82,7 +82,7 @@ namespace ixsavo.view.min.diagrams
 
 		public void receiveProps(horizontal_pointer_results? update)
 		{
-			limitCheck = update?.limit_check_value.maybe(nv => nv.amount.number);
+			limitCheck = update?.limit_check_value;
 			group.checkIconVisible = limitCheck >= (1.0 - 5e-3);
 		}
 	}

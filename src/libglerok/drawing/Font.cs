@@ -25,6 +25,17 @@ namespace jalrofen.drawing {
 		public static double boldSingleLineHeight => boldMenuItem.size * LINE_HEIGHT;
 
 		public Font scale(double k) => new Font(name, size * k, weight) { italic = italic };
+		public Font scale(decimal k) => scale((double)k);
+
+		/// <summary>A font size given in one unit and turned into another.</summary>
+		public readonly struct Size {
+			readonly double points;
+			Size(double points) { this.points = points; }
+			public static Size NewPoints(double points) => new Size(points);
+			/// <summary>The size in PostScript points (1/72 inch), the unit sizes are drawn in.</summary>
+			public Size ToArchimedianPoints() => this;
+			public double scale(decimal k) => points * (double)k;
+		}
 		public Font withItalic() => new Font(name, size, weight) { italic = true };
 		public Font subscriptScaled => scale(SUBSCRIPT_SCALE);
 		/// <summary>How much taller than the font size a line of scripted text stands.</summary>

@@ -18,6 +18,7 @@ namespace jalrofen.drawing {
 		}
 
 		public float line_width { get => (float)Width; set => Width = value; }
+		public double width { get => Width; set => Width = value; }
 		public double thickness { get => Width; set => Width = value; }
 		public double weight { get => Width; set => Width = value; }
 		public color stroke { get => color; set => color = value; }

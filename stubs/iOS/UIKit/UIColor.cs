@@ -35,5 +35,7 @@ namespace UIKit
         public CGSize Size { get; }
         public static UIImage FromBundle(string name) => new UIImage(name, CGSize.Empty);
         public static UIImage GetSystemImage(string name) => new UIImage(name, CGSize.Empty);
+        public UIImage ApplyTintColor(UIColor color) => this;
+        public void Draw(CGRect rect) { }
     }
 }

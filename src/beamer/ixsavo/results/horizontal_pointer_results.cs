@@ -7,5 +7,7 @@ namespace ixsavo.model.calculation
     {
         public double x;
         public double positionAlongGraph_0_1;
+        /// <summary>The ratio of the value at the pointer to its limit, where the diagram has one.</summary>
+        public double? limit_check_value;
     }
 }

@@ -25,7 +25,7 @@ using ixtaro.crosssection;
 
 namespace ixsavo.view.min.plot;
 
-internal class PlotViewGroupHelper
+internal partial class PlotViewGroupHelper
 {
 
 #region construction
@@ -111,6 +111,7 @@ public void receiveProps(
 	bool enableLimitLabels = true
 )
 {
+	options = new plot_view_options { userUnits = userUnits, notation = notation };
 	var _dynamicPlotFillColor = plotFill.settings.linePen.stroke;
 	bool displayLimits = false;
 	var _dynamicPlotExcessColor = excessPos.settings.linePen.stroke;

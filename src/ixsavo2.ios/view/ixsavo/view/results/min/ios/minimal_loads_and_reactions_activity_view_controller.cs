@@ -37,16 +37,62 @@ namespace ixsavo.view.min.plot
 {
 	struct diagrams_update
 	{
-		public ixtaro.numerics.value_with_units beamLength { private get; set; }
+		public ixtaro.numerics.value_with_units beamLength { get; set; }
 
-		public jalrofen.app.number_display_formatting notation { private get; set; }
+		public jalrofen.app.number_display_formatting notation { get; set; }
 
-		public jalrofen.config.LightweightUserUnitsFacade userUnits { private get; set; }
+		public jalrofen.config.LightweightUserUnitsFacade userUnits { get; set; }
 
-		public full_results results { private get; set; }
+		public full_results results { get; set; }
 
-		public horizontal_pointer_results? ruler { private get; set; }
+		public horizontal_pointer_results? ruler { get; set; }
 
-		public bool flipMoment { private get; set; }
+		public bool flipMoment { get; set; }
+
+		/// <summary>The solver's curves along the beam, in its units (N, N·m, rad, m, Pa).</summary>
+		public ixsavo.model.plots.plots plots { get; set; }
+
+		/// <summary>Whether the diagram receiving the update is the one the user selected.</summary>
+		public bool isSelected { get; set; }
+
+		public horizontal_pointer_results? horizontal_pointer => ruler;
+
+		public ixsavo.model.plots.plot_model shear => curve(plots.Forces, ixtaro.numerics.UnitSemantic.force);
+		public ixsavo.model.plots.plot_model axial_tension => curve(plots.ForcesX_positive, ixtaro.numerics.UnitSemantic.force);
+		public ixsavo.model.plots.plot_model axial_comp => curve(plots.ForcesX_negative, ixtaro.numerics.UnitSemantic.force);
+		public ixsavo.model.plots.plot_model moment => curve(plots.Moments, ixtaro.numerics.UnitSemantic.moment, flipMoment ? -1 : 1);
+		public ixsavo.model.plots.plot_model slope => curve(plots.Thetas, ixtaro.numerics.UnitSemantic.angle);
+		public ixsavo.model.plots.plot_model deflection => curve(plots.Deltas, ixtaro.numerics.UnitSemantic.deflection);
+		public ixsavo.model.plots.plot_model deformation => curve(plots.DeltasX, ixtaro.numerics.UnitSemantic.deflection);
+		public ixsavo.model.plots.plot_model shear_stresses => curve(plots.shearStress, ixtaro.numerics.UnitSemantic.pressure);
+
+		public ixsavo.model.plots.plot_model shearPlots => shear;
+		public ixsavo.model.plots.plot_model tensilePlots => axial_tension;
+		public ixsavo.model.plots.plot_model compressionPlots => axial_comp;
+		public ixsavo.model.plots.plot_model momentPlots => moment;
+
+		/// <summary>The curve a results page (and its diagram) shows, by the page's key.</summary>
+		public ixsavo.model.plots.plot_model this[string resultsPage] => resultsPage switch
+		{
+			ResultsPages.shear => shear,
+			ResultsPages.tensileForce => axial_tension,
+			ResultsPages.compressiveForce => axial_comp,
+			ResultsPages.moment => moment,
+			ResultsPages.slope => slope,
+			ResultsPages.deflection => deflection,
+			ResultsPages.axialDisplacement => deformation,
+			ResultsPages.shearStress => shear_stresses,
+			ResultsPages.topBendingStress => curve(plots.bendingStressTop, ixtaro.numerics.UnitSemantic.pressure),
+			ResultsPages.bottomBendingStress => curve(plots.bendingStressBottom, ixtaro.numerics.UnitSemantic.pressure),
+			_ => throw new System.ArgumentException(resultsPage + " is not a results page"),
+		};
+
+		ixsavo.model.plots.plot_model curve(ixtaro.numerics.NumericVector y, string unitSemantic, double sign = 1)
+		{
+			var n = System.Math.Min(plots.X?.Count ?? 0, y?.Count ?? 0);
+			var ys = new ixtaro.numerics.NumericVector(n);
+			for (var i = 0; i < n; i++) ys[i] = new ixtaro.numerics.NumericValue(sign * y[i].value, y[i].errorReference);
+			return new ixsavo.model.plots.plot_model { unitSemantic = unitSemantic, x = plots.X, y = ys, isPath = true };
+		}
 	}
 }
