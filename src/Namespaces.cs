@@ -8,6 +8,7 @@ namespace Callouts { }
 namespace ClipperLib { }
 namespace Cavorite.cgeom { }
 namespace Ceras.DataServices.Models.Search { }
+namespace Common.Logging.Simple { }
 namespace CroppingRectPannerCommon { }
 namespace Embers.ios { }
 namespace Eurocode.iOS.View.Home { }
