@@ -7,6 +7,8 @@ namespace CalcAs.can.geom.ixn.sections { }
 namespace Callouts { }
 namespace ClipperLib { }
 namespace Cavorite.cgeom { }
+namespace Ceras.DataServices.Models.Search { }
+namespace Common.Logging.Simple { }
 namespace CroppingRectPannerCommon { }
 namespace Embers.ios { }
 namespace Eurocode.iOS.View.Home { }
@@ -229,7 +231,6 @@ namespace ixsavo.corelib.design { }
 namespace ixsavo.corelib.responsive { }
 namespace ixsavo.corelib.snapshots { }
 namespace ixsavo.cores { }
-namespace ixsavo.data { }
 namespace ixsavo.design.model.Loads { }
 namespace ixsavo.development { }
 namespace ixsavo.engineering { }
@@ -275,7 +276,6 @@ namespace ixsavo.model.config.quipment { }
 namespace ixsavo.model.connections { }
 namespace ixsavo.model.constraints { }
 namespace ixsavo.model.content { }
-namespace ixsavo.model.crosssections { }
 namespace ixsavo.model.db { }
 namespace ixsavo.model.definitions { }
 namespace ixsavo.model.design.analysis { }
@@ -431,6 +431,7 @@ namespace ixsavo.view.design.driver { }
 namespace ixsavo.view.design.drivers { }
 namespace ixsavo.view.design.fixed_load { }
 namespace ixsavo.view.design.fun { }
+namespace ixsavo.view.design.geometrycard { }
 namespace ixsavo.view.design.icons { }
 namespace ixsavo.view.design.info { }
 namespace ixsavo.view.design.labels { }
@@ -479,6 +480,7 @@ namespace ixsavo.view.min { }
 namespace ixsavo.view.min.Tables { }
 namespace ixsavo.view.min.Templates { }
 namespace ixsavo.view.min.geometry { }
+namespace ixsavo.view.min.plot.Paths { }
 namespace ixsavo.view.min.strings { }
 namespace ixsavo.view.min.units { }
 namespace ixsavo.view.min.widget { }
@@ -768,7 +770,6 @@ namespace jalrofen.pair { }
 namespace jalrofen.payments { }
 namespace jalrofen.physics { }
 namespace jalrofen.physics.model { }
-namespace jalrofen.platform { }
 namespace jalrofen.portableUI { }
 namespace jalrofen.pricecalculator { }
 namespace jalrofen.primitive { }

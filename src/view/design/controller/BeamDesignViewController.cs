@@ -153,7 +153,7 @@ namespace ixsavo.view.design.controller
 			bool? enablePlusButtonOverride = null,
 			bool isNotPalette = true)
 		{
-			undoHistoryController = new UndoHistoryController(
+			undoHistoryController = new BeamUndoHistoryController(
 				this
 				, rejected_values: false
 				, enableAddSupports: enableAddSupports
@@ -165,6 +165,7 @@ namespace ixsavo.view.design.controller
 			calculationController = new CalculationController { controller = this }; // must init before model controller
 			viewModelController = new DesignViewModelController { controller = this };
 			inputFocusController = focusController ?? new InputFocusController();
+			equationsSelectedRangeController = new EquationsSelectedRangeController();
 			// -------- Basic model update: keep the domain model up to date -----------
 			//   -- this also propagates model_changed to other controllers
 			undoHistoryController.onAcceptedUpdate += (model, done, undo, redo, undoData, isSignificant, debug) =>
@@ -264,7 +265,7 @@ namespace ixsavo.view.design.controller
 		public void resume(
 			string collection,
 			BeamAnalysisModel _model,
-			(string id, frame.model.file.FrameViewModel frame)? frame = null,
+			(string id, global::frame.model.file.FrameViewModel frame)? frame = null,
 			report_formatting? beamPaletteFormat = null
 		)
 		{
@@ -415,7 +416,7 @@ namespace ixsavo.view.design.controller
 					m.needsKeepalive = true;
 					undoHistoryController.acceptUpdate(null, false);
 					this.editController.down_commit(false);
-					rightPanelMaterialAndCrossSectionReceiveProps(null);
+					rightPanelMaterialAndCrossSectionReceiveProps.invoke((object)null);
 				}
 			});
 		}
