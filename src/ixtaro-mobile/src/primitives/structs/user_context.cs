@@ -23,6 +23,12 @@ namespace jalrofen.app
 
         public L? language { set { _language = value; }}
 
+        /// <summary>The stored designs of each type, by the type's key.</summary>
+        public static readonly Dictionary<string, global::ixsavo.common.dao.design_dao> daos = new Dictionary<string, global::ixsavo.common.dao.design_dao> {
+            [global::ixsavo.view.app.SHEndpoints.beam_analysis] = global::ixsavo.common.dao.design_dao.of<global::ixsavo.model.design.BeamAnalysisFile>(global::ixsavo.view.app.SHEndpoints.beam_analysis),
+            [global::ixsavo.view.app.SHEndpoints.frame_design] = global::ixsavo.common.dao.design_dao.of<global::frame.model.file.FrameDesignFile>(global::ixsavo.view.app.SHEndpoints.frame_design),
+        };
+
         /// <summary>The user's theme (kept under "app"): the one set for this user, else the app's current theme.</summary>
         public theme theme { get => fetch<theme>("app"); set => _values[("app", typeof(theme))] = value; }
 
