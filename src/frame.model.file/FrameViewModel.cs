@@ -24,4 +24,17 @@ record FrameViewModel
     public List<string> selectedConnections { get; init; } = [];
     public BeamAnalysisModel[] selectedBeams { get; set; } = [];
     public BeamAnalysisModel? singleSelectedBeam => selectedBeams.Length == 1 ? selectedBeams[0] : null;
+
+    /// <summary>The frame and its beams are designed by the code.</summary>
+    public void setDesignCode(ixtaro.model.standards.design_options.DesignCodes code)
+    {
+        frame.designMethod = code.ToString();
+        foreach (var beam in beams.Select(b => b.Item1).OfType<BeamAnalysisFile>()) beam.designMethod = code.ToString();
+    }
+
+    /// <summary>Every beam of the frame takes the limits.</summary>
+    public void setAllLimits(limits_model limits)
+    {
+        foreach (var beam in beams.Select(b => b.Item1).OfType<BeamAnalysisFile>()) beam.limits = limits;
+    }
 }

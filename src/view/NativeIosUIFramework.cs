@@ -38,6 +38,10 @@ namespace jalrofen.view {
             set => rootController = value;
         }
 
+        /// <summary>The view of type T of a screen in the navigation, the topmost first; null when no screen shows one.</summary>
+        public T getView<T>() where T : class =>
+            rootController?.ViewControllers.Reverse().OfType<NativeIosController>().Select(c => c.portableController?.portableView).OfType<T>().FirstOrDefault();
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void init() {
         }

@@ -13,9 +13,12 @@ namespace jalrofen.view
     abstract class PortableController<T> : IPortableController where T : class, IPortableView
     {
         public T view { get; set; }
+        public T viewModel => view;
         public IPortableView portableView => view;
         public INativeController native { get; set; }
         public user_context userContext { get; set; }
+        public user_context contextData => userContext;
+        public user_context slate => userContext;
         public object context { get; set; }
         public activity_props props { get; set; }
         public activity_props appearanceProperties => props;

@@ -27,6 +27,9 @@ namespace jalrofen.config
 
         public unit_info unitInfo(MeasurementType type) => units[type];
 
+        /// <summary>The units as text: each measurement type with its unit.</summary>
+        public string serialize2() => string.Join(", ", units.Select(u => u.Key + ": " + u.Value.nameId));
+
         /// <summary>These units, with the given unit for its measurement type.</summary>
         public LightweightUserUnitsFacade withUnit(MeasurementType type, unit_info unit) => new LightweightUserUnitsFacade(new Dictionary<MeasurementType, unit_info>(units) { [type] = unit });
 

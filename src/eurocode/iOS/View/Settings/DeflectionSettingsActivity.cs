@@ -27,13 +27,16 @@ namespace ixsavo.view.settings
     // internal state
     //=========================
     document_settings_context? context {set;get;}
+    /// <summary>The user's settings, in the app's configuration.</summary>
+    jalrofen.app.UserSettings settings => slate.getOrSet("app", () => new jalrofen.app.config_data(), true).settings;
 
     //=========================
     // override PortableActivity
     //=========================
     public override void create()
     {
-
+      base.create();
+      view.userContext = userContext;
     }
 
     public override void wireEvents()
@@ -92,7 +95,7 @@ namespace ixsavo.view.settings
         data.analysisModel.designOptions.designCode = Enum.Parse<ixtaro.model.standards.design_options.DesignCodes>(designMethod.Replace(" ", ""));
       });
 
-      safe_lambda.ignore_exception(()=> funcs.tap_off(portableController.context.screen.getView<FrameView>()?.frameModel, mdl=>{
+      safe_lambda.ignore_exception(()=> funcs.tap_off(NativeIosUIFramework.Current.getView<FrameView>()?.frameModel, mdl=>{
         funcs.tap_off(Enum.Parse<ixtaro.model.standards.design_options.DesignCodes>(designMethod.Replace(" ", "")), design_code=>{
           mdl.setDesignCode(design_code);
           mdl.setAllLimits(LimitsFacade.default_for_code(design_code));

@@ -6,6 +6,9 @@ namespace ixsavo.view.settings
 {
   internal partial class NumberFormattingSettingsView
   {
+    /// <summary>What the view's owner runs on top of the view's own creation.</summary>
+    public System.Action createEx { get; set; }
+
     /// <summary>The view's buttons: the threshold and precision values, then one per number of significant figures.</summary>
     IEnumerable<PortableButton> ListMemberViews() => children.OfType<PortableButton>();
 
