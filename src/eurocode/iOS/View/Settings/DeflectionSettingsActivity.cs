@@ -41,6 +41,7 @@ namespace ixsavo.view.settings
 
     public override void wireEvents()
     {
+      base.wireEvents();
       viewModel.units.OnUnitsChanged += onUnitsChanged;
       viewModel.OverrideCriteria += setDesignMethod;
       viewModel.formattingView.onSettingsModified = onNotationChanged;
@@ -55,6 +56,7 @@ namespace ixsavo.view.settings
       viewModel.units.OnUnitsChanged -= onUnitsChanged;
       viewModel.OverrideCriteria -= setDesignMethod;
       viewModel.formattingView.onSettingsModified = null;
+      base.unwireEvents();
     }
 
     public override void onUpdateViewModel()
