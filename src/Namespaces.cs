@@ -338,6 +338,7 @@ namespace ixsavo.model.safety { }
 namespace ixsavo.model.scripting.structures { }
 namespace ixsavo.model.sections { }
 namespace ixsavo.model.serialization { }
+namespace ixsavo.model.serialization.humankind { }
 namespace ixsavo.model.service { }
 namespace ixsavo.model.settings { }
 namespace ixsavo.model.settings.general { }

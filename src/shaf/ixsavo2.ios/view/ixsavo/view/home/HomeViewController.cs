@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using jalrofen;
 using jalrofen.ios.dialogs;
@@ -26,6 +27,10 @@ namespace ixsavo.view.home
 	partial class CardListView
 	 : PortableListView< string, (string designation, string ID) >
 	{
+		jalrofen.app.user_context m_user;
+		Action< (string designation, string ID) > onDeleteDocument;
+		Func< (string designation, string ID), string > onCopyFilePath;
+
 		public jalrofen.app.user_context userContext
 		{
 			set { this.m_user = value; }
@@ -41,18 +46,50 @@ namespace ixsavo.view.home
 
 		public override void create()
 		{
+			add( header = new CreateNewDesignHeaderCell() { userContext = m_user, onCreateNewTemplateClicked = onBeamDesignLoaded, onCreateNewFrameTemplateClicked = onFrameDesignLoaded } );
+			RowCreated = ( list, type ) => new DesignCardCellView() { userContext = m_user };
+			RowStyled = ( list, cell, row, i ) => {
+				var info = jalrofen.app.user_context.daos[ row.designation ].type_iterator.all( m_user ).First( h => h.info.id == row.ID ).info;
+				var card = (DesignCardCellView)cell;
+				card.setDesignModel( (info.title, info.description) );
+				card.onOptionsClicked = ( view, _ ) => onEllipsisTapped( view, row );
+			};
+			reloadCards();
+		}
+
+		CreateNewDesignHeaderCell header;
+
+		/// <summary>The templates header on top, the design cards below it.</summary>
+		public override void LayoutSubviews()
+		{
+			base.LayoutSubviews();
+			var top = CreateNewDesignHeaderCell.desiredHeight;
+			header.frame = new jalrofen.drawing.rectangle( 0, 0, width, top );
+			foreach( var cell in Cells ) cell.frame = cell.frame.offsetBy( new jalrofen.vectors.Vector( 0, top ) );
+			contentSize = new jalrofen.vectors.Vector( width, contentSize.y + top );
 		}
 
 		public override void wireEvents()
 		{
+			base.wireEvents();
+			foreach( var cell in Cells ) cell.wireEvents();
 		}
 
 		public override void unwireEvents()
 		{
+			foreach( var cell in Cells ) cell.unwireEvents();
+			base.unwireEvents();
+		}
+
+		/// <summary>The stored designs, a row (type, id) each, by type; the latest updated first.</summary>
+		public void reloadCards()
+		{
+			setRows( jalrofen.app.user_context.daos.Select( dao => (dao.Key, dao.Value.type_iterator.all( m_user ).Select( h => (dao.Key, h.info.id) )) ) );
 		}
 
 		void displayEllipsisMenu( INativeView sourceView, (string designation, string ID) row )
 		{
+			Native.showOptions( null, null, new[] { ("copy", "Copy"), ("delete", "Delete") }, true, sourceView, command => onMenuCommand( command, row ) );
 		}
 
 
@@ -61,24 +98,40 @@ namespace ixsavo.view.home
 		}
 
 
-		void onCreateDocument()
+		/// <summary>Called with a new design's row once it is stored.</summary>
+		public Action< (string designation, string ID) > onDocumentCreated;
+
+		void onCreateDocument( string type, ixsavo.model.PersistedModel model, string id )
 		{
+			jalrofen.app.user_context.daos[ type ].store( m_user, model );
+			reloadCards();
+			onDocumentCreated?.Invoke( (type, id) );
 		}
 
-
+		/// <summary>A template gave a new beam design: it is stored as a new document.</summary>
 		void onBeamDesignLoaded( ixsavo.model.design.BeamAnalysisModel model )
 		{
+			var now = DateTime.UtcNow.Ticks;
+			var design = (ixsavo.model.design.BeamAnalysisFile)model with { id = Guid.NewGuid().ToString( "N" ), revision = Guid.NewGuid().ToString( "N" ), createdOn = now, updatedOn = now };
+			onCreateDocument( ixsavo.view.app.SHEndpoints.beam_analysis, design, design.id );
 		}
 
-
-		void onFrameDesignLoaded( frame.model.file.FrameDesignFile model )
+		void onFrameDesignLoaded( global::frame.model.file.FrameDesignFile model )
 		{
+			var now = DateTime.UtcNow.Ticks;
+			var design = model with { id = Guid.NewGuid().ToString( "N" ), revision = Guid.NewGuid().ToString( "N" ), createdOn = now, updatedOn = now };
+			onCreateDocument( ixsavo.view.app.SHEndpoints.frame_design, design, design.id );
 		}
 		void onEllipsisTapped( INativeView nativeView, (string designation, string ID) rowData )
 		{
+			displayEllipsisMenu( nativeView, rowData );
 		}
 		void onMenuCommand( string command, (string designation, string ID) data )
 		{
+			switch( command ) {
+			case "copy": onCopyFilePath?.Invoke( data ); break;
+			case "delete": onDeleteDocument?.Invoke( data ); reloadCards(); break;
+			}
 		}
 	}
 }
