@@ -38,6 +38,7 @@ class DesignListView : PortableGroupView
     IPortableView activePreviewView;
     bool hidePreview;
     ErrorAlert errorAlert;
+    CardListView cardListView;
 
     public user_context userContext{set
     {
@@ -48,14 +49,25 @@ class DesignListView : PortableGroupView
 
     public override void create()
     {
+        add(cardListView=new CardListView(){userContext=_userContext,onDelete=a=>handleDelete(a)});
+        add(homeTopLeftToolbar=new HomeTopLeftToolbar(){userContext=_userContext});
+        add(homeTopRightToolbar=new HomeTopRightToolbar(){userContext=_userContext});
+        add(frameReadOnlyView=new FrameReadOnlyView(){userContext=_userContext});
     }
 
     public override void style()
     {
+        background=theme.background??color.white;
+        homeTopLeftToolbar.style();
+        homeTopRightToolbar.style();
     }
 
     public override void wireEvents()
     {
+        cardListView.ItemSelected=(type,row)=>trySelectAndSetPreviewModel(row);
+        cardListView.wireEvents();
+        homeTopLeftToolbar.wireEvents();
+        homeTopRightToolbar.wireEvents();
         homeTopRightToolbar.editButton.action=this.openEditViewForModel;
     }
     void openEditViewForModel(string type,string id){
@@ -74,6 +86,10 @@ class DesignListView : PortableGroupView
 
     public override void unwireEvents()
     {
+        cardListView.ItemSelected=null;
+        cardListView.unwireEvents();
+        homeTopLeftToolbar.unwireEvents();
+        homeTopRightToolbar.unwireEvents();
     }
 
     public override void LayoutSubviews()
@@ -90,7 +106,7 @@ class DesignListView : PortableGroupView
         int rightMenuButtonWidth=(int)(_frame.width/4.5);
         int padding=10;
 
-
+        cardListView.place(_frame.x,_frame.y,_frame.width,_frame.height);
         homeTopLeftToolbar.place
             (_frame.x+padding,_frame.y+padding,topMenuButtonWidth*2,(int)((topMenuButtonWidth)*2.5));
         homeTopRightToolbar.place
@@ -104,6 +120,7 @@ class DesignListView : PortableGroupView
         int padding=10;
 
         int designListWidth=(int)(_frame.width/2.5);
+        cardListView.place(_frame.x,_frame.y,_frame.width-designListWidth-padding*2,_frame.height);
         frameReadOnlyView.place
 			(_frame.x2-designListWidth-padding,
 				_frame.y+padding,
