@@ -338,6 +338,7 @@ namespace ixsavo.model.safety { }
 namespace ixsavo.model.scripting.structures { }
 namespace ixsavo.model.sections { }
 namespace ixsavo.model.serialization { }
+namespace ixsavo.model.serialization.humankind { }
 namespace ixsavo.model.service { }
 namespace ixsavo.model.settings { }
 namespace ixsavo.model.settings.general { }
@@ -480,6 +481,7 @@ namespace ixsavo.view.min { }
 namespace ixsavo.view.min.Tables { }
 namespace ixsavo.view.min.Templates { }
 namespace ixsavo.view.min.geometry { }
+namespace ixsavo.view.min.plot.Paths { }
 namespace ixsavo.view.min.strings { }
 namespace ixsavo.view.min.units { }
 namespace ixsavo.view.min.widget { }

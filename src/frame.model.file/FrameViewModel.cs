@@ -30,4 +30,17 @@ record FrameViewModel
     /// <summary>The beam editor's mode while one is on (sliding a beam's hinges), else null.</summary>
     public object? editorMode { get; set; }
     public void addInstruction(string instruction) => instructions.Add(instruction);
+
+    /// <summary>The frame and its beams are designed by the code.</summary>
+    public void setDesignCode(ixtaro.model.standards.design_options.DesignCodes code)
+    {
+        frame.designMethod = code.ToString();
+        foreach (var beam in beams.Select(b => b.Item1).OfType<BeamAnalysisFile>()) beam.designMethod = code.ToString();
+    }
+
+    /// <summary>Every beam of the frame takes the limits.</summary>
+    public void setAllLimits(limits_model limits)
+    {
+        foreach (var beam in beams.Select(b => b.Item1).OfType<BeamAnalysisFile>()) beam.limits = limits;
+    }
 }
