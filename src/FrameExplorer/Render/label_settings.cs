@@ -16,6 +16,8 @@ namespace beamer.common.render
         public double cornerRadius;
         public jalrofen.vectors.Vector textLine;
         public bool disableIcon;
+        public jalrofen.drawing.Font font { get => Font; set => Font = value; }
+        public jalrofen.drawing.color color { get => Foreground; set => Foreground = value; }
 
         public bool centeredX
         {

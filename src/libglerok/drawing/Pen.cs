@@ -30,6 +30,8 @@ namespace jalrofen.drawing {
 		public Pen withLineWidths(double w) => withLineWidth(w);
 		public Pen withLineCap(line_caps c) => this with { cap = c };
 		public Pen withCaps(line_caps c) => withLineCap(c);
+		/// <summary>This pen with the given dash pattern (null: solid).</summary>
+		public Pen withComplexStrokeStyle(double[] dashes) => this with { dash = dashes };
 		/// <summary>alpha on the 0-255 scale.</summary>
 		public Pen withAlpha(double a) => this with { alpha = a / 255 };
 	}

@@ -35,6 +35,7 @@ using ixsavo.view.numpad.controller;
 using ixsavo.view.column;
 using static shanty.marshaling;
 using ixsavo.view.module;
+using ixsavo.view.beam.buttons;
 
 namespace ixsavo.view.beam.controller
 {
@@ -52,7 +53,7 @@ namespace ixsavo.view.beam.controller
 		{
 			set
 			{
-
+				clearGlobalAppFocusCallback = value;
 			}
 		}
 
@@ -60,7 +61,7 @@ namespace ixsavo.view.beam.controller
 		{
 			set
 			{
-
+				invalidateFrontLayerCallback = value;
 			}
 		}
 
@@ -68,7 +69,7 @@ namespace ixsavo.view.beam.controller
 		{
 			set
 			{
-
+				invalidateBackLayerCallback = value;
 			}
 		}
 
@@ -90,7 +91,7 @@ namespace ixsavo.view.beam.controller
 		private bool? plusButtonOverride;
 		private bool readOnlyInteraction;
 
-		private bool clearFocusIfNothingIsTapped { set { } }
+		private bool clearFocusIfNothingIsTapped { set { clearFocusOnEmptyTap = value; } }
 
 		public bool displayingAddLoadButtons { get; private set; }
 
@@ -98,7 +99,7 @@ namespace ixsavo.view.beam.controller
 		{
 			set
 			{
-
+				plusButtonOverride = value;
 			}
 		}
 		public bool changeLoadTypeMode { get; }
@@ -107,7 +108,7 @@ namespace ixsavo.view.beam.controller
 		{
 			set
 			{
-
+				readOnlyInteraction = value;
 			}
 		}
 
@@ -119,7 +120,7 @@ namespace ixsavo.view.beam.controller
 		{
 			set
 			{
-
+				view.lastSelected = value;
 			}
 		}
 
@@ -127,11 +128,11 @@ namespace ixsavo.view.beam.controller
 
 		public ISelectableController Preselection { get; private set; }
 
-		public LoadOrSupportInteractionController selection { get; }
+		public LoadOrSupportInteractionController selection { get; private set; }
 
-		public AbstractLoadOrSupportInteractionController selectionAsLoadController { get; }
+		public AbstractLoadOrSupportInteractionController selectionAsLoadController => selection as AbstractLoadOrSupportInteractionController;
 
-		public IThingOnABeam selectedLoadOrSupport { get; }
+		public IThingOnABeam selectedLoadOrSupport => selection?.Model;
 
 		/// <summary>
 		/// There is a "drag and delete" affordance -- we use isDragging here to allow us to skip updating the screen, so the user can see the app delete the load from the UI.
@@ -144,7 +145,7 @@ namespace ixsavo.view.beam.controller
 		{
 			set
 			{
-
+				leftRightButtonsDisplayed = value;
 			}
 		}
 
@@ -164,21 +165,115 @@ namespace ixsavo.view.beam.controller
 		public bool wasSelectionDrawnOnRearView;
 		public bool wasSelectionDrawnOnFrontView;
 
+		/// <summary>The design the beam view shows and edits.</summary>
+		public BeamAnalysisModel model { get; private set; }
+
+		/// <summary>The load or support being dragged (an existing one, or one coming from the add-load buttons).</summary>
+		public AbstractLoadOrSupportInteractionController draggedLoad { get; private set; }
+		private LoadButton pressedButton;
+		private Vector touchStart;
+		/// <summary>How far a finger moves before a touch is a drag rather than a tap.</summary>
+		const double dragThreshold = 6;
+
+		public BeamInteractionController()
+		{
+			view = beamView = new BeamView { controller = this, enableInteraction = true, enableAddSupportButtons = true };
+			beamViewModelController = new BeamViewModelController { view = view };
+			fallingLoadController = new FallingLoadMasterController { beamController = this };
+			rearViewDirty = new FlagDebouncer(() => invalidateBackLayerCallback?.Invoke());
+			frontViewDirty = new FlagDebouncer(() => invalidateFrontLayerCallback?.Invoke());
+			displayingAddLoadButtons = addLoadButtonsDisplayed = true;
+		}
+
+		public INativeView native() => view.native();
+
 		public void touchesBegan(touch_args args)
 
 		{
+			hasDragged = draggingInProgress = false;
+			touchStart = args.location;
+			pressedButton = readOnlyInteraction ? null : view.addLoadButtonAt(args.location) ?? view.changeConstraintTypeButtonAt(args.location);
+			if (pressedButton != null) return;
+			currentPreselection = Preselection = view.loadControllerAt(args.location);
+			invalidate();
 		}
 
 		public void touchesMoved(touch_args args)
 		{
+			if (!hasDragged)
+			{
+				if ((args.location - touchStart).length < dragThreshold) return;
+				hasDragged = true;
+				if (pressedButton != null && view.addLoadButtonAt(touchStart) == pressedButton)
+					draggedLoad = nonFinalizedLoad = pressedButton.loadControllerResolver?.Invoke(pressedButton, (args.location, args.velocity));
+				else if (!readOnlyInteraction && Preselection is AbstractLoadOrSupportInteractionController grabbed && grabbed.Model is not LoadModelEx { _isBeamWeight: true })
+					draggedLoad = grabbed;
+				if (draggedLoad == null) return;
+				modelChanging?.Invoke();
+				view.addLoadController = nonFinalizedLoad;
+				draggedLoad.beginDraggingState(args.location, args.velocity);
+				isDragging = draggingInProgress = true;
+			}
+			if (draggedLoad == null) return;
+			draggedLoad.UpdateDrag(args.location, args.velocity);
+			syncNumpadWithTouchUpdate?.Invoke();
+			invalidate();
 		}
 
 		public void touchesEnded(touch_args args)
 		{
+			if (draggedLoad != null)
+			{
+				var load = draggedLoad;
+				var isOnBeam = load.UpdateDrag(args.location, args.velocity);
+				load.endDraggingState();
+				draggedLoad = null;
+				isDragging = draggingInProgress = false;
+				view.addLoadController = null;
+				if (load == nonFinalizedLoad)
+				{
+					nonFinalizedLoad = null;
+					if (isOnBeam)
+					{
+						beamViewModelController.addLoadToViewAndModel(view.designModel, load);
+						selectLoad(load, true);
+					}
+				}
+				else if (!isOnBeam)
+				{
+					removeLoadFromViewAndModel(load);
+					return;
+				}
+				triggerHapticResponse?.Invoke();
+				modelChanged?.Invoke();
+			}
+			else if (!hasDragged && pressedButton != null)
+			{
+				pressedButton.click();
+			}
+			else if (!hasDragged)
+			{
+				if (Preselection is AbstractLoadOrSupportInteractionController tapped) selectLoad(tapped, true);
+				else if (clearFocusOnEmptyTap) clearSelectionAndUnhook();
+			}
+			pressedButton = null;
+			currentPreselection = Preselection = null;
+			invalidate();
 		}
 
 		public void touchesCancelled()
 		{
+			if (draggedLoad != null)
+			{
+				draggedLoad.endDraggingState();
+				if (draggedLoad != nonFinalizedLoad) draggedLoad.updateViewFromModel();
+			}
+			draggedLoad = nonFinalizedLoad = null;
+			view.addLoadController = null;
+			isDragging = draggingInProgress = false;
+			pressedButton = null;
+			currentPreselection = Preselection = null;
+			invalidate();
 		}
 
 		/// <summary>
@@ -186,6 +281,8 @@ namespace ixsavo.view.beam.controller
 		/// </summary>
 		public void deleteLoad(string id)
 		{
+			var load = view.loadControllers?.FirstOrDefault(l => l.Model.id == id);
+			if (load != null) removeLoadFromViewAndModel(load);
 		}
 
 		/// <summary>
@@ -194,10 +291,57 @@ namespace ixsavo.view.beam.controller
 		/// </summary>
 		private void removeLoadFromViewAndModel(AbstractLoadOrSupportInteractionController load)
 		{
+			modelChanging?.Invoke();
+			beamViewModelController.removeLoadFromViewAndModel(view.designModel, load);
+			if (fallingLoadController.animationService != null) fallingLoadController.beginLoadFallingAnimation(new[] { load });
+			if (selection == load) clearSelectionAndUnhook();
+			invalidate();
+			modelChanged?.Invoke();
 		}
 
 		public void copyLoad(IThingOnABeam src)
 		{
+			IThingOnABeam copy = src switch {
+				LoadModel l => l with { id = BeamViewModelController.newId(view.designModel, l.type) },
+				LoadModelEx l => l with { id = BeamViewModelController.newId(view.designModel, l.type) },
+				ConstraintModel c => c with { id = BeamViewModelController.newId(view.designModel, c.type) },
+				_ => null,
+			};
+			if (copy == null) return;
+			modelChanging?.Invoke();
+			var controller = LoadControllerFactory.create(copy, view);
+			beamViewModelController.addLoadToViewAndModel(view.designModel, controller);
+			selectLoad(controller, true);
+			modelChanged?.Invoke();
+		}
+
+		/// <summary>What the falling-load animation runs on.</summary>
+		public BeamView plotView => view;
+
+		/// <summary>Moves a falling load on by dt seconds; false once it has fallen out of sight.</summary>
+		public bool updateFallingLoads(AbstractLoadOrSupportInteractionController load, double dt)
+		{
+			load.PhysicsController.step(dt);
+			invalidate();
+			return load.PhysicsController.isWithinVisibleRegion;
+		}
+
+		/// <summary>The controller of a new load of the button's type, which the drag that starts on the button then moves.</summary>
+		public AbstractLoadOrSupportInteractionController addLoadControllerResolver(LoadButton source)
+		{
+			var controller = LoadControllerFactory.create(BeamViewModelController.newModel(view.designModel, source.loadOrSupportType), view);
+			controller.updateViewFromModel();
+			return controller;
+		}
+
+		/// <summary>Adds a load (or support) of the type at the middle of the beam and selects it.</summary>
+		public void addLoad(string type)
+		{
+			modelChanging?.Invoke();
+			var controller = LoadControllerFactory.create(BeamViewModelController.newModel(view.designModel, type), view);
+			beamViewModelController.addLoadToViewAndModel(view.designModel, controller);
+			selectLoad(controller, true);
+			modelChanged?.Invoke();
 		}
 
 		private AbstractLoadOrSupportInteractionController nonFinalizedLoad;
@@ -210,6 +354,13 @@ namespace ixsavo.view.beam.controller
 		/// </summary>
 		public void clearSelectionAndUnhook()
 		{
+			if (draggedLoad != null) touchesCancelled();
+			selectedMarker?.onStopEditing();
+			selectedMarker = currentMarker = null;
+			var hadSelection = selection != null;
+			selection = null;
+			if (hadSelection) selectionChanged?.Invoke();
+			invalidate();
 		}
 
 		/// <summary>
@@ -217,6 +368,7 @@ namespace ixsavo.view.beam.controller
 		/// </summary>
 		public void triggerClearInteractionConditionally(FocusableView excludedView)
 		{
+			if (excludedView != this) clearSelectionAndUnhook();
 		}
 
 		/// <summary>
@@ -224,30 +376,56 @@ namespace ixsavo.view.beam.controller
 		/// </summary>
 		public void selectPreviousModel()
 		{
+			selectNeighbour(-1);
 		}
 
 		public void selectNextModel()
 		{
+			selectNeighbour(1);
+		}
+
+		/// <summary>Selects the load next to the selection along the beam (wrapping round at the ends).</summary>
+		private void selectNeighbour(int step)
+		{
+			var ordered = (view.loadControllers ?? new AbstractLoadOrSupportInteractionController[0]).OrderBy(l => l.loadView.currentState.screenLoadOrigin.x).ToList();
+			if (ordered.Count == 0) return;
+			var index = ordered.IndexOf(selectionAsLoadController);
+			selectLoad(ordered[index < 0 ? 0 : ((index + step) % ordered.Count + ordered.Count) % ordered.Count], true);
 		}
 
 		private void selectLoad(AbstractLoadOrSupportInteractionController load, bool triggerEvents)
 		{
+			clearGlobalAppFocusCallback?.Invoke();
+			selection = load;
+			lastSelected = load;
+			if (triggerEvents) selectionChanged?.Invoke();
+			invalidate();
 		}
 
 		public void startSelectedLoadMode(string id, bool triggerEvents)
 		{
+			var load = view.loadControllers?.FirstOrDefault(l => l.Model.id == id);
+			if (load != null) selectLoad(load, triggerEvents);
 		}
 
 		private void autoInvalidateSpriteLayers(Action callback)
 		{
+			callback();
+			invalidate();
 		}
 
 		public void invalidate()
 		{
+			rearViewDirty.raise();
+			frontViewDirty.raise();
+			view.invalidate();
 		}
 
 		public void invokeInvalidates()
 		{
+			invalidateBackLayerCallback?.Invoke();
+			invalidateFrontLayerCallback?.Invoke();
+			invalidateParentControls?.Invoke();
 		}
 
 		/// <summary>
@@ -255,6 +433,8 @@ namespace ixsavo.view.beam.controller
 		/// </summary>
 		public void setViewModelAndFlushState(BeamAnalysisModel model, value_with_units beamLength, value_with_units? beamAngle)
 		{
+			clearSelectionAndUnhook();
+			setModelAndSyncView(model, beamLength, beamAngle);
 		}
 
 		/// <summary>
@@ -262,14 +442,33 @@ namespace ixsavo.view.beam.controller
 		/// </summary>
 		public void setModelAndSyncView(BeamAnalysisModel model, value_with_units beamLength, value_with_units? beamAngle, LoadModel[] additionalLoads = null)
 		{
+			this.model = model;
+			var selectedId = selectedLoadOrSupport?.id;
+			beamViewModelController.constructViewFromModel((IBeamSetupModel)model, beamLength, beamAngle, additionalLoads, draggedLoad?.Model);
+			selection = selectedId == null ? null : view.loadControllers.FirstOrDefault(l => l.Model.id == selectedId);
+			invalidate();
 		}
 
 		public void displayAddLoadButtons(bool value = true)
 		{
+			displayingAddLoadButtons = addLoadButtonsDisplayed = value;
+			addLoadModeInitialized = true;
+			view.setNeedsLayout();
+			invalidate();
 		}
 
+		/// <summary>Gives the selected support the constraint type.</summary>
 		public void changeSelectionConstraintType(string constraintType)
 		{
+			if (selectedLoadOrSupport is not ConstraintModel support || support.type == constraintType) return;
+			modelChanging?.Invoke();
+			var changed = support with { type = constraintType };
+			var old = selectionAsLoadController;
+			beamViewModelController.removeLoadFromViewAndModel(view.designModel, old);
+			var controller = LoadControllerFactory.create(changed, view);
+			beamViewModelController.addLoadToViewAndModel(view.designModel, controller);
+			selectLoad(controller, true);
+			modelChanged?.Invoke();
 		}
 
 		/// <summary>
@@ -277,6 +476,8 @@ namespace ixsavo.view.beam.controller
 		/// </summary>
 		public void setHideLoadButtonsByDefault(bool value)
 		{
+			hideLoadButtonsByDefault = value;
+			if (!addLoadModeInitialized) displayAddLoadButtons(!value);
 		}
 	}
 }

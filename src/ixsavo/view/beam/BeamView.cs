@@ -24,8 +24,8 @@ namespace ixsavo.view.beam {
         IBeamSetupModel _designModel;
         beam_view_stylesheet _stylesheet;
         readonly DisplacementMarkerView displacementMarkerViewLeft, displacementMarkerViewRight;
-        readonly AddLoadButtons addLoadButtons = new AddLoadButtons();
-        readonly ChangeConstraintTypeButtons changeConstraintTypeButtons = new ChangeConstraintTypeButtons();
+        readonly AddLoadButtons addLoadButtons;
+        readonly ChangeConstraintTypeButtons changeConstraintTypeButtons;
         readonly BeamLengthView beamLengthView;
 
         AbstractLoadOrSupportInteractionController[] _loadsToRender = { };
@@ -59,11 +59,11 @@ namespace ixsavo.view.beam {
         bool _enableReadOnlyLoads = false;
         bool _grayOutUnfocusedLoads = false;
         bool _enableInteraction;
-        public BeamInteractionController controller { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _controller = value; }
+        public BeamInteractionController controller { get => _controller; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _controller = value; }
         public LightweightUserUnitsFacade userUnits { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _userUnits = value; }
         public jalrofen.app.number_display_formatting notation { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _notation = value; }
-        public AbstractLoadOrSupportInteractionController[] loadControllers { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _loadControllers = value; }
-        public IBeamSetupModel designModel { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _designModel = value; }
+        public AbstractLoadOrSupportInteractionController[] loadControllers { get => _loadControllers; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _loadControllers = value; }
+        public IBeamSetupModel designModel { get => _designModel; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _designModel = value; }
         public beam_view_stylesheet stylesheet { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _stylesheet = value; }
         AbstractLoadOrSupportInteractionController[] loadsToRender { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _loadsToRender = value; }
         public rectangle frame { get => _frame; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set => _frame = value; }
@@ -99,7 +99,7 @@ namespace ixsavo.view.beam {
         public double beamCenter { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => _frame.Center.Y; }
 
         public bool enableAddSupportButtons { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _enableAddSupportButtons = value; }
-        public bool enableBeamLengthLabel { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _enableBeamLengthLabel = value; }
+        public bool enableBeamLengthLabel { get => _enableBeamLengthLabel; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _enableBeamLengthLabel = value; }
         public bool enableReadOnlyLoads { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _enableReadOnlyLoads = value; }
         public bool grayOutUnfocusedLoads { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _grayOutUnfocusedLoads = value; }
         public bool enableInteraction { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _enableInteraction = value; }

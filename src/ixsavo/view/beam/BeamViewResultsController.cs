@@ -12,6 +12,8 @@ using jalrofen.math;
 using ixsavo.model.solver.interactions;
 using jalrofen.system;
 using ixsavo.model.design;
+using ixsavo.model.design.loads;
+using beamer.model.render;
 
 namespace ixsavo.view.beam.controller
 {
@@ -36,6 +38,10 @@ namespace ixsavo.view.beam.controller
 			value_with_units? computedBeamAngle
 		)
 		{
+			controller.minimumBeamLength = minimumBeamLength;
+			apply(controller.view.designModel, controller.view, controller.beamViewModelController, constraintResults, bendingCurve, resultsSummary,
+				lowPolygonCrossSection, additionalLoads, computedBeamLength, computedBeamAngle, controller.draggedLoad?.Model);
+			controller.invalidate();
 		}
 
 		public static void apply(
@@ -52,6 +58,10 @@ namespace ixsavo.view.beam.controller
 			IThingOnABeam draggingLoad
 		)
 		{
+			view.state.resultsSummary = resultsSummary;
+			view.state.maybeConstraintResults = constraintResults;
+			view.state.lowPolygonCrossSection = lowPolygonCrossSection;
+			modelController.constructViewFromModel(model, computedBeamLength, computedBeamAngle, additionalLoads, draggingLoad);
 		}
 	}
 }

@@ -13,10 +13,11 @@ namespace ixsavo.view.beam.controller
 {
 	class BeamWeightViewController : AbstractLoadOrSupportInteractionController
 	{
-		private DistributedForceView loadView2 { get; }
+		private DistributedForceView loadView2 => (DistributedForceView)loadView;
 
-		private LoadModelEx ModelAsLoadModelEx { get; }
+		private LoadModelEx ModelAsLoadModelEx => (LoadModelEx)Model;
 
+		/// <summary>The beam's weight lies along all of it: it is not dragged.</summary>
 		public override void beginDraggingState(Vector fingerLocation, Vector velocity)
 		{
 		}
@@ -25,12 +26,23 @@ namespace ixsavo.view.beam.controller
 		{
 		}
 
+		/// <summary>The weight spans the beam whatever the screen: nothing to write.</summary>
 		public override void setAtScreenLocationOnBeam()
 		{
 		}
 
 		public override void updatePositionMarkerValues()
 		{
+			loadView2.leftPositionLabelController.MarkerValue = ModelAsLoadModelEx.position1;
+			loadView2.rightPositionLabelController.MarkerValue = ModelAsLoadModelEx.position2;
+		}
+
+		public override bool UpdateDrag(Vector location, Vector velocity) => true;
+
+		public override void updateViewFromModel()
+		{
+			beamView.loadViewModelController.updateNextViewStateForLoadOnBeam(beamView, loadView2, ModelAsLoadModelEx);
+			loadView.commitViewState();
 		}
 	}
 }

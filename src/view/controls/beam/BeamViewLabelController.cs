@@ -30,5 +30,8 @@ namespace ixsavo.view.beam
 	interface IBeamObjectLabelController : IBeamViewLabelController
 	{
 		controller.LoadOrSupportInteractionController viewModelController {get;set;}
+
+		/// <summary>Writes the label in its place, over the highlight colour, with the pen adjustment drawPen makes.</summary>
+		void renderIn(IGraphics g, beamer.common.render.label_settings settings, Vector location, Vector size, color highlight = default, bool optimizePen = false, System.Action drawPen = null);
 	}
 }

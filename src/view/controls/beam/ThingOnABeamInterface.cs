@@ -38,5 +38,12 @@ namespace ixsavo.view.beam
 		/// states of all the other markers and therefore affect the labels for all of them.
 		/// </summary>
 		value_with_units MarkerValue {get;set;}
+
+		/// <summary>The label's value as the length labels lay it out, the label itself (lower-case spelling), where along the
+		/// beam it is (its share of the length times the span given), and its units' symbol.</summary>
+		marker_model model {get;}
+		Label label {get;}
+		double LocationInWorldX(double span);
+		string nextModelUnitsFormattedAsLabel {get;}
 	}
 }

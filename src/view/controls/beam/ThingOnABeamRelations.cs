@@ -9,7 +9,7 @@ using ixsavo.view.design;
 
 namespace ixsavo.view.beam
 {
-	enum RenderState {normal, grayed_out, focused}
+	enum RenderState {normal, grayed_out, focused, FALLING}
 
 	/// <summary>
 	/// For both <see cref="BeamSinglePointThing" />, <see cref="BeamMultiPointThing" />, and

@@ -12,6 +12,7 @@ using jalrofen.core.geometry;
 using beamer.common.render;
 using ixsavo.view.render;
 
+using ixsavo.view.beam.icons;
 namespace ixsavo.view.beam.loads
 {
 	class DistributedForceView : LoadView
@@ -73,6 +74,19 @@ namespace ixsavo.view.beam.loads
 			cache____middlePositionLabelController = new BeamObjectLabelController(this);
 		}
 
+		/// <summary>Lays the next state out from the load's model: its ends on the beam and the way each end pushes.</summary>
+		public void loadModelChanged()
+		{
+			var m = (ixsavo.model.design.loads.LoadModelEx)controller.Model;
+			nextState.screenLoadOrigin = beamView.screenPointAt(LoadViewModelController.inDefaultUnits(m.position1));
+			nextState.screenLoadOrigin2 = beamView.screenPointAt(LoadViewModelController.inDefaultUnits(m.position2));
+			nextState.screenSign = m.magnitude1.value < 0 ? -1 : 1;
+			nextState.screenSign2 = m.magnitude2.value < 0 ? -1 : 1;
+			nextState.screenMagnitudeAbs = Math.Abs(m.magnitude1.value);
+			nextState.screenMagnitude2Abs = Math.Abs(m.magnitude2.value);
+			layoutGlyph();
+		}
+
 		public override void bindToController(AbstractLoadOrSupportInteractionController controller, BeamView beamView)
 		{
 			base.bindToController(controller, beamView);
@@ -88,6 +102,8 @@ namespace ixsavo.view.beam.loads
 
 		protected override void renderInTouchRectangle(IGraphics g, Pen pen)
 		{
+			var length = currentState.screenLoadOrigin2.x - currentState.screenLoadOrigin.x;
+			DistributedForceIcon.draw(g, 0, length, 0, new Vector(length, arrowLength), currentState.screenSign, currentState.screenSign2, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
 		}
 
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)

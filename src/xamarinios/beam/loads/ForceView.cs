@@ -12,6 +12,7 @@ using beamer.common.render.underlay_overlay;
 using ixsavo.view.render;
 using jalrofen.core.geometry;
 
+using ixsavo.view.beam.icons;
 namespace ixsavo.view.beam.loads
 {
 	class ForceView : LoadView
@@ -47,6 +48,7 @@ namespace ixsavo.view.beam.loads
 
 		protected override void renderInTouchRectangle(IGraphics g, Pen p)
 		{
+			new ForceIcon().draw(g, new Vector(-arrowLength / 6, 0), new Vector(arrowLength / 3, arrowLength), currentState.screenSign, null, currentState.screenScale, p, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
 		}
 
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)

@@ -10,6 +10,7 @@ using beamer.common.render;
 using ixsavo.view.render;
 using jalrofen.core.geometry;
 
+using ixsavo.view.beam.icons;
 namespace ixsavo.view.beam.loads
 {
 	class HingeSupportView : LoadView
@@ -27,7 +28,7 @@ namespace ixsavo.view.beam.loads
 				var right = left.plus(new Vector(diameter * g________p.scale.x, 0));
 				var bottom = currentState.location.minus(new Vector(0, outerRadius * g________p.vertical_multiplier));
 				var top = bottom.plus(new Vector(0, diameter * g________p.vertical_multiplier));
-				return new rectangle().initWithOriginSize(origin: left, size: top.minus(bottom));
+				return new rectangle().initWithOriginSize(origin: new Vector(left.x, bottom.y), size: new Vector(right.x - left.x, top.y - bottom.y));
 			}
 		}
 
@@ -36,6 +37,7 @@ namespace ixsavo.view.beam.loads
 
 		protected override void renderInTouchRectangle(IGraphics g, Pen pen)
 		{
+			new HingeIcon().draw(g, new Vector(-h________Support_Width_Inches / 2, 0), new Vector(h________Support_Width_Inches, h________Support_Height_Inches), 1, null, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
 		}
 
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)

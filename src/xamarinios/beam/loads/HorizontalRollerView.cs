@@ -9,6 +9,7 @@ using ixsavo.view.beam.controller;
 using beamer.common.render;
 using jalrofen.core.geometry;
 
+using ixsavo.view.beam.icons;
 namespace ixsavo.view.beam.loads
 {
 	class HorizontalRollerView : LoadView
@@ -37,6 +38,7 @@ namespace ixsavo.view.beam.loads
 
 		protected override void renderInTouchRectangle(IGraphics g, Pen pen)
 		{
+			new HorizontalRollerIcon().draw(g, new Vector(-h________Support_Width_Inches / 2, 0), new Vector(h________Support_Width_Inches, h________Support_Height_Inches), 1, null, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
 		}
 
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)

@@ -78,7 +78,7 @@ namespace ixsavo.view.beam.loads
 
 		protected abstract void renderInTouchRectangle(IGraphics g, Pen p);
 
-		public abstract void layoutTopLabels(IG graphicsFactory, double baseline, LabelLayout stringLineLayout);
+		public virtual void layoutTopLabels(IG graphicsFactory, double baseline, LabelLayout stringLineLayout) { }
 
 		public abstract void layoutBottomLabels(IG graphicsFactory, double baseline, LabelLayout stringLineLayout);
 
@@ -137,11 +137,12 @@ namespace ixsavo.view.beam.loads
 		/// </summary>
 		internal AbstractLoadOrSupportInteractionController controller
 		{
+			get => cache____controller;
 			set
 			{
 				void updateBeamViewState()
 				{
-					beamView.currentState = peekAtNextState();
+					currentState = peekAtNextState();
 				}
 
 				cache____controller = value;
@@ -152,8 +153,9 @@ namespace ixsavo.view.beam.loads
 
 		public virtual void bindToController(AbstractLoadOrSupportInteractionController _controller, BeamView _beamView)
 		{
-			controller = _controller;
 			beamView = _beamView;
+			controller = _controller;
+			BasePen = _beamView.constantPen;
 		}
 
 		public void render(IGraphics g)
@@ -166,6 +168,7 @@ namespace ixsavo.view.beam.loads
 
 		protected LoadView()
 		{
+			nextState = new LoadViewState();
 			cache____positionLabelLayoutView = new LengthLabelLayoutView(14, 6);
 			cache____leftPositionLabelController = new BeamObjectLabelController(this);
 			cache____rightPositionLabelController = new BeamObjectLabelController(this);
@@ -198,12 +201,14 @@ namespace ixsavo.view.beam.loads
 		internal void renderApplyingTransforms(IGraphics g, Action<IGraphics> preStretch, Action<IGraphics> postStretch)
 		{
 			var loadPen = cache____basePen.withAlpha(255);
-			loadPen.line_width = 1.8;
+			loadPen.line_width = 1.8f;
 			loadPen.stroke_color = app_skin.loads.color;
 			loadPen.fill_color = app_skin.pens.transparent.fill_color;
 
 			var blue = app_skin.results;
 			preStretch(g);
+			renderInTouchRectangle(g, loadPen);
+			postStretch(g);
 		}
 
 		public void commitViewState()

@@ -9,6 +9,7 @@ namespace ixsavo.view.beam.controller
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void createLabelViewModels (AbstractLoadOrSupportInteractionController controller, LoadView loadView)
         {
+            loadView.createLabelControllers(controller);
         }
     }
 }

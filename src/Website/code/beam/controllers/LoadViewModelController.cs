@@ -9,6 +9,7 @@ using ixtaro.numerics;
 using ixsavo.model.design;
 using ixsavo.model.design.loads;
 using ixsavo.view.beam.loads;
+using System;
 
 namespace ixsavo.view.beam.controller
 {
@@ -22,6 +23,11 @@ namespace ixsavo.view.beam.controller
             SinglePointThingOnABeam singlePointModel, 
             BeamView beamView)
         {
+            var fingerPoint = touchLocation + touchLocationAdjustment;
+            var onBeam = beamView.acceptsLoadAt(touchLocation);
+            updateNextArrowLocationAndSize(loadView, singlePointModel, beamView, (singlePointModel as HasAngle)?.angle);
+            loadView.nextState.screenLoadOrigin = onBeam ? beamView.screenPointAt(beamView.positionAtScreenPoint(fingerPoint)) : fingerPoint;
+            loadView.layoutGlyph();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -30,7 +36,7 @@ namespace ixsavo.view.beam.controller
             SinglePointThingOnABeam singlePointModel,
             BeamView    beamView)
         {
-            var forceAngleInView = singlePointModel.angle;
+            var forceAngleInView = (singlePointModel as HasAngle)?.angle;
 
             // Move the arrow to the correct location (or stretch it)
         	updateNextArrowLocationAndSize(loadView, singlePointModel, beamView, forceAngleInView);
@@ -45,6 +51,22 @@ namespace ixsavo.view.beam.controller
             Vector      touchLocationAdjustment
             )
         {
+            var state = loadView.nextState;
+            var fingerPoint = touchLocation + touchLocationAdjustment;
+            var onBeam = beamView.acceptsLoadAt(touchLocation);
+            var onBeamPoint = onBeam ? beamView.screenPointAt(beamView.positionAtScreenPoint(fingerPoint)) : fingerPoint;
+            switch (loadView.ClickType)
+            {
+                case ClickTypes.Left: state.screenLoadOrigin = onBeamPoint; break;
+                case ClickTypes.Right: state.screenLoadOrigin2 = onBeamPoint; break;
+                default:
+                    var span = state.screenLoadOrigin2 - state.screenLoadOrigin;
+                    var start = onBeam ? beamView.screenPointAt(Math.Clamp(beamView.positionAtScreenPoint(fingerPoint - span / 2), 0, Math.Max(0, beamView.beamLengthInDefaultUnits - span.length / beamView.beamScreenWidth * beamView.beamLengthInDefaultUnits))) : fingerPoint - span / 2;
+                    state.screenLoadOrigin = start;
+                    state.screenLoadOrigin2 = start + span;
+                    break;
+            }
+            loadView.layoutGlyph();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

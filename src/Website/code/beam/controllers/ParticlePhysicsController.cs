@@ -32,6 +32,11 @@ namespace ixsavo.view.beam.controller
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void step (double dT)
         {
+            this.dT = dT;
+            T += dT;
+            Velocity += Acceleration * dT;
+            Position += Velocity * dT;
+            callback?.Invoke(this);
         }
     }
 }

@@ -18,14 +18,38 @@ namespace ixsavo.view.beam.controller
 
             var beamStartPositionInModel = modelPositionForLoadAtScreenPoint(this.screenLocation);
 
-            Vector pivot;
-
-            if (singlePointThingOnABeam.pivot is null)
-                throw new Exception($"{this.GetType().Name} {nameof(SinglePointController)} does not have a pivot.");
+            if (singlePointThingOnABeam is null)
+                throw new Exception($"{this.GetType().Name} {nameof(SinglePointController)} does not have a position.");
             else
-                pivot = beamStartPositionInModel.transform(Transform2.Translate(singlePointThingOnABeam.pivot));
+                beamView.controller.beamViewModelController.updateModel(singlePointThingOnABeam, () => singlePointThingOnABeam.position = beamStartPositionInModel);
+        }
 
-            singlePointThingOnABeam.location = new PointInBeamRelative(beamController.plot.beam, pivot);
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool UpdateDrag (Vector location, Vector velocity)
+        {
+            var singlePointThingOnABeam = (SinglePointThingOnABeam)this.load;
+            beamView.loadViewModelController.updateNextViewStateDueToFingerUpdate(location, loadView.touchLocationAdjustment, loadView, singlePointThingOnABeam, beamView);
+            loadView.commitViewState();
+            var isOnBeam = beamView.acceptsLoadAt(location);
+            if (isOnBeam) setAtScreenLocationOnBeam();
+            return isOnBeam;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void updateViewFromModel ()
+        {
+            beamView.loadViewModelController.updateNextViewStateForLoadOnBeam(loadView, (SinglePointThingOnABeam)this.load, beamView);
+            loadView.commitViewState();
+        }
+
+        /// <summary>The position along the beam, in the canvas' default length units.</summary>
+        public double positionInDefaultUnits => LoadViewModelController.positionOf((SinglePointThingOnABeam)this.load);
+
+        /// <summary>The labels show the position and, for a load, its magnitude.</summary>
+        public override void updatePositionMarkerValues ()
+        {
+            loadView.leftPositionLabelController.MarkerValue = ((SinglePointThingOnABeam)this.load).position;
+            if (this.load is LoadModel l) loadView.magnitudeMarker.MarkerValue = l.magnitude;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -100,6 +100,9 @@ namespace jalrofen.app
         /// <summary>How many significant figures to retain.</summary>
         public int precision { get => significantFigures; set => significantFigures = value; }
 
+        /// <summary>How big numbers and their surroundings are drawn for the screen's size.</summary>
+        public display_scale scale => default;
+
         public static number_display_formatting revert((int value, int precision) notation) =>
             new number_display_formatting { value = notation.value, precision = notation.precision };
 

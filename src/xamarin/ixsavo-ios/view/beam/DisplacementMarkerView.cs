@@ -38,26 +38,26 @@ namespace ixsavo.view.beam {
 			this.beamInsetH = beamInsetH;
 			
 			var pixelsPerMeter = beamView.pixelsPerMeter;
-			var displacementMagnitudeInMeters = isRight ? renderResults.Value.endpoints.rightMagnitude.mostRecentRequestedUnits().valueInSIUnit() : renderResults.Value.endpoints.leftMagnitude.mostRecentRequestedUnits().valueInSIUnit();
+			var displacementMagnitudeInMeters = isRight ? renderResults.Value.rightDisplacementValue : renderResults.Value.leftDisplacementValue;
 			var displacementMagnitudeInPixels = displacementMagnitudeInMeters * pixelsPerMeter;
 
-			var maxPositiveDisplacement = renderResults.Value.displacement.maximum;
-			var maxNegativeDisplacement = renderResults.Value.displacement.minimum;
+			var maxPositiveDisplacement = renderResults.Value.maxDisplacementValue;
+			var maxNegativeDisplacement = renderResults.Value.minDisplacementValue;
 			var maxPositiveDisplacementInPixels = maxPositiveDisplacement * pixelsPerMeter;
 			var maxNegativeDisplacementInPixels = maxNegativeDisplacement * pixelsPerMeter;
 
-			x1 = beam_draw_ctrl.margin + beamInsetH;
-			x2 = beamView.width - beam_draw_ctrl.margin - beamInsetH;
+			x1 = Beam.margin + beamInsetH;
+			x2 = beamView.width - Beam.margin - beamInsetH;
 
 			minDeflectionScreenY = displacementMagnitudeInPixels > maxPositiveDisplacementInPixels ? beamView.rectangularBeamScreenYOfTension : beamView.rectangularBeamScreenYOfTension - maxPositiveDisplacementInPixels;
 			maxDeflectionScreenY = displacementMagnitudeInPixels < maxNegativeDisplacementInPixels ? beamView.rectangularBeamScreenYOfTension : beamView.rectangularBeamScreenYOfTension + maxNegativeDisplacementInPixels;
 			endpointDisplacementValue = isRight
-				? renderResults.Value.endpoints.rightMagnitude.xvalues.miscValues.tryGetFirst("value", -1)
-				: renderResults.Value.endpoints.leftMagnitude.xvalues.miscValues.tryGetFirst("value", -1);
+				? renderResults.Value.rightDisplacementValue
+				: renderResults.Value.leftDisplacementValue;
 
-			var delta_tolerance = ixsavo.model.solver.Grid.adaptive_step_len_result * 2;
-			var min_delta = Math.Abs(renderResults.Value.endpoints.ymin - endpointDisplacementValue);
-			var max_delta = Math.Abs(renderResults.Value.endpoints.ymax - endpointDisplacementValue);
+			var delta_tolerance = 1e-9 * 2;
+			var min_delta = Math.Abs(renderResults.Value.minDisplacementValue - endpointDisplacementValue);
+			var max_delta = Math.Abs(renderResults.Value.maxDisplacementValue - endpointDisplacementValue);
 			minDeflectionMatchesEndpoint = min_delta <= delta_tolerance;
 			maxDeflectionMatchesEndpoint = max_delta <= delta_tolerance;
 
@@ -94,7 +94,7 @@ namespace ixsavo.view.beam {
 			var negativeTextSize = g.string__size(negativeDisplacementText, beamView.Stylesheet.largePreselected.font);
 			if (!minDeflectionMatchesEndpoint) {
 				var textNegative = text_utils.parse(negativeDisplacementText, beamView.Stylesheet.largePreselected);
-				var maxNegativeDisplacementInPixels = renderResults.Value.displacement.minimum * beamView.pixelsPerMeter;
+				var maxNegativeDisplacementInPixels = renderResults.Value.minDisplacementValue * beamView.pixelsPerMeter;
                 var negativePositionX = 
                     (isRight ? x2 : x1);
 				var negativePositionY = isRight

@@ -18,7 +18,7 @@ using ixtaro.drawing.structuredtext;
 using ixsavo.model.design;
 
 namespace ixsavo.view.beam {
-	internal class LabelViewState {
+	internal partial class LabelViewState {
 		public label_render_info labelRenderInfo;
 		public double cursorPosition = -1;
 		public double? cursorWidth;

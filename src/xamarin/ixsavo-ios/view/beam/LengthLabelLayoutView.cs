@@ -16,6 +16,7 @@ using beamer.model.environment.unit_systems;
 using jalrofen.interaction;
 using ixsavo.model.design.data_entry_controllers;
 using testable;
+using beamer.common.render;
 
 namespace ixsavo.view.beam {
 	internal class LengthLabelLayoutView {
@@ -41,6 +42,12 @@ namespace ixsavo.view.beam {
                 this.markerPen = value;
             }
         }
+
+        /// <summary>A layout of labels measuredLabelHeight tall whose first row is top below the view's top.</summary>
+        public LengthLabelLayoutView(double measuredLabelHeight, double top) {
+            labelHeight = measuredLabelHeight;
+            this.top = top;
+        }
         public void layout(IG graphicsFactory, double xSpan, double _top,
 			double _left, double _width, double measuredLabelHeight, IBindableLabelController[] markers, bool isActive,
 			ISelectableController preSelection, ISelectableController selection,
@@ -65,7 +72,7 @@ namespace ixsavo.view.beam {
 
 				var labelX = xSpan * p;
 				label.isVisible = true;
-				styleMarker(graphicsFactory, marker, value, ref labelX, currentStylesheet, left: left, width: width, notation: notation, maxPrecision: marker == preSelection);
+				styleMarker(graphicsFactory, marker, value, ref labelX, currentStylesheet.largeUnselected, left: left, width: width, notation: notation, maxPrecision: marker == preSelection);
 				lengthLabelLayout.layoutOnBestLine(out var bestLine, new Range(a: labelX - label.nextState.textRunSize.x / 2, b: labelX + label.nextState.textRunSize.x / 2));
 				if (bestLine == -1) { label.isVisible = false; continue; }
 				label.nextState.labelRenderInfo.anchor.x = labelX;
@@ -83,6 +90,10 @@ namespace ixsavo.view.beam {
                 label.nextState.RightScreenBoundary = width + left;
             }
 		}
+
+        /// <summary>Hands the label style of the calculator's text to sf: the large style when forced (no style given), the small one otherwise.</summary>
+        static void formatLabelTextForCalculator(Action<stylesheet> sf, bool forceAdjust) =>
+            sf(forceAdjust ? BeamViewStyles.editable.largeUnselected : BeamViewStyles.editable.small);
 
         public static void styleMarker(IG graphicsFactory, IBindableLabelController marker, value_with_units value, ref double labelX, stylesheet stylesheet, double left, double width, number_display_formatting notation, bool maxPrecision) {
             var unitsBefore = value.mostRecentRequestedUnits;
@@ -133,14 +144,35 @@ namespace ixsavo.view.beam {
 	}
 
 	internal class LineMarker {
-		public double y;
-		public double x1, x2;
+		/// <summary>The line's ends, the ticks drawn at them (d1 at p1, d2 at p2) and whether they end in arrows.</summary>
+		public Vector p1, p2, d1, d2;
+		public MarkerHead headed1, headed2;
+		public double y { get => p1.y; set => p1.y = p2.y = value; }
+		public double x1 { get => p1.x; set => p1.x = value; }
+		public double x2 { get => p2.x; set => p2.x = value; }
 		Pen linePen;
 		public Pen pen { set => linePen = value; }
+		public Pen Pen { set => pen = value; }
+
+		public LineMarker() { }
+		public LineMarker(Vector p1, Vector p2) { this.p1 = p1; this.p2 = p2; }
 
 		public void draw(IGraphics g) {
 			g.handOverPen(linePen);
 			g.line(x1, y, x2, y);
+			if (!d1.isZero) g.line(p1.x + d1.x, p1.y + d1.y, p1.x - d1.x, p1.y - d1.y);
+			if (!d2.isZero) g.line(p2.x + d2.x, p2.y + d2.y, p2.x - d2.x, p2.y - d2.y);
+			if (headed1 == MarkerHead.arrow) arrowHead(g, p1, p2);
+			if (headed2 == MarkerHead.arrow) arrowHead(g, p2, p1);
+		}
+
+		/// <summary>An open arrowhead at tip, pointing away from from.</summary>
+		static void arrowHead(IGraphics g, Vector tip, Vector from) {
+			if ((tip - from).isZero) return;
+			var back = (from - tip).withMagnitudeOf(6);
+			var side = back.rotateNinetyDegrees() * 0.5;
+			g.line(tip.x, tip.y, tip.x + back.x + side.x, tip.y + back.y + side.y);
+			g.line(tip.x, tip.y, tip.x + back.x - side.x, tip.y + back.y - side.y);
 		}
 	}
 }

@@ -32,6 +32,12 @@ namespace ixsavo.view.beam {
 			lines = numberOfLines.upTo().Select(_ => new RangeLine()).ToList();
 		}
 
+		/// <summary>Empties every line.</summary>
+		public void reset() {
+			lines = lines.Select(_ => new RangeLine()).ToList();
+			BlackList.Clear();
+		}
+
 		public void layoutOnBestLine(out int line, Range candidate, bool add = true) {
 			if (BlackList.Count == lines.Count) {
 				line = -1;

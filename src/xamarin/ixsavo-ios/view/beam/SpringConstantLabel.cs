@@ -18,6 +18,7 @@ namespace ixsavo.view.beam {
 	internal class SpringConstantLabelController : BindableLabelController, IBeamObjectLabelController, IBeamViewLabelController, IBindableLabelController, ISelectableController {
 		ixsavo.view.beam.controller.LoadOrSupportInteractionController interactionController;
 		public LoadOrSupportInteractionController viewModelController {
+			get => interactionController;
 			set {
 				interactionController = value;
 			}
@@ -30,10 +31,13 @@ namespace ixsavo.view.beam {
 				invalidateValue = value;
 			}
 		}
-		ixsavo.model.design.loads.ConstraintModel model { get { return (ixsavo.model.design.loads.ConstraintModel)base.model; } }
+		ixsavo.model.design.loads.ConstraintModel model { get { return (ixsavo.model.design.loads.ConstraintModel)interactionController.Model; } }
 		public override void writeToModel(double? a, double nonNullableValue, ixtaro.numerics.unit_info units) {
-            model.SpringConstant = nonNullableValue;
+            model.springConstantY = value_with_units.fromDouble(a ?? nonNullableValue, units);
         }
+        public override ixsavo.view.numpad.NumpadState readFromModel() =>
+            model.springConstantY is value_with_units k ? new ixsavo.view.numpad.NumpadState { _value = k.value, units = k.units } : new ixsavo.view.numpad.NumpadState();
+
         public override void invalidate() {
             invalidateValue();
         }

@@ -43,11 +43,11 @@ namespace ixsavo.view.beam.buttons
 				};
 			}
 
-			var workbench = beamView.master.workbenchController;
+			var workbench = beamView.controller;
 			foreach (LoadButton button in Buttons)
 			{
 				button.onBeginDraggingState = (source, positions) => workbench.addLoadControllerResolver(source);
-				button.onClick = (type) => beamView.simDefinition.scene.openPanel(PanelSet.shortAddLoadPanelId, type);
+				button.onClick = (type) => workbench.addLoad(type);
 			}
 		}
 
@@ -55,7 +55,7 @@ namespace ixsavo.view.beam.buttons
 		public override void draw(IGraphics g)
 		{
 			//	display the buttons, except for certain cases
-			var current_constraint = beamView.supportsLabelController.displayedOption;
+			var current_constraint = beamView.controller.selectedLoadOrSupport?.type;
 			for (var i = 0; i < Buttons.Length; ++i)
 			{
 				if ((i != skipIndex) && Buttons[i].isDisplayableForConstraint(current_constraint))

@@ -17,7 +17,9 @@ namespace ixsavo.view.beam.buttons
 		public LoadButton[] Buttons;
 
 		/// <summary>	Index of a button that should not be drawn at the current time (or -1 to draw all buttons at once)	</summary>
-		internal int skipIndex;
+		internal int skipIndex = -1;
+
+		const double inch = 0.0254;
 
 		/// <summary>	The size (radius) of a load button = 0.35*inch (converted from meters to pixels on-screen).	</summary>
 		double ButtonSize => 0.35 * inch * beamView.pixels_per_meter;
@@ -39,7 +41,7 @@ namespace ixsavo.view.beam.buttons
 				else button.Center = new Vector(0, ButtonSize * 2);
 
 				// adjust the location, based on which side the button is on.
-				button.Center += datum;
+				button.Center += datum + new Vector(0, (i / 2) * 2 * ButtonSize);
 
 				// assign the radius
 				button.Circle.radius = ButtonSize / 2;

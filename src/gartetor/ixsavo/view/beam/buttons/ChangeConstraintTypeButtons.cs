@@ -15,24 +15,23 @@ namespace ixsavo.view.beam.buttons
         {
             this.beamView = beamView;
 
+            Buttons = new LoadButton[]{
+                new SimpleButton{ pen = beamView.constantPen }, new HingeButton{ pen = beamView.constantPen }, new GerberButton{ pen = beamView.constantPen },
+                new HorizontalRollerButton{ pen = beamView.constantPen }, new VerticalRollerButton{ pen = beamView.constantPen },
+                new SpringButton{ pen = beamView.constantPen }, new FixedButton{ pen = beamView.constantPen },
+            };
+
             //	Wire up the controllers that deal with screen interaction events
-            for (var i = 0; i < beamView.supportTraits.portals.Count; ++i)
+            for (var i = 0; i < Buttons.Length; ++i)
             {
-                beamView.supportTraits.portals[i].onClick = onClick;
+                Buttons[i].onClick = onClick;
             }
         }
 
         /// <summary> Change the current constraint (what happens when a constraint type button is clicked in the design view buttons). </summary>
         void onClick(string constraintType)
         {
-            var latest_stype = this.beamView.model.supports.constraintType;
-            this.beamView.markedForUpdate = true;
-            this.beamView.supportsLabelController.writeToModel(1,
-                                                          latest_stype,
-                                                          units.none.unit_factory);
-            this.beamView.supportsLabelController.value = constraintType;
-            this.beamView.supportsLabelController.invalidate();
-            this.beamView.model.supports.constraintType = constraintType;
+            this.beamView.controller.changeSelectionConstraintType(constraintType);
         }
 
         /// <summary> Draw the constraint type buttons, with highlighting applicable to the current constraint type. </summary>

@@ -14,12 +14,18 @@ namespace ixsavo.view.beam.buttons
 	{
 		public override string loadOrSupportType => BCs.DISTRIBUTED_FORCE;
 
+		/// <summary>	The place of the label that shows the load's direction: the button's interior.	</summary>
+		readonly ButtonLabel ForceDirectionLabel = new ButtonLabel();
+
 		public override void Draw(IGraphics g)
 		{
 			//	This adjustment makes room for the label
 			var interiorPosition = Border + circle.radius;
 
+			g.save();
+			g.translate(Interior.x, Interior.y);
 			draw(g, interiorPosition, Border + Interior.W - Border - circle.radius, interiorPosition + Border, Size, 1, 1, Border / pixels_per_meter, buttonPen, 0.5 * inch * pixels_per_meter - circle.radius * 2 - Border, Border);
+			g.restore();
 			ForceDirectionLabel.setLocation(Interior);
 
 
@@ -29,7 +35,7 @@ namespace ixsavo.view.beam.buttons
 
 		public DistributedForceButton()
 		{
-			this.buttonIconOffsetPixels = new Vector(BUTTON_INSET);
+			this.buttonIconOffsetPixels = new Vector(BUTTON_INSET, BUTTON_INSET);
 		}
 	}
 }

@@ -14,6 +14,16 @@ namespace ixsavo.view.beam.buttons
     {
         public override string loadOrSupportType => BCs.POINT_FORCE;
 
+        /// <summary>The mechanics drawings' stroke: solid.</summary>
+        static readonly double[] Mechanics = null;
+        /// <summary>Insets of the glyph from the button's center, in 32nds of its radius.</summary>
+        double INSET8 => circle.radius * 8 / 32;
+        double INSET16 => circle.radius * 16 / 32;
+        double INSET32 => circle.radius;
+        double INSET16_sin60 => INSET16 * Math.Sin(Math.PI / 3);
+        const double cos60 = 0.5;
+        const double degrees = Math.PI / 180;
+
         public override void Draw(IGraphics g)
         {
             int sign = this.positiveOrientation ? 1 : -1;

@@ -32,6 +32,24 @@ namespace ixsavo.view.beam.buttons
 		/// <summary> Which action should be performed when the icon is clicked without being dragged. </summary>
 		public Action<string> onClick { set => clickAction = value; }
 
+		/// <summary>	Resolves the controller of the load a drag that starts on the button adds.	</summary>
+		public Func<LoadButton, ValueTuple<Vector, Vector>, AbstractLoadOrSupportInteractionController> loadControllerResolver;
+
+		/// <summary>	The button was released without being dragged.	</summary>
+		public void click() => clickAction?.Invoke(loadOrSupportType);
+
+		/// <summary>	Loads can always be added; a support is offered only while the beam's supports are editable (constraint null).	</summary>
+		public bool isDisplayableForConstraint(string constraint) => constraint == null || !BCs.isSupport(loadOrSupportType);
+
+		/// <summary>	Draws the button's round background and outline; the subclasses draw their glyph over it.	</summary>
+		public override void Draw(IGraphics g)
+		{
+			Location = Interior.origin;
+			Size = Interior.size;
+			g.fill_circle(Center, circle.radius, color.white);
+			g.stroke_circle(Center, circle.radius, buttonPen.color);
+		}
+
 		/// <summary>	Controller may need to change in response to different event patterns (e.g.: Add force icon can be dragged and dropped, or clicked.)	</summary>
 		public override void beginDraggingState(Vector location, Vector velocity)
 		{

@@ -13,6 +13,12 @@ namespace ixsavo.view.beam.buttons
     {
         public override string loadOrSupportType => BCs.SPRING;
 
+        /// <summary>The spring's zigzag, from the beam down, in units of the glyph's size.</summary>
+        static readonly Vector[] springGeoAr = {
+            new Vector(0, -0.5), new Vector(0, -0.3), new Vector(-0.25, -0.2), new Vector(0.25, -0.05), new Vector(-0.25, 0.1),
+            new Vector(0.25, 0.25), new Vector(0, 0.3), new Vector(0, 0.45), new Vector(-0.3, 0.45), new Vector(0.3, 0.45),
+        };
+
         public override void Draw(IGraphics g)
         {
             int sign = this.positiveOrientation ? 1 : -1;
@@ -24,7 +30,7 @@ namespace ixsavo.view.beam.buttons
 
             for (int i = 0; i < springGeoAr.Length - 1; ++i)
             {
-                g.draw(new lineseg(this.Center + size * springGeoAr[i], this.Center + size * springGeoAr[i + 1]));
+                g.draw(new lineseg(this.Center + size * springGeoAr[i], this.Center + size * springGeoAr[i + 1]) { Pen = buttonPen });
             }
         }
     }

@@ -46,7 +46,7 @@ namespace ixsavo.view.beam.icons
 				arrowA.add(new Vector(x2 - 2 * basePen.line_width, arrowAy1), new Vector(x2 - basePen.line_width, arrowAy2), new Vector(x2, arrowAy1));
 			}
 
-			new battens(new Vector(arrowA, yFactor: Size.y / addedHeight))
+			new battens(arrowA, yFactor: Size.y / addedHeight)
 			{
 				Pen = basePen.withLineWidths(1.1 * (screenLoadHeight - 2 * screenBeamHalfThickness)).withCaps(line_caps.lc_flat),
 				Offset = new Vector((x2 - x1) * 2.25 / (x2 - x1 + 0.5 * screenScale) / 11.0, -1),

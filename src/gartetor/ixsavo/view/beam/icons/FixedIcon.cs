@@ -17,6 +17,14 @@ namespace ixsavo.view.beam.icons
 	{
 		public void draw(IGraphics g, Vector Location, Vector Size, double? sign1, double? sign2, double screenScale, Pen basePen, double screenLoadHeight, double screenBeamHalfThickness)
 		{
+			//	A wall across the beam's end: at the left end (sign1 -1) its hatching lies left of it, at the right end right of it.
+			var s = sign1 ?? -1;
+			var x = Location.x + Size.x / 2;
+			double top = Location.y - Size.y / 2, bottom = Location.y + Size.y / 2;
+			g.draw(new lineseg(new Vector(x, top), new Vector(x, bottom)) { Pen = basePen });
+			var step = Size.y / 5;
+			for (var y = top; y < bottom; y += step)
+				g.draw(new lineseg(new Vector(x, y + step), new Vector(x + s * step, y)) { Pen = basePen.withLineWidth(basePen.Width / 2) });
 		}
 	}
 }

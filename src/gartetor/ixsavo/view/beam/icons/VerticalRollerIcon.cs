@@ -14,6 +14,9 @@ namespace ixsavo.view.beam.icons
 	/// <summary>	The icon used when placing vertical to support. </summary>
 	class VerticalRollerIcon : IconRenderer
 	{
+		/// <summary>	How far from the beam the roller's pivot (the triangle's point) lies, in points.	</summary>
+		const double widthAtPivots = 10;
+
 		public void draw(IGraphics g, Vector Location, Vector Size, double? sign1, double? sign2, double screenScale, Pen basePen, double screenLoadHeight, double screenBeamHalfThickness)
 		{
 			var z = Location.x + Size.x;

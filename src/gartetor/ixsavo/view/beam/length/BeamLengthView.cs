@@ -16,6 +16,7 @@ namespace ixsavo.view.beam.length
     class BeamLengthView
     {
         public const double LABEL_CROWDING_FACTOR = 1.5;
+        const double inch = 0.0254;
 
         readonly LineMarker beamLengthLine;
         readonly BeamLengthLabelController beamLengthLabelController;
@@ -27,12 +28,12 @@ namespace ixsavo.view.beam.length
         public BeamLengthView(BeamView beamView)
         {
             _beamView = beamView;
-            isVisible = beamView.simDefinition.flags.isStatic;
+            isVisible = beamView.enableBeamLengthLabel;
             beamLengthLine = new LineMarker(p1: new Vector(), p2: new Vector())
             {
                 Pen = beamView.dimPen,
-                d1 = Vector.up * beamView.pixels_per_meter * 0.25,
-                d2 = Vector.down * beamView.pixels_per_meter * 0.25,
+                d1 = Vector.up * beamView.pixels_per_meter * 0.0625 * inch,
+                d2 = Vector.down * beamView.pixels_per_meter * 0.0625 * inch,
                 headed1 = MarkerHead.arrow,
                 headed2 = MarkerHead.arrow
             };
@@ -55,12 +56,15 @@ namespace ixsavo.view.beam.length
 
             //	Determine the largest scaled length height across all constraint types.
             var lengthHeight = (ixsavo_constants.LARGE_LABEL_HEIGHT + Label.BorderPad) * LABEL_CROWDING_FACTOR;
+            _beamView.beamLengthLabelClearance = y;
             foreach (var constraint in _beamView.constraintTypes)
             {
                 constraint.layoutBeamLengthLabel(beamLengthLine.p1, beamLengthLine.p2, lengthHeight, _beamView);
             }
+            var labelWidth = beamLengthLabelController.layout.size.x;
+            beamLengthLabelController.labelTopLeft = new Vector((x1 + x2 - labelWidth) / 2, _beamView.beamLengthLabelClearance + Label.BorderPad);
 
-            isVisible = _beamView.simDefinition.flags.isStatic || _beamView.constraintTypes.Length > 1;
+            isVisible = _beamView.enableBeamLengthLabel || _beamView.constraintTypes.Length > 1;
         }
 
         /// <summary> Render both the length line and the length label. </summary>

@@ -9,6 +9,7 @@ using ixsavo.model.design;
 using ixsavo.model.design.loads;
 using beamer.common.util;
 
+using ixsavo.view.beam.icons;
 namespace ixsavo.view.beam.loads
 {
 	/// <summary>Draws a simple fixed push/pull/translational support.</summary>
@@ -37,7 +38,9 @@ namespace ixsavo.view.beam.loads
 		} }
 
 		/// <summary> Placeholder method; layout methods do not draw anything.</summary>
-		protected override void renderInTouchRectangle(IGraphics g, Pen pen) { }
+		protected override void renderInTouchRectangle(IGraphics g, Pen pen) {
+			new SimpleIcon().draw(g, new Vector(-h________Support_Width_Inches / 2, 0), new Vector(h________Support_Width_Inches, h________Support_Height_Inches), sign, null, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
+		}
 
 		/// <summary>	Lays out labels as per normal, but adjusts layout to put more first/second order labels on each side.</summary>
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)

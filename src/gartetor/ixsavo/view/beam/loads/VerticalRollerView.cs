@@ -12,6 +12,7 @@ using ixsavo.model.design.loads;
 using beamer.common.util;
 
 
+using ixsavo.view.beam.icons;
 namespace ixsavo.view.beam.loads
 {
     /// <summary>
@@ -37,11 +38,13 @@ namespace ixsavo.view.beam.loads
                     // draw dashes for angles other than zero
                     pen3.dash_pattern = (angle != 0 ? new double[] { 5, 3 } : null);
 
-                return new rectangle(center, center).expand(outerRadius);
+                return new rectangle(center, Vector.zero).outset(outerRadius);
             } }
 
         /// <summary>	Placeholder method; layout methods do not draw anything.</summary>
-        protected override void renderInTouchRectangle(IGraphics g, Pen pen) { }
+        protected override void renderInTouchRectangle(IGraphics g, Pen pen) {
+			new VerticalRollerIcon().draw(g, new Vector(-h________Support_Width_Inches / 2, 0), new Vector(h________Support_Width_Inches, h________Support_Height_Inches), sign, null, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
+		}
 
         /// <summary>	Lays out labels as per normal, but adjusts layout to put more first/second order labels on
         /// 			each side.  Differs from SimpleSupportView's method by the location at which first- and
