@@ -17,6 +17,8 @@ namespace aldador
 
     public enum LimitStateType
     {
+        ultimate,
+        serviceability,
     }
 
     public enum DesignSituationClass

@@ -6,6 +6,7 @@ public struct check_percentages {
     private double? @override;
     
     public double? overall {
+        get => @override;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set { @override = value; }
     }

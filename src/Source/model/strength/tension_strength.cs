@@ -7,11 +7,13 @@ internal record tension_strength {
     private readonly strength_result ruptureResult;
 
     public strength_result yielding {
+        get => yieldingResult;
         [MethodImpl(MethodImplOptions.NoInlining)]
         init { yieldingResult = value; }
     }
 
     public strength_result rupture {
+        get => ruptureResult;
         [MethodImpl(MethodImplOptions.NoInlining)]
         init { ruptureResult = value; }
     }

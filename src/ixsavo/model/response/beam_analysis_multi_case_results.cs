@@ -39,6 +39,8 @@ internal record beam_analysis_multi_case_results
 	/// Key is constraint key
 	/// </summary>
 	public System.Collections.Generic.Dictionary<string, model.solver.constraint_result_models> aggregateReactions { get; set; }
+	/// <summary>The base case's results with the design's checks over its combinations, as the result pages show them.</summary>
+	public full_results full { get; init; }
 }
 
 /// <summary>

@@ -14,6 +14,10 @@ using System.Linq;
 using ixsavo.solver;
 using ixtaro.numerics;
 using NumericValue = ixtaro.numerics.NumericValue;
+using NumericVector = ixtaro.numerics.NumericVector;
+using aldador;
+using ixsavo.analysis;
+using ixsavo.model.limitplots;
 
 namespace ixsavo.calculation;
 
@@ -67,4 +71,59 @@ internal static class DesignCalculation
 
     /// <summary>One load case of the beam: its equations, diagrams and flags.</summary>
     public static full_results solve(minimal_beam_setup_model setup, int gridSize) => solveCase(setup, gridSize).results;
+
+    static single_case_results single((internal_solver_output output, full_results results) c, section_properties profile) => new()
+    {
+        equations = c.results.flattenedEquations,
+        plots = CrossSectionStress.stresses(c.results.plots, profile),
+        constraintReactions = ConstraintResults.reactions(c.output),
+    };
+
+    /// <summary>
+    /// The design's analysis: the beam under all its loads (the base case) and under each load combination of its design
+    /// method, the combinations' envelope, the reactions and stresses, and the checks: strengths against the strength
+    /// combinations (the base case without any), deflections against the serviceability ones (else the base case).
+    /// </summary>
+    public static beam_analysis_multi_case_results calculate(BeamAnalysisFile design, int gridSize)
+    {
+        var setup = BeamSolverModelAdapter.withBeamWeight(BeamSolverModelAdapter.setupOf(design));
+        var baseCase = solveCase(setup, gridSize);
+        var loads = setup.pointLoads.Cast<ILoad>().Concat(setup.distributedLoads).ToArray();
+        var cases = DesignSituations.combinations(design.designMethod, loads)
+            .Select(c => (combination: c, result: solveCase(DesignSituations.apply(setup, c), gridSize))).ToArray();
+        full_results[] of(LimitStateType type) => cases.Where(c => c.combination.key.Item2 == type).Select(c => c.result.results).DefaultIfEmpty(baseCase.results).ToArray();
+
+        var profile = ixsavo.analysis.GeometryAnalysis.sectionProperties(setup);
+        var spans = baseCase.output.subProblems.Select(s => s.L).DefaultIfEmpty(BeamSolverModelAdapter.si(setup.beamLength)).Max();
+        var strength = LimitPlots.parameters(setup, profile, spans);
+        var denominator = (double?)setup.limits?.deflectionLimitDenominator ?? 360;
+        var (full, ratios) = LimitPlots.check(baseCase.results, strength, design.designMethod, of(LimitStateType.ultimate), of(LimitStateType.serviceability), denominator);
+        var strengthCases = of(LimitStateType.ultimate);
+        var envelope = CrossSectionStress.stresses(Envelope.of(strengthCases, BeamSolverModelAdapter.si(setup.beamLength), gridSize), profile);
+        double largest(NumericVector v) => v == null ? 0 : Enumerable.Range(0, v.Count).Select(i => System.Math.Abs(v[i].value)).DefaultIfEmpty(0).Max();
+        var Fy = profile.yield_stress_Fy ?? double.NaN;
+        var (flexural, shear) = (System.Math.Max(largest(envelope.bendingStressTop), largest(envelope.bendingStressBottom)) / Fy, largest(envelope.shearStress) / (0.6 * Fy));
+        var summary = baseCase.results.resultsSummary ?? default;
+        return new beam_analysis_multi_case_results
+        {
+            beam_setup = new common_beam_setup
+            {
+                id = setup.id, beamLength = setup.beamLength, beamAngle = setup.beamAngle, crossSection = setup.crossSection,
+                material = setup.material, limits = setup.limits, supports = setup.supports,
+            },
+            loads_spec = new document_loads_spec { pointLoads = setup.pointLoads, distributedLoads = setup.distributedLoads },
+            strength = strength,
+            baseCaseResults = single(baseCase, profile),
+            combination_results = cases.Select(c => (c.combination, single(c.result, profile))).ToArray(),
+            envelope_plots = envelope,
+            loadRatios = ratios,
+            stressRatios = new ixsavo.limitchecks.stress_ratios { FlexuralMax = flexural, DisplacementMax = shear, Max = System.Math.Max(flexural, shear) },
+            displacement = new displacement_results
+            {
+                leftDisplacementValue = summary.leftDisplacementValue, rightDisplacementValue = summary.rightDisplacementValue,
+                minDisplacementValue = summary.minDisplacementValue, maxDisplacementValue = summary.maxDisplacementValue,
+            },
+            full = full,
+        };
+    }
 }

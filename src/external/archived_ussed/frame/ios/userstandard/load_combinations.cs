@@ -8,10 +8,22 @@ namespace aldador;
 
 static class USAllowableStressDesign
 {
+  /// <summary>ASCE 7-16 2.4.1, basic combinations for allowable stress design.</summary>
+  public static readonly string[] combinations =
+  {
+    "D", "D + L", "D + (Lr|S|R)", "D + 0.75L + 0.75(Lr|S|R)", "D + 0.6W", "D + 0.75L + 0.45W + 0.75(Lr|S|R)", "0.6D + 0.6W",
+    "D + 0.7E", "D + 0.75L + 0.525E + 0.75S", "0.6D + 0.7E",
+  };
 }
 
 static class USStrengthDesign
 {
+  /// <summary>ASCE 7-16 2.3.1, basic combinations for strength design.</summary>
+  public static readonly string[] combinations =
+  {
+    "1.4D", "1.2D + 1.6L + 0.5(Lr|S|R)", "1.2D + 1.6(Lr|S|R) + (L|0.5W)", "1.2D + W + L + 0.5(Lr|S|R)", "0.9D + W",
+    "1.2D + E + L + 0.2S", "0.9D + E",
+  };
 }
 
 record load_combination
