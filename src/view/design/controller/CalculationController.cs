@@ -35,6 +35,7 @@ using ixsavo.calculation.utils;
 using static jalrofen.numeric.Prelude;
 using ixsavo.beam.eqcheck;
 using static Extensions.Prelude;
+using ixsavo.limitchecks;
 using static jalrofen.Prelude;
 using DiagramRangeInput = ixsavo.model.calculation.vertical_range;
 
@@ -43,7 +44,7 @@ namespace ixsavo.view.design.controller
 	internal class CalculationController
 	{
 		BeamDesignViewController _controller;
-		private readonly QueuingCallbackThrottle queue;
+		private readonly QueuingCallbackThrottle queue = new QueuingCallbackThrottle(calculationDelayMilliseconds);
 		private static bool? _validLicense;
 
 		static int calculationDelayMilliseconds => debounceDelays.slow;
@@ -57,7 +58,7 @@ namespace ixsavo.view.design.controller
 			}
 			progress.clear_progress();
 
-			_ = limitchecks.progressLimitTaskCommon(
+			_ = limitchecks.progress.progressLimitTaskCommon(
 				  (
 					  () => {
 						  progress.main.SetProgressIncomplete();
@@ -72,6 +73,17 @@ namespace ixsavo.view.design.controller
 			);
 
 			queue.controller.invoke(() => calculate(sender, forceImmediate, forceAsync));
+		}
+
+		/// <summary>
+		/// Recalculates the design: the beam under its loads and its load combinations, and the checks, handed on to the
+		/// screen. While an edit is under way (someone touches the model) the diagrams take the fast grid.
+		/// </summary>
+		void calculate(IPortableView sender, bool forceImmediate, bool forceAsync)
+		{
+			if (_controller.model.design is not BeamAnalysisFile design) return;
+			var gridSize = _controller.model.touch != null && !forceImmediate ? DesignCalculation.FAST_GRID_SIZE : DesignCalculation.DEFAULT_GRID_SIZE;
+			_controller.onFullResults?.Invoke(DesignCalculation.calculate(design, gridSize));
 		}
 
 #region vertical table condition

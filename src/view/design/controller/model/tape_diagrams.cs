@@ -30,5 +30,13 @@ namespace ixsavo.view.design.controller
 		}
 
 		public void save_changes(object sender) => saved = true;
+
+		/// <summary>The position along the beam (m) the horizontal ruler points the diagrams at, and the tape it reads.</summary>
+		public (double x, jalrofen.numeric.nested.option<int> tape)? xLogicalPosition { get; private set; }
+		public void gotoXLogicalPosition(double x, jalrofen.numeric.nested.option<int> tape) => xLogicalPosition = (x, tape);
+
+		/// <summary>The range of the cross-section's depth the vertical ruler selects for the stress profiles; none for all of it.</summary>
+		public ixsavo.model.calculation.vertical_range? maxInternalStressVerticalRange { get; private set; }
+		public void setMaxInternalStressVerticalRangeInput(ixsavo.model.calculation.vertical_range? range) => maxInternalStressVerticalRange = range;
 	}
 }

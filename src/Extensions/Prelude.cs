@@ -1,0 +1,6 @@
+namespace Extensions
+{
+	static class Prelude
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace jalrofen.numeric
+{
+	static class Prelude
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace beamer.common
+{
+	static class Results
+	{
+	}
+}
+
+static class Results
+{
+}
