@@ -73,3 +73,53 @@ public class BeamAnalysisTests
         public int GetHashCode(double x) => 0;
     }
 }
+
+public class BeamSupportsTests
+{
+    static value_with_units v(double x, unit_info_data u) => value_with_units.fromDouble(x, u.key);
+    static value_with_units m(double x) => v(x, LengthUnits.Meter);
+    static minimal_beam_setup_model beam(LoadModel[] loads, params ConstraintModel[] supports) => new()
+    {
+        beamLength = m(6), material = new material_model { elasticModulus = v(200e9, PressureUnits.Pa) },
+        crossSection = new geometry_model { momentOfInertia = v(1e-4, InertiaUnits.Meter), area = v(0.01, AreaUnits.Meter) },
+        pointLoads = loads, distributedLoads = [], supports = supports,
+    };
+
+    /// Fixed at 0, a gerber hinge at 4, a spring (1e6 N/m) at 6; 10 N down at 5 m and 10 N along the beam (towards the wall) at 1 m:
+    /// the hinge passes no moment, so the spring and the wall each carry 5 N, the wall 20 N·m, and the beam is in compression up to the axial load.
+    [Fact]
+    public void a_gerber_hinge_and_a_spring_support_share_a_load()
+    {
+        var (output, results) = DesignCalculation.solveCase(beam(
+            [new LoadModel { id = "P", type = LoadType.Force, position = m(5), magnitude = v(-10, ForceUnits.Newton) },
+             new LoadModel { id = "H", type = LoadType.Force, position = m(1), magnitude = v(-10, ForceUnits.Newton), angle = v(System.Math.PI / 2, AngleUnits.Radian) }],
+            new ConstraintModel { id = "A", type = BCs.STICK_INTO_BEAM, position = m(0) }, new ConstraintModel { id = "G", type = BCs.GERBER, position = m(4) },
+            new ConstraintModel { id = "B", type = BCs.SPRING, position = m(6), springConstantY = v(1e6, ForceDensityUnits.NewtonPerMeter) }), 12);
+
+        var r = output.supportReactionsV2.ToDictionary(x => x.id, x => x.result);
+        Assert.Equal((10, 5, 20), (r["A"].fx.value, r["A"].fy.value, r["A"].mz.value), new Tolerance3());
+        Assert.Equal(5, r["B"].fy.value, 6);
+        Assert.Equal(-5e-6, r["B"].displacements[1].value, 12);
+        var at4 = Enumerable.Range(0, results.plots.X.Count).Where(i => results.plots.X[i].value == 4).Select(i => results.plots.Moments[i].value);
+        Assert.All(at4, moment => Assert.Equal(0, moment, 9));
+        Assert.Equal(-10, results.plots.ForcesX[0].value, 9);
+        Assert.Equal(0, results.plots.ForcesX[results.plots.X.Count - 1].value, 9);
+    }
+
+    [Fact]
+    public void a_beam_on_one_simple_support_cannot_stand()
+    {
+        var (output, results) = DesignCalculation.solveCase(beam([], new ConstraintModel { id = "A", type = BCs.PUSH_PULL_SUPPORT, position = m(3) }), 12);
+
+        Assert.True(output.solverFailure);
+        Assert.False(results.displayResults);
+        Assert.True(results.outputFlags.displayAddMoreSupports);
+    }
+
+    class Tolerance3 : System.Collections.Generic.IEqualityComparer<(double, double, double)>
+    {
+        public bool Equals((double, double, double) a, (double, double, double) b) =>
+            System.Math.Abs(a.Item1 - b.Item1) < 1e-6 && System.Math.Abs(a.Item2 - b.Item2) < 1e-6 && System.Math.Abs(a.Item3 - b.Item3) < 1e-6;
+        public int GetHashCode((double, double, double) x) => 0;
+    }
+}

@@ -48,4 +48,28 @@ public class DesignChecksTests
         Assert.Equal(79.3, results.full.flexure_bending_s.value.Value / KipFoot, 1);
         Assert.Equal(37.5 / 79.3, results.loadRatios.Flexure.Value, 2);
     }
+
+    static ILoad load(string id, string category) => new LoadModel { id = id, category = category };
+
+    [Fact]
+    public void asd_combinations_take_each_roof_load_in_turn()
+    {
+        var combinations = DesignSituations.combinations("ASD", [load("D", "dead"), load("L", "live"), load("Lr", "roof live"), load("S", "snow")]);
+
+        Assert.Equal(new[] { "D", "D + L", "D + Lr", "D + S", "D + 0.75L + 0.75Lr", "D + 0.75L + 0.75S", "0.6D" }, combinations.Select(c => c.key.Item1));
+    }
+
+    /// EN 1990 (6.10) with Table A1.2(B): γG,sup = 1.35, γG,inf = 1.0, γQ = 1.5; ψ0 = 0.7 (imposed), 0.6 (wind); (6.14b) for SLS.
+    [Fact]
+    public void eurocode_combinations_lead_with_each_variable_load()
+    {
+        var combinations = DesignSituations.combinations("EU", [load("G", "dead"), load("Q", "live"), load("W", "wind")]);
+
+        Assert.Equal(new[] { "1.35G + 1.5Q(live) + 0.9Q(wind)", "1.35G + 1.05Q(live) + 1.5Q(wind)", "1G + 1.5Q(live) + 0.9Q(wind)", "1G + 1.05Q(live) + 1.5Q(wind)",
+            "1G + 1Q(live) + 0.6Q(wind)", "1G + 0.7Q(live) + 1Q(wind)" }, combinations.Select(c => c.key.Item1));
+        var windLeading = combinations[1].terms.ToDictionary(t => t.load.load_id);
+        Assert.Equal((1.35, null), (windLeading["G"].gamma.Value, windLeading["G"].psi));
+        Assert.Equal((1.5, 0.7), (windLeading["Q"].gamma.Value, windLeading["Q"].psi.Value));
+        Assert.Equal(LimitStateType.serviceability, combinations[4].key.Item2);
+    }
 }

@@ -47,7 +47,7 @@ namespace ixsavo.steelaisc
 				return none with { yielding = available(Mp, factor), lateralTorsionalBuckling = available(ltb, factor), flangeLocalBuckling = available(flb, factor) };
 			}
 			var (Z, S) = s.loadedAboutMajorAxis ? (s.plastic_modulus_Zx, s.elastic_section_modulus_Sx) : (s.plastic_modulus_Zy, s.elastic_section_modulus_Sy);
-			return none with { yielding = available(Z > 0 ? F11.yielding(Fy, Z, S) : F12.yielding(Fy, S), factor) };
+			return none with { yielding = available(S <= 0 ? null : Z > 0 ? F11.yielding(Fy, Z, S) : F12.yielding(Fy, S), factor) };
 		}
 	}
 

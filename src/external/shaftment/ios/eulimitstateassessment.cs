@@ -27,7 +27,7 @@ static class EULoadCombinations
     var permanent = loads.Where(l => LoadCombinations.symbol(l.category) == "D").ToArray();
     var variable = loads.Except(permanent).GroupBy(l => l.category.ToLowerInvariant()).ToArray();
     double psi0(string category) => factors.data.TryGetValue(category, out var f) ? f.combinationPsi1 : 1;
-    string factor(double f) => f.ToString(CultureInfo.InvariantCulture);
+    string factor(double f) => System.Math.Round(f, 4).ToString(CultureInfo.InvariantCulture);
     return gammaG.SelectMany(gG => (variable.Length == 0 ? new string[] { null } : variable.Select(g => g.Key)).Select(leading => new load_combination
     {
       key = (string.Join(" + ", variable.Select(g => $"{factor(gammaQ * (g.Key == leading ? 1 : psi0(g.Key)))}Q({g.Key})").Prepend($"{factor(gG)}G")), type),
@@ -83,7 +83,7 @@ static class LoadCombinations
     {
       var m = Regex.Match(alternative, @"^([\d.]*)(\w+)$");
       var factor = outer * number(m.Groups[1]);
-      return (factor, m.Groups[2].Value, (factor == 1 ? "" : factor.ToString(CultureInfo.InvariantCulture)) + m.Groups[2].Value);
+      return (factor, m.Groups[2].Value, (factor == 1 ? "" : System.Math.Round(factor, 4).ToString(CultureInfo.InvariantCulture)) + m.Groups[2].Value);
     });
   }
 }
