@@ -325,7 +325,6 @@ namespace ixsavo.model.graphmodel { }
 namespace ixsavo.model.grid { }
 namespace ixsavo.model.inventory.lib { }
 namespace ixsavo.model.inventory.motif { }
-namespace ixsavo.model.labels { }
 namespace ixsavo.model.load { }
 namespace ixsavo.model.page { }
 namespace ixsavo.model.plot { }

@@ -8,8 +8,12 @@ internal record strength_result {
 
     public double? value { 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        get => resultValue;
+        [MethodImpl(MethodImplOptions.NoInlining)]
         init { resultValue = value; }
     }
+    /// <summary>The value the check gives, none where it does not apply.</summary>
+    public double? result => isNotApplicable ? null : resultValue;
     public bool notApplicable {
         [MethodImpl(MethodImplOptions.NoInlining)]
         init { isNotApplicable = value; }

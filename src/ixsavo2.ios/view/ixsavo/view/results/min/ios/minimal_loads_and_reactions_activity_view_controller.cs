@@ -49,27 +49,31 @@ namespace ixsavo.view.min.plot
 
 		public bool flipMoment { get; set; }
 
-		/// <summary>The solver's curves along the beam, in its units (N, N·m, rad, m, Pa).</summary>
-		public ixsavo.model.plots.plots plots { get; set; }
+		/// <summary>The stresses along the beam (shear, top and bottom bending stress), in Pa.</summary>
+		public ixsavo.model.plots.plots stressPlots { get; set; }
 
 		/// <summary>Whether the diagram receiving the update is the one the user selected.</summary>
 		public bool isSelected { get; set; }
 
 		public horizontal_pointer_results? horizontal_pointer => ruler;
 
-		public ixsavo.model.plots.plot_model shear => curve(plots.Forces, ixtaro.numerics.UnitSemantic.force);
-		public ixsavo.model.plots.plot_model axial_tension => curve(plots.ForcesX_positive, ixtaro.numerics.UnitSemantic.force);
-		public ixsavo.model.plots.plot_model axial_comp => curve(plots.ForcesX_negative, ixtaro.numerics.UnitSemantic.force);
-		public ixsavo.model.plots.plot_model moment => curve(plots.Moments, ixtaro.numerics.UnitSemantic.moment, flipMoment ? -1 : 1);
-		public ixsavo.model.plots.plot_model slope => curve(plots.Thetas, ixtaro.numerics.UnitSemantic.angle);
-		public ixsavo.model.plots.plot_model deflection => curve(plots.Deltas, ixtaro.numerics.UnitSemantic.deflection);
-		public ixsavo.model.plots.plot_model deformation => curve(plots.DeltasX, ixtaro.numerics.UnitSemantic.deflection);
-		public ixsavo.model.plots.plot_model shear_stresses => curve(plots.shearStress, ixtaro.numerics.UnitSemantic.pressure);
+		public ixsavo.model.plots.plot_model shear => curve(results._plots.X, results._plots.Forces, ixtaro.numerics.UnitSemantic.force);
+		public ixsavo.model.plots.plot_model axial_tension => curve(results._plots.X, results._plots.ForcesX_positive, ixtaro.numerics.UnitSemantic.force);
+		public ixsavo.model.plots.plot_model axial_comp => curve(results._plots.X, results._plots.ForcesX_negative, ixtaro.numerics.UnitSemantic.force);
+		public ixsavo.model.plots.plot_model moment => curve(results._plots.X, results._plots.Moments, ixtaro.numerics.UnitSemantic.moment, flipMoment ? -1 : 1);
+		public ixsavo.model.plots.plot_model slope => curve(results._plots.X, results._plots.Thetas, ixtaro.numerics.UnitSemantic.angle);
+		public ixsavo.model.plots.plot_model deflection => curve(results._plots.X, results._plots.Deltas, ixtaro.numerics.UnitSemantic.deflection);
+		public ixsavo.model.plots.plot_model deformation => curve(results._plots.X, results._plots.DeltasX, ixtaro.numerics.UnitSemantic.deflection);
+		public ixsavo.model.plots.plot_model shear_stresses => curve(stressPlots.X, stressPlots.shearStress, ixtaro.numerics.UnitSemantic.pressure);
 
 		public ixsavo.model.plots.plot_model shearPlots => shear;
 		public ixsavo.model.plots.plot_model tensilePlots => axial_tension;
 		public ixsavo.model.plots.plot_model compressionPlots => axial_comp;
 		public ixsavo.model.plots.plot_model momentPlots => moment;
+		public ixsavo.model.plots.plot_model strengthPlots => axial_comp;
+		public ixsavo.model.plots.plot_model deflectionPlots => deflection;
+		public ixsavo.model.plots.plot_model shearStressPlots => shear_stresses;
+		public ixsavo.model.plots.plot_model topBendingStressPlots => this[ResultsPages.topBendingStress];
 
 		/// <summary>The curve a results page (and its diagram) shows, by the page's key.</summary>
 		public ixsavo.model.plots.plot_model this[string resultsPage] => resultsPage switch
@@ -82,17 +86,17 @@ namespace ixsavo.view.min.plot
 			ResultsPages.deflection => deflection,
 			ResultsPages.axialDisplacement => deformation,
 			ResultsPages.shearStress => shear_stresses,
-			ResultsPages.topBendingStress => curve(plots.bendingStressTop, ixtaro.numerics.UnitSemantic.pressure),
-			ResultsPages.bottomBendingStress => curve(plots.bendingStressBottom, ixtaro.numerics.UnitSemantic.pressure),
+			ResultsPages.topBendingStress => curve(stressPlots.X, stressPlots.bendingStressTop, ixtaro.numerics.UnitSemantic.pressure),
+			ResultsPages.bottomBendingStress => curve(stressPlots.X, stressPlots.bendingStressBottom, ixtaro.numerics.UnitSemantic.pressure),
 			_ => throw new System.ArgumentException(resultsPage + " is not a results page"),
 		};
 
-		ixsavo.model.plots.plot_model curve(ixtaro.numerics.NumericVector y, string unitSemantic, double sign = 1)
+		static ixsavo.model.plots.plot_model curve(ixtaro.numerics.NumericVector x, ixtaro.numerics.NumericVector y, string unitSemantic, double sign = 1)
 		{
-			var n = System.Math.Min(plots.X?.Count ?? 0, y?.Count ?? 0);
+			var n = System.Math.Min(x?.Count ?? 0, y?.Count ?? 0);
 			var ys = new ixtaro.numerics.NumericVector(n);
 			for (var i = 0; i < n; i++) ys[i] = new ixtaro.numerics.NumericValue(sign * y[i].value, y[i].errorReference);
-			return new ixsavo.model.plots.plot_model { unitSemantic = unitSemantic, x = plots.X, y = ys, isPath = true };
+			return new ixsavo.model.plots.plot_model { unitSemantic = unitSemantic, x = x, y = ys, isPath = true };
 		}
 	}
 }
