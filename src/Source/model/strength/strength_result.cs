@@ -11,6 +11,8 @@ internal record strength_result {
         [MethodImpl(MethodImplOptions.NoInlining)]
         init { resultValue = value; }
     }
+    /// <summary>The value the check gives, none where it does not apply.</summary>
+    public double? result => isNotApplicable ? null : resultValue;
     public bool notApplicable {
         get => isNotApplicable;
         [MethodImpl(MethodImplOptions.NoInlining)]
