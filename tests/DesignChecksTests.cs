@@ -47,6 +47,8 @@ public class DesignChecksTests
         Assert.Equal(37.5, results.full.flexure_bending_IS.value.Value / KipFoot, 6);
         Assert.Equal(79.3, results.full.flexure_bending_s.value.Value / KipFoot, 1);
         Assert.Equal(37.5 / 79.3, results.loadRatios.Flexure.Value, 2);
+        var bending = 37.5 * KipFoot * (13.7 * 0.0254 / 2) / (199 * System.Math.Pow(0.0254, 4));
+        Assert.Equal(1, results.max_stress_plots_v.Value.MaxFlexuralStress / bending, 6);
     }
 
     static ILoad load(string id, string category) => new LoadModel { id = id, category = category };

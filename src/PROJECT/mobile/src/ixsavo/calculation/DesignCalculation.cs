@@ -103,6 +103,7 @@ internal static class DesignCalculation
         double largest(NumericVector v) => v == null ? 0 : Enumerable.Range(0, v.Count).Select(i => System.Math.Abs(v[i].value)).DefaultIfEmpty(0).Max();
         var Fy = profile.yield_stress_Fy ?? double.NaN;
         var (flexural, shear) = (System.Math.Max(largest(envelope.bendingStressTop), largest(envelope.bendingStressBottom)) / Fy, largest(envelope.shearStress) / (0.6 * Fy));
+        double governing(NumericVector v) => Enumerable.Range(0, v.Count).Select(i => v[i].value).DefaultIfEmpty(0).MaxBy(System.Math.Abs);
         var summary = baseCase.results.resultsSummary ?? default;
         return new beam_analysis_multi_case_results
         {
@@ -116,6 +117,7 @@ internal static class DesignCalculation
             baseCaseResults = single(baseCase, profile),
             combination_results = cases.Select(c => (c.combination, single(c.result, profile))).ToArray(),
             envelope_plots = envelope,
+            max_stress_plots_v = CrossSectionStress.vertical(profile, governing(envelope.ForcesX), governing(envelope.Forces), governing(envelope.Moments), CROSS_SECTION_VERTICAL_GRID_SIZE),
             loadRatios = ratios,
             stressRatios = new ixsavo.limitchecks.stress_ratios { FlexuralMax = flexural, DisplacementMax = shear, Max = System.Math.Max(flexural, shear) },
             displacement = new displacement_results
