@@ -53,7 +53,7 @@ internal static class BeamSolverModelAdapter
     public static minimal_beam_setup_model withBeamWeight(minimal_beam_setup_model setup)
     {
         if (!setup.applyBeamWeight) return setup;
-        var w = -(setup.linearWeightDensity ?? si(setup.material.weightDensity) * si(setup.crossSection.area));
+        var w = -(setup.linearWeightDensity ?? si(setup.material?.weightDensity ?? default) * si(setup.crossSection?.area ?? default));
         var newtonsPerMeter = ForceDensityUnits.NewtonPerMeter.key;
         setup.distributedLoads = (setup.distributedLoads ?? []).Append(new LoadModelEx
         {
@@ -83,7 +83,7 @@ internal static class BeamSolverModelAdapter
             settlementY = s.settlementY is { } y ? si(y) : null,
             springConstant = s.springConstantY is { } k ? si(k) : 0,
         }).OrderBy(c => c.position).ToArray();
-        return new primitive_solver_input(loads, constraints, si(setup.beamLength), si(setup.material.elasticModulus),
-            si(setup.crossSection.momentOfInertia), si(setup.crossSection.area));
+        return new primitive_solver_input(loads, constraints, si(setup.beamLength), si(setup.material?.elasticModulus ?? default),
+            si(setup.crossSection?.momentOfInertia ?? default), si(setup.crossSection?.area ?? default));
     }
 }
