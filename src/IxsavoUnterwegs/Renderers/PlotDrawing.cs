@@ -194,6 +194,13 @@ namespace ixtaro.ixsavo.view.min.plot
 			PlotLabelViewModel[] labels,
 			HashSet<string> labeledZeros)
 		{
+			// the special points' labels: their text in its own font, each value written once
+			foreach (var label in labels)
+			{
+				if (!labeledZeros.Add(label.literalText)) continue;
+				var font = label.labelSettings.font ?? Font.Default;
+				label.draw(g, font, new SolidBrush(bestTextColour(label.labelSettings.Foreground)), new PlotSettings.font_estimates(font));
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,6 +3,7 @@ using jalrofen.config;
 using jalrofen.drawing;
 using jalrofen.view;
 using ixsavo.view.min.plot;
+using ixtaro.ixsavo.view.min.plot;
 
 namespace ixsavo.view.min.diagrams
 {
@@ -63,15 +64,16 @@ namespace ixsavo.view.min.diagrams
 			public void receiveProps(diagrams_update update)
 			{
 				helper.group.receiveProps(update.userUnits, update.notation, new diagram_props { nominalData = update[helper.resultsPageName] });
+				helper.group.receiveProps(update.ruler);
 				helper.receiveProps(update);
 				context?.invalidate();
 			}
 
 			public void paint(IGraphics g, rectangle frame)
 			{
-				var font = helper.group.defaultLineSettings.labelSettings.font ?? Font.Default;
-				var captionHeight = Font.measureStringToSize(helper.caption, font).y;
-				g.drawText(helper.caption + " (" + helper.subcaption + ")", font, new SolidBrush(helper.group.defaultLineSettings.captionColor), new point(frame.x + xMin, frame.y + captionHeight));
+				var settings = helper.group.defaultLineSettings with { displayResolution = frame.size };
+				var captionHeight = Font.measureStringToSize(helper.caption, Font.Default).y * 1.2;
+				PlotDrawing.renderCaptions(settings, g, helper.caption, helper.structuredCaption, true, frame.y + captionHeight, frame.x + xMin, frame.x + xMin + Font.measureStringToSize(helper.caption, Font.Default.scale(1.2)).x / 2, textRight: helper.subcaption);
 				var plot = new rectangle(frame.x + xMin, frame.y + 2 * captionHeight, Math.Max(0, frame.width - xMin - 8), Math.Max(0, frame.height - 3 * captionHeight));
 				helper.group.paint(g, plot);
 				helper.maybeRenderCheckIcon(g, frame, helper.group.checkIconVisible);

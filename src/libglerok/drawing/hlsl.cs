@@ -8,7 +8,17 @@ namespace jalrofen.drawing {
 		public hlsl(relative r) { hue = 0; light = r.lightness; saturation = r.saturation; }
 
 		/// <summary>This lightness and saturation at the hue of light of the given wavelength (380-700 nm).</summary>
-		public color nanometers(double wavelength) => fromHsl(Math.Clamp((700 - wavelength) / 320, 0, 1) * 270, saturation, light);
+		public color nanometers(double wavelength) => fromHsl(hueOf(wavelength), saturation, light);
+
+		static readonly (double nm, double hue)[] spectrum = { (400, 270), (450, 240), (475, 180), (510, 120), (570, 60), (590, 30), (620, 0) };
+
+		static double hueOf(double nm) {
+			if (nm <= spectrum[0].nm) return spectrum[0].hue;
+			for (var i = 1; i < spectrum.Length; i++)
+				if (nm <= spectrum[i].nm)
+					return spectrum[i - 1].hue + (nm - spectrum[i - 1].nm) / (spectrum[i].nm - spectrum[i - 1].nm) * (spectrum[i].hue - spectrum[i - 1].hue);
+			return 0;
+		}
 
 		public static implicit operator color(hlsl c) => fromHsl(c.hue, c.saturation, c.light);
 

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using ixtaro.ixsavo.view.min.plot;
+using jalrofen.vectors;
 using ixsavo.model.calculation;
 using ixsavo.model.plotters;
 using ixsavo.view.design.diagrams;
@@ -51,7 +54,7 @@ internal partial class PlotViewGroupHelper
 		{
 			_renderingColors = value;
 			plotLineColor = value.primary;
-			plotFill.settings = plotFill.settings with { fillColor = value.primary.withAlpha(value.r * 0.4) };
+			basePlotFillColor = value.primary.withAlpha(value.r * 0.4);
 		}
 	}
 
@@ -112,24 +115,29 @@ internal partial class PlotViewGroupHelper
 		double xAt(double x) => frame.x + (x - xRange.Item1) / Math.Max(xRange.Item2 - xRange.Item1, 1e-12) * frame.width;
 		g.drawLine(new point(frame.x, yAt(0)), new point(frame.right, yAt(0)), 1, plotFill.settings.axisPen.stroke);
 
-		var labels = plotFill.settings.labelSettings;
-		var font = labels.font ?? Font.Default;
+		// the labels in the frame's own coordinates: the ruler's reading first (highlighted), then the extremes
+		PlotLabelViewModel label(double x, double v) => new PlotLabelViewModel
+		{
+			Text = format(v),
+			frame = new rectangle(Math.Clamp(xAt(x) - frame.x, 0, Math.Max(0, frame.width - 60)), Math.Clamp(v > 0 ? yAt(v) - frame.y - 16 : yAt(v) - frame.y + 2, 0, Math.Max(0, frame.height - 16)), 0, 0),
+			normalized_location = new Vector((xAt(x) - frame.x) / Math.Max(frame.width, 1), (yAt(v) - frame.y) / Math.Max(frame.height, 1)),
+			lineColor = "gray",
+		};
+		var labels = new List<PlotLabelViewModel>();
 		var (xs, ys) = plotLine.data.data;
+		if (pointer is horizontal_pointer_results r && valueAt(r.positionAlongGraph_0_1) is double reading)
+		{
+			var x = xs[0] + r.positionAlongGraph_0_1 * (xs[^1] - xs[0]);
+			g.drawLine(new point(xAt(x), frame.y), new point(xAt(x), frame.bottom), 1, plotFill.settings.tickLineColor);
+			labels.Add(label(x, reading));
+		}
 		if (plotFill.settings.enableLabels && ys.Length > 0)
 			foreach (var i in new[] { Array.IndexOf(ys, ys.Max()), Array.IndexOf(ys, ys.Min()) }.Distinct())
-				if (ys[i] != 0)
-				{
-					var text = format(ys[i]);
-					var size = Font.measureStringToSize(text, font);
-					var x = Math.Clamp(xAt(xs[i]) - size.x / 2, frame.x, frame.right - size.x);
-					var y = ys[i] > 0 ? yAt(ys[i]) - 2 : yAt(ys[i]) + size.y;
-					g.drawText(text, font, new SolidBrush(plotFill.settings.captionColor), new point(x, y));
-				}
-		if (pointer is horizontal_pointer_results r && valueAt(r.positionAlongGraph_0_1) is double v)
-		{
-			var x = frame.x + r.positionAlongGraph_0_1 * frame.width;
-			g.drawLine(new point(x, frame.y), new point(x, frame.bottom), 1, plotFill.settings.tickLineColor);
-			g.drawText(format(v), font, new SolidBrush(plotFill.settings.captionColor), new point(x + 3, frame.y + font.size));
-		}
+				if (ys[i] != 0) labels.Add(label(xs[i], ys[i]));
+		var state = new render_state { plot_width = frame.width, plot_baseline = yAt(0) - frame.y };
+		g.PushTransform(frame.origin);
+		PlotDrawing.drawAxis(plotFill.settings, state, g);
+		PlotDrawing.drawRulerLabels(plotFill.settings, state, g, new HashSet<string>(), 0, Vector.zero, frame.size, (labels.ToArray(), new PlotLabelViewModel[0]));
+		g.PopTransform();
 	}
 }

@@ -18,7 +18,7 @@ using jalrofen.vectors;
 
 namespace ixsavo.view.min.plot;
 
-internal record PlotSettings
+internal partial record PlotSettings
 {
 
 public bool lineFillTextureEnabled { get; set; } = false;
