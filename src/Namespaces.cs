@@ -439,6 +439,7 @@ namespace ixsavo.view.design.logic { }
 namespace ixsavo.view.design.map { }
 namespace ixsavo.view.design.menu.section { }
 namespace ixsavo.view.design.model { }
+namespace ixsavo.view.design.plot.ruler.ruler_numericority { }
 namespace ixsavo.view.design.plot.thirststeelbar { }
 namespace ixsavo.view.design.plots { }
 namespace ixsavo.view.design.shapelibrary { }

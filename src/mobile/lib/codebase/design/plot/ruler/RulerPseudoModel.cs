@@ -17,6 +17,7 @@ internal class RulerPseudoModel : SinglePointThingOnABeam, IThingOnABeam
 
     public value_with_units position
     {
+        get => _position;
         set { this._position = value; }
     }
 
@@ -32,10 +33,19 @@ internal class RulerPseudoModel : SinglePointThingOnABeam, IThingOnABeam
 
     public unit_info rightSideDisplayUnits
     {
+        get => _rightSideDisplayUnits;
         set { _rightSideDisplayUnits = value; }
     }
 
     public string type { get; }
+
+    /// <summary>The ruler's place along the beam, in its units; the vertical ruler's range over the section.</summary>
+    public double CenterValue => _position.value;
+    public (double min, double max)? MinMax { get; set; }
+
+    /// <summary>Tells the ruler's views that its model changed under them.</summary>
+    public System.Action onReload;
+    public void Reload() => onReload?.Invoke();
     #endregion
 }
 }
