@@ -809,6 +809,7 @@ namespace jalrofen.vectors.interpolation { }
 namespace jalrofen.vectors.linear_structures { }
 namespace jalrofen.view.Animation { }
 namespace jalrofen.view.component { }
+namespace jalrofen.view.components { }
 namespace jalrofen.view.controller { }
 namespace jalrofen.view.controller.forms { }
 namespace jalrofen.view.controller.forms.arguments { }

@@ -7,6 +7,9 @@ namespace jalrofen.core.config {
 
 		/// <summary>The marker of a frame's node (where its beams connect): its box in points and its colour.</summary>
 		public (rectangle rect, color color) connection() => (new rectangle(0, 0, 12, 12), content);
+
+		/// <summary>The background of the toolbars above the editors' content.</summary>
+		public color defaultTextUnderViewBackground => bg2;
 	}
 
 	struct theme_widgets {

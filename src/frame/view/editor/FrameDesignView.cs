@@ -9,6 +9,7 @@ using jalrofen.app;
 using jalrofen.core;
 using jalrofen.core.config;
 using jalrofen.drawing;
+using jalrofen.vectors;
 using jalrofen.output;
 using jalrofen.text;
 using jalrofen.view;
@@ -84,15 +85,34 @@ namespace frame.view.editor.view
 		
 		public override void create ()
 		{
+			_frameEditor ??= new FrameEditor { controller = _controller, user = _userContext };
+			_topToolbar ??= new FrameDesignViewTopToolbar { userContext = _userContext, controller = _controller };
+			numpad ??= new HookableNumpadView ();
+			if (enableToolPanel)
+				maybeToolPanel ??= new FrameToolPanel { userContext = _userContext, frameDesignViewController = _controller };
+			AddSubview (_topToolbar);
+			AddSubview (_frameEditor);
+			if (maybeToolPanel != null) AddSubview (maybeToolPanel);
+			AddSubview (numpad);
+
+			_controller.updateEditorDom = _ => { _frameEditor.updateAllButtons (); _frameEditor.invalidate (); };
+			_controller.updateEditorResults = _ => _frameEditor.invalidate ();
+			_controller.onRevisionStateChanged = () => _topToolbar.onRevisionStateUpdated ();
+			_controller.updateToolPanel.callback = _ => maybeToolPanel?.receiveProps (_controller.model);
+			_controller.onSelectBeamInToolPanel.callback = id => maybeToolPanel?.receiveProps (id);
+			_frameEditor.expandToolPanel = () => { rightPanelExpanded = _frameEditor._toolPanelIsVisible = isRightPanelLayoutAvailable; SetNeedsLayout (); };
+			_frameEditor.collapseToolPanel = () => { rightPanelExpanded = _frameEditor._toolPanelIsVisible = false; SetNeedsLayout (); };
+
 			wireEvents ();
 		}
 		
 		
 		public override void style ()
 		{
-			view.style = new CSSStyle (){
-				backgroundColor = hex( "#353535FF" )
-			};
+			Background = new color (0x353535FFU);
+			_topToolbar.style ();
+			_frameEditor.style ();
+			maybeToolPanel?.style ();
 		}
 		
 		public override void wireEvents ()
@@ -111,11 +131,11 @@ namespace frame.view.editor.view
 			if (wideScreenMode) {
 				rightPanelLayoutAvailable = true;
 				var layoutRightPanel = isRightPanelExpanded;
-				layoutDesktopView (this._frame, layoutRightPanel);
+				layoutDesktopView (this.frame, layoutRightPanel);
 			}
 			else {
 				rightPanelLayoutAvailable = false;
-				layoutMobileView (this._frame);
+				layoutMobileView (this.frame);
 			}
 		}
 
@@ -130,8 +150,8 @@ namespace frame.view.editor.view
 			if(rightPanelExpanded)
 				mainViewFrame = new rectangle (s.largeUnit * 7, s.zero, mainViewWidth, _frame.height);
 			
-			var viewWithTopBar = view.children.Where( c=> c is FrameDesignViewTopToolbar ).FirstOrDefault();
-			var toolbarHeight = 0 * s.unit + viewWithTopBar?.height ?? 0;
+			var viewWithTopBar = children.Where( c=> c is FrameDesignViewTopToolbar ).FirstOrDefault();
+			var toolbarHeight = 0 * s.unit + viewWithTopBar?.frame.height ?? 0;
 			var mainViewY = toolbarHeight;
 
 			// Table view
@@ -142,17 +162,16 @@ namespace frame.view.editor.view
 				height: mainViewFrame.height - toolbarHeight - s.scaledBorderSize);
 
 			var vh = numpad.visibilityHeight;
-			var np = (numpad._frame = new rectangle(
+			var np = (numpad.frame = new rectangle(
 				new point(
 					this.frame.width - (s.huge + s.largeUnit7),
 					((mainViewY + mainViewFrame.height - ( vh + ( vh != 0 ? s.scaledPadding : 0 )) - 8 ) / 2 ) +
 						( vh != 0 ? 8 : 0 )
 					),
-				0, 0,
-				lazyFit: 1.0, fitHeight: true ));
+				numpad.frame.size ));
 
 			_topToolbar.frame = new rectangle (
-				new point (0, 0), _frame.width, toolbarHeight);
+				0, 0, _frame.width, toolbarHeight);
 
 			// If the distractor panel is not visible, then do nothing
 			var show = rightPanelExpanded;
@@ -175,8 +194,9 @@ namespace frame.view.editor.view
 			var s = Settings.unit;
 
 			var toolbarHeight = s.scaledToolbarSize;
-			var viewWithTopBar = view.children.Where( c=> c is FrameDesignViewTopToolbar ).FirstOrDefault();
-			var mainViewY = 0 * s.unit + viewWithTopBar?.height ?? 0;
+			_topToolbar.frame = new rectangle (0, 0, _frame.width, toolbarHeight);
+			var viewWithTopBar = children.Where( c=> c is FrameDesignViewTopToolbar ).FirstOrDefault();
+			var mainViewY = 0 * s.unit + viewWithTopBar?.frame.height ?? 0;
 
 			var table =
 					this.frame.height -
@@ -200,14 +220,14 @@ namespace frame.view.editor.view
 			var s = Settings.unit;
 			
 			var vh = numpad.visibilityHeight;
-			var pw = numpad._frame.width;
-			var ph = numpad._frame.height;
-			var np = ( numpad._frame = new rectangle(
+			var pw = numpad.frame.width;
+			var ph = numpad.frame.height;
+			var np = ( numpad.frame = new rectangle(
 				new point(
 					this.frame.width - pw - s.scaledPadding,
 					this.frame.height - vh - s.scaledPadding
 				),
-				pw, ph, lazyFit: 1.0, fitHeight: true
+				new Vector (pw, ph)
 			));
 		}
 	}

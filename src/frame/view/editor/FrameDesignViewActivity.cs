@@ -35,20 +35,30 @@ using ixsavo.view.design.controller;
 
 namespace frame.view.editor.view
 {
+	/// <summary>The frame designer, opened on a stored frame: its context is the frame's edit_frame_design_context.</summary>
 	internal class FrameDesignViewActivity :
 			PortableController<FrameDesignView>
 	{
+		readonly FrameDesignViewController designViewController = new FrameDesignViewController ();
+
 		public override void create ()
 		{
-			Task.Run(() => createAsync() == null);
+			Task.Run(() => createAsync() == null).Wait();
 			
 			wireEvents ();
 		}
 
 		async Task<bool> createAsync()
 		{
+			var design = (edit_frame_design_context)context;
+			designViewController.userContext = userContext;
+			designViewController.collection = design.collection;
+			designViewController.frameDesignId = design.frameDesignId;
 			await designViewController.loadStoredData();
 			base.create();
+			view.userContext = userContext;
+			view.controller = designViewController;
+			view.createIfNeeded();
 			return true;
 		}
 

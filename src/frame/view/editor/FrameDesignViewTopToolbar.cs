@@ -45,14 +45,19 @@ namespace frame.view.editor.view
 		
 		public override void create ()
 		{
-			
+			undoButton = new RoundButtonUIViewEx { caption = "Undo" };
+			redoButton = new RoundButtonUIViewEx { caption = "Redo" };
+			exportFileButton = new ExportToFileButton ();
+			saveButton = new RoundButtonUIViewEx { caption = "Save" };
+			exportLinkButton = new ExportLinkButton ();
+			exportPdfButton = new ExportPdfButton ();
+			menuButton = new RoundButtonUIViewEx { caption = "Settings" };
+			add (undoButton, redoButton, exportFileButton, saveButton, menuButton);
 		}
 		
 		public override void style ()
 		{
-			view.style = new CSSStyle (){
-				backgroundColor = Settings.theme.defaultTextUnderViewBackground
-			};
+			Background = Settings.theme.defaultTextUnderViewBackground;
 		}
 		
 		public override void wireEvents ()
@@ -83,19 +88,19 @@ namespace frame.view.editor.view
 			var mActionPadding = Settings.unit.scaledPadding / 2; var mActionPaddingSmall = Settings.unit.scaledPadding;
 
 			var portableButtons = new IPortableView[] { undoButton, redoButton, exportFileButton, saveButton, menuButton };
-			var portableRect = frame.Inset ( Settings.unit.scaledBorderSize, Settings.unit.scaledBorderSize );
+			var portableRect = frame.inset ( Settings.unit.scaledBorderSize, Settings.unit.scaledBorderSize );
 			var layoutRects = new PortableViewLayoutHelper ().layoutHorizontalAlign (portableButtons, portableRect, Direction2.LeftToRight, Direction2.Down);
-			undoButton._frame = layoutRects [undoButton];
-			redoButton._frame = layoutRects [redoButton];
-			exportFileButton._frame = layoutRects [exportFileButton];
-			saveButton._frame = layoutRects [saveButton];
-			menuButton._frame = layoutRects [menuButton];							
+			undoButton.frame = layoutRects [undoButton];
+			redoButton.frame = layoutRects [redoButton];
+			exportFileButton.frame = layoutRects [exportFileButton];
+			saveButton.frame = layoutRects [saveButton];
+			menuButton.frame = layoutRects [menuButton];							
 		}
 
 		public void onRevisionStateUpdated ()
 		{
-			undoButton.isHidden = (_controller as FrameDesignViewController).isUndoHidden();
-			redoButton.isHidden = (_controller as FrameDesignViewController).isRedoHidden();
+			undoButton.hidden = (_controller as FrameDesignViewController).isUndoHidden();
+			redoButton.hidden = (_controller as FrameDesignViewController).isRedoHidden();
 		}
 
 		async void onExportFileClicked ()

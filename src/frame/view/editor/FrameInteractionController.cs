@@ -220,9 +220,9 @@ namespace frame.view.editor.view
             touchBegan = true;
             onTouchesMoved(args);
             touchBegan = false;
-            var hit = controller.hitTest(args.location - touchOffset);
-            if (state.mode == edit_mode.move && hit is (string node, true)) stateController.setDraggingNode(node);
-            return state.mode != edit_mode.move || hit != null;
+            var node = controller.hitTestNode(args.location - touchOffset);
+            if (state.mode == edit_mode.move && node != null) stateController.setDraggingNode(node);
+            return state.mode != edit_mode.move || node != null;
         }
 
         /// <summary>A touch ends: a drawn beam is added, a moved node is put down (on another node it merges),
@@ -241,17 +241,16 @@ namespace frame.view.editor.view
             }
             else if (state.mode is edit_mode.hingePaint or edit_mode.fixedPaint)
             {
-                if (controller.hitTest(args.location - touchOffset) is (string beam, false)
-                    && controller.model.connectionDict[beam] is var c
+                if (controller.hitTest(args.location - touchOffset) is frame_connection c
                     && nearestEnd(c, args.location - touchOffset) is var node
-                    && controller.isHinged(beam, node) != (state.mode == edit_mode.hingePaint))
+                    && controller.isHinged(c.id, node) != (state.mode == edit_mode.hingePaint))
                 {
-                    controller.edit.toggleHinge(beam, node);
+                    controller.edit.toggleHinge(c.id, node);
                 }
             }
             else
             {
-                select(controller.hitTest(args.location - touchOffset));
+                select(controller.hitTestNode(args.location - touchOffset), controller.hitTest(args.location - touchOffset));
             }
             stateController.endDrawing();
             stateController.endDragging();
@@ -264,14 +263,11 @@ namespace frame.view.editor.view
             return distance(c.start) <= distance(c.end) ? c.start : c.end;
         }
 
-        void select((string id, bool isNode)? hit)
+        void select(string node, frame_connection beam)
         {
-            switch (hit)
-            {
-                case (string node, true): stateController.setSelectedNode(node, null); break;
-                case (string beam, false): stateController.setSelectedConnection(beam, false); break;
-                default: stateController.clearSelection(); break;
-            }
+            if (node != null) stateController.setSelectedNode(node, null);
+            else if (beam != null) stateController.setSelectedConnection(beam.id, false);
+            else stateController.clearSelection();
         }
 
 

@@ -29,6 +29,12 @@ namespace ixsavo.view.components
 
         public System.Func<string, string, Task<dialog_message_response>>? alert;
 
+        /// <summary>What the screen does when a link to its design is asked for: with the button, the share title and the server's code.</summary>
+        public System.Action<IPortableView, string, string> onShareLinkClick;
+
+        /// <summary>The export is over (or failed with the error): the button is ready again.</summary>
+        public void didFinish(bool success, string? error) => invalidate();
+
         theme theme => userContext.theme;
 
         #endregion

@@ -32,6 +32,12 @@ namespace ixsavo.view.components
 
         public System.Func<string, string, Task<dialog_message_response>>? alert;
 
+        /// <summary>What the screen does when a PDF of its design is asked for: with the button, the title, and what to call when done.</summary>
+        public System.Action<IPortableView, string, System.Action> onPdfClick;
+
+        /// <summary>The export is over (or failed with the error): the button is ready again.</summary>
+        public void didFinish(bool success, string? error) => invalidate();
+
         theme theme => userContext.theme;
 
         #endregion

@@ -27,6 +27,7 @@ namespace ixsavo.view.components
 
         public string? title
         {
+            get => _title;
             [MethodImpl(MethodImplOptions.NoInlining)]set { _title = value; setNeedsLayout(); }
         }
         string? _title;

@@ -64,6 +64,7 @@ namespace frame.view.editor.controller {
             var model = frame with { beams = beams ?? frame.beams };
 
             this.model = model;
+            this.forgetStaleSelection();
             this._isFirstCalculation = model.next_node_id == 0;
 
             this._updateEditorDom(this.model);

@@ -31,6 +31,9 @@ namespace frame.view.editor.controller {
             this.onSelectBeamInToolPanel = new ThrottledAction<string>(toolPanelDelayMilliseconds);
             this.interaction = new FrameInteractionController();
             this.interaction.startDrawingMode();
+            this._updateEditorDom = _ => { };
+            this.updateToolPanel.callback = _ => { };
+            this.onSelectBeamInToolPanel.callback = _ => { };
         }
 
         /// <summary>World (metres, y up) to the editor's pixels; the first time, the frame is fitted into the bounds.</summary>
@@ -87,20 +90,28 @@ namespace frame.view.editor.controller {
             return positionAt(new Vector((screen.x - m.tx) / m.a, (screen.y - m.ty) / m.d));
         }
 
-        /// <summary>The node or beam under the touch: nodes first, then beams, within the hit distance.</summary>
-        public (string id, bool isNode)? hitTest(Vector screen) {
-            var m = this.worldToScreen;
-            Vector onScreen(string nodeId) => ((point)world(this.model.nodeDict[nodeId].position)).transformedBy(m);
-            var node = this.model.frame.nodes
-                .Select(n => (n.id, distance: (onScreen(n.id) - screen).length))
-                .Where(n => n.distance <= HitMath.hitThresholdDistance)
-                .OrderBy(n => n.distance).FirstOrDefault();
-            if (node.id != null) return (node.id, true);
+        Vector onScreen(string nodeId) => ((point)world(this.model.nodeDict[nodeId].position)).transformedBy(this.worldToScreen);
+
+        /// <summary>The node under the touch, within the hit distance.</summary>
+        public string hitTestNode(Vector screen) => this.model.frame.nodes
+            .Select(n => (n.id, distance: (onScreen(n.id) - screen).length))
+            .Where(n => n.distance <= HitMath.hitThresholdDistance)
+            .OrderBy(n => n.distance).FirstOrDefault().id;
+
+        /// <summary>The beam under the touch, within the hit distance.</summary>
+        public frame_connection hitTest(Vector screen) {
             var beam = this.model.connections
                 .Select(c => (c.id, distance: PointLine.distanceToSegment(screen, onScreen(c.start), onScreen(c.end))))
                 .Where(c => c.distance <= HitMath.hitThresholdDistance)
                 .OrderBy(c => c.distance).FirstOrDefault();
-            return beam.id != null ? (beam.id, false) : null;
+            return beam.id != null ? this.model.connectionDict[beam.id] : null;
+        }
+
+        /// <summary>The selection lets go of what the model no longer has.</summary>
+        void forgetStaleSelection() {
+            var state = this.interaction.state;
+            if ((state.selectedConnection is string c && !this.model.connectionDict.ContainsKey(c)) || (state.selectedNode is string n && !this.model.nodeDict.ContainsKey(n)))
+                this.interaction.stateController.clearSelection();
         }
 
         /// <summary>Where a beam drawn to the position ends: an existing node within reach, else a new node on the grid.</summary>

@@ -8,16 +8,17 @@ using jalrofen.app;
 using ixsavo.model.design;
 using ixtaro.numerics;
 using jalrofen.apps.persistence;
+using ixsavo.view.app;
 
 namespace frame.view.editor.controller {
-    /// <summary>The design's beams and its storage: each member's beam design is kept beside the frame, under the frame's id.</summary>
+    /// <summary>The design's beams and its storage: each member's beam design is kept with the frames' beams, under the frame's id.</summary>
     internal partial class FrameDesignViewController {
         public string frameDesignId;
 
         /// <summary>The beam a new member takes (the palette's choice).</summary>
         public template_beam templateBeam = template_beam.standard;
 
-        string beamsCollection => this._collection + "/" + this.frameDesignId;
+        string beamsCollection => SHEndpoints.frame_beam + "/" + this.frameDesignId;
 
         public (BeamAnalysisModel, PersistedCrossSectionModel) newBeam(frame_connection connection, double length) => (new BeamAnalysisFile {
             id = connection.id, version = BeamAnalysisFile.currentVersion, title = connection.id,
@@ -34,12 +35,14 @@ namespace frame.view.editor.controller {
         /// <summary>Reads the frame and its members' beams from the device and shows them.</summary>
         public Task loadStoredData() {
             var store = PersistenceService.Current();
+            this.pixelsPerMeter = 0;
             var frame = store.loadObject<FrameDesignFile>(this._userContext, this._collection, this.frameDesignId, null);
             var beams = frame.connections.Select(c =>
                 store.loadObject<BeamAnalysisFile>(this._userContext, this.beamsCollection, c.id, null) is BeamAnalysisFile beam
                     ? ((BeamAnalysisModel)beam, this.templateBeam.section)
                     : newBeam(c, lengthOf(c, frame.nodes))).ToArray();
-            this.apply(new FrameViewModel { frame = frame, beams = beams });
+            this.apply(new FrameViewModel { frame = frame, beams = beams }, commit: false);
+            this.undo.push(this.model);
             return Task.CompletedTask;
         }
 

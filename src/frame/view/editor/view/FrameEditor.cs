@@ -540,6 +540,8 @@ namespace frame.view.editor.view {
                 return;
             }
             FrameRender.render(g, controller.model, _worldToScreen, Bounds, interaction.current, controller.results, diagramMode, globalScaleDiagrams, _user);
+            if (controller.resultFlags != null && controller.model.connections.Length > 0)
+                OutputMessageRender.draw(g, Bounds, controller.resultFlags, _user);
         }
 
         public FrameEditor() {

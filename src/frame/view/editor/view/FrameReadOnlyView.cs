@@ -32,6 +32,8 @@ namespace frame.view.editor.view
 
         public override void create()
         {
+            _controller ??= new FrameDesignViewController { userContext = _userContext };
+            _frameEditor ??= new FrameEditor { readOnly = true, controller = _controller, user = _userContext };
             AddSubview(_frameEditor);
             _frameEditor.controller = _controller;
             _frameEditor.user = _userContext;
@@ -44,6 +46,16 @@ namespace frame.view.editor.view
         public override void LayoutSubviews()
         {
             _frameEditor.Frame = Bounds;
+        }
+
+        /// <summary>Shows the stored frame design of the type's collection with the id.</summary>
+        public void setModel(string type, string id)
+        {
+            createIfNeeded();
+            _controller.collection = type;
+            _controller.frameDesignId = id;
+            _controller.loadStoredData();
+            _frameEditor.invalidate();
         }
     }
 }

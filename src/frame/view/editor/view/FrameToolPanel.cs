@@ -101,6 +101,8 @@ namespace frame.view.editor.view {
             settingsView.Frame = r;
         }
 
+        public void layout(rectangle frame) => Frame = frame;
+
         void setHiddenFlags()
         {
             palettePanel.Hidden = palettePanel != selectedView;

@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Threading.Tasks;
 using beamer.common.model.serialization;
 using jalrofen.app;
@@ -22,12 +21,7 @@ class FrameExternalFileController : ExternalFileController
   protected override string currentRevision => _controller!.changeCount.ToString();
 
   /// <summary>The frame with its members' beam designs, as a package file holds them.</summary>
-  protected override DesignFilesPackage createPackage() => new()
-  {
-    version = DesignFilesPackage.currentVersion,
-    frame_design = _controller!.model.frame,
-    frame_beams = _controller.model.beams.Select(b => new DesignFilesPackage.frame_beam { beam_design = b.Item1 as ixsavo.model.design.BeamAnalysisFile, cross_section = b.Item2 }).ToArray(),
-  };
+  protected override DesignFilesPackage createPackage() => _controller!.package();
 
   protected override Task onSaveOpenFile() => _controller!.updateCachedLocalState();
 }

@@ -1,0 +1,6 @@
+namespace frame.view.editor.view
+{
+    static class ErrorMsg
+    {
+    }
+}
