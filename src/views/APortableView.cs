@@ -31,6 +31,8 @@ namespace jalrofen.view
         public T nativeView => _nativeView;
         INativeView IPortableView.nativeView => _nativeView;
 
+        public INativeView View => native();
+
         /// <summary>The native view, created through the platform's UIFramework the first time it is asked for.</summary>
         public INativeView native()
         {
@@ -224,7 +226,14 @@ namespace jalrofen.view
         public virtual void paint(IGraphics g) { }
         public virtual void Draw(IGraphics g) => paint(g);
 
-        public void draw(IGraphics g) => Draw(g);
+        /// <summary>Paints over the view, after the view itself: graphics, x, y, width, height.</summary>
+        public Action<IGraphics, double, double, double, double> layer;
+
+        public void draw(IGraphics g)
+        {
+            Draw(g);
+            layer?.Invoke(g, 0, 0, width, height);
+        }
         public void relayout()
         {
             LayoutSubviews();

@@ -28,6 +28,10 @@ namespace jalrofen.view
         /// <summary>How many lines the text may take; 0: as many as it needs.</summary>
         public int lines { get => _lines; set { _lines = value; invalidate(); } }
         public bool wordwrap { get => _wordwrap; set { _wordwrap = value; invalidate(); } }
+        public TextRenderingMode textRenderingMode { get; set; }
+
+        /// <summary>The anchor at a text's centre (fractions of its size from its top left).</summary>
+        public static readonly jalrofen.vectors.Vector center = new jalrofen.vectors.Vector(0.5, 0.5);
 
         Font paintFont => _isBold ? new Font(_font.name, _font.size, Font.Weight.Bold) { italic = _font.italic } : _font;
 

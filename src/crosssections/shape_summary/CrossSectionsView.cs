@@ -29,26 +29,112 @@ namespace ixsavo.view.crosssections
 		private jalrofen.config.LightweightUserUnitsFacade _units;
 		public jalrofen.app.user_context userContext { set { this._userContext = value; } }
 		public ixsavo.view.design.controller.BeamDesignViewController designViewController { set { this._designViewController = value; } }
-		public System.ValueTuple<string, ixsavo.model.design.BeamAnalysisModel, global::frame.model.file.FrameViewModel> activityModel { set { } }
-		ixsavo.model.design.BeamAnalysisFile modelDesign { get { return null; } }
-		global::frame.model.file.FrameViewModel modelFrame { get { return null; } }
+		System.ValueTuple<string, ixsavo.model.design.BeamAnalysisModel, global::frame.model.file.FrameViewModel> _activityModel;
+		public System.ValueTuple<string, ixsavo.model.design.BeamAnalysisModel, global::frame.model.file.FrameViewModel> activityModel { get { return this._activityModel; } set { this._activityModel = value; } }
+		ixsavo.model.design.BeamAnalysisFile modelDesign { get { return this._activityModel.Item2 as ixsavo.model.design.BeamAnalysisFile; } }
+		global::frame.model.file.FrameViewModel modelFrame { get { return this._activityModel.Item3; } }
 		public ixsavo.view.crosssections.create.CreateCrossSectionPanel maybeCreatePanel { get { return this._createPanel; } private set { this._createPanel = value; } }
-		public override void create() { }
-		public override void style() { }
-		public override void wireEvents() { }
-		public override void unwireEvents() { }
-		public override void LayoutSubviews() { }
-		void layoutSummaryView() { }
-		void layoutCreatePanel() { }
-		public override void onUpdateViewModel() { }
-		public void receivePropsAndRefreshView(jalrofen.app.number_display_formatting notation, jalrofen.config.LightweightUserUnitsFacade units) { }
-		public void receiveProps(System.String designationId, System.String renderHint) { }
-		public void updateView() { }
-		void showSummaryView(beamer.model.shape.ShapeInfo info) { }
-		void hideSummaryView() { }
-		void displayCreatePanel() { }
-		void closeCreatePanel() { }
-		public void displayPanelForCurrentSection() { }
+		public override void create()
+		{
+			base.create();
+			summaryView = new ixsavo.view.crosssections.summary.ShapeSummaryView { hidden = true };
+			maybeCreateSectionButton = new jalrofen.view.RoundButtonUIViewEx { caption = "+" };
+			add(summaryView, maybeCreateSectionButton);
+		}
+		public override void style()
+		{
+			base.style();
+			summaryView.userContext = _userContext;
+			summaryView.style();
+			maybeCreateSectionButton.style();
+		}
+		public override void wireEvents()
+		{
+			base.wireEvents();
+			ItemSelected = (library, shape) => showSummaryView(shape);
+			summaryView.wireEvents();
+			summaryView.toolbar.onGoBack = hideSummaryView;
+			summaryView.selectButton.onClick = _ => shapeSelected?.Invoke(summaryView.latestModel, summaryView.shapeSummaryDiagramView.rotation);
+			maybeCreateSectionButton.onClick = _ => displayCreatePanel();
+			maybeCreateSectionButton.wireEvents();
+		}
+		public override void unwireEvents()
+		{
+			base.unwireEvents();
+			ItemSelected = null;
+			summaryView.unwireEvents();
+			summaryView.selectButton.onClick = null;
+			maybeCreateSectionButton.onClick = null;
+			maybeCreateSectionButton.unwireEvents();
+			maybeCreatePanel?.unwireEvents();
+		}
+		public override void LayoutSubviews()
+		{
+			base.LayoutSubviews();
+			maybeCreateSectionButton.frame = new jalrofen.drawing.rectangle(listView.frame.right - 64, listView.frame.bottom - 64, 48, 48);
+			layoutSummaryView();
+			layoutCreatePanel();
+		}
+		/// <summary>The summary takes the right of a split view, else the whole view.</summary>
+		void layoutSummaryView()
+		{
+			if (!showingSummaryView) return;
+			summaryView.frame = renderingAsSplitView ? new jalrofen.drawing.rectangle(splitSize, 0, width - splitSize, height) : bounds;
+			summaryView.BringToFront();
+		}
+		void layoutCreatePanel()
+		{
+			if (!_displayingCreatePanel) return;
+			maybeCreatePanel.frame = bounds;
+			maybeCreatePanel.BringToFront();
+		}
+		public override void onUpdateViewModel() { updateView(); }
+		public void receivePropsAndRefreshView(jalrofen.app.number_display_formatting notation, jalrofen.config.LightweightUserUnitsFacade units)
+		{
+			this.notation = notation;
+			this.units = units;
+			listView.notation = notation;
+			listView.units = units;
+			updateView();
+			if (showingSummaryView) summaryView.receivePropsAndRefreshView(notation, units, false);
+		}
+		/// <summary>Shows the design's section: the library shape of that designation when there is one.</summary>
+		public void receiveProps(System.String designationId, System.String renderHint)
+		{
+			var shape = System.Array.Find(beamer.db.SectionSearchService.instance.search(designationId ?? ""), s => s.designationId == designationId);
+			if (shape != null) showSummaryView(shape);
+		}
+		public void updateView() { _updateView(); }
+		void showSummaryView(beamer.model.shape.ShapeInfo info)
+		{
+			showingSummaryView = true;
+			summaryView.hidden = false;
+			summaryView.receiveProps(info);
+			summaryView.receivePropsAndRefreshView(_notation, _units, true);
+			relayout();
+		}
+		void hideSummaryView()
+		{
+			showingSummaryView = false;
+			summaryView.hidden = true;
+			relayout();
+		}
+		void displayCreatePanel()
+		{
+			if (maybeCreatePanel == null) add(maybeCreatePanel = new ixsavo.view.crosssections.create.CreateCrossSectionPanel { onClose = closeCreatePanel });
+			_displayingCreatePanel = true;
+			maybeCreatePanel.hidden = false;
+			maybeCreatePanel.wireEvents();
+			relayout();
+		}
+		void closeCreatePanel()
+		{
+			_displayingCreatePanel = false;
+			maybeCreatePanel.hidden = true;
+			maybeCreatePanel.unwireEvents();
+		}
+		/// <summary>A design whose section is not from the library opens the panel of section templates.</summary>
+		public void displayPanelForCurrentSection() { displayCreatePanel(); }
 		public CrossSectionsView() { }
 		bool _displayingCreatePanel;
 		private jalrofen.app.number_display_formatting notation { set { this._notation = value; } }

@@ -25,12 +25,22 @@ namespace ixsavo.view.crosssections.summary
 		jalrofen.drawing.color _boxColor = jalrofen.drawing.color.Black;
 		jalrofen.drawing.color _boxForeground = jalrofen.drawing.color.White;
 		System.Nullable<double> _maxLeftColumnWidth;
-		public System.String boxText { set { } }
-		public jalrofen.drawing.color boxColor { set { } }
+		public System.String boxText { set { this._boxText = value; } }
+		public jalrofen.drawing.color boxColor { set { this._boxColor = value; } }
 		public jalrofen.drawing.color boxForeground { set { this._boxForeground = value; } }
 		public System.Nullable<double> maxLeftColumnWidth { set { this._maxLeftColumnWidth = value; } }
 
-		protected override void drawForegroundHandler(jalrofen.drawing.IGraphics g) { }
+		/// <summary>The name, and the box text in a box at the left column's end.</summary>
+		protected override void drawForegroundHandler(jalrofen.drawing.IGraphics g)
+		{
+			base.drawForegroundHandler(g);
+			if (this._boxText == null) return;
+			var font = new jalrofen.drawing.Font("Helvetica-Bold", 12, jalrofen.drawing.Font.Weight.Bold);
+			var size = g.string__size(this._boxText, font);
+			var box = new jalrofen.drawing.rectangle(4, (height - size.y) / 2 - 2, System.Math.Min(size.x + 8, this._maxLeftColumnWidth ?? double.MaxValue), size.y + 4);
+			g.fill_round_rectangle(box, 3, this._boxColor);
+			g.drawText(this._boxText, font, new jalrofen.drawing.SolidBrush(this._boxForeground), new jalrofen.drawing.point(box.x + 4, box.bottom - 2));
+		}
 
 		public DesignationNamePropertyView() { }
 	}

@@ -39,6 +39,8 @@ namespace jalrofen.view
 
         public Action<int> TabSelected;
 
+        public int selectedTab => currentPage;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void create()
         {
@@ -65,6 +67,7 @@ namespace jalrofen.view
             var tabIndex = tabs.Count;
             tab.onSelected = sender =>
             {
+                setSelectedTab(tabIndex);
                 if (TabSelected != null)
                     TabSelected(tabIndex);
             };

@@ -43,7 +43,7 @@ namespace jalrofen.view
 				cells[i].recycle();
 				cells[i].hidden = true;
 			}
-			setNeedsLayout();
+			relayout();
 		}
 
 		public void setRows(CATEGORY category, IEnumerable<T> rows) => setRows(new[] { (category, rows) });

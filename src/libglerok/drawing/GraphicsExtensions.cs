@@ -14,6 +14,15 @@ namespace jalrofen.drawing {
 		public static void fill(this IGraphics g, rectangle r, SolidBrush brush) => g.fill(r, brush.color);
 		public static void draw(this IGraphics g, rectangle r, Pen pen) => g.StrokeRectangle(pen, r);
 		public static void translate(this IGraphics g, Vector d) => g.translate(d.x, d.y);
+		/// <summary>Fills (and strokes) a rounded rectangle in the graphics' current fill and stroke.</summary>
+		public static void fillRoundRect(this IGraphics g, double x, double y, double width, double height, double rx, double ry) =>
+			g.rect_round(new rectangle(x, y, width, height), Math.Min(rx, ry));
+		public static void setFontAndSize(this IGraphics g, string name, double size) => g.Font = new Font(name, size);
+		/// <summary>Draws the text in the graphics' font so that its anchor (fractions of its size from the top left) falls on the point.</summary>
+		public static void drawAnchoredText(this IGraphics g, point at, Vector anchor, string text) {
+			var size = g.string__size(text ?? "", g.Font);
+			g.drawText(text ?? "", g.Font, new SolidBrush(g.Color), new point(at.x - anchor.x * size.x, at.y + (1 - anchor.y) * size.y));
+		}
 		/// <summary>Runs impl with the stroke width set to width, handing it the colour to use.</summary>
 		public static void with_stroke(this IGraphics g, color c, double width, Action<color> impl) { g.setLineWidth(width); impl(c); }
 		/// <summary>Draws f about a frame moved to (dx, dy) and turned by radians; the frame is restored after.</summary>

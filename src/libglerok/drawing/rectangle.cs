@@ -59,6 +59,17 @@ namespace jalrofen.drawing {
 		public rectangle atTopEdge(double h) => withHeight(h);
 		/// <summary>The same size, moved up or down so that its bottom edge is at y.</summary>
 		public rectangle atBottomEdge(double y) => withPosition(x, y - height);
+		/// <summary>The same size, moved up or down so that its centre is at y.</summary>
+		public rectangle withCenter(double y) => withPosition(x, y - height / 2);
+		/// <summary>Less the amount on every side.</summary>
+		public rectangle inset(double outerEdgeInset) => inset(outerEdgeInset, outerEdgeInset);
+		/// <summary>Less the amount on one side.</summary>
+		public rectangle inset(DockDirection side, double amount) => side switch {
+			DockDirection.left => new rectangle(x + amount, y, width - amount, height),
+			DockDirection.right => new rectangle(x, y, width - amount, height),
+			DockDirection.top => new rectangle(x, y + amount, width, height - amount),
+			_ => new rectangle(x, y, width, height - amount),
+		};
 		public rectangle Outset(double left, double top, double right, double bottom) => new rectangle(x - left, y - top, width + left + right, height + top + bottom);
 
 		/// <summary>Insets given as fractions of the width (il, ir) and height (it, ib).</summary>

@@ -90,6 +90,7 @@ namespace ixsavo.view.components
         public void clear()
         {
             diagram = null;
+            if (BeamSprite != null) BeamSprite.referenceRasterizedPath = null;
             invalidate();
         }
 
@@ -97,7 +98,8 @@ namespace ixsavo.view.components
         public void uncompress(jalrofen.config.LightweightUserUnitsFacade units)
         {
             _userUnits = units;
-            if (diagram == null || BeamSprite == null) return;
+            if (diagram == null) { clear(); return; }
+            if (BeamSprite == null) return;
             BeamSprite.referenceRasterizedPath = beamer.model.crosssection.raster.CrossSectionRaster.of(diagram).getPath(diagram, beamer.crosssection.RasterQuality.drawing_high);
             BeamSprite.centroid = beamer.crosssection.ShapePropertiesCalculator.properties(
                 System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(BeamSprite.referenceRasterizedPath, p => p.path))).centroid;

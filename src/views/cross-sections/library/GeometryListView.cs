@@ -36,15 +36,15 @@ namespace ixsavo.view.crosssections.library {
 
     public override void wireEvents() {
       RowCreated = (list, __) => new LibraryGeometryCell {
-        layer = (x, d, y, w, h) => list.layer?.Invoke(list, d, y, w, h),
-        pressAction = cell => cell.rowData.Apply(data => {
+        layer = (x, d, y, w, h) => list.layer?.Invoke(x, d, y, w, h),
+        pressAction = cell => ((LibraryGeometryCell)cell).rowData.Apply(data => {
 
           context.selectedShapeInfo = data;
           context.persist();
         })
       };
 
-      RowStyled = (list, row, data, i) => row.receiveProps(data, i, null,
+      RowStyled = (list, row, data, i) => ((LibraryGeometryCell)row).receiveProps(data, i, null,
           currentUnits, currentNotation);
     }
 

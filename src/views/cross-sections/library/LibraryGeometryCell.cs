@@ -48,10 +48,11 @@ namespace ixsavo.view.crosssections.library {
       HideFromDisplay();
     }
 
-    public void receiveProps(in ShapeInfo model, in int index, shape_property_key? displayColumn, LightweightUserUnitsFacade userUnits, jalrofen.app.number_display_formatting notation) {
+    public void receiveProps(ShapeInfo model, in int index, shape_property_key? displayColumn, LightweightUserUnitsFacade userUnits, jalrofen.app.number_display_formatting notation) {
       rowData = model;
 
-      if (model is null) {
+      if (model is not null) {
+        iconView.Diagram = model.model;
         iconView.link();
         iconView.uncompress(userUnits);
       }
@@ -117,8 +118,8 @@ namespace ixsavo.view.crosssections.library {
 
         g.setFillColor(theme.foreground_80percent);
 
-        g.setFontAndSize(bottomLeftLabel.font.font, bottomLeftLabel.font.size / 2);
-        g.drawAnchoredText(point(tagsRight + 10, y - 2), PortableLabelView.center, dbLabel);
+        g.setFontAndSize(bottomLeftLabel.font.name, bottomLeftLabel.font.size / 2);
+        g.drawAnchoredText(new point(tagsRight + 10, y - 2), PortableLabelView.center, dbLabel);
 
         g.setFillColor(theme.foreground);
       };
@@ -153,8 +154,8 @@ namespace ixsavo.view.crosssections.library {
       base.paint(g);
       var line = theme.secondaryFillColor;
       g.setStrokeColor(line);
-      g.strokeLine(frame.bottom_left - point(1, 0.5), frame.bottom_right - point(2, 0.5));
-      g.strokeLine(frame.top_right - point(0.5, 2), frame.bottom_right - point(0.5, 3));
+      g.strokeLine(frame.bottom_left - new point(1, 0.5), frame.bottom_right - new point(2, 0.5));
+      g.strokeLine(frame.top_right - new point(0.5, 2), frame.bottom_right - new point(0.5, 3));
       if (CentralityDebug.ShowTestScores) {
         g.setFillColor(Red);
 

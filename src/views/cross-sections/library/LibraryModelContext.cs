@@ -11,7 +11,7 @@ namespace ixsavo.view.crosssections.library {
   class LibraryModelContext {
     //+++ PERSISTENCE +++
 
-    string persistenceKey => nameof(shape_library7_page);
+    string persistenceKey => "shape_library7_page";
 
     library_search_filter currentFilter;
     public library_search_filter filter { set => currentFilter = value; }
@@ -26,8 +26,7 @@ namespace ixsavo.view.crosssections.library {
 
         selectedShapeInfo = model.selectedShapeInfo is ShapeInfo shape
             ? shape
-            : global::beamer.shape2x4.create_from(shape26.shape_22_ChartComposite_Rectangle,
-                shape26.region("Slab", shape26.rectangle.sized(shape26.dim.none, shape26.dim.none)));
+            : null;
       });
     }
 

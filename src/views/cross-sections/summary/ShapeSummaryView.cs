@@ -51,7 +51,7 @@ namespace ixsavo.view.crosssections.summary {
       }
     }
 
-    theme currentTheme;
+    theme currentTheme = jalrofen.core.config.theme.current;
     public theme theme {
       set {
         currentTheme = value;
@@ -61,7 +61,7 @@ namespace ixsavo.view.crosssections.summary {
     }
 
     bool disablePreview => currentUserContext == mobile_context.Instance;
-    bool singleInertiaButton => inertias_panel.use_rotated_inertia_in_composite;
+    bool singleInertiaButton => false;
 
     bool safeAreaEnabled;
     public bool enableSafeArea { set { safeAreaEnabled = value; } }
@@ -70,73 +70,42 @@ namespace ixsavo.view.crosssections.summary {
       add(shapeSummaryDiagramView = new ShapeSummaryDiagramView {
         ShowCentroid = false,
         ShowAxesLabels = false,
-        ShowAxesBase = backend.show_axes_base,
+        ShowAxesBase = true,
         CanSelectionExtendBeyondBounds = false,
         CanZoom = false,
         EnableTransparency = true
       });
 
       selectButton = new MenuButton {
-        layer = ((IPortableView portableView,
-                  double x,
-                  double y,
-                  double width,
-                  double height) => portableView.layer?.Invoke(portableView, x, y, width, height)),
-        cacheWhenPossible = false,
-        useIntermediateBuffer = false,
-        layout = (portableView, comp, compWidth, compHeight) => comp.AtComponent(portableView, 0.0, 1.0, 0.0, 1.0),
-        theme = selectButtonTheme,
-        TopBarButtonType = MenuButton.button_type.Label,
-        Items = "䷤䷍䷤䷚䷤䷸䷤䷣䷤䷹䷤䷑䷤䷬䷤䷔䷤䷮䷤䷞䷤䷪"
-            .Select(x => char.ConvertFromUtf32(x))
-            .Concat(
-                disablePreview
-                    ? new string[] { }
-                    : new string[] { "👁", }
-            )
-            .Concat(new[] { "設", "✎" }).ToArray(),
-        TextFunc = text => beamer.model.db.named_property_map.localized_display_strings.TryGetValue(text, out var
-            _text) ? _text : text
+        Caption = "Select",
+        centered = true,
       };
-
-      selectButton.ShapeSelected = (selected => {
-        if (selected is int i && i <= 8) {
-          userContext = mobile_context.Instance;
-        } else if(disablePreview
-            ? selected is int j && j <= 12
-            : selected is int j2 && j2 <= 13) {
-          userContext = desktop_context.Instance;
-        }
-      });
 
       add(selectButton);
 
       add(propertiesView = new ShapeSummaryPropertiesView { });
 
-      selectButton.recycle();
-
       add(toolbar = new components.SimpleNavigationTopToolbar {
-        theme = backend.theme,
-        backText = "Back",
-        forwardText = null,
-        recycled = selectButton.recycled
+        theme = currentTheme,
+        backButtonCaptionOverride = "Back",
+        enableBackButton = true,
       });
 
       shapeSummaryDiagramView.recycle();
     }
 
     public override void style() {
-      propertiesView.widthToHeight_Ratio = backend.React < (backend.ReferenceWidthToHeight_Ratio * 1.5) ? 1.12 : 4;
-      selectButton.topBarTheme.verticalAlignment =
-          propertiesView.widthToHeight_Ratio == 1f ? vertical.middle : vertical.bottom;
+      selectButton.style(selectButtonTheme, stylesheet.Default);
+      toolbarView.style();
       propertiesView.style();
     }
 
     public override void LayoutSubviews() {
       toolbarView.frame = BoundsRect.withHeight(44);
-      shapeSummaryDiagramView.frame = toolbarView.frame.atBottomEdge(shapeSummaryDiagramView.fixedHeight);
-      propertiesView.frame = frame.withY((bool)currentUserContext ? frame.bottom : shapeSummaryDiagramView.frame.bottom, frame.height * 0.4);
-      propertiesView.safeAreaInset = safeAreaEnabled;
+      shapeSummaryDiagramView.frame = BoundsRect.withY(toolbarView.frame.bottom, shapeSummaryDiagramView.fixedHeight);
+      selectButton.frame = BoundsRect.withY(height - 52, 44).inset(8, 0);
+      propertiesView.frame = BoundsRect.withY(shapeSummaryDiagramView.frame.bottom, System.Math.Max(0, selectButton.frame.top - 8 - shapeSummaryDiagramView.frame.bottom));
+      propertiesView.enableSafeArea = safeAreaEnabled;
       if (propertiesView.frame.height >= 1) propertiesView.LayoutSubviews();
     }
 
@@ -144,7 +113,7 @@ namespace ixsavo.view.crosssections.summary {
       latestModel = maybeShape;
 
       if (maybeShape is ShapeInfo model) {
-        propertiesView.receiveProps(model);
+        propertiesView.latestModel = model;
       }
     }
 
@@ -152,21 +121,26 @@ namespace ixsavo.view.crosssections.summary {
         jalrofen.app.number_display_formatting notation, LightweightUserUnitsFacade units,
         bool resetRotation) {
       if (latestShape is ShapeInfo shape) {
-        shapeSummaryDiagramView.receiveProps(shape,
-            watchinator.sweet_spot(currentUserContext), isSummaryView: true);
+        shapeSummaryDiagramView.updateViewWithModel(shape.model,
+            resetRotation ? 0 : (int?)null, shape.material, notation, units);
       }
 
-      propertiesView.receiveProps(notation, units, latestShape);
+      propertiesView.receiveProps(latestShape, shapeSummaryDiagramView.rotation, notation, units);
       propertiesView.LayoutSubviews();
     }
 
     public override void wireEvents() {
       base.wireEvents();
-      toolbarView.backNavigation += () => backend.dismiss(new { });
+      toolbarView.onGoBack = hide;
+      propertiesView.ButtonSelectionHandler = handlePropertyButtonSelection;
+      foreach (var child in new IPortableView[] { toolbarView, shapeSummaryDiagramView, selectButton, propertiesView }) child.wireEvents();
     }
 
     public override void unwireEvents() {
       base.unwireEvents();
+      toolbarView.onGoBack = null;
+      propertiesView.ButtonSelectionHandler = null;
+      foreach (var child in new IPortableView[] { toolbarView, shapeSummaryDiagramView, selectButton, propertiesView }) child.unwireEvents();
     }
 
     public override void onUpdateViewModel() {
@@ -175,5 +149,8 @@ namespace ixsavo.view.crosssections.summary {
     }
 
     void onPropertyButtonPressed(IPortableView view) => handlePropertyButtonSelection(null);
+
+    /// <summary>The diagram highlights the dimension of the property selected in the list.</summary>
+    void handlePropertyButtonSelection(shape_property_key? key) => shapeSummaryDiagramView.highlightSelectedColumn(key);
   }
 }

@@ -12,6 +12,7 @@ namespace beamer.model.shape
         public string[] standards { get; init; }
         public Row sourceData { get; init; }
         public Dictionary<string, string> stringValues { get; init; }
+        public Dictionary<string, string> contents => stringValues;
         public beamer.model.parser.TokenString[] tokenStrings { get; set; }
 
         public string[] dbDisplayString => new[] { designationId, string.Join(", ", standards ?? Array.Empty<string>()) };
@@ -60,9 +61,16 @@ namespace beamer.model.shape
         /// <summary>Axis of the major (I1) and minor (I2) moment of inertia: 0 is x-x, 1 is y-y.</summary>
         public (int, int) iDirections => sourceData?.value("inertia_yy")?.ValueInDefaultUnits > sourceData?.value("inertia_xx")?.ValueInDefaultUnits ? (1, 0) : (0, 1);
 
+        /// <summary>The shape's numbers whose columns name a property.</summary>
+        public IEnumerable<KeyValuePair<beamer.model.db.NLPropertyDescription, beamer.model.db.NumberPropertyValue?>> properties =>
+            System.Linq.Enumerable.Select(
+                System.Linq.Enumerable.Where(DirectPropertyValuePairs, pair => Enum.TryParse<beamer.model.db.NLPropertyDescription>(pair.key, out _) && sourceData.value(pair.key) != null),
+                pair => KeyValuePair.Create(Enum.Parse<beamer.model.db.NLPropertyDescription>(pair.key), (beamer.model.db.NumberPropertyValue?)new beamer.model.db.NumberPropertyValue { value = sourceData.value(pair.key).Value }));
+
         public IEnumerable<(string key, string value)> DirectPropertyValuePairs => sourceData?.pairs() ?? Array.Empty<(string, string)>();
 
         /// <summary>The section of the shape's kind with the shape's dimensions, to draw and calculate (null for kinds without one).</summary>
+        [Newtonsoft.Json.JsonIgnore]
         public beamer.model.crosssection.CrossSectionModel model
         {
             get

@@ -7,9 +7,23 @@ namespace beamer.model.crosssection.binding
 {
     internal static class CrossSectionBindings
     {
+        static readonly System.Collections.Generic.Dictionary<System.Type, ICrossSectionBindings> table;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         static CrossSectionBindings()
         {
+            table = new System.Collections.Generic.Dictionary<System.Type, ICrossSectionBindings>
+            {
+                [typeof(IBeamCrossSection)] = new bindings.IBeamBindings(),
+                [typeof(CChannelCrossSection)] = new bindings.CChannelBindings(),
+                [typeof(AngleCrossSection)] = new bindings.AngleBindings(),
+                [typeof(LippedAngleCrossSection)] = new bindings.LippedAngleBindings(),
+                [typeof(LippedCChannelCrossSection)] = new bindings.LippedCChannelBindings(),
+                [typeof(LippedZCrossSection)] = new bindings.LippedZBindings(),
+            };
         }
+
+        /// <summary>The dimension bindings of sections of the model's kind, or null for kinds without them.</summary>
+        public static ICrossSectionBindings of(CrossSectionModel model) => table.TryGetValue(model.GetType(), out var found) ? found : null;
     }
 }

@@ -27,30 +27,53 @@ namespace ixsavo.view.crosssections
 	{
 		public override void create()
 		{
+			if (beamer.db.SectionSearchService.instance == null)
+			{
+				var services = new beamer.db.DataServices();
+				services.wireUp();
+				beamer.db.SectionSearchService.instance = new beamer.db.SectionSearchService { dataServices = services };
+				beamer.db.SectionSearchService.instance.loadSync(new[] { Foundation.NSBundle.MainBundle.PathForResource("SectionRecords", "csv") });
+			}
+			base.create();
+			view.userContext = userContext;
+			if (context is ValueTuple<string, ixsavo.model.design.BeamAnalysisModel, global::frame.model.file.FrameViewModel> activityModel)
+				view.activityModel = activityModel;
 		}
 
 		public override void initView()
 		{
+			base.initView();
+			view.receivePropsAndRefreshView(number_display_formatting.humanReadable, LightweightUserUnitsFacade.createDefaults());
 		}
 
 		public override void viewWillAppear()
 		{
+			view.updateView();
 		}
 
 		public override void wireEvents()
 		{
+			base.wireEvents();
+			view.shapeSelected = onShapeSelected;
 		}
 
 		public override void unwireEvents()
 		{
+			view.shapeSelected = null;
+			base.unwireEvents();
 		}
 
+		/// <summary>The shape, turned as the summary shows it, becomes the design's section.</summary>
 		private void onShapeSelected(ShapeInfo shape, int rotation)
 		{
+			ixsavo.view.client.DesignFileEditClient.setCrossSection(userContext, designId, shape, rotation);
 		}
 
 		private void onTemplateSelected(string renderHint)
 		{
+			ixsavo.view.client.DesignFileEditClient.setCrossSectionFromTemplate(userContext, designId, renderHint);
 		}
+
+		(string id, string revision) designId => (view.activityModel.Item1, (view.activityModel.Item2 as ixsavo.model.design.BeamAnalysisFile)?.revision);
 	}
 }

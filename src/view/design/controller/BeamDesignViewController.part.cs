@@ -1,0 +1,6 @@
+namespace ixsavo.view.design.controller
+{
+	partial class BeamDesignViewController
+	{
+	}
+}
