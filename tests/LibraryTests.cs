@@ -6,6 +6,8 @@ using UIKit;
 using ixsavo.view.crosssections;
 using ixsavo.view.crosssections.library;
 using ixsavo.view.crosssections.summary;
+using ixsavo.view.material;
+using ixsavo.view.material.summary;
 using jalrofen.app;
 using jalrofen.view;
 using Xunit;
@@ -57,5 +59,35 @@ public class LibraryTests {
         Assert.Contains("W14X22", rows.Keys);
         Assert.Equal("0.00008283 m⁴", rows["inertia_xx"]);
         Assert.NotEmpty(summary.shapeSummaryDiagramView.crossSectionView.BeamSprite.referenceRasterizedPath);
+    }
+
+    [Fact]
+    public void the_material_library_lists_the_chosen_category_narrows_it_by_a_search_and_shows_a_material() {
+        AppStart.ensureStarted();
+        Platform.Current.UIFramework.pushp<MaterialLibraryController>(default, null, default);
+        MainLoop.run();
+        var view = top<MaterialLibraryController>().view;
+        var list = descendants(view).OfType<MaterialListView>().Single();
+        Assert.Contains(list.Rows, row => row.label == "S235JR");
+        Assert.All(list.Rows, row => Assert.Equal("steel", row.categoryKey));
+
+        tap((UIView)view.children[3].nativeView);
+        Assert.NotEmpty(list.Rows);
+        Assert.All(list.Rows, row => Assert.Equal("wood", row.categoryKey));
+
+        tap((UIView)view.children[2].nativeView);
+        ((NativeIosSearchBar)descendants(view).OfType<PortableSearchBar>().Single().nativeView).SearchTextField.InsertText("S235");
+        System.Threading.Thread.Sleep(400); // the search waits out the throttle the category change started
+        MainLoop.run();
+        Assert.Equal(new[] { "S235JR" }, list.Rows.Select(row => row.label).Distinct());
+
+        tap((UIView)list.Cells[0].nativeView);
+        var summary = descendants(view).OfType<MaterialSummaryView>().Single();
+        Assert.False(summary.hidden);
+        var rows = descendants(summary).OfType<PropertyView>().Where(p => !p.hidden).ToDictionary(p => p.caption, p => p.description);
+        Assert.Equal("2.000E+011 Pa", rows["Elastic modulus E"]);
+        Assert.Equal("7.692E+010 Pa", rows["Shear modulus G"]);
+        Assert.Equal("2.350E+008 Pa", rows["Yield strength Fy"]);
+        Assert.Contains("Density ρ", rows.Keys);
     }
 }

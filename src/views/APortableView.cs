@@ -190,6 +190,7 @@ namespace jalrofen.view
 
         /// <summary>Screen points to pixels.</summary>
         public double ViewContentScaleFactor => Platform.Current.Device.DeviceScreenScale;
+        public double density => ViewContentScaleFactor;
 
         /// <summary>The iOS UI framework, for what only it offers (option sheets).</summary>
         protected static NativeIosUIFramework Native => NativeIosUIFramework.Current;
