@@ -20,6 +20,7 @@ namespace jalrofen.view
 		readonly List<PortableCellView> cells = new List<PortableCellView>();
 
 		public T[] Rows => rows.Select(r => r.row).ToArray();
+		/// <summary>The cells showing the rows (none until RowCreated is set).</summary>
 		public PortableCellView[] Cells => cells.Take(rows.Length).ToArray();
 
 		/// <summary>Shows the rows, category by category: each row in a cell, reusing the cells it made before.</summary>
@@ -28,6 +29,7 @@ namespace jalrofen.view
 			rows = categories.SelectMany(c => c.rows.Select(row => (c.category, row))).ToArray();
 			for (var i = 0; i < rows.Length; i++) {
 				if (i == cells.Count) {
+					if (RowCreated == null) break;
 					var cell = RowCreated(this, rows[i].category);
 					var own = cell.pressAction;
 					cell.pressAction = c => { own?.Invoke(c); onCellPressed(c); };
@@ -39,7 +41,7 @@ namespace jalrofen.view
 				cells[i].hidden = false;
 				RowStyled?.Invoke(this, cells[i], rows[i].row, i);
 			}
-			for (var i = rows.Length; i < cells.Count; i++) {
+			for (var i = System.Math.Min(rows.Length, cells.Count); i < cells.Count; i++) {
 				cells[i].recycle();
 				cells[i].hidden = true;
 			}
@@ -60,7 +62,7 @@ namespace jalrofen.view
 
 		public override void LayoutSubviews()
 		{
-			for (var i = 0; i < rows.Length; i++)
+			for (var i = 0; i < Cells.Length; i++)
 				cells[i].frame = new jalrofen.drawing.rectangle(0, i * RowHeight, width, RowHeight);
 			contentSize = new Vector(width, rows.Length * RowHeight);
 		}

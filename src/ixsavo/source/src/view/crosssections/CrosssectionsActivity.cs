@@ -48,13 +48,14 @@ namespace ixsavo.view.crosssections
 
 		public override void viewWillAppear()
 		{
-			view.updateView();
 		}
 
+		/// <summary>Wired, the list has its cells: the view is brought up to date.</summary>
 		public override void wireEvents()
 		{
 			base.wireEvents();
 			view.shapeSelected = onShapeSelected;
+			view.updateView();
 		}
 
 		public override void unwireEvents()

@@ -46,18 +46,17 @@ namespace ixsavo.view.material
 		{
 			base.create();
 			RowCreated = (list, category) => new PortableCellView();
+			RowStyled = (list, cell, row, i) => cell.Text = string.Join(" · ", new[] { row.label, row.speciesLabel, row.gradeLabel }.Where(text => !string.IsNullOrEmpty(text)));
 		}
 
 		public override void wireEvents()
 		{
 			base.wireEvents();
-			RowStyled = (list, cell, row, i) => cell.Text = string.Join(" · ", new[] { row.label, row.speciesLabel, row.gradeLabel }.Where(text => !string.IsNullOrEmpty(text)));
 		}
 
 		public override void unwireEvents()
 		{
 			base.unwireEvents();
-			RowStyled = null;
 		}
 
 		public void receiveProps( (string collection, string designId) designId, string materialId )
