@@ -8,6 +8,7 @@ namespace Callouts { }
 namespace ClipperLib { }
 namespace Cavorite.cgeom { }
 namespace Ceras.DataServices.Models.Search { }
+namespace Common.Logging.Simple { }
 namespace CroppingRectPannerCommon { }
 namespace Embers.ios { }
 namespace Eurocode.iOS.View.Home { }
@@ -430,6 +431,7 @@ namespace ixsavo.view.design.driver { }
 namespace ixsavo.view.design.drivers { }
 namespace ixsavo.view.design.fixed_load { }
 namespace ixsavo.view.design.fun { }
+namespace ixsavo.view.design.geometrycard { }
 namespace ixsavo.view.design.icons { }
 namespace ixsavo.view.design.info { }
 namespace ixsavo.view.design.labels { }
@@ -478,6 +480,7 @@ namespace ixsavo.view.min { }
 namespace ixsavo.view.min.Tables { }
 namespace ixsavo.view.min.Templates { }
 namespace ixsavo.view.min.geometry { }
+namespace ixsavo.view.min.plot.Paths { }
 namespace ixsavo.view.min.strings { }
 namespace ixsavo.view.min.units { }
 namespace ixsavo.view.min.widget { }
