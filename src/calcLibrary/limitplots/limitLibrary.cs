@@ -65,7 +65,7 @@ namespace ixsavo.model.limitplots {
 		public static (full_results results, ixsavo.limitchecks.load_ratios ratios) check(full_results results, strength_analysis strength,
 			string designMethod, full_results[] strengthCases, full_results[] serviceCases, double deflectionDenominator)
 		{
-			var (s, asd) = (strength.profile, designMethod == "ASD");
+			var (s, asd) = (strength.profile, designMethod is "ASD" or "US ASD");
 			double factor(double safety, double resistance) => asd ? 1 / safety : resistance;
 			double? governing(params strength_result[] r) => r.Where(x => !x.notApplicable).Select(x => x.value).Min();
 			double largest(System.Func<shear_moment_deflection_plots, NumericVector> curve, System.Func<double, double> demand) =>

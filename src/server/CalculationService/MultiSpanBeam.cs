@@ -118,7 +118,7 @@ static class MultiSpanBeam
 		{
 			beam_force_load p when within(p.position.value) => [p with { position = at(p.position.value) }],
 			beam_moment_load m when within(m.position.value) => [m with { position = at(m.position.value) }],
-			beam_distributed_load d when d.position.value < right && d.position2.value > left =>
+			beam_distributed_load d when d.position.value < right && d.position2.value > left && d.position2.value > d.position.value =>
 				new beam_load[] { part(d, Math.Max(d.position.value, left), Math.Min(d.position2.value, right), left) },
 			_ => [],
 		}).ToArray();

@@ -15,11 +15,11 @@ internal static class DesignSituations
 {
     private static readonly bool enableSituations;
 
-    /// <summary>The load combinations of a design method: ASCE 7 2.4.1 for ASD, 2.3.1 for LRFD, EN 1990 for EU; none for others.</summary>
+    /// <summary>The load combinations of a design method: ASCE 7 2.4.1 for ASD, 2.3.1 for LRFD (also named "US ASD", "US LRFD"), EN 1990 for EU; none for others.</summary>
     public static load_combination[] combinations(string designMethod, ILoad[] loads) => designMethod switch
     {
-        "ASD" => LoadCombinations.of(USAllowableStressDesign.combinations, LimitStateType.ultimate, loads),
-        "LRFD" => LoadCombinations.of(USStrengthDesign.combinations, LimitStateType.ultimate, loads),
+        "ASD" or "US ASD" => LoadCombinations.of(USAllowableStressDesign.combinations, LimitStateType.ultimate, loads),
+        "LRFD" or "US LRFD" => LoadCombinations.of(USStrengthDesign.combinations, LimitStateType.ultimate, loads),
         "EU" => EULoadCombinations.combinations(loads),
         _ => [],
     };
