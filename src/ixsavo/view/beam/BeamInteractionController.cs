@@ -204,14 +204,19 @@ namespace ixsavo.view.beam.controller
 			{
 				if ((args.location - touchStart).length < dragThreshold) return;
 				hasDragged = true;
+				// a load grabbed on the beam keeps its offset from the finger; a new one comes under it
+				var grip = touchStart;
 				if (pressedButton != null && view.addLoadButtonAt(touchStart) == pressedButton)
+				{
 					draggedLoad = nonFinalizedLoad = pressedButton.loadControllerResolver?.Invoke(pressedButton, (args.location, args.velocity));
+					if (draggedLoad != null) view.positionButtonSprite(draggedLoad, grip = args.location);
+				}
 				else if (!readOnlyInteraction && Preselection is AbstractLoadOrSupportInteractionController grabbed && grabbed.Model is not LoadModelEx { _isBeamWeight: true })
 					draggedLoad = grabbed;
 				if (draggedLoad == null) return;
 				modelChanging?.Invoke();
 				view.addLoadController = nonFinalizedLoad;
-				draggedLoad.beginDraggingState(args.location, args.velocity);
+				draggedLoad.beginDraggingState(grip, args.velocity);
 				isDragging = draggingInProgress = true;
 			}
 			if (draggedLoad == null) return;
@@ -453,7 +458,7 @@ namespace ixsavo.view.beam.controller
 		{
 			displayingAddLoadButtons = addLoadButtonsDisplayed = value;
 			addLoadModeInitialized = true;
-			view.setNeedsLayout();
+			view.relayout();
 			invalidate();
 		}
 

@@ -66,7 +66,7 @@ namespace ixsavo.view.beam {
         public IBeamSetupModel designModel { get => _designModel; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _designModel = value; }
         public beam_view_stylesheet stylesheet { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _stylesheet = value; }
         AbstractLoadOrSupportInteractionController[] loadsToRender { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _loadsToRender = value; }
-        public rectangle frame { get => _frame; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set => _frame = value; }
+        public rectangle frame { get => _frame; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => base.frame = value; }
         public Vector ScreenSize { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => frame.Size; }
         public Vector frontLayerScreenSize { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _frontLayerScreenSize = value; }
         public Vector maybeTargetCenter { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _maybeTargetCenter = value; }

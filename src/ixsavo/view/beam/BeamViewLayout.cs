@@ -33,6 +33,7 @@ namespace ixsavo.view.beam {
         static double remap<T>(T scale, Func<T, float[]> fractions, double width) => fractions(scale)[width < 500 ? 0 : width < 1000 ? 1 : 2];
 
         public BeamView() {
+            _stylesheet = BeamViewStyles.editable;
             addLoadButtons = new AddLoadButtons(this);
             changeConstraintTypeButtons = new ChangeConstraintTypeButtons(this);
             beamLengthView = new BeamLengthView(this);
@@ -40,7 +41,6 @@ namespace ixsavo.view.beam {
             displacementMarkerViewRight = new DisplacementMarkerView { beamView = this, isRight = true };
             mutuallyExclusiveForceLabels = new mutually_exclusive_labels(this);
             beamWeightViewController = new BeamWeightViewController();
-            _stylesheet = BeamViewStyles.editable;
         }
 
         /// <summary>Screen points per meter of screen (a point is 1/72 inch).</summary>
@@ -119,8 +119,10 @@ namespace ixsavo.view.beam {
             return (p - nearest).length;
         }
 
+        /// <summary>The view's own frame holds the canvas' bounds (what it lays out and paints in); setting it places the view.</summary>
         public override void LayoutSubviews() {
-            frame = bounds;
+            _frame = bounds;
+            if (_designModel == null) return;
             var left = buttonColumnWidth + screenPadding;
             var usable = Math.Max(0, frame.width - left - ixsavo_constants.MARGIN - screenPadding);
             frontLayerScreenSize = new Vector(usable, frame.height);
@@ -158,9 +160,31 @@ namespace ixsavo.view.beam {
                 load.loadView.isSelected = load == (LoadOrSupportInteractionController)_controller?.selection;
                 load.Draw(g);
             }
+            paintLabels(g);
+            if (state.resultsSummary != null) {
+                foreach (var marker in new[] { displacementMarkerViewLeft, displacementMarkerViewRight }) {
+                    marker.layout(beamA.x - Beam.margin);
+                    marker.drawHorizontalLines(g);
+                    marker.drawLabels(g);
+                }
+            }
             if (_enableBeamLengthLabel) beamLengthView.draw(g);
             if (displaysAddLoadButtons && addLoadButtons.Buttons != null) addLoadButtons.draw(g);
             if (displaysConstraintTypeButtons) changeConstraintTypeButtons.draw(g);
+        }
+
+        /// <summary>Lays the loads' labels out over the loads (magnitudes) and under the beam (positions), and writes them.</summary>
+        void paintLabels(IGraphics g) {
+            graphicsFactory = new canvas_graphics(g, frame.width);
+            topLabelLayout.clear();
+            bottomLabelLayout.clear();
+            topLabelLayout.baseline = beamCenter - screenBeamHalfThickness - 3 * screenLoadHeightInPixels - ixsavo_constants.MARGIN;
+            bottomLabelLayout.baseline = beamCenter + screenBeamHalfThickness + 0.2 * 72 + ixsavo_constants.MARGIN;
+            foreach (var load in _loadsToRender.Where(l => l.loadView != null && !l.loadView.isFalling)) {
+                load.loadView.layoutTopLabels(graphicsFactory, topLabelLayout.baseline, topLabelLayout);
+                load.loadView.layoutBottomLabels(graphicsFactory, bottomLabelLayout.baseline, bottomLabelLayout);
+            }
+            foreach (var label in topLabelLayout.placed.Concat(bottomLabelLayout.placed).Where(l => l.isVisible)) label.draw(g);
         }
 
         /// <summary>The add-load button under the screen point, if the buttons are shown.</summary>

@@ -68,7 +68,7 @@ namespace ixsavo.view.beam.controller
 				controller.updatePositionMarkerValues();
 				controller.updateViewFromModel();
 			}
-			beamView.setNeedsLayout();
+			beamView.relayout();
 		}
 
 		public void addLoadToViewAndModel(IBeamSetupModel model, AbstractLoadOrSupportInteractionController l)

@@ -25,7 +25,7 @@ namespace ixsavo.view.beam.buttons
 		double ButtonSize => 0.35 * inch * beamView.pixels_per_meter;
 
 		/// <summary>	The height of a row of buttons.	</summary>
-		double height => Buttons.Length * 2 * ButtonSize;
+		double height => (Buttons.Length / 2 + 1) * ButtonSize;
 
 		/// <summary>	Lays out all of the buttons in a row aligned with the center of the beam view. </summary>
 		public void layout(double buttonViewCenterDatum)
@@ -41,7 +41,7 @@ namespace ixsavo.view.beam.buttons
 				else button.Center = new Vector(0, ButtonSize * 2);
 
 				// adjust the location, based on which side the button is on.
-				button.Center += datum + new Vector(0, (i / 2) * 2 * ButtonSize);
+				button.Center += datum + new Vector(0, (i / 2) * ButtonSize);
 
 				// assign the radius
 				button.Circle.radius = ButtonSize / 2;

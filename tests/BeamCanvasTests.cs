@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using System.Linq;
+using CoreGraphics;
+using Foundation;
+using UIKit;
+using ixsavo.ios.view;
+using ixsavo.model.design;
+using ixsavo.model.design.loads;
+using ixsavo.view.beam;
+using ixsavo.view.beam.controller;
+using ixtaro.numerics;
+using jalrofen.app;
+using jalrofen.drawing;
+using jalrofen.vectors;
+using jalrofen.view;
+using Xunit;
+
+public class BeamCanvasTests {
+    class BeamScreen : APortableView {
+        public readonly BeamInteractionController beam = new BeamInteractionController();
+        public override void create() => addSubview(beam.view);
+        public override void LayoutSubviews() => beam.view.frame = new rectangle(0, 0, 400, 240);
+    }
+
+    class BeamScreenController : PortableController<BeamScreen> { }
+
+    static value_with_units m(double v) => value_with_units.fromDouble(v, LengthUnits.Meter.key);
+
+    /// A started app showing a 10 m beam on a simple support (A, at 0) and a vertical roller (B, at 10 m), loaded by a 5 kN force (P) at 4 m.
+    static (BeamInteractionController beam, BeamAnalysisFile design) openBeam() {
+        AppStart.ensureStarted();
+        Platform.Current.UIFramework.pushp<BeamScreenController>(default, null, default);
+        MainLoop.run();
+        var navigation = (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
+        var screen = ((BeamScreenController)((NativeIosController)navigation.TopViewController).portableController).view;
+        var design = new BeamAnalysisFile {
+            beamLength = m(10),
+            supports = new HashSet<ConstraintModel> {
+                new ConstraintModel { id = "A", type = "simple", position = m(0) },
+                new ConstraintModel { id = "B", type = "vertical_roller", position = m(10) },
+            },
+            pointLoads = new HashSet<LoadModel> {
+                new LoadModel { id = "P", type = LoadType.Force, position = m(4), magnitude = value_with_units.fromDouble(-5, ForceUnits.KiloNewton.key) },
+            },
+        };
+        screen.beam.setModelAndSyncView(design, design.beamLength.Value, null);
+        MainLoop.run();
+        return (screen.beam, design);
+    }
+
+    static AbstractLoadOrSupportInteractionController load(BeamInteractionController beam, string id) => beam.view.loadControllers.Single(l => l.Model.id == id);
+
+    static void drag(BeamView view, params Vector[] path) {
+        var native = (NativeIosView)view.nativeView;
+        NSSet at(Vector p) => new NSSet(new UITouch(native, new CGPoint(p.x, p.y), new CGPoint(p.x, p.y)));
+        native.TouchesBegan(at(path[0]), new UIEvent());
+        foreach (var p in path.Skip(1)) native.TouchesMoved(at(p), new UIEvent());
+        native.TouchesEnded(at(path[^1]), new UIEvent());
+        MainLoop.run();
+    }
+
+    [Fact]
+    public void a_beam_with_two_supports_and_a_force_lays_them_out_along_the_beam_and_paints_them() {
+        var (beam, design) = openBeam();
+        var view = beam.view;
+        Vector at(string id) => load(beam, id).loadView.currentState.screenLoadOrigin;
+
+        Assert.True(view.beamB.x - view.beamA.x > 200, $"{view.beamA} {view.beamB} {view.frame} {view.Frame} {view.beamLengthInDefaultUnits} {view.beamScreenWidth}");
+        Assert.Equal(view.beamA, at("A"));
+        Assert.Equal(view.beamB, at("B"));
+        Assert.Equal(view.beamA.x + 0.4 * (view.beamB.x - view.beamA.x), at("P").x, 6);
+        Assert.True(load(beam, "P").loadView.renderRectangle.bottom <= view.beamA.y, "a downward force stands over the beam");
+        Assert.True(load(beam, "A").loadView.renderRectangle.top >= view.beamA.y - BeamView.screenBeamHalfThickness - 1, "a support stands under it");
+
+        // painting through the native view's draw renders the three (the view only shows a selection it rendered)
+        beam.startSelectedLoadMode("P", true);
+        MainLoop.run();
+        Assert.Same(load(beam, "P"), view.selection);
+    }
+
+    [Fact]
+    public void dragging_a_force_along_the_beam_writes_its_new_position_to_the_design() {
+        var (beam, design) = openBeam();
+        var changes = 0;
+        beam.modelChanged += () => changes++;
+        var glyph = load(beam, "P").loadView.renderRectangle.center;
+        var to = beam.view.beamA.x + 0.7 * (beam.view.beamB.x - beam.view.beamA.x);
+
+        drag(beam.view, glyph, glyph + new Vector(10, 0), new Vector(to, glyph.y));
+
+        var force = design.pointLoads.Single();
+        Assert.Equal("P", force.id);
+        Assert.Equal(7, force.position.value, 1);
+        Assert.Equal(1, changes);
+        Assert.Contains(force, design.pointLoads);
+    }
+
+    [Fact]
+    public void dragging_the_simple_support_button_onto_the_beam_adds_a_support_to_the_design() {
+        var (beam, design) = openBeam();
+        var view = beam.view;
+        var button = Enumerable.Range(0, 120).SelectMany(x => Enumerable.Range(0, 120).Select(y => new Vector(x, 2 * y)))
+            .Select(p => view.addLoadButtonAt(p)).First(b => b?.loadOrSupportType == "simple");
+        var to = new Vector(view.beamA.x + 0.5 * (view.beamB.x - view.beamA.x), view.beamA.y + 10);
+
+        drag(view, button.Center, button.Center + new Vector(10, 0), to);
+
+        var added = design.supports.Single(s => s.id != "A" && s.id != "B");
+        Assert.Equal("simple", added.type);
+        Assert.Equal(5, added.position.value, 1);
+        Assert.Contains(view.loadControllers, l => ReferenceEquals(l.Model, added));
+    }
+}
