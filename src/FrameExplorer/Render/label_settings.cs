@@ -20,6 +20,7 @@ namespace beamer.common.render
         public decimal kern;
         public jalrofen.drawing.Pen stroke { get => Border; set => Border = value; }
         public jalrofen.drawing.Font font { get => Font; set => Font = value; }
+        public jalrofen.drawing.color color { get => Foreground; set => Foreground = value; }
 
         public bool centeredX
         {
