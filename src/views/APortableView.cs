@@ -31,6 +31,8 @@ namespace jalrofen.view
         public T nativeView => _nativeView;
         INativeView IPortableView.nativeView => _nativeView;
 
+        public INativeView View => native();
+
         /// <summary>The native view, created through the platform's UIFramework the first time it is asked for.</summary>
         public INativeView native()
         {
@@ -163,6 +165,7 @@ namespace jalrofen.view
         /// <summary>The frame moved to the origin: what the view lays its children out in.</summary>
         public rectangle bounds => moveframeToOrigin(_frame);
         public rectangle Bounds => bounds;
+        public rectangle BoundsRect => bounds;
         public rectangle moveframeToOrigin(rectangle f) => new rectangle(0, 0, f.width, f.height);
 
         public double x { get => _frame.x; set => frame = _frame.withPosition(value, _frame.y); }
@@ -170,7 +173,13 @@ namespace jalrofen.view
         public double width { get => _frame.width; set => frame = _frame.withWidth(value); }
         public double height { get => _frame.height; set => frame = _frame.withHeight(value); }
 
+        public double left => _frame.left;
+        public double top => _frame.top;
+
         public void place(double x, double y, double width, double height) => frame = new rectangle(x, y, width, height);
+        public void layout(rectangle r) => frame = r;
+        /// <summary>Places the view at the position, with the size given or the one it has.</summary>
+        public void layoutAt(Vector position, Vector? size) => frame = new rectangle(position, size ?? _frame.size);
 
         /// <summary>The width the view takes when its parent lays it out in a column, and the height of a row.</summary>
         public double columnWidth { get; set; }
@@ -181,6 +190,7 @@ namespace jalrofen.view
 
         /// <summary>Screen points to pixels.</summary>
         public double ViewContentScaleFactor => Platform.Current.Device.DeviceScreenScale;
+        public double density => ViewContentScaleFactor;
 
         /// <summary>The iOS UI framework, for what only it offers (option sheets).</summary>
         protected static NativeIosUIFramework Native => NativeIosUIFramework.Current;
@@ -217,7 +227,14 @@ namespace jalrofen.view
         public virtual void paint(IGraphics g) { }
         public virtual void Draw(IGraphics g) => paint(g);
 
-        public void draw(IGraphics g) => Draw(g);
+        /// <summary>Paints over the view, after the view itself: graphics, x, y, width, height.</summary>
+        public Action<IGraphics, double, double, double, double> layer;
+
+        public void draw(IGraphics g)
+        {
+            Draw(g);
+            layer?.Invoke(g, 0, 0, width, height);
+        }
         public void relayout()
         {
             LayoutSubviews();

@@ -29,7 +29,7 @@ namespace jalrofen.view
 
         public SelectionHighlighter highlighterView;
 
-        private color highlighterFill = ColorExtensions.clear;
+        private color highlighterFill = color.clear;
 
         private int currentPage;
 
@@ -39,9 +39,12 @@ namespace jalrofen.view
 
         public Action<int> TabSelected;
 
+        public int selectedTab => currentPage;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void create()
         {
+            addSubview(highlighterView = new SelectionHighlighter());
             wireEvents();
             base.create();
         }
@@ -64,6 +67,7 @@ namespace jalrofen.view
             var tabIndex = tabs.Count;
             tab.onSelected = sender =>
             {
+                setSelectedTab(tabIndex);
                 if (TabSelected != null)
                     TabSelected(tabIndex);
             };
@@ -76,7 +80,7 @@ namespace jalrofen.view
         {
             tabWidth = UIDevice.CurrentDevice.Orientation.IsPortrait() ? Frame.Width / 3 : Frame.Height / 3;
             for (int i = 0; i < tabs.Count; ++i)
-                tabs[i].layoutAt(new Vector(i * tabWidth, 0), null);
+                tabs[i].layoutAt(new Vector(i * tabWidth, 0), new Vector(tabWidth, Frame.Height));
             contentSize = new Vector(tabs.Count * tabWidth, 0);
             setSelectedTab(currentPage);
         }
@@ -88,6 +92,7 @@ namespace jalrofen.view
             if (currentPage < 0 || currentPage >= tabs.Count)
                 return;
             var tab = tabs[currentPage];
+            highlighterView.fillColor = highlighterFill;
             highlighterView.layout(new rectangle(tab.left, 10 + tab.top, tabWidth, 4));
         }
     }

@@ -103,6 +103,9 @@ namespace jalrofen.app
         /// <summary>How big numbers and their surroundings are drawn for the screen's size.</summary>
         public display_scale scale => default;
 
+        /// <summary>Four significant figures, with an exponent from six digits on.</summary>
+        public static number_display_formatting humanReadable => @checked(6, 4);
+
         public static number_display_formatting revert((int value, int precision) notation) =>
             new number_display_formatting { value = notation.value, precision = notation.precision };
 
