@@ -16,5 +16,7 @@ namespace beamer.common.constants
             STICK_INTO_BEAM = "fixed",
             SPRING = "spring",
             GERBER = "gerber";
+
+        public static bool isSupport(string type) => type != POINT_FORCE && type != MOMENT && type != DISTRIBUTED_FORCE;
     }
 }
