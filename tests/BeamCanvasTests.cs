@@ -36,8 +36,8 @@ public class BeamCanvasTests {
         var design = new BeamAnalysisFile {
             beamLength = m(10),
             supports = new HashSet<ConstraintModel> {
-                new ConstraintModel { id = "A", type = "simple", position = m(0) },
-                new ConstraintModel { id = "B", type = "vertical_roller", position = m(10) },
+                new ConstraintModel { id = "A", type = beamer.common.constants.BCs.PUSH_PULL_SUPPORT, position = m(0) },
+                new ConstraintModel { id = "B", type = beamer.common.constants.BCs.VERTICAL_ROLLER_SUPPORT, position = m(10) },
             },
             pointLoads = new HashSet<LoadModel> {
                 new LoadModel { id = "P", type = LoadType.Force, position = m(4), magnitude = value_with_units.fromDouble(-5, ForceUnits.KiloNewton.key) },
@@ -100,13 +100,13 @@ public class BeamCanvasTests {
         var (beam, design) = openBeam();
         var view = beam.view;
         var button = Enumerable.Range(0, 120).SelectMany(x => Enumerable.Range(0, 120).Select(y => new Vector(x, 2 * y)))
-            .Select(p => view.addLoadButtonAt(p)).First(b => b?.loadOrSupportType == "simple");
+            .Select(p => view.addLoadButtonAt(p)).First(b => b?.loadOrSupportType == beamer.common.constants.BCs.PUSH_PULL_SUPPORT);
         var to = new Vector(view.beamA.x + 0.5 * (view.beamB.x - view.beamA.x), view.beamA.y + 10);
 
         drag(view, button.Center, button.Center + new Vector(10, 0), to);
 
         var added = design.supports.Single(s => s.id != "A" && s.id != "B");
-        Assert.Equal("simple", added.type);
+        Assert.Equal(beamer.common.constants.BCs.PUSH_PULL_SUPPORT, added.type);
         Assert.Equal(5, added.position.value, 1);
         Assert.Contains(view.loadControllers, l => ReferenceEquals(l.Model, added));
     }
