@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using frame.model.file;
+using frame.view.editor.render;
 using frame.view.editor.view;
 using ixsavo.view.controllers.editorMode.nodeModes;
 using ixsavo.view.design.controller;
@@ -59,9 +60,7 @@ namespace frame.view.editor.controller {
         }
 
         /// <summary>A position in metres.</summary>
-        public static Vector world(vector_with_units position) => new(metres(position.x), metres(position.y));
-
-        static double metres(value_with_units v) => v.units.nameId == null ? v.value : v.ValueInDefaultUnits;
+        public static Vector world(vector_with_units position) => RenderUtils.worldPt(position);
 
         static vector_with_units positionAt(Vector world) => new() {
             x = value_with_units.fromDouble(world.x, LengthUnits.Meter.key),
