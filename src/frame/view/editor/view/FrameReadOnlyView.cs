@@ -41,6 +41,7 @@ namespace frame.view.editor.view
 
         public override void style()
         {
+            _frameEditor.style();
         }
 
         public override void LayoutSubviews()
@@ -55,6 +56,7 @@ namespace frame.view.editor.view
             _controller.collection = type;
             _controller.frameDesignId = id;
             _controller.loadStoredData();
+            _frameEditor.SetNeedsLayout();
             _frameEditor.invalidate();
         }
     }
