@@ -100,7 +100,12 @@ namespace frame.view.editor.view
 			_controller.onRevisionStateChanged = () => _topToolbar.onRevisionStateUpdated ();
 			_controller.updateToolPanel.callback = _ => maybeToolPanel?.receiveProps (_controller.model);
 			_controller.onSelectBeamInToolPanel.callback = id => maybeToolPanel?.receiveProps (id);
-			_frameEditor.expandToolPanel = () => { rightPanelExpanded = _frameEditor._toolPanelIsVisible = isRightPanelLayoutAvailable; SetNeedsLayout (); };
+			// the selected member's beam design: in the side panel where there is room for it, else on its own screen
+			_frameEditor.expandToolPanel = () => {
+				if (maybeToolPanel == null && _controller.model.singleSelectedBeam != null) _controller.interaction.startBeamEditActivity ();
+				rightPanelExpanded = _frameEditor._toolPanelIsVisible = isRightPanelLayoutAvailable;
+				SetNeedsLayout ();
+			};
 			_frameEditor.collapseToolPanel = () => { rightPanelExpanded = _frameEditor._toolPanelIsVisible = false; SetNeedsLayout (); };
 
 			wireEvents ();

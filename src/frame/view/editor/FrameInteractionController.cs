@@ -268,6 +268,7 @@ namespace frame.view.editor.view
             if (node != null) stateController.setSelectedNode(node, null);
             else if (beam != null) stateController.setSelectedConnection(beam.id, false);
             else stateController.clearSelection();
+            model.selectedBeams = beam != null && node == null && model.getBeam(beam.id) is { } selected ? [selected] : [];
         }
 
 

@@ -146,10 +146,20 @@ namespace frame.view.editor.controller {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void onBeamModelChangedInFrameEditor(string beamId) {
+            // the member's beam was changed in place: the frame is analysed and kept again
+            if (this._controller.model.getBeam(beamId) != null) this._controller.apply(this._controller.model);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void onBeamModelChangedInBeamPanel(BeamAnalysisModel design, PersistedCrossSectionModel section) {
+            // the beam design screen hands back the selected member's beam
+            var model = this._controller.model;
+            var index = System.Array.FindIndex(model.beams, b => ReferenceEquals(b.Item1, model.singleSelectedBeam));
+            if (index < 0) return;
+            var beams = model.beams.ToArray();
+            beams[index] = (design, section);
+            model.selectedBeams = [design];
+            this._controller.apply(model, beams);
         }
     }
 }
