@@ -132,7 +132,6 @@ namespace delayed_clock { }
 namespace dike.lang { }
 namespace dike.math.Algebra { }
 namespace dike.math.Objects { }
-namespace dry { }
 namespace duncan { }
 namespace duncan.Xtfm { }
 namespace duncan.legacy { }
@@ -253,6 +252,7 @@ namespace ixsavo.limitchecks { }
 namespace ixsavo.limitchecks.report { }
 namespace ixsavo.local.course { }
 namespace ixsavo.media { }
+namespace ixsavo.model.@static { }
 namespace ixsavo.model.DA { }
 namespace ixsavo.model.analysis { }
 namespace ixsavo.model.analysis.analyses { }
@@ -505,7 +505,6 @@ namespace ixsavo.view.session.home { }
 namespace ixsavo.view.session.profile { }
 namespace ixsavo.view.shapes { }
 namespace ixsavo.view.shared { }
-namespace ixsavo.view.style { }
 namespace ixsavo.view.test { }
 namespace ixsavo.view.theming { }
 namespace ixsavo.view.unauthenticated { }
@@ -603,7 +602,6 @@ namespace ixtaro.units.length { }
 namespace ixtaro.units.measurements { }
 namespace ixtaro.util { }
 namespace ixtaro.utilities { }
-namespace ixtaro.utility { }
 namespace ixtaro.vector { }
 namespace ixtaro.view { }
 namespace ixtaro.view.app { }

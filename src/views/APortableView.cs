@@ -163,7 +163,7 @@ namespace jalrofen.view
         }
         public rectangle Frame { get => frame; set => frame = value; }
         /// <summary>The frame moved to the origin: what the view lays its children out in.</summary>
-        public rectangle bounds => moveframeToOrigin(_frame);
+        public rectangle bounds { get => moveframeToOrigin(_frame); set => frame = _frame.withSize(value.width, value.height); }
         public rectangle Bounds => bounds;
         public rectangle BoundsRect => bounds;
         public rectangle moveframeToOrigin(rectangle f) => new rectangle(0, 0, f.width, f.height);
@@ -204,6 +204,7 @@ namespace jalrofen.view
         }
         public color background { get => Background; set => Background = value; }
         public color BackgroundColor { get => Background; set => Background = value; }
+        public color backgroundColor { get => Background; set => Background = value; }
 
         public bool hidden {
             get => _hidden;

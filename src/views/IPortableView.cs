@@ -13,6 +13,7 @@ namespace jalrofen.view
         INativeView native();
         IPortableView Parent { get; set; }
         rectangle frame { get; set; }
+        bool hidden { get; set; }
 
         void addSubview(IPortableView view);
         void removeSubview(IPortableView view);

@@ -64,7 +64,7 @@ namespace ixsavo.view.min.diagrams
 			public void receiveProps(diagrams_update update)
 			{
 				helper.group.receiveProps(update.userUnits, update.notation, new diagram_props { nominalData = update[helper.resultsPageName] });
-				helper.group.receiveProps(update.ruler);
+				if (update.ruler != null) helper.group.receiveProps(update.ruler);
 				helper.receiveProps(update);
 				context?.invalidate();
 			}

@@ -29,6 +29,7 @@ namespace jalrofen.drawing {
 		public color mix(color c, double t) => blend(c, t);
 		public color withAlpha(double alpha) => new color(r, g, b, (int)Math.Round(Math.Clamp(alpha, 0, 1) * 255));
 		public color at(double alpha) => withAlpha(alpha);
+		public color withAlphaComponent(double alpha) => withAlpha(alpha);
 		public color with(double alpha) => withAlpha(alpha);
 		public color toClearColor() => withAlpha(0);
 		public color toShadowColor() => blend(black, 0.5).withAlpha(a / 255.0 / 3);

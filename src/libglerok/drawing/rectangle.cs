@@ -27,6 +27,7 @@ namespace jalrofen.drawing {
 		public double W => width;
 		public double H => height;
 		public point topLeft => origin;
+		public point min => origin;
 		public point top_right => new point(right, y);
 		public point bottom_left => new point(x, bottom);
 		public point bottom_right => new point(right, bottom);

@@ -48,6 +48,15 @@ namespace ixsavo.view.beam {
             labelHeight = measuredLabelHeight;
             this.top = top;
         }
+        public LengthLabelLayoutView() : this(0, 0) { }
+        // A ruler's layout (RulerView): its two bars' labels on the rows below slideableBarY, laid out by layout(xSpan).
+        public IG graphicsFactory;
+        public double xWidth, slideableBarY, rowHeight, selectedRowHeight, fixedTickMarkXCenter;
+        public ISelectableController selection, preSelection;
+        public number_display_formatting notation;
+        public ixsavo.view.design.plot.ruler.LengthRuler slideableBar, fixedBar;
+        public void draw(IGraphics g) { if (lineMarkers != null) drawLineMarkers(g); fixedBar?.label?.draw(g); slideableBar?.label?.draw(g); }
+        public void layout(double xSpan) => layout(graphicsFactory, xSpan, slideableBarY, 0, xWidth, selectedRowHeight, new IBindableLabelController[] { fixedBar?.controller, slideableBar?.controller }.Where(c => c != null).ToArray(), true, preSelection, selection, notation);
         public void layout(IG graphicsFactory, double xSpan, double _top,
 			double _left, double _width, double measuredLabelHeight, IBindableLabelController[] markers, bool isActive,
 			ISelectableController preSelection, ISelectableController selection,

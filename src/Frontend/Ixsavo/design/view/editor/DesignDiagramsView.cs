@@ -13,7 +13,7 @@ using dry;
 using ixsavo.udl;
 
 namespace ixsavo.view.design.editor {
-    class DesignDiagramsView : APortableView, FocusableView {
+    partial class DesignDiagramsView : APortableView, FocusableView {
 
         DiagramsInteractionController controller_ = new DiagramsInteractionController();
 
@@ -47,6 +47,7 @@ namespace ixsavo.view.design.editor {
 
         public override void create() {
             base.create ();
+            add(tapReadout, readView, designDiagramMisc, diagram, charView, sepLn);
 
             sepLn.backgroundColor = Colors.MATERIAL_DARK_GRAY ;
 
@@ -207,6 +208,10 @@ namespace ixsavo.view.design.editor {
 
             bounds.outin_f(contentY, bounds.height - contentY, 0, 0, out rectangle shrunken, out rectangle _);
             scrollPosY = shrunken.min_y;
+            sepLn.frame = new rectangle(0, contentY, bounds.width, 1);
+            diagramsView.DiagramsFrame = diagram.frame;
+            controller_.view = diagramsView;
+            laidOut = true;
         }
         
         public override void paint(IGraphics g) {

@@ -22,6 +22,10 @@ namespace ixsavo.view.design.controller
 			this.throttle = new QueuingCallbackThrottle( millis );
 		}
 
+		public ThrottledAction( int millis, Action<T> callback ) : this( millis ) { this.throttleCallback = callback; }
+
+		public void call( T data ) => this.invoke( data );
+
 		public void invoke( bool forceImmediate = false )
 		{
 			if( forceImmediate ) // properties panel .. hacky.

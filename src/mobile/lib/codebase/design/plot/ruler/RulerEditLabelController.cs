@@ -8,7 +8,7 @@ using Label = ixsavo.view.beam.Label;
 
 namespace ixsavo.view.design.plot.ruler
 {
-internal class RulerEditLabelController : BindableLabelController, ISelectableController
+internal partial class RulerEditLabelController : BindableLabelController, ISelectableController
 {
     #region fields
 

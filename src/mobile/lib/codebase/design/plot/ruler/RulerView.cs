@@ -50,6 +50,10 @@ namespace ixsavo.view.design.plot.ruler
 	        set { this._rulerScreenLocation = value; }
 	    }
 
+	    /// <summary>The part of the diagrams the ruler marks (its selected marker's width, left of its right end).</summary>
+	    public double SignificantRangeLeft { get; set; }
+	    public double SignificantRangeRight { get; set; }
+
 	    public bool enableRulerLabels
 	    {
 	        set
@@ -77,8 +81,8 @@ namespace ixsavo.view.design.plot.ruler
 		public void layoutDuringDraw(IG graphicsFactory, double xSpan, ISelectableController preSelection, ISelectableController selection, number_display_formatting notation, double x, bool enableRulerLabels)
 		{
             this._enableRulerLabels = enableRulerLabels;
-            _leftPositionLabelController.maxValue = _rulerModel.displayReferencePosition.displayUnits.get(_rulerModel.displayReferencePosition.value());
-            _rightPositionLabelController.maxValue = _rulerModel.displayReferencePosition.displayUnits.get(-_rulerModel.displayReferencePosition.value());
+            _leftPositionLabelController.maxValue = _rulerModel.displayReferencePosition.displayUnits.get(_rulerModel.displayReferencePosition.value);
+            _rightPositionLabelController.maxValue = _rulerModel.displayReferencePosition.displayUnits.get(-_rulerModel.displayReferencePosition.value);
             lengthLabelLayoutView.graphicsFactory = graphicsFactory;
 
             lengthLabelLayoutView.xWidth = xSpan;

@@ -35,6 +35,8 @@ namespace ixsavo.view.design.plot
             {
                 diagramHelper = value;
                 diagramHelper.ixsavo_canvas.context = this;
+                diagram.canvas = diagramHelper.ixsavo_canvas;
+                nice.graph = diagramHelper.group;
             }
         }
         public BeamDesignViewController designController { set => beamDesignController = value; }
@@ -87,7 +89,7 @@ namespace ixsavo.view.design.plot
             var wide = shrink(12 % mm);
             if(diagramHelper.ixsavo_programmatic_canvas != null && !((IView)this).isLayoutKnown)
             diagramHelper.ixsavo_programmatic_canvas.moveDividerTo(diagramHelper.ixsavo_programmatic_canvas.xMin - wide);
-            drawOpenView = ((BeamDesignViewController)App.instance.designController).selectedDiagram == this;
+            drawOpenView = beamDesignController?.selectedDiagram == this;
         }
         public override void paint(jalrofen.drawing.IGraphics g)
         {
@@ -113,14 +115,10 @@ namespace ixsavo.view.design.plot
             var ip = beamDesignController?.designModeController?.horizontalPointer ?? null;
             if (ip != null)
             {
-                nice.graph.receiveProps(new ixsavo.model.calculation.horizontal_pointer_results
-                {
-
-                    x = .5f,
-                    positionAlongGraph_0_1 = .5
-                });
+                nice.graph.receiveProps(ip);
             }
 
+            interaction.setRange(0, update.beamLength);
             diagramHelper.ixsavo_programmatic_canvas.receiveProps(update);
         }
 

@@ -20,10 +20,10 @@ using ixsavo.view.design.editor;
 
 namespace ixsavo.view.design.plot
 {
-    class DiagramsInteractionController:SelectableController
+    partial class DiagramsInteractionController:SelectableController
     {
         ixsavo.view.design.controller.BeamDesignViewController designController;
-        public ixsavo.view.design.ruler.RulerController rulerController;
+        public ixsavo.view.design.ruler.RulerController rulerController = new ixsavo.view.design.ruler.RulerController();
         DiagramsView diagramsView;
         Action invalidateAction;
         public Action triggerHapticResponse;
@@ -91,6 +91,7 @@ namespace ixsavo.view.design.plot
         static int rulerDelayMilliseconds { get; } = 500;
         public DiagramsInteractionController()
         {
+            rulerController.diagramsInteractionController = this;
             rulerThrottle = new ixsavo.view.design.controller.ThrottledAction<object>(rulerDelayMilliseconds,(o)=>{
                 diagramsView.setRulerDirty();
                 invalidateAction();

@@ -19,7 +19,7 @@ using ixsavo.model.@static;
 
 namespace ixsavo.view.design.plot
 {
-    class DiagramsView
+    partial class DiagramsView
     {
         public readonly PlotListView plotsView;
         public readonly ixsavo.view.design.plot.ruler.RulerView rulerView;
