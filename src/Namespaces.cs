@@ -325,6 +325,7 @@ namespace ixsavo.model.graphmodel { }
 namespace ixsavo.model.grid { }
 namespace ixsavo.model.inventory.lib { }
 namespace ixsavo.model.inventory.motif { }
+namespace ixsavo.model.labels { }
 namespace ixsavo.model.load { }
 namespace ixsavo.model.page { }
 namespace ixsavo.model.plot { }
@@ -698,7 +699,6 @@ namespace jalrofen.errors { }
 namespace jalrofen.event_queue { }
 namespace jalrofen.exceptions { }
 namespace jalrofen.exporting { }
-namespace jalrofen.extensions { }
 namespace jalrofen.file.data { }
 namespace jalrofen.filesystem { }
 namespace jalrofen.format { }

@@ -30,7 +30,7 @@ public class DiagramTests {
     static value_with_units v(double x, unit_info_data u) => value_with_units.fromDouble(x, u.key);
 
     /// A 6 m simply supported beam with 10 kN at midspan: M(x) = 5 kN·x up to 15 kN·m at midspan.
-    static diagrams_update results() {
+    internal static diagrams_update results() {
         var beam = new minimal_beam_setup_model {
             beamLength = v(6, LengthUnits.Meter), material = new material_model { elasticModulus = v(200e9, PressureUnits.Pa) },
             crossSection = new geometry_model { momentOfInertia = v(1e-4, InertiaUnits.Meter), area = v(0.01, AreaUnits.Meter) },

@@ -1,6 +1,6 @@
 using jalrofen.vectors;
 
-namespace jalrofen
+namespace jalrofen.drawing
 {
     /// <summary>A point given by its two coordinates (the views' layouts write it with a capital).</summary>
     public readonly struct Point

@@ -27,6 +27,10 @@ internal class EquationPartition {
         set { lastFlag = value; }
     }
     
+    /// <summary>The keys partitions are ordered by along the beam: their left end, then their right end.</summary>
+    public double order0 => leftBound.value;
+    public double order1 => rightBound.value;
+
     public coefficient_equations aggregate {
         get => aggregateCoefficients;
         [MethodImpl(MethodImplOptions.NoInlining)]

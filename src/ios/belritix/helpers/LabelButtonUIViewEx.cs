@@ -31,6 +31,15 @@ namespace jalrofen.view {
         public LabelButtonUIViewEx() { }
         public LabelButtonUIViewEx(string caption) { _caption = caption; }
         public LabelButtonUIViewEx(rectangle frame) { this.frame = frame; }
+        public LabelButtonUIViewEx(string caption, color captionColor, color background) : this(caption) { _captionColor = captionColor; Background = background; }
+        /// <summary>Whether the button is switched on (a toggle), and who hears it switch.</summary>
+        public bool activated;
+        public System.Action<IPortableView> onToggle;
+        /// <summary>Styles the button in the theme's colours.</summary>
+        public void styleInTheme() => style();
+        /// <summary>The size the caption needs, with the button's padding.</summary>
+        public double idealWidth => Font.measureStringToSize(_caption ?? "", new Font(Font.Default.name, Font.buttonLabel, Font.Weight.Bold)).x + 24;
+        public double idealHeight => jalrofen.app.Constants.MinimumTouchSize;
 
         color foreground => _captionColor ?? CurrentStyle.color ?? theme.foreground;
 

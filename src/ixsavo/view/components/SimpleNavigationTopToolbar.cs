@@ -42,6 +42,10 @@ namespace ixsavo.view.components
             [MethodImpl(MethodImplOptions.NoInlining)]set { onGoBackBlock = value; }
         }
         System.Action onGoBackBlock;
+        /// <summary>The back (close) area: its click goes back.</summary>
+        public close_area closeRect => new close_area(this);
+        public class close_area { readonly SimpleNavigationTopToolbar toolbar; public close_area(SimpleNavigationTopToolbar toolbar) { this.toolbar = toolbar; } public System.Action onClick { set => toolbar.onGoBack = value; } }
+        public string labelText { set => title = value; }
 
         public theme theme { [MethodImpl(MethodImplOptions.NoInlining)]set { _theme = value; } }
         theme? _theme;

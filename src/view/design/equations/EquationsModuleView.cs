@@ -39,7 +39,7 @@ namespace ixsavo.view.design.equations
 
         public override void create()
         {
-            subviews.Add(useAbsoluteCoordsButton = new LabelButtonUIViewEx("ANNOTATE AS ABSOLUTE COORDS", theme.fg4, theme.fg3));
+            addSubview(useAbsoluteCoordsButton = new LabelButtonUIViewEx("ANNOTATE AS ABSOLUTE COORDS", theme.fg4, theme.fg3));
             style();
         }
 
@@ -56,17 +56,17 @@ namespace ixsavo.view.design.equations
         public override void paint(IGraphics g)
         {
             base.paint(g);
-            using (g.ClippingRect(_frame))
+            using (g.ClippingRect(bounds))
             {
-                g.FillRectangle(new SolidBrush(theme.bg1), _frame);
-                var userUnits = _designViewController._designSummaryModel.analysisModel.root.userUnits;
-                var notation = (_designViewController.model0 as AnalyzerModel).analyzer.coefficientFormatFacade;
+                g.FillRectangle(new SolidBrush(theme.bg1), bounds);
+                var userUnits = designUserUnits;
+                var notation = designNotation;
                 var count = equationsWithOrderedIds?.Length ?? 0;
                 for (var index = 0; index < count; index++)
                 {
                     EquationsPageRender.paint(
                         g,
-                        _frame,
+                        bounds,
                         theme,
                         userUnits,
                         notation,
@@ -81,7 +81,7 @@ namespace ixsavo.view.design.equations
         public override void LayoutSubviews()
         {
             var toggleOffset = useAbsoluteCoordsButton.activated ? 24.0 : 0.0;
-            useAbsoluteCoordsButton.frame = new rectangle(_frame.x + _frame.width - 305.0, _frame.y + toggleOffset + 30.0, 270.0, 30.0);
+            useAbsoluteCoordsButton.frame = new rectangle(bounds.x + bounds.width - 305.0, bounds.y + toggleOffset + 30.0, 270.0, 30.0);
         }
 
         #endregion
@@ -89,7 +89,7 @@ namespace ixsavo.view.design.equations
         public void receiveProps((object caption, (string, SumArray) view, EquationPartition eq)[] props, bool usingAbsoluteCoords)
         {
             equationsWithOrderedIds = props.Zip(
-                _designViewController.idToBlockWithModel.Where(item => item.Value.Item2 is ConstraintModel || item.Value.Item2 is LoadModelEx),
+                idToBlockWithModel.Where(item => item.Value.Item2 is ConstraintModel || item.Value.Item2 is LoadModelEx),
                 (eq, item) => (id: item.Key, eq: eq)
             ).OrderBy(entry => {
                 var id = entry.id;

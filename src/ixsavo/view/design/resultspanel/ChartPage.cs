@@ -22,7 +22,7 @@ using ixsavo.view.min.plot;
 using ixsavo.view.widgets;
 
 namespace ixsavo.view.design.resultspanel {
-    abstract class ChartPage : PortableVerticalScrollView {
+    abstract partial class ChartPage : PortableVerticalScrollView {
         protected DesignDiagramsView diagramsView;
         DesignVerticalDiagramsView _maybeVerticalDiagramsView;
         protected DesignVerticalDiagramsView maybeVerticalDiagramsView {
@@ -30,7 +30,6 @@ namespace ixsavo.view.design.resultspanel {
                 _maybeVerticalDiagramsView = value;
                 if (diagramsView != null) {
                     if (value == null) {
-                        diagramsView.viewDataSource = null;
                         removeChild(diagramsView);
                     }
                 }
@@ -58,18 +57,6 @@ namespace ixsavo.view.design.resultspanel {
 
         public override void create() {
             children = createDiagrams(_controller, out helper, out diagramsView);
-            void handleModelChange(bool model) {
-                helper.handleModelChange(model);
-            }
-            _controller.onModelChange[this].append(handleModelChange);
-            diagramsView.onMarkClicked = visualLine => {
-                _controller.SelectedVisualLine = _controller.SelectedVisualLine == visualLine ? null : visualLine;
-                _controller.invalidateAndRevalidateProps();
-            };
-            _controller.onDrawingHoverChange[this].append(_ => invalidateDiagrams());
-            children.First().onBackButton = _controller.showDesignHome;
-            diagramsView.maybeVerticalDiagramsView = _ => _maybeVerticalDiagramsView;
-            maybeVerticalDiagramsView = generic_design_diagrams_model.maybeVerticalDiagrams(_controller.beamDesign.isEmpty ? null : _controller.beamDesign);
             addChildren(children.ToArray());
         }
 
@@ -84,94 +71,44 @@ namespace ixsavo.view.design.resultspanel {
             base.LayoutSubviews();
             double y = 0;
             foreach (var child in children) {
-                var idealHeightChild = (child as MaybeIdealHeightView)?.idealHeight;
-                child.frame = new Rectangle(0, y, width, idealHeightChild ?? child.idealHeight(width));
-                y += child.height;
+                var idealHeightChild = (child as NiceVerticalGraphWidget)?.idealHeight;
+                child.frame = new jalrofen.drawing.rectangle(0, y, width, idealHeightChild ?? child.getNaturalSize(width).height);
+                y += child.frame.height;
             }
         }
 
         public virtual void receiveProps(diagrams_update update) {
-            group(
-                safe(() => update.v, howManyUpdatesBelowAndSelf),
-                safe(() => update.ruler, howManyUpdatesBelowAndSelf),
-                safe(() => update.tabs, howManyUpdatesBelowAndSelf))((v, ruler, tabs) => {
-                if (!diagramsView.threeDimensional) {
-                    helper.handleModelUpdate(
-                        v: v, 
-                        enableLimits: false, 
-                        ruler, 
-                        maybeVerticalRulerUpdate: null, 
-                        userUnits,
-                        notation,
-                        modelPlot: thisModelerOutput().vertical.verticalPointerValuesTable,
-                        enableStrengthOutput,
-                        model: (_controller.beamDesign is var design && design.isPresent ? design.get() : null));
-                } else {
-                    diagramsView.handleModelUpdate(new diagrams_update(v, ruler, tabs), inSubview: false);
-                }
-            });
+            latestUpdate = update;
+            graph?.receiveProps(update.userUnits, update.notation, new diagram_props { nominalData = update[resultsPageName] });
+            graph?.receiveProps(update.ruler);
+            invalidateDiagrams();
         }
 
         public void receiveProps(horizontal_pointer_results? update) {
-            helper.handleModelUpdate(update);
+            graph?.receiveProps(update);
+            invalidateDiagrams();
         }
 
         public void receiveProps(PlotsBottomRulerViewModel update) {
-            helper.handleModelUpdate(update);
+            invalidateDiagrams();
         }
 
         public void receiveProps((internal_stress_vertical_plots? plots, max_internal_stress_vertical_plots? v, limit_plot_vectors? limitPlots, stress_ratios? stressChecks) update) {
-            helper.handleModelUpdate(
-                safe(() => update.v),
-                safe(() => update.limitPlots),
-                safe(() => update.stressChecks),
-                enableLimits,
-                (0.0f, 0.0f, 0.0f),
-                stressChecks: safe(() => update.stressChecks)
-            );
+            invalidateDiagrams();
         }
 
         public void receiveProps(vertical_pointer_results? update) {
-            helper.handleModelUpdate(
-                mark: safe(() => update.mark),
-                v: safe(() => update.v).map(a => a.verticalPointerValuesTable),
-                vertical: safe(() => update.v).map(a => a.verticals));
+            invalidateDiagrams();
         }
 
         public void invalidateDiagrams() {
-            var update = generalOutput;
-            if (!diagramsView.threeDimensional) {
-                helper.handleModelUpdateForVerticalRulerUpdate(
-                    safe(() => update.e).map(a => a.verticalPointerValuesTable),
-                    safe(() => update.e.verticals) ,
-                    safe(() => update.e.sideView.maxValues()),
-                    safe(() => update.e.topView.maxValues()),
-                    safe(() => _controller.design.crossSection.maxValues()),
-                    enableLimits,
-                    colors: (0.0f, 0.0f, 0.0f),
-                    safe(() => update.e.worstCaseStress),
-                    safe(() => update.e.verticalProps, safe(() => update.e.verticals.shearStresses, Length.zero)),
-                    safe(() => update.e.verticalProps, safe(() => update.e.verticals.homogRondoStress, RelativeAngle.zero)));
-            } else {
-                diagramsView.invalidateDiagrams();
-            }
+            wdg?.invalidate();
+            diagramsView?.invalidate();
         }
 
         public virtual void triggerClearInteractionConditionally(FocusableView excludedView) {
-            void forEach(PlotController plotController) {
-                if (_controller.design.sideView.exists) {
-                    if (plotController.ruler != excludedView) {
-                        plotController.ruler.hidden = true;
-                    }
-                }
-                if (_controller.design.topView.exists) {
-                    if (plotController.ruler != excludedView) {
-                        plotController.ruler.hidden = true;
-                    }
-                }
-            }
-            forEach(diagramsView.sideController);
-            forEach(diagramsView.topController);
+            graph?.clearInteraction(excludedView);
+            diagramsView?.triggerClearInteractionConditionally(excludedView);
         }
     }
 
@@ -192,27 +129,7 @@ namespace ixsavo.view.design.resultspanel {
 
         public override void create() {
             base.create();
-            Action invalidateAndLayout = () => {
-                diagramsView?.invalidateDiagrams();
-                Action invalidateEquationsModuleView = () => {
-                    _equationsModuleView?.invalidateAndRevalidateProps();
-                };
-                OnNextFrame.append(_ => invalidateEquationsModuleView());
-                _equationsModuleView?.invalidateAndRevalidateProps();
-                layoutSubviews();
-            };
-            _controller.onModelChange.wating[this].append(_ => invalidateAndLayout());
-            _controller.onModelChange[this].append(_equationsModuleView.handleReevaluate);
-            _equationsModuleView.onTouch = t => {
-                _controller.droppingSelection = true;
-                try {
-                    _equationsModuleView.invalidateAndRevalidateProps();
-                    diagramsView.invalidateDiagrams();
-                } finally {
-                    _controller.droppingSelection = false;
-                }
-                layoutSubviews();
-            };
+            if (_equationsModuleView != null) addSubview(_equationsModuleView);
         }
 
         public override void LayoutSubviews() {
@@ -222,7 +139,7 @@ namespace ixsavo.view.design.resultspanel {
         public void receiveProps((EquationPartition[] equations, bool enableStrengthOutput, view_output_flags? usedFlags) props) {
             if (props.enableStrengthOutput) {
                 foreach (var child in children) {
-                    child.visible = false;
+                    child.hidden = true;
                 }
             }
 

@@ -20,7 +20,7 @@ using ixsavo.view.design.ruler;
 using ixsavo.view.min.plot;
 
 namespace ixsavo.view.design.resultspanel {
-    class ResultsPanel : PortableGroupView {
+    partial class ResultsPanel : PortableGroupView {
         SimpleNavigationTopToolbar topToolbar;
 
         public bool isEmbedded {
@@ -68,7 +68,7 @@ namespace ixsavo.view.design.resultspanel {
 
         private theme theme {
             get {
-                return Application.Instance.configuration.theme;
+                return theme.current;
             }
         }
 
@@ -85,7 +85,7 @@ namespace ixsavo.view.design.resultspanel {
         public override void create() {
             topToolbar = new SimpleNavigationTopToolbar();
             expandButton = new LabelButtonUIViewEx {
-                style = theme.topToolbar.button.with(
+                NormalStyle = theme.topToolbar.button.with(
                     fontOfConfiguration: font => font
                     .withSize(13)
                     .withWeight(NumericWeight.Semibold),
@@ -230,7 +230,13 @@ namespace ixsavo.view.design.resultspanel {
         }
 
         void displayPageInHost() {
-            
+            clearChildren();
+            addChildren(topToolbar);
+            if (currentPage != null && selectedPage != null) {
+                addChildren(selectedPage);
+                (selectedPage as ChartPage)?.receiveProps(latestUpdate);
+            }
+            setNeedsLayout();
         }
 
         public void receivePropsUpdate((EquationPartition[] equations, bool enableStrengthOutput, view_output_flags? usedFlags) a) {
@@ -240,6 +246,7 @@ namespace ixsavo.view.design.resultspanel {
         }
 
         public void receivePropsUpdate((diagrams_update, horizontal_pointer_results? update) update) {
+            latestUpdate = update.Item1;
             foreach (var r in getPages().OfType<ChartPage>()) {
                 r.receiveProps(update.Item1);
                 r.invalidate();

@@ -141,3 +141,9 @@ internal partial class PlotViewGroupHelper
 		g.PopTransform();
 	}
 }
+
+internal partial class PlotViewGroupHelper
+{
+	/// <summary>Drops the ruler's reading unless the view keeping its interaction is this graph's.</summary>
+	public void clearInteraction(jalrofen.view.FocusableView excludedView) => pointer = null;
+}

@@ -9,7 +9,7 @@ using ixsavo.view.design.controller;
 using ixsavo.udl;
 
 namespace ixsavo.view.design.editor {
-    class DesignVerticalDiagramsView : APortableView, FocusableView {
+    partial class DesignVerticalDiagramsView : APortableView, FocusableView {
         CrossSectionDiagramsResultsController crossSectionDiagramsResultsController_;
         public CrossSectionDiagramsResultsController crossSectionDiagramsResultsController {
             set {

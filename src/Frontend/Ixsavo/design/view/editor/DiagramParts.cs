@@ -42,6 +42,10 @@ namespace ixsavo.view.design.editor
         /// <summary>The label the diagram's selection marks.</summary>
         public object labelController;
 
+        /// <summary>The cross-section the diagram draws (a cross-section card's), and its results' controller.</summary>
+        public object crossSectionController_;
+        public ixsavo.view.design.controller.CrossSectionDiagramsResultsController crossSectionDiagramsResultsController_;
+
         public void addOnClickListener(Action<IPortableView> listener) => clickListeners.Add(listener);
         public void removeOnClickListener(Action<IPortableView> listener) => clickListeners.Remove(listener);
 
@@ -49,6 +53,14 @@ namespace ixsavo.view.design.editor
         {
             if (!bounds.contains(args.location)) return;
             foreach (var l in clickListeners.ToArray()) l(this);
+        }
+
+        /// <summary>Paints the diagram over what its card drew, in its own frame.</summary>
+        public void paintDiagramOnTopOf(IGraphics g)
+        {
+            g.PushTransform(frame.origin);
+            paint(g);
+            g.PopTransform();
         }
 
         public override Vector preferredSize(double width, double height, IGraphics g) => new Vector(width, graphHeight);

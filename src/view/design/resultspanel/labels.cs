@@ -1,4 +1,4 @@
-namespace ixsavo.model.labels
+namespace ixsavo.view.design.resultspanel
 {
 	/// <summary>The words the result pages show.</summary>
 	static class labels
