@@ -57,6 +57,13 @@ namespace ixsavo.view.design.editor
             if (diagram.raycast_hold is Vector p) g.stroke_circle(diagram.frame.origin + p, 12, theme.accent);
         }
 
+        /// <summary>The card redraws with its diagram.</summary>
+        public override void invalidate()
+        {
+            base.invalidate();
+            diagram.invalidate();
+        }
+
         void willChangeAction() => invalidate();
 
         void didChangeListener()
