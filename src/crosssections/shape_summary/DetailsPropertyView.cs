@@ -26,7 +26,7 @@ namespace ixsavo.view.crosssections.summary
 			if (this.isChecked) g.fill(new jalrofen.drawing.rectangle(0, 0, 3, height), theme.accent);
 		}
 
-		/// <summary>The row's caption on the left, its value and unit on the right.</summary>
+		/// <summary>The row's caption on the left, its value and unit on the right (result pages set them).</summary>
 		public readonly PortableLabelView label = new PortableLabelView(), valueLabel = new PortableLabelView(), unitLabel = new PortableLabelView();
 		public DetailsPropertyView view => this;
 
@@ -38,8 +38,7 @@ namespace ixsavo.view.crosssections.summary
 
 		protected override void drawForegroundHandler(jalrofen.drawing.IGraphics g)
 		{
-			base.drawForegroundHandler(g);
-			if (label.text == null && valueLabel.text == null) return;
+			if (label.text == null && valueLabel.text == null) { base.drawForegroundHandler(g); return; }
 			var font = TitleFont.scale(0.75);
 			var y = (height + Font.measureStringToSize("M", font).y) / 2;
 			g.drawText(label.text ?? "", font, new SolidBrush(label.textColor), new point(8, y));

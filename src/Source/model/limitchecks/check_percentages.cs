@@ -13,6 +13,7 @@ public struct check_percentages {
     public double? condition { get; set; }
     
     public double? overall {
+        get => @override;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set { @override = value; }
     }
