@@ -110,4 +110,53 @@ public class BeamCanvasTests {
         Assert.Equal(5, added.position.value, 1);
         Assert.Contains(view.loadControllers, l => ReferenceEquals(l.Model, added));
     }
+
+    [Fact]
+    public void a_force_dragged_off_the_beam_leaves_the_design() {
+        var (beam, design) = openBeam();
+        var glyph = load(beam, "P").loadView.renderRectangle.center;
+
+        drag(beam.view, glyph, glyph + new Vector(0, -20), new Vector(glyph.x, -40));
+
+        Assert.Empty(design.pointLoads);
+        Assert.DoesNotContain(beam.view.loadControllers, l => l.Model.id == "P");
+        Assert.Equal(2, design.supports.Count);
+    }
+
+    [Fact]
+    public void a_tapped_support_takes_the_type_of_the_constraint_button_tapped_next() {
+        var (beam, design) = openBeam();
+        var support = load(beam, "B").loadView.renderRectangle.center;
+        drag(beam.view, support);
+        Assert.Equal("B", beam.selectedLoadOrSupport.id);
+
+        var hinge = Enumerable.Range(0, 120).SelectMany(x => Enumerable.Range(0, 120).Select(y => new Vector(x, 2 * y)))
+            .Select(p => beam.view.changeConstraintTypeButtonAt(p)).First(b => b?.loadOrSupportType == beamer.common.constants.BCs.HINGE);
+        drag(beam.view, hinge.Center);
+
+        var b = design.supports.Single(s => s.id == "B");
+        Assert.Equal(beamer.common.constants.BCs.HINGE, b.type);
+        Assert.Equal(10, b.position.value);
+        Assert.Equal("B", beam.selectedLoadOrSupport.id);
+    }
+
+    [Fact]
+    public void dragging_a_distributed_load_by_its_end_moves_that_end_only() {
+        var (beam, design) = openBeam();
+        design.distributedLoads = new HashSet<LoadModelEx> {
+            new LoadModelEx { id = "w", type = LoadType.Distributed, position1 = m(2), position2 = m(6),
+                magnitude1 = value_with_units.fromDouble(-1, ForceDensityUnits.KiloNewtonPerMeter.key), magnitude2 = value_with_units.fromDouble(-1, ForceDensityUnits.KiloNewtonPerMeter.key) },
+        };
+        beam.setModelAndSyncView(design, design.beamLength.Value, null);
+        MainLoop.run();
+        var view = load(beam, "w").loadView;
+        var end = new Vector(view.currentState.screenLoadOrigin2.x, view.renderRectangle.center.y);
+        var to = beam.view.beamA.x + 0.8 * (beam.view.beamB.x - beam.view.beamA.x);
+
+        drag(beam.view, end, end + new Vector(10, 0), new Vector(to, end.y));
+
+        var w = design.distributedLoads.Single();
+        Assert.Equal(2, w.position1.value, 1);
+        Assert.Equal(8, w.position2.value, 1);
+    }
 }

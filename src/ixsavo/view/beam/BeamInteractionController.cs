@@ -266,6 +266,8 @@ namespace ixsavo.view.beam.controller
 			invalidate();
 		}
 
+		public void touchesCancelled(Vector location) => touchesCancelled();
+
 		public void touchesCancelled()
 		{
 			if (draggedLoad != null)

@@ -29,6 +29,9 @@ namespace ixsavo.view.beam.controller
 			var grip = System.Math.Min(System.Math.Abs(end - start) / 4, ixsavo_constants.MARGIN * 2);
 			loadView2.ClickType = System.Math.Abs(fingerLocation.x - start) <= grip ? ClickTypes.Left
 				: System.Math.Abs(fingerLocation.x - end) <= grip ? ClickTypes.Right : ClickTypes.Center;
+			var state = loadView2.currentState;
+			var held = loadView2.ClickType == ClickTypes.Left ? state.screenLoadOrigin : loadView2.ClickType == ClickTypes.Right ? state.screenLoadOrigin2 : (state.screenLoadOrigin + state.screenLoadOrigin2) / 2;
+			loadView.touchLocationAdjustment = held - fingerLocation;
 		}
 
 		public override void endDraggingState()

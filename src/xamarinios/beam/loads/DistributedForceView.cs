@@ -63,7 +63,7 @@ namespace ixsavo.view.beam.loads
 			{
 				var loadsRect = currentState.renderRectangle;
 				// use axis window for x dimension
-				var xTrimmed = beamView.loading_axis_window.trim_and_locate(this.currentState.length, 0, false);
+				var xTrimmed = beamView.loading_axis_window.trim_and_locate(this.currentState.location.x, this.currentState.length, false);
 				// use loads toolbar for y dimention
 				return new rectangle().initWithXYAndWH(xTrimmed.x, loadsRect.origin.y, xTrimmed.w, loadsRect.size.y);
 			}
@@ -84,6 +84,7 @@ namespace ixsavo.view.beam.loads
 			nextState.screenSign2 = m.magnitude2.value < 0 ? -1 : 1;
 			nextState.screenMagnitudeAbs = Math.Abs(m.magnitude1.value);
 			nextState.screenMagnitude2Abs = Math.Abs(m.magnitude2.value);
+			nextState.screenScale = beamView.screenLoadHeightInPixels;
 			layoutGlyph();
 		}
 
