@@ -209,7 +209,8 @@ namespace ixsavo.view.beam.controller
 				if (pressedButton != null && view.addLoadButtonAt(touchStart) == pressedButton)
 				{
 					draggedLoad = nonFinalizedLoad = pressedButton.loadControllerResolver?.Invoke(pressedButton, (args.location, args.velocity));
-					if (draggedLoad != null) view.positionButtonSprite(draggedLoad, grip = args.location);
+					if (draggedLoad?.loadView == null) draggedLoad = nonFinalizedLoad = null;
+					else view.positionButtonSprite(draggedLoad, grip = args.location);
 				}
 				else if (!readOnlyInteraction && Preselection is AbstractLoadOrSupportInteractionController grabbed && grabbed.Model is not LoadModelEx { _isBeamWeight: true })
 					draggedLoad = grabbed;

@@ -80,6 +80,7 @@ namespace ixsavo.view.beam.controller
 				case LoadModel load: (design.pointLoads ??= new HashSet<LoadModel>()).Add(load); break;
 				case LoadModelEx load: (design.distributedLoads ??= new HashSet<LoadModelEx>()).Add(load); break;
 			}
+			if (l.loadView == null) return; // a kind the canvas has no view for is kept in the design only
 			beamView.loadControllers = (beamView.loadControllers ?? new AbstractLoadOrSupportInteractionController[0]).Append(l).ToArray();
 			l.updatePositionMarkerValues();
 			l.updateViewFromModel();

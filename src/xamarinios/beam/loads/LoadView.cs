@@ -156,6 +156,8 @@ namespace ixsavo.view.beam.loads
 			beamView = _beamView;
 			controller = _controller;
 			BasePen = _beamView.constantPen;
+			beamViewscreenLoadHeight = _beamView.screenLoadHeightInPixels;
+			beamViewscreenBeamHalfThickness = BeamView.screenBeamHalfThickness;
 		}
 
 		public void render(IGraphics g)
