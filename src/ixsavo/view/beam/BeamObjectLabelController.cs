@@ -15,7 +15,7 @@ namespace ixsavo.view.beam {
         LoadOrSupportInteractionController _viewModelController;
         System.Action _onInvalidate;
         readonly LoadView loadView;
-        public MarkerType MarkerType { get => _markerType; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _markerType = value; }
+        public MarkerType MarkerType { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _markerType = value; }
         public LoadOrSupportInteractionController viewModelController { get => _viewModelController; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _viewModelController = value; }
         public bool allowEditing { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => false; }
         value_with_units beamLength { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => _viewModelController.beamLength; }

@@ -59,7 +59,7 @@ namespace ixsavo.view.beam {
         public value_with_units MarkerValue { get => _markerValue; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _markerValue = value; }
         public virtual bool enableFlipSignButton { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _enableFlipSignButton = value; }
         public virtual bool displayNegativeSign { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _displayNegativeSign = value; }
-        public System.Action onStoppedEditing { get => _onStoppedEditing; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _onStoppedEditing = value; }
+        public System.Action onStoppedEditing { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _onStoppedEditing = value; }
 
         /// <summary>The label is being edited: its cursor blinks until editing stops.</summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -42,8 +42,8 @@ namespace ixsavo.view.beam {
 		public color? beamWeightColor { set { _beamWeightColor = value; } }
 		public double? beamWeightThickness { set { _beamWeightThickness = value; } }
 		public color supportLoadColor { set { _supportLoadColor = value; } }
-		public color supportColor { get => _supportColor; set { _supportColor = value; } }
-		public color selectedLoadColor { get => _selectedLoadColor; set { _selectedLoadColor = value; } }
+		public color supportColor { set { _supportColor = value; } }
+		public color selectedLoadColor { set { _selectedLoadColor = value; } }
 		public color boundingBoxColor { set { _boundingBoxColor = value; } }
 
 		public Pen loadIconPen => Drawing.pen(_loadColor, _loadIconThickness);
@@ -58,7 +58,7 @@ namespace ixsavo.view.beam {
 		public stylesheet largeUnselected { get => _largeUnselected; set { _largeUnselected = value; } }
 		public stylesheet title { set { _title = value; } }
 		public stylesheet smallReadOnly { get => _smallReadOnly; set { _smallReadOnly = value; } }
-		public stylesheet largeReadonly { get => _largeReadonly; set { _largeReadonly = value; } }
+		public stylesheet largeReadonly { set { _largeReadonly = value; } }
 		public double? whitening { set { _whitening = value; } }
 		public material_style? styleOverride { set { _styleOverride = value; } }
 
