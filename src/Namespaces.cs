@@ -325,7 +325,6 @@ namespace ixsavo.model.graphmodel { }
 namespace ixsavo.model.grid { }
 namespace ixsavo.model.inventory.lib { }
 namespace ixsavo.model.inventory.motif { }
-namespace ixsavo.model.labels { }
 namespace ixsavo.model.load { }
 namespace ixsavo.model.page { }
 namespace ixsavo.model.plot { }
@@ -441,6 +440,7 @@ namespace ixsavo.view.design.logic { }
 namespace ixsavo.view.design.map { }
 namespace ixsavo.view.design.menu.section { }
 namespace ixsavo.view.design.model { }
+namespace ixsavo.view.design.plot.ruler.ruler_numericority { }
 namespace ixsavo.view.design.plot.thirststeelbar { }
 namespace ixsavo.view.design.plots { }
 namespace ixsavo.view.design.shapelibrary { }
@@ -809,6 +809,7 @@ namespace jalrofen.vectors.interpolation { }
 namespace jalrofen.vectors.linear_structures { }
 namespace jalrofen.view.Animation { }
 namespace jalrofen.view.component { }
+namespace jalrofen.view.components { }
 namespace jalrofen.view.controller { }
 namespace jalrofen.view.controller.forms { }
 namespace jalrofen.view.controller.forms.arguments { }

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using beamer.common.model.serialization;
 using jalrofen.app;
 using jalrofen.view;
@@ -17,5 +18,10 @@ class FrameExternalFileController : ExternalFileController
     set => _controller = value;
   }
   protected override string maybeTitle { get; }
-  protected override string currentRevision => (_controller as DesignInteractionViewController).model.changeStack.Count.ToString();
+  protected override string currentRevision => _controller!.changeCount.ToString();
+
+  /// <summary>The frame with its members' beam designs, as a package file holds them.</summary>
+  protected override DesignFilesPackage createPackage() => _controller!.package();
+
+  protected override Task onSaveOpenFile() => _controller!.updateCachedLocalState();
 }
