@@ -34,6 +34,7 @@ namespace jalrofen.core.config {
 			fonts = new theme_fonts { small = new Font("Helvetica", 12) },
 			normal = new sub_theme(background: color.white, text: new stylesheet { ForegroundColor = textDark }),
 			big_button_large = new stylesheet { Font = new Font("Helvetica", 20, Font.Weight.Medium) },
+			material = color.black.withAlpha(0.25),
 		};
 
 		// The theme in use, under the names its callers give it.
@@ -75,6 +76,8 @@ namespace jalrofen.core.config {
 		public color borderColor { get; set; }
 		public color mutedBorderColor { get; set; }
 		public color secondaryBorderColor { get; set; }
+		/// <summary>The shadow under raised elements (buttons over content).</summary>
+		public color material { get; set; }
 		public color foreground_80percent => foreground.withAlpha(0.8);
 		public color foreground_70percent => foreground.withAlpha(0.7);
 		public color foreground_50percent => foreground.withAlpha(0.5);

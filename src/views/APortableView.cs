@@ -172,6 +172,7 @@ namespace jalrofen.view
         public double y { get => _frame.y; set => frame = _frame.withPosition(_frame.x, value); }
         public double width { get => _frame.width; set => frame = _frame.withWidth(value); }
         public double height { get => _frame.height; set => frame = _frame.withHeight(value); }
+        public Vector size { get => _frame.size; set => frame = new rectangle(_frame.origin, value); }
 
         public double left => _frame.left;
         public double top => _frame.top;

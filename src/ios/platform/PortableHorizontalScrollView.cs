@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.CompilerServices;
 using jalrofen.vectors;
 
@@ -11,5 +12,16 @@ namespace jalrofen.view
 
 		/// <summary>Adds a view to the scrolled content.</summary>
 		public void addView(IPortableView view) => addSubview(view);
+		public void AddView(IPortableView view) => addView(view);
+		public void RemoveView(IPortableView view) => removeSubview(view);
+
+		/// <summary>Raised with the view when its content scrolls.</summary>
+		public event Action<PortableHorizontalScrollView> OnScroll;
+
+		public override void wireEvents()
+		{
+			runInView(() => nativeView.Scrolled = _ => OnScroll?.Invoke(this));
+			base.wireEvents();
+		}
 	}
 }

@@ -13,6 +13,7 @@ namespace jalrofen.drawing {
 		public static void handOverPenAndBrush(this IGraphics g, Pen pen, SolidBrush brush) { g.handOverPen(pen); g.handOverBrush(brush); }
 		public static void fill(this IGraphics g, rectangle r, SolidBrush brush) => g.fill(r, brush.color);
 		public static void draw(this IGraphics g, rectangle r, Pen pen) => g.StrokeRectangle(pen, r);
+		public static void stroke(this IGraphics g, rectangle r, color c) => g.StrokeRectangle(new Pen(c, 1), r);
 		public static void translate(this IGraphics g, Vector d) => g.translate(d.x, d.y);
 		/// <summary>Fills (and strokes) a rounded rectangle in the graphics' current fill and stroke.</summary>
 		public static void fillRoundRect(this IGraphics g, double x, double y, double width, double height, double rx, double ry) =>

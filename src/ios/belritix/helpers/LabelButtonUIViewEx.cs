@@ -40,6 +40,7 @@ namespace jalrofen.view {
         /// <summary>The size the caption needs, with the button's padding.</summary>
         public double idealWidth => Font.measureStringToSize(_caption ?? "", new Font(Font.Default.name, Font.buttonLabel, Font.Weight.Bold)).x + 24;
         public double idealHeight => jalrofen.app.Constants.MinimumTouchSize;
+        public jalrofen.vectors.Vector desiredSize => new jalrofen.vectors.Vector(idealWidth, idealHeight);
 
         color foreground => _captionColor ?? CurrentStyle.color ?? theme.foreground;
 

@@ -43,8 +43,13 @@ namespace jalrofen.view {
         /// <summary>Called with the button when a touch that began on it ends inside it.</summary>
         public Action<IPortableView> onClick;
 
+        /// <summary>How wide the button is in a row of cards (a template card's width unless given).</summary>
+        public double widthPercent = 48;
+
         private color? _shadowColor;
         private color? shadowColor { set => _shadowColor = value; }
+        /// <summary>The colour of the shadow around the button.</summary>
+        public color shadow { set => shadowColor = value; }
 
         private bool _delayUnhighlight;
         public bool delayUnhighlight { set => _delayUnhighlight = value; }

@@ -1,4 +1,7 @@
 using System;
+using System.Linq;
+using PointF = jalrofen.vectors.Vector;
+using RectangleF = jalrofen.drawing.rectangle;
 using jalrofen.drawing;
 using jalrofen.view;
 using jalrofen.app;
@@ -87,7 +90,7 @@ namespace ixsavo.view.home
 
       OnScroll += container=> 
       {
-        var ds = maxContentSize.h - container.size.h;
+        var ds = contentSize.h - container.size.h;
         if (ds <=0)
           return;
 
@@ -106,7 +109,7 @@ namespace ixsavo.view.home
       var collectionId = "eurocode-standard-library-2";
       var allDesignTypes = constant_list.read(FileUtils.fromFullPath(GlobalState.getPath("resources/assets/"+collectionId+"/database/library-index.yml")));
       
-      cards = allDesignTypes.select((d, v) => {
+      cards = allDesignTypes.select<PortableButton>((d, v) => {
         var TypeId = v["id"].ToString();
         var Desc = v["Desc"]?.ToString();
         var Title = v["Title"]?.ToString();
@@ -126,7 +129,7 @@ namespace ixsavo.view.home
         var framedName = FileUtils.findNextUntitledName();
         var newFrame = FrameUtils.newFrameAt(framedName, "previewImage");        
 
-        var frameCard = new frame.view.home.FrameTemplateCard() {
+        var frameCard = new global::frame.view.home.FrameTemplateCard() {
           designId = "framed-user-model",
           cardTitle = "Custom 2D Frame",
           cardDescription= "Create a custom design of any number of spans and support types.",
@@ -162,12 +165,12 @@ namespace ixsavo.view.home
       base.LayoutSubviews();
 
       foreach(var c in cards)
-        c.frame.size.h = frame.size.h;
+        c.frame = c.frame.withHeight(frame.size.h);
 
       var allCards = cards.WithAppendedValue(null);
       var allSplits = allCards.splitWeights(0, c=> (float)(c is null ? cardPadding : c.widthPercent)+2);
 
-      maxContentSize = new PointF((float)allCards.Sum(c => (float)(c is null ? cardPadding : c.widthPercent)+2), 0);
+      contentSize = new PointF((float)allCards.Sum(c => (float)(c is null ? cardPadding : c.widthPercent)+2), 0);
       
       int i = 0;
       foreach(var crd in cards) {

@@ -1,4 +1,7 @@
 using System;
+using PointF = jalrofen.vectors.Vector;
+using SizeF = jalrofen.vectors.Vector;
+using RectangleF = jalrofen.drawing.rectangle;
 using Newtonsoft.Json;
 using jalrofen.drawing;
 using jalrofen.view;
@@ -58,6 +61,8 @@ namespace ixsavo.view.home
 
     jalrofen.core.config.theme theme => currentUserContext.getOrSet("app", ()=> new theme(), true);
     public static double minHeight => 168;
+    PointF TopLeft => bounds.topLeft;
+    double Width => bounds.width;
     
     //=========================
     // construction
@@ -65,11 +70,11 @@ namespace ixsavo.view.home
     public DesignCardCellView()
     {
         add(ellipsisButton = new RoundButtonUIViewEx(){ 
-          text = "\uf141",
-          icon = theme.icon_medium,
+          icon = "\uf141",
+          iconColor = theme.front_color,
           onClick = onEllipsisClicked
         });
-        cellForegroundColor = new color(41,41,41);
+        TextColor = new color(41,41,41);
     }
 
     public override void create()
@@ -78,8 +83,8 @@ namespace ixsavo.view.home
       
       beamView.userContext = currentUserContext;
       beamView.create();
-      beamView.appearance_mode = appearance_mode.preview;
-      beamView.interaction_mode = interation_mode.none;
+      beamView.stylesheet = BeamViewStyles.designPreviewCard;
+      beamView.enableInteraction = false;
     }
 
     public override void style()
@@ -87,7 +92,7 @@ namespace ixsavo.view.home
       base.style();
       ellipsisButton.shadow = theme.material;
       ellipsisButton.color = theme.accent_color;
-      ellipsisButton.customTextColor = theme.accent_text_color;
+      ellipsisButton.iconColor = theme.accent_text_color;
     }
 
     public override void wireEvents()
@@ -114,7 +119,7 @@ namespace ixsavo.view.home
     public void setDesignModel(ValueTuple<string,string> rowData){
       title = rowData.Item1;
       description = rowData.Item2;
-      refreshView();
+      invalidate();
     }
 
     public override void paint(jalrofen.drawing.IGraphics g)
@@ -195,6 +200,17 @@ namespace ixsavo.view.home
       g.Pos = c;
       g.AutoScale = autoScaled;
 
+    }
+
+    /// <summary>Draws the beam view at (x, y), scaled.</summary>
+    void renderBeamPreview(BeamView view, jalrofen.drawing.IGraphics g, double x, double y, double scale)
+    {
+      g.save();
+      g.translate(x, y);
+      g.PushScaling(new point(scale, scale));
+      view.draw(g);
+      g.PopScaling();
+      g.restore();
     }
 
     void onEllipsisClicked(IPortableView a)
