@@ -213,6 +213,8 @@ namespace jalrofen.view
         public bool Hidden { get => hidden; set => hidden = value; }
         /// <summary>Whether the view paints all of its frame (nothing behind it shows through).</summary>
         public bool Opaque { get; set; }
+        /// <summary>Whether children hidden behind opaque siblings may be left unpainted.</summary>
+        public bool SubviewOcclusionEnabled { get; set; }
         public bool isVisible { get => !hidden; set => hidden = !value; }
         public bool visible { get => isVisible; set => isVisible = value; }
         public void hide() => hidden = true;
@@ -311,6 +313,13 @@ namespace jalrofen.view
                 if (child is FocusableView f && !ReferenceEquals(f, sender)) f.triggerClearInteractionConditionally(sender);
                 child.onClearPortableFocus(sender);
             }
+        }
+
+        /// <summary>This view and every one below it that is focusable and that the filter lets through give up their interaction.</summary>
+        public void requestClearViewAndSubviewsOfInteraction(Func<FocusableView, bool> filter)
+        {
+            if (this is FocusableView f && filter(f)) f.triggerClearInteractionConditionally(null);
+            foreach (var child in _children) child.requestClearViewAndSubviewsOfInteraction(filter);
         }
 
         public view_bindings bindings() => new view_bindings(new bindings.IosInput());

@@ -74,6 +74,7 @@ namespace jalrofen.view
         Action<IPortableView> Scrolled { set; }
         Vector contentSize { set; }
         Vector contentOffset { get; }
+        bool scrollEnabled { set; }
         void SetContentOffset(Vector offset, bool animated, bool publishEvents);
     }
 

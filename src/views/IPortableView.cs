@@ -13,6 +13,7 @@ namespace jalrofen.view
         INativeView native();
         IPortableView Parent { get; set; }
         rectangle frame { get; set; }
+        double columnWidth { get; set; }
         bool hidden { get; set; }
 
         void addSubview(IPortableView view);
@@ -36,6 +37,7 @@ namespace jalrofen.view
         Vector preferredSize(double width, double height, IGraphics g);
         void onClearPortableFocus(FocusableView sender);
         void descendantDidResign(FocusableView sender);
+        void requestClearViewAndSubviewsOfInteraction(System.Func<FocusableView, bool> filter);
     }
 
     /// <summary>What a native view hands its input events to.</summary>

@@ -25,6 +25,7 @@ namespace jalrofen.view {
 		public jalrofen.drawing.rectangle frame { set { Frame = value.toCGRect(); } }
 		public jalrofen.drawing.color backgroundColor { set { BackgroundColor = value.toUIColor(); } }
 		public bool pagingEnabled { set { PagingEnabled = value; } }
+		public bool scrollEnabled { set { ScrollEnabled = value; } }
 		public bool showsHorizontalScrollIndicator { set { ShowsHorizontalScrollIndicator = value; } }
 		public bool showsVerticalScrollIndicator { set { ShowsVerticalScrollIndicator = value; } }
 		jalrofen.vectors.Vector INativeScrollView.contentSize { set { ContentSize = new CGSize(value.x, value.y); } }

@@ -18,5 +18,7 @@ namespace jalrofen.view
         private Vector _contentSize;
         public Vector contentSize { get => _contentSize; [MethodImpl(MethodImplOptions.NoInlining)]  set { _contentSize = value; runInNativeThreadIfThereIsOne(() => nativeView.contentSize = value); } }
         public Vector contentOffset => nativeView?.contentOffset ?? Vector.zero;
+        public void setContentOffset(Vector offset, bool animated) => runInNativeThreadIfThereIsOne(() => nativeView.SetContentOffset(offset, animated, true));
+        public Boolean Scrollable { [MethodImpl(MethodImplOptions.NoInlining)] set { runInNativeThreadIfThereIsOne(() => nativeView.scrollEnabled = value); } }
 	}
 }

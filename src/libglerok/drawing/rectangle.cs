@@ -17,6 +17,7 @@ namespace jalrofen.drawing {
 		public double width { get => size.x; set => size.x = value; }
 		public double height { get => size.y; set => size.y = value; }
 		public Vector Size => size;
+		public Vector GetSize() => size;
 		public double left => x;
 		public double top => y;
 		public double right => x + width;

@@ -13,6 +13,7 @@ namespace UIKit
         public UIEdgeInsets ContentInset { get; set; }
         public UIEdgeInsets ScrollIndicatorInsets { get; set; }
         public bool PagingEnabled { get; set; }
+        public bool ScrollEnabled { get; set; } = true;
         public bool ShowsHorizontalScrollIndicator { get; set; } = true;
         public bool ShowsVerticalScrollIndicator { get; set; } = true;
         public bool ScrollsToTop { get; set; } = true;

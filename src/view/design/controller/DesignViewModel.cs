@@ -17,6 +17,8 @@ namespace ixsavo.view.design.controller
 		} }
 		public string collection { get => collectionBacking; set { collectionBacking = value; } }
 		public BeamAnalysisModel design { get => designBacking; set { designBacking = value;} }
+		/// <summary>Whether the view model holds a design to show.</summary>
+		public bool valid => designBacking != null;
 		public ixsavo.model.design.PersistedCrossSectionModel maybeCrossSectionModel { get => crossSectionModelBacking; set { crossSectionModelBacking = value; } }
 		public FrameViewModel frame { get => frameBacking; set { frameBacking = value; } }
 		public readonly design_structure structure = new design_structure();

@@ -20,6 +20,7 @@ namespace ixsavo.view.design.editor
     using ixsavo.view.design.numpad;
     using ixsavo.view.design.resultspanel;
     using static jalrofen.vectors.Vectors;
+    using DesignViewController = ixsavo.view.design.controller.BeamDesignViewController;
 
     internal class DesignView : PortableGroupView
     {
@@ -79,12 +80,13 @@ namespace ixsavo.view.design.editor
         }
 
         private bool phoneInit =>
-            this.Parent != null;
+            this.nativeView != null;
 
         private bool displayingRightPanel
         {
             set
             {
+                this._displayingRightPanel = value;
                 if (value)
                 {
                     this.displayRightPanel();
@@ -152,6 +154,14 @@ namespace ixsavo.view.design.editor
         protected theme theme =>
             theme.active_theme;
 
+        private theme button_theme => theme.active_theme.lt_button;
+
+        private theme mobile_button_theme => theme.active_theme.lt_button;
+
+        private theme mobile_theme => theme.active_theme;
+
+        private theme_palette colors => this.theme.colors;
+
         protected bool enableSelfNumpad
         {
             set
@@ -200,14 +210,15 @@ namespace ixsavo.view.design.editor
         public override void create()
         {
             this.shakeController = new ShakeController(this);
-            this.contentScrollView = new DesignContentScrollView(this);
+            this.contentScrollView = new DesignContentScrollView { controller = this._controller };
             this.rightButton = new LabelButtonUIViewEx()
             {
                 columnWidth = 55,
                 buttonShape = jalrofen.view.buttonshape.option,
                 borders = new jalrofen.core.config.border(jalrofen.core.config.border_regions.left)
             };
-            this.maybeToolPanel = new ToolPanel();
+            this.maybeToolPanel = new ToolPanel() { userContext = this._userContext, designViewController = this._controller, closeToolPanel = () => this.onRightPanelCloseClicked(null) };
+            this.maybeToolPanel.createIfNeeded();
 
             this.transparentOverlay = new APortableView();
             this.numpad = new HookableNumpadView()
@@ -223,11 +234,28 @@ namespace ixsavo.view.design.editor
                 };
             }
 
+            if (this._topToolbar != null)
+            {
+                this._topToolbar.controller = this._controller;
+                this.enableTopToolbar = true;
+            }
+
             this.errorAlert = new ErrorAlert("Any unsaved changes will be lost or overwritten, are you sure this is what you want to do?");
 
             this.DescendantDidResign += this.onClearPortableFocus;
 
             this.displayingResultsPanel = false;
+
+            this.addSubview(this.contentScrollView);
+            if (this._enableSelfNumpad)
+            {
+                this.addSubview(this.numpad);
+            }
+
+            this._controller.relayoutScrollView = () => this.contentScrollView.setNeedsLayout();
+            this._controller.displayResultsPage = (name) => { this.displayingResultsPanel = true; this.onResultsActivityRequested(name); };
+            this._controller.closeResultsPage = () => this.displayingResultsPanel = false;
+            this._controller.onRevisionStateChanged = () => this._topToolbar?.onRevisionStateUpdated();
         }
 
         public override void style()
@@ -277,6 +305,8 @@ namespace ixsavo.view.design.editor
             }
 
             this.errorAlert.wireEvents();
+            this.createLeftButton();
+            this.createRightButton();
             if (this._allowResponsive)
             {
                 this.handleNumpadLayoutRequest();
@@ -344,7 +374,7 @@ namespace ixsavo.view.design.editor
             rectangle rightToolFrame = frame.cutRight(out frame, this.rightButton.columnWidth);
             this.rightButton.Frame = rightToolFrame;
 
-            int availableWidth = frame.width;
+            int availableWidth = (int)frame.width;
 
             int calculatedInputColumnWidth = 0;
             if (availableWidth <= 2000)
@@ -368,11 +398,11 @@ namespace ixsavo.view.design.editor
             }
 
             rectangle maybeResultsFrame = rectangle.Empty;
-            if (this.maybeResultsPanel != null)
+            if (this.maybeResultsPanel?.Parent != null)
             {
                 maybeResultsFrame = inputColumnFrame;
                 this.maybeResultsPanel.Frame = maybeResultsFrame;
-            } else if (this.maybeToolPanel != null)
+            } else if (this.maybeToolPanel?.Parent != null)
             {
                 this.maybeToolPanel.Frame = inputColumnFrame;
             }
@@ -391,7 +421,7 @@ namespace ixsavo.view.design.editor
                 }
             }
 
-            if (this.maybeResultsPanel != null)
+            if (this.maybeResultsPanel?.Parent != null)
             {
                 // Vertical adjustments are made relative to the TopToolbar height
                 // especially when intending to honor the TopToolbar on the left side
@@ -405,7 +435,7 @@ namespace ixsavo.view.design.editor
 
                 this.maybeResultsPanel.BringToFront();
             }
-            else if (this.maybeToolPanel != null)
+            else if (this.maybeToolPanel?.Parent != null)
             {
                 this.maybeToolPanel.BringToFront();
 
@@ -453,7 +483,7 @@ namespace ixsavo.view.design.editor
             if (this._topToolbar != null)
             {
                 toolbarFrame = frame.cutTop(out frame, this._topToolbar.rowHeight);
-                toolbarHeight = toolbarFrame.height;
+                toolbarHeight = (int)toolbarFrame.height;
                 this._topToolbar.Frame = toolbarFrame;
             }
 
@@ -473,11 +503,11 @@ namespace ixsavo.view.design.editor
             }
 
             rectangle maybeResultsFrame = rectangle.Empty;
-            if (this.maybeResultsPanel != null)
+            if (this.maybeResultsPanel?.Parent != null)
             {
                 maybeResultsFrame = inputColumnFrame;
                 this.maybeResultsPanel.Frame = maybeResultsFrame;
-            } else if (this.maybeToolPanel != null) {
+            } else if (this.maybeToolPanel?.Parent != null) {
                 this.maybeToolPanel.Frame = inputColumnFrame;
             }
             else if (this._enableSelfNumpad)
@@ -495,7 +525,7 @@ namespace ixsavo.view.design.editor
                 }
             }
 
-            if (this.maybeResultsPanel != null)
+            if (this.maybeResultsPanel?.Parent != null)
             {
                 // Vertical adjustments are made relative to the TopToolbar height
                 // especially when intending to honor the TopToolbar on the left side
@@ -508,7 +538,7 @@ namespace ixsavo.view.design.editor
                 }
 
                 this.maybeResultsPanel.BringToFront();
-            } else if (this.maybeToolPanel != null)
+            } else if (this.maybeToolPanel?.Parent != null)
             {
                 this.maybeToolPanel.BringToFront();
 
@@ -576,7 +606,7 @@ namespace ixsavo.view.design.editor
             // screen, which is the whole paradigm at this point, but there other sneaky
             // things like the HistoryTable is still being drawn even when the
             // ToolPanel is present
-            APortableView rightwardView = this.numpad.Parent != null ? this.numpad : this.maybeResultsPanel;
+            IPortableView rightwardView = this.numpad.Parent != null ? this.numpad : this.maybeResultsPanel;
 
             if (rightwardView != null)
             {
@@ -643,7 +673,8 @@ namespace ixsavo.view.design.editor
         {
             if (this.maybeToolPanel == null)
             {
-                this.maybeToolPanel = new ToolPanel();
+                this.maybeToolPanel = new ToolPanel() { userContext = this._userContext, designViewController = this._controller, closeToolPanel = () => this.onRightPanelCloseClicked(null) };
+                this.maybeToolPanel.createIfNeeded();
                 if (this.phoneInit)
                 {
                     this.maybeToolPanel.style();
@@ -678,7 +709,8 @@ namespace ixsavo.view.design.editor
         {
             if (this.maybeResultsPanel == null)
             {
-                this.maybeResultsPanel = new ResultsPanel();
+                this.maybeResultsPanel = new ResultsPanel() { controller = this._controller, onResultsPanelClosed = () => this.displayingResultsPanel = false };
+                this.maybeResultsPanel.createIfNeeded();
 
                 if (this.phoneInit)
                 {
@@ -714,7 +746,8 @@ namespace ixsavo.view.design.editor
         {
             if (this.maybeResultsPanel == null)
             {
-                this.maybeResultsPanel = new ResultsPanel();
+                this.maybeResultsPanel = new ResultsPanel() { controller = this._controller, onResultsPanelClosed = () => this.displayingResultsPanel = false };
+                this.maybeResultsPanel.createIfNeeded();
                 
                 if (this.phoneInit)
                 {
@@ -879,7 +912,12 @@ namespace ixsavo.view.design.editor
                 this.addLeftButton();
             }
 
-            this.leftButton.once(LabelButtonUIViewEx.events.clicked, this.onRightPanelOpenClicked);
+            this.leftButton.onClick += this.onRightPanelOpenClicked;
+        }
+
+        private void addLeftButton()
+        {
+            this.addSubview(this.leftButton);
         }
 
         private void createRightButton()
@@ -899,7 +937,8 @@ namespace ixsavo.view.design.editor
             };
             this.rightButton = rightOption;
             this.rightButton.wireEvents();
-            this.rightButton.once(LabelButtonUIViewEx.events.clicked, this.onRightPanelCloseClicked);
+            this.rightButton.onClick += (sender) => this.displayingRightPanel = !this._displayingRightPanel;
+            this.addSubview(this.rightButton);
         }
 
         private void onRightPanelOpenClicked(jalrofen.view.IPortableView sender)

@@ -81,6 +81,7 @@ namespace ixsavo.view.design.editor {
         bool hadMessages = false;
 
         public BeamDesignViewController controller { set { controller_ = value; } }
+        public double defaultTopPadding { get; set; }
 
         public AnnotationsView maybeAnnotationsView {
             set {
