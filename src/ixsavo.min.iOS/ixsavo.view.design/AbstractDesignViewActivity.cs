@@ -31,15 +31,17 @@ namespace ixsavo.view.design
 	{
 		#region LifeCycle
 		public override void initView()
-		{ }
+		{ view.style(); }
 
 
 		public override void wireEvents()
 		{
+			view.wireEvents();
 		}
 
 		public override void unwireEvents()
 		{
+			view.unwireEvents();
 		}
 
 		#endregion LifeCycle

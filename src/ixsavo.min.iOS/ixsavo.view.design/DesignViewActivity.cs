@@ -19,6 +19,7 @@ using ixsavo.model.design;
 using ixsavo.model.solvers;
 
 using ixsavo.view.design.editor;
+using ixsavo.view.design.controller;
 
 
 using Drawing = jalrofen.drawing;
@@ -33,6 +34,15 @@ namespace ixsavo.view.design
 		{
 			base.create();
 			view.userContext = userContext;
+			// the screen's controller and toolbar, then the design it was opened on (a new one when none)
+			var controller = new BeamDesignViewController { userContext = userContext };
+			view.controller = controller;
+			view.topToolbar = new DesignViewTopToolbar { controller = controller, user = userContext };
+			view.createIfNeeded();
+			if (context is BeamAnalysisModel design)
+				controller.resume(design.collection, design);
+			else
+				controller.setBlankModel();
 		}
 
 		public override void viewWillAppear()

@@ -237,6 +237,7 @@ namespace ixsavo.view.design.editor
             if (this._topToolbar != null)
             {
                 this._topToolbar.controller = this._controller;
+                this._topToolbar.onSettingsClicked = () => { this.displayingRightPanel = true; this.maybeToolPanel.displaySettingsPanel(); };
                 this.enableTopToolbar = true;
             }
 

@@ -12,6 +12,8 @@ using ixsavo.view.design.shapeeditor;
 using ixsavo.view.material;
 using ixsavo.view.settings;
 using System;
+using ixsavo.model.design;
+using ixsavo.view.design.controller.edit;
 
 namespace ixsavo.view.design.editor
 {
@@ -22,10 +24,10 @@ namespace ixsavo.view.design.editor
         SettingsView settingsView;
 
         user_context _userContext;
-        public user_context userContext { set {} }
+        public user_context userContext { set { _userContext = value; } }
 
         BeamDesignViewController _designViewController;
-        public BeamDesignViewController designViewController { set {} }
+        public BeamDesignViewController designViewController { set { _designViewController = value; } }
 
         IPortableView maybeSelectedView;
 
@@ -34,53 +36,164 @@ namespace ixsavo.view.design.editor
 
         bool settingsViewPendingReload;
 
-        theme theme { get; }
+        theme theme => _userContext?.theme ?? theme.current;
 
         Action _closeToolPanel;
-        public Action closeToolPanel { set {} }
+        public Action closeToolPanel { set { _closeToolPanel = value; } }
 
-        public override void create () {}
-
-        public override void style () {}
-
-        public override void wireEvents () {}
-        public override void unwireEvents () {}
-
-        public override void LayoutSubviews () {}
-
-        void setHiddenFlags () {}
-
-        public void displayCrossSectionSelectPanel () {}
-
-        public void displayMaterialSelectPanel () {}
-
-        public void displaySettingsPanel () {}
-
-        public void onDocumentReloaded () {}
-
-        public void materialAndCrossSectionReceiveProps ()
+        public override void create ()
         {
+            selectSectionPanel = new CrossSectionsView { userContext = _userContext, designViewController = _designViewController };
+            materialLibraryView = new MaterialLibraryView { userContext = _userContext, embedded = true };
+            settingsView = new SettingsView { userContext = _userContext };
+            add (selectSectionPanel, materialLibraryView, settingsView);
+            maybeSelectedView = selectSectionPanel;
+            setHiddenFlags ();
         }
 
-        void updateSettingsView () {}
+        public override void style ()
+        {
+            Background = theme.bg2;
+            selectSectionPanel.style ();
+            materialLibraryView.style ();
+            settingsView.style ();
+        }
 
-        void invalidateMaterialLibrary () {}
-        void invalidateSectionLibrary () {}
+        public override void wireEvents ()
+        {
+            selectSectionPanel.wireEvents ();
+            materialLibraryView.wireEvents ();
+            settingsView.wireEvents ();
+            selectSectionPanel.shapeSelected = onShapeSelected;
+            materialLibraryView.onMaterialSelected = onMaterialSelected;
+            materialLibraryView.toolbar.onGoBack = onCloseRequested;
+            settingsView.OverrideCriteria += onDesignMethodChanged;
+            settingsView.units.OnUnitsChanged += onUnitsChanged;
+            settingsView.formattingView.onSettingsModified = onNotationChanged;
+            if (_designViewController?.rightPanelMaterialAndCrossSectionReceiveProps != null)
+                _designViewController.rightPanelMaterialAndCrossSectionReceiveProps.callback = _ => materialAndCrossSectionReceiveProps ();
+            if (_designViewController?.onDocumentReloaded != null)
+                _designViewController.onDocumentReloaded.callback = _ => onDocumentReloaded ();
+            if (_designViewController?.onDatabaseListsNeedRefresh != null)
+                _designViewController.onDatabaseListsNeedRefresh.callback = _ => invalidateDatabaseViews ();
+        }
+
+        public override void unwireEvents ()
+        {
+            selectSectionPanel.unwireEvents ();
+            materialLibraryView.unwireEvents ();
+            settingsView.unwireEvents ();
+            selectSectionPanel.shapeSelected = null;
+            materialLibraryView.onMaterialSelected = null;
+            materialLibraryView.toolbar.onGoBack = null;
+            settingsView.OverrideCriteria -= onDesignMethodChanged;
+            settingsView.units.OnUnitsChanged -= onUnitsChanged;
+            settingsView.formattingView.onSettingsModified = null;
+        }
+
+        public override void LayoutSubviews ()
+        {
+            selectSectionPanel.frame = bounds;
+            materialLibraryView.frame = bounds;
+            settingsView.frame = bounds;
+        }
+
+        void setHiddenFlags ()
+        {
+            selectSectionPanel.hidden = selectSectionPanel != maybeSelectedView;
+            materialLibraryView.hidden = materialLibraryView != maybeSelectedView;
+            settingsView.hidden = settingsView != maybeSelectedView;
+        }
+
+        public void displayCrossSectionSelectPanel ()
+        {
+            maybeSelectedView = selectSectionPanel;
+            if (sectionLibraryInvalidated) {
+                sectionLibraryInvalidated = false;
+                selectSectionPanel.updateView ();
+            }
+            setHiddenFlags ();
+        }
+
+        public void displayMaterialSelectPanel ()
+        {
+            maybeSelectedView = materialLibraryView;
+            if (materialLibraryInvalidated) {
+                materialLibraryInvalidated = false;
+                materialLibraryView.initializeView ();
+            }
+            setHiddenFlags ();
+        }
+
+        public void displaySettingsPanel ()
+        {
+            maybeSelectedView = settingsView;
+            if (settingsViewPendingReload)
+                updateSettingsView ();
+            setHiddenFlags ();
+        }
+
+        public void onDocumentReloaded ()
+        {
+            settingsViewPendingReload = true;
+            if (maybeSelectedView == settingsView)
+                updateSettingsView ();
+            materialAndCrossSectionReceiveProps ();
+        }
+
+        /// <summary>The libraries show the design's material and section.</summary>
+        public void materialAndCrossSectionReceiveProps ()
+        {
+            var design = _designViewController.model.design as BeamAnalysisFile;
+            if (design == null)
+                return;
+            materialLibraryView.receiveProps ((design.collection, design.id), design.material?.reference?.id);
+            selectSectionPanel.receiveProps (design.crossSection?.reference?.designationId, design.crossSection?.renderHint);
+        }
+
+        void updateSettingsView ()
+        {
+            settingsViewPendingReload = false;
+            settingsView.formattingView.onUpdateViewModel ();
+        }
+
+        void invalidateMaterialLibrary ()
+        {
+            materialLibraryInvalidated = true;
+            if (maybeSelectedView == materialLibraryView)
+                displayMaterialSelectPanel ();
+        }
+        void invalidateSectionLibrary ()
+        {
+            sectionLibraryInvalidated = true;
+            if (maybeSelectedView == selectSectionPanel)
+                displayCrossSectionSelectPanel ();
+        }
 
         public void invalidateDatabaseViews ()
         {
+            invalidateMaterialLibrary ();
+            invalidateSectionLibrary ();
         }
 
-        void onCloseRequested () {}
-        void onMaterialLibraryChanged () {}
-        void onSectionLibraryChanged () {}
-        void onDesignMethodChanged (string value) {}
-        void onUnitsChanged (LightweightUserUnitsFacade units) {}
-        void onNotationChanged (number_display_formatting notation) {}
-        void onFlippedChanged (bool flipped) {}
+        void onCloseRequested () => _closeToolPanel ();
+        void onMaterialLibraryChanged () => invalidateMaterialLibrary ();
+        void onSectionLibraryChanged () => invalidateSectionLibrary ();
+        void onDesignMethodChanged (string value) => Limits.setDesignMethod (_designViewController, value);
+        void onUnitsChanged (LightweightUserUnitsFacade units) => _designViewController.editController.onUnitSettingsChanged (units);
+        void onNotationChanged (number_display_formatting notation) => _designViewController.editController.onNotationSettingsChanged (notation);
+        void onFlippedChanged (bool flipped) => _designViewController.editController.onMomentSettingsChanged (flipped);
         void onSettingsStateChanged (string[] newState) {}
-        void onMaterialSelected (material_list_view_row row) {}
-        void onShapeSelected (ShapeInfo shape, int rotation) {}
+        void onMaterialSelected (material_list_view_row row)
+        {
+            _designViewController.editController.editSetMaterial (row.record);
+            onCloseRequested ();
+        }
+        void onShapeSelected (ShapeInfo shape, int rotation)
+        {
+            _designViewController.editController.handleShapeSelectedFromLibrary (shape, rotation);
+            onCloseRequested ();
+        }
         void onCellRendered (PortableCellView cell, string renderHint) {}
     }
 }
