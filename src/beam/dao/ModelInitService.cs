@@ -23,8 +23,8 @@ namespace ixsavo.dao
 
     internal static class ModelInitService
     {
-        private static UserSettings userSettings => Jalrofen.userSettings();
-        private static LightweightUserUnitsFacade units => IxsavoConfig.getUserUnitsFacade();
+        private static UserSettings userSettings => MobileApp.current?.UserSettings;
+        private static LightweightUserUnitsFacade units => IxsavoConfigService.getUserUnitsFacade();
 
         private static readonly double beamLength = IxsavoConfigService.beamLengthDefaultFt;
 

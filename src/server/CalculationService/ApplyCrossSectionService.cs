@@ -26,8 +26,8 @@ static class ApplyCrossSectionService
 		value_with_units? beamLength)
 	{
 		// No need to copy shape info, as it's already normalized
-		design.crossSection = shapeInfo;
-		design.strength.shape = shapeInfo.calculation_type;
-		design.geometry.angle = ixsavo.model.design.loads.Angle.zero + ixsavo.model.design.loads.Angle.FromDegrees(degreesClockwise);
+		// the strength checks take the shape by its designation, turned a quarter it is loaded about its minor axis
+		design.crossSection = new geometry_model { renderHint = shapeInfo.model?.renderHint, area = shapeInfo.Area, momentOfInertia = System.Math.Round(degreesClockwise / 90.0) % 2 == 0 ? shapeInfo.Ix : shapeInfo.Iy };
+		design.crossSection = design.crossSection with { reference = new cross_section_reference { designationId = shapeInfo.designationId, designationSI = shapeInfo.designationSI, designationUS = shapeInfo.designationFPS, rotation = degreesClockwise } };
 	}
 }

@@ -64,7 +64,7 @@ namespace ixsavo.view.design.controller
 	partial class BeamDesignViewController
 	{
 		private jalrofen.app.user_context _userContext;
-		public jalrofen.app.user_context userContext { set { _userContext = value; } }
+		public jalrofen.app.user_context userContext { get => _userContext; set { _userContext = value; } }
 		private bool _readOnlyMode;
 		public bool readOnlyMode { set { _readOnlyMode = value; } }
 		private bool _usingAbsoluteCoords;
@@ -131,9 +131,9 @@ namespace ixsavo.view.design.controller
 		public bool displayResultsModules { get; }
 		public report_formatting format { get; }
 		public static bool isHorizontalPhoneWithRightEdgeNumpad { get; }
-		public number_display_formatting notation { set { _notation = value; } }
-		public LightweightUserUnitsFacade userUnits { set { _userUnits = value; } }
-		public bool flipMoment { set { _flipMoment = value; } }
+		public number_display_formatting notation { get => _notation; set { _notation = value; } }
+		public LightweightUserUnitsFacade userUnits { get => _userUnits; set { _userUnits = value; } }
+		public bool flipMoment { get => _flipMoment; set { _flipMoment = value; } }
 		public bool displayShapeEditor { get; }
 		public bool desktopLayout { set { _desktopLayout = value; } }
 		public string designMethod { get; }
@@ -158,7 +158,7 @@ namespace ixsavo.view.design.controller
 				, rejected_values: false
 				, enableAddSupports: enableAddSupports
 				, enableEditBeamLength: enableEditBeamLength
-			);
+			) { onResume = onHistoryResumed };
 
 			editController = new edit.DesignEditController(this);
 			beamInteractionController_init();
@@ -166,6 +166,8 @@ namespace ixsavo.view.design.controller
 			viewModelController = new DesignViewModelController { controller = this };
 			inputFocusController = focusController ?? new InputFocusController();
 			equationsSelectedRangeController = new EquationsSelectedRangeController();
+			resultsBroadcastController = new ResultsBroadcastController(this);
+			onFullResults += resultsBroadcastController.onFullResults;
 			// -------- Basic model update: keep the domain model up to date -----------
 			//   -- this also propagates model_changed to other controllers
 			undoHistoryController.onAcceptedUpdate += (model, done, undo, redo, undoData, isSignificant, debug) =>

@@ -1,3 +1,4 @@
+using System;
 using ixsavo.model.calculation;
 using ixsavo.view.design.plot;
 
@@ -8,13 +9,21 @@ namespace ixsavo.view.design.controller
 	{
 		public DiagramView selectedDiagram { get; private set; }
 
-		/// <summary>The diagram's " > " button: selects it or, selected again, unselects it.</summary>
+		/// <summary>The diagram's " > " button: selects it and opens its results page or, selected again, unselects it and closes the page.</summary>
 		public void onDiagramSelected(DiagramView diagram)
 		{
 			selectedDiagram?.setSelected(false);
 			selectedDiagram = ReferenceEquals(selectedDiagram, diagram) ? null : diagram;
 			selectedDiagram?.setSelected(true);
+			showSelectedDiagramResultsPage();
 		}
+
+		/// <summary>Opens the selected diagram's results page, or closes the page when none is selected.</summary>
+		partial void showSelectedDiagramResultsPage();
+
+		/// <summary>The diagrams' update made of each calculation's results, and the latest one (for views shown later).</summary>
+		public Action<ixsavo.view.min.plot.diagrams_update> onDiagramsUpdate;
+		public ixsavo.view.min.plot.diagrams_update? latestDiagramsUpdate { get; set; }
 
 		/// <summary>Where the ruler stands along the diagrams.</summary>
 		public horizontal_pointer_results? horizontalPointer { get; set; }

@@ -2,6 +2,7 @@ using System;
 using frame.model.file;
 using ixsavo.model.design;
 using jalrofen.view;
+using ixtaro.numerics;
 
 namespace ixsavo.view.design.controller
 {
@@ -31,8 +32,52 @@ namespace ixsavo.view.design.controller
 			return calculationController;
 		}
 
-		void beamInteractionController_init() =>
+		/// <summary>The beam canvas: its edits go through the controller's handlers (history, recomputation, side views).</summary>
+		void beamInteractionController_init()
+		{
 			beamInteractionController = new ixsavo.view.beam.controller.BeamInteractionController();
+			beamInteractionController.modelChanging += onBeamViewModelChanging;
+			beamInteractionController.modelChanged += onBeamViewModelChanged;
+			beamInteractionController.selectionChanged += onBeamViewSelectionChanged;
+		}
+
+		/// <summary>The canvas shows the design as it stands (a design with no length yet shows none).</summary>
+		internal void syncBeamView()
+		{
+			if (model.design is not BeamAnalysisFile design) return;
+			beamInteractionController.setModelAndSyncView(design, design.beamLength ?? value_with_units.fromDouble(0, LengthUnits.Meter.key), design.beamAngle);
+		}
+
+		/// <summary>The history went back (or forward) to the design: the screen shows it (the history's update recomputes it).</summary>
+		void onHistoryResumed(string collection, BeamAnalysisModel design)
+		{
+			_mutexCopyModel(collection, design);
+			syncBeamView();
+			model.triggerRedraw();
+		}
+
+		partial void showSelectedDiagramResultsPage()
+		{
+			if (selectedDiagram != null) displayResultsPage?.Invoke(selectedDiagram.helper.resultsPageName);
+			else closeResultsPage?.Invoke();
+		}
+
+		/// <summary>The design's results as it stands now.</summary>
+		public ixsavo.model.calculation.full_results performCalculations() =>
+			ixsavo.calculation.DesignCalculation.calculate((BeamAnalysisFile)model.design, ixsavo.calculation.DesignCalculation.DEFAULT_GRID_SIZE).full;
+
+		/// <summary>Undo and redo from the toolbar.</summary>
+		public void editUndo() => undoHistoryController.undo();
+		public void editRedo() => undoHistoryController.redo();
+
+		/// <summary>Runs an edit of the design, takes it into the history (which persists and recomputes it) and shows it.</summary>
+		public void confirmCommitEditCommands(string name, Action edit, bool commitImmediately = false)
+		{
+			edit();
+			undoHistoryController.acceptUpdate(name, true);
+			syncBeamView();
+			model.triggerRedraw();
+		}
 
 		void rebuildLeftRightViews() => showHideLeftRightButtons?.Invoke();
 		void refreshRightPanelMaterialAndCrossSection() => rightPanelMaterialAndCrossSectionReceiveProps?.invoke(forceImmediate: true);

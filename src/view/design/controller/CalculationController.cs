@@ -72,18 +72,24 @@ namespace ixsavo.view.design.controller
 				)
 			);
 
+			if (forceImmediate)
+			{
+				queue.force(() => calculate(sender, forceImmediate, forceAsync));
+				return;
+			}
 			queue.controller.invoke(() => calculate(sender, forceImmediate, forceAsync));
 		}
 
 		/// <summary>
 		/// Recalculates the design: the beam under its loads and its load combinations, and the checks, handed on to the
-		/// screen. While an edit is under way (someone touches the model) the diagrams take the fast grid.
+		/// screen on the main thread. While an edit is under way (someone touches the model) the diagrams take the fast grid.
 		/// </summary>
 		void calculate(IPortableView sender, bool forceImmediate, bool forceAsync)
 		{
 			if (_controller.model.design is not BeamAnalysisFile design) return;
 			var gridSize = _controller.model.touch != null && !forceImmediate ? DesignCalculation.FAST_GRID_SIZE : DesignCalculation.DEFAULT_GRID_SIZE;
-			_controller.onFullResults?.Invoke(DesignCalculation.calculate(design, gridSize));
+			var results = DesignCalculation.calculate(design, gridSize);
+			jalrofen.app.Platform.Current.UIFramework.runOnMainThread(() => _controller.onFullResults?.Invoke(results));
 		}
 
 #region vertical table condition

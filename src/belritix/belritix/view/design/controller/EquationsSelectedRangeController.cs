@@ -30,10 +30,16 @@ namespace ixsavo.view.design.controller
 
 		double _interpolatedLeft, _interpolatedRight;
 
+		void interpolatedLeftRight( double? left, double? right )
+		{
+			if ( left != null ) _interpolatedLeft = left.Value;
+			if ( right != null ) _interpolatedRight = right.Value;
+		}
+
 		public void updateCurrentPageAndRangesFromRulerPosition()
 		{
 			var results = appController.performCalculations();
-			this.updateCurrentPageAndRangesFromRulerPosition( results.equations );
+			this.updateCurrentPageAndRangesFromRulerPosition( results.flattenedEquations );
 		}
 
 		public void updateCurrentPageAndRangesFromRulerPosition( EquationPartition[] equations )
@@ -43,10 +49,10 @@ namespace ixsavo.view.design.controller
 
 			//01	Determine which section of the beam the ruler is on (by position)
 			var ri = 0;
-			foreach ( var r in equations[0].intervals )
+			foreach ( var r in equations )
 			{
-				var left = r.left_right_interval.left;
-				var right = r.left_right_interval.right;
+				var left = r.left.value;
+				var right = r.right.value;
 
 				if ( right < left )
 				{
@@ -55,7 +61,7 @@ namespace ixsavo.view.design.controller
 					right = junk;
 				}
 
-				var rulerPosition = appController.parameters.ruler?.position_m;
+				var rulerPosition = appController.horizontalPointer?.x;
 
 				if ( left <= rulerPosition && rulerPosition <= right )
 				{

@@ -22,6 +22,10 @@ namespace ixsavo.view.design.controller
 		}
 
 		protected override object currentModel => controller.model.design;
+		/// <summary>The design as its file holds it: later edits to the design in place leave it as it was.</summary>
+		protected override object snapshotOf(object model) => (model as ixsavo.model.PersistedModel)?.asFile();
+		protected override object modelOf(object snapshot) => Newtonsoft.Json.JsonConvert.DeserializeObject<BeamAnalysisFile>((string)snapshot);
+		protected override void restore(object model) => _onResume?.Invoke(controller.model.collection, (BeamAnalysisModel)model);
 
 		public override void copyModelSettingsToControllers() =>
 			controller.model.write(m => m.format = (m.design as BeamAnalysisFile)?.format ?? m.format);

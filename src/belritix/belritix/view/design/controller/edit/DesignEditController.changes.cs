@@ -5,35 +5,37 @@ namespace ixsavo.view.design.controller.edit
 	/// <summary>Accepting, rejecting and committing the edits made in the screen's panels.</summary>
 	partial class DesignEditController
 	{
-		public BeamDesignViewController controller;
+		readonly BeamDesignViewController designController;
 
-		public DesignEditController(BeamDesignViewController controller)
+		public DesignEditController(BeamDesignViewController designController)
 		{
-			this.controller = controller;
+			this.designController = designController;
 		}
 
 		/// <summary>Starts a new, empty beam design.</summary>
 		public void setBlankModel()
 		{
-			controller.modelReadWrite.write(() => controller.model.design = new BeamAnalysisFile { version = BeamAnalysisFile.currentVersion });
-			controller.undoHistoryController.markInitialState(controller.model.design);
+			designController.viewModelController.load(new BeamAnalysisFile { version = BeamAnalysisFile.currentVersion });
+			designController.undoHistoryController.markInitialState(designController.model.design);
 		}
 
 		/// <summary>An edit ended: the design as it stands goes into the history (which recomputes it).</summary>
 		public void acceptEditChanges()
 		{
-			controller.model.write(m => m.touch = null);
-			controller.undoHistoryController.update();
+			designController.model.write(m => m.touch = null);
+			designController.undoHistoryController.update();
 		}
 
-		/// <summary>An edit was dropped: the design goes back to the last one the history accepted.</summary>
+		/// <summary>An edit under way in a panel was dropped: the design goes back to the last one the history accepted.</summary>
 		public void rejectEditChanges()
 		{
-			if (controller.undoHistoryController.lastAccepted is BeamAnalysisModel accepted)
-				controller.modelReadWrite.write(() => controller.model.design = accepted);
+			if (designController.model.touch == null) return;
+			designController.model.write(m => m.touch = null);
+			if (designController.undoHistoryController.lastAccepted is BeamAnalysisModel accepted)
+				designController.viewModelController.load(accepted);
 		}
 
 		/// <summary>Commits the edit under way into the history.</summary>
-		public void down_commit(bool isSignificant) => controller.undoHistoryController.acceptUpdate(null, isSignificant);
+		public void down_commit(bool isSignificant) => designController.undoHistoryController.acceptUpdate(null, isSignificant);
 	}
 }

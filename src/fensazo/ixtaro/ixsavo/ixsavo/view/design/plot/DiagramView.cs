@@ -31,6 +31,7 @@ namespace ixsavo.view.design.plot
         BeamDesignViewController beamDesignController;
 
         public DiagramViewHelper helper {
+            get => diagramHelper;
             set
             {
                 diagramHelper = value;

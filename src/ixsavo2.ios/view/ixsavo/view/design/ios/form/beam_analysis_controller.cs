@@ -65,7 +65,7 @@ namespace ixsavo.view.design.controller
 	{
 		public ixsavo.model.calculation.minimal_beam_setup_model input { private get; set; }
 		public ixsavo.model.calculation.full_results fullResults { private get; set; }
-		public ixsavo.model.calculation.ruler_results? rulerResults { private get; set; }
+		public ixsavo.model.calculation.horizontal_pointer_results? rulerResults { private get; set; }
 		public (aldador.load_combination combination, ixsavo.model.calculation.full_results results, ixsavo.model.calculation.minimal_beam_setup_model input)[] loadSituations { private get; set; }
 		public ixsavo.model.design.loads.LoadModel[] additionalLoads { private get; set; }
 		public Dictionary< string, ixsavo.model.solver.constraint_results > reactions { private get; set; }

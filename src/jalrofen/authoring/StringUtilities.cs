@@ -1,0 +1,6 @@
+namespace jalrofen.authoring
+{
+	static class StringUtilities
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace jalrofen.drawing
+{
+    class SvgContent
+    {
+    }
+}
