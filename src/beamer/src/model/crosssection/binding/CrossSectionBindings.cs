@@ -20,6 +20,11 @@ namespace beamer.model.crosssection.binding
                 [typeof(LippedAngleCrossSection)] = new bindings.LippedAngleBindings(),
                 [typeof(LippedCChannelCrossSection)] = new bindings.LippedCChannelBindings(),
                 [typeof(LippedZCrossSection)] = new bindings.LippedZBindings(),
+                [typeof(RectangularPipeCrossSection)] = new bindings.RectangularPipeBindings(),
+                [typeof(RectangularSolidCrossSection)] = new bindings.RectangularSolidBindings(),
+                [typeof(RoundPipeCrossSection)] = new bindings.RoundPipeBindings(),
+                [typeof(RoundSolidCrossSection)] = new bindings.RoundSolidBindings(),
+                [typeof(TBeamCrossSection)] = new bindings.TBeamBindings(),
             };
         }
 

@@ -1,18 +1,19 @@
 namespace beamer.model.crosssection.binding.bindings{
 internal class RoundPipeBindings : ICrossSectionBindings
 {
-    readonly Binding OuterDiameter=BindingHelper.bindCoordinate(
-            "w",XMLPath.parse("/x/Diameter",pack),
-            m=>m.DiameterCoord,
-            (m,a)=>m.DiameterCoord=a
+    readonly Binding OuterDiameter=new Binding(
+            "w",new[] { beamer.model.db.shape_property_key.depth },
+            m=>((RoundPipeCrossSection)m).outerDiameter.Value,
+            (m,a)=>((RoundPipeCrossSection)m).outerDiameter=a
             );
 
-    readonly Binding InnerDiameter=BindingHelper.bindCoordinate(
-            "w",XMLPath.parse("/x/InnerDiameter",pack),
-            m=>m.InnerDiameterCoord,
-            (m,a)=>m.InnerDiameterCoord=a
+    readonly Binding InnerDiameter=new Binding(
+            "w",new[] { beamer.model.db.shape_property_key.inner_diameter },
+            m=>((RoundPipeCrossSection)m).innerDiameter.Value,
+            (m,a)=>((RoundPipeCrossSection)m).innerDiameter=a
             );
 
+    public Binding[] getBindings() => new[] { OuterDiameter, InnerDiameter };
 }
 
 }

@@ -1,12 +1,13 @@
 namespace beamer.model.crosssection.binding.bindings{
 internal class RoundSolidBindings : ICrossSectionBindings
 {
-    readonly Binding Diameter=BindingHelper.bindCoordinate(
-            "d",XMLPath.parse("/x/Diameter",pack),
-            m=>m.DiameterCoord,
-            (m,a)=>m.DiameterCoord=a
+    readonly Binding Diameter=new Binding(
+            "d",new[] { beamer.model.db.shape_property_key.depth },
+            m=>((RoundSolidCrossSection)m).diameter.Value,
+            (m,a)=>((RoundSolidCrossSection)m).diameter=a
             );
 
+    public Binding[] getBindings() => new[] { Diameter };
 }
 
 }

@@ -1,31 +1,32 @@
 namespace beamer.model.crosssection.binding.bindings{
 internal class TBeamBindings : ICrossSectionBindings
 {
-    readonly Binding TotalHeight=BindingHelper.bindCoordinate(
-            "h",XMLPath.parse("/x/TotalHeight",pack),
-            m=>m.TotalHeightCoord,
-            (m,a)=>m.TotalHeightCoord=a
+    readonly Binding TotalHeight=new Binding(
+            "h",new[] { beamer.model.db.shape_property_key.depth },
+            m=>((TBeamCrossSection)m).totalHeight.Value,
+            (m,a)=>((TBeamCrossSection)m).totalHeight=a
             );
 
-    readonly Binding MiddleSectionThickness=BindingHelper.bindCoordinate(
-            "H_w",XMLPath.parse("/x/MiddleSectionThickness",pack),
-            m=>m.MiddleSectionThicknessCoord,
-            (m,a)=>m.MiddleSectionThicknessCoord=a
+    readonly Binding MiddleSectionThickness=new Binding(
+            "H_w",new[] { beamer.model.db.shape_property_key.web_thickness },
+            m=>((TBeamCrossSection)m).middleSectionThickness.Value,
+            (m,a)=>((TBeamCrossSection)m).middleSectionThickness=a
             );
 
-    readonly Binding TopSectionLength=BindingHelper.bindCoordinate(
-            "W_f",XMLPath.parse("/x/TopSectionLength",pack),
-            m=>m.TopSectionLengthCoord,
-            (m,a)=>m.TopSectionLengthCoord=a
+    readonly Binding TopSectionLength=new Binding(
+            "W_f",new[] { beamer.model.db.shape_property_key.flange_width },
+            m=>((TBeamCrossSection)m).topSectionLength.Value,
+            (m,a)=>((TBeamCrossSection)m).topSectionLength=a
             );
 
-    readonly Binding TopSectionThickness=BindingHelper.bindCoordinate(
-            "W_f",XMLPath.parse("/x/TopSectionThickness",pack),
-            m=>m.TopSectionThicknessCoord,
-            (m,a)=>m.TopSectionThicknessCoord=a
+    readonly Binding TopSectionThickness=new Binding(
+            "W_f",new[] { beamer.model.db.shape_property_key.flange_thickness },
+            m=>((TBeamCrossSection)m).topSectionThickness.Value,
+            (m,a)=>((TBeamCrossSection)m).topSectionThickness=a
             );
 
 
+    public Binding[] getBindings() => new[] { TotalHeight, MiddleSectionThickness, TopSectionLength, TopSectionThickness };
 }
 
 }
