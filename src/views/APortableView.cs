@@ -22,7 +22,7 @@ namespace jalrofen.view
     {
         readonly List<IPortableView> _children = new List<IPortableView>();
         IPortableView _parent;
-        rectangle _frame;
+        protected rectangle _frame;
         color _background;
         bool _hidden;
         bool _created;

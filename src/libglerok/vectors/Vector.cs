@@ -25,6 +25,8 @@ namespace jalrofen.vectors {
 		public static Vector Right => new Vector(1, 0);
 
 		public double length => Math.Sqrt(x * x + y * y);
+		/// <summary>The vector with both components made positive.</summary>
+		public Vector absolute => new Vector(Math.Abs(x), Math.Abs(y));
 		public double maxDimension() => Math.Max(x, y);
 		public double mag() => length;
 		public double extent2 => x * x + y * y;

@@ -57,7 +57,7 @@ namespace ixsavo.view.beam {
         public bool isHooked { get => _isHooked; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set => _isHooked = value; }
 
         public value_with_units MarkerValue { get => _markerValue; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _markerValue = value; }
-        public virtual bool enableFlipSignButton { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _enableFlipSignButton = value; }
+        public virtual bool enableFlipSignButton { get => _enableFlipSignButton; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _enableFlipSignButton = value; }
         public virtual bool displayNegativeSign { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _displayNegativeSign = value; }
         public System.Action onStoppedEditing { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _onStoppedEditing = value; }
 

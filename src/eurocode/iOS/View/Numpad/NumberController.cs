@@ -22,7 +22,7 @@ namespace ixsavo.view.numpad
     public decimal? minValue { get; set; }
     public decimal? maxValue { get; set; }
 
-    /// <summary>The number the typed digits make; setting it puts its digits in the model.</summary>
+    /// <summary>The number the typed digits make; setting it puts its digits in the model (the same number leaves the typing as it is: a decimal point or sign just typed stays).</summary>
     public decimal value
     {
       get
@@ -34,6 +34,7 @@ namespace ixsavo.view.numpad
       }
       set
       {
+        if (value == this.value) return;
         model.isPositive = value >= 0;
         var text = System.Math.Abs(value).ToString(System.Globalization.CultureInfo.InvariantCulture);
         var parts = text.Split('.');

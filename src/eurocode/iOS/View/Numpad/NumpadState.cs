@@ -22,11 +22,11 @@ namespace ixsavo.view.numpad
     // properties
     //=========================
 
-    public unit_info? units { set{ unitInfo = value; } }
+    public unit_info? units { get => unitInfo; set{ unitInfo = value; } }
     public string semantic { set{ semanticName = value; } }
-    public value_with_units? MinValue { set{ minValue = value; } }
+    public value_with_units? MinValue { get => minValue; set{ minValue = value; } }
     public bool minValueIsExclusive { set{ isMinValueExclusive = value; } }
-    public value_with_units? MaxValue { set{ maxValue = value; } }
+    public value_with_units? MaxValue { get => maxValue; set{ maxValue = value; } }
     public System.Func<value_with_units, bool> onValidate { set{ validator = value; } }
 
     //=========================

@@ -71,38 +71,38 @@ namespace ixsavo.view.design.numpad {
             }
             // assumes value is already snapped to a tick location.
             void drawRulerLines(decimal value) {
-                var col = _theme.normal.text.foreground;
-                var minorTickWidth = (_theme.fonts.small.size.width * 0.5);
-                var majorTickWidth = (_theme.fonts.small.size.width);
+                var col = _theme.normal.text.foreground ?? _theme.foreground;
+                var minorTickWidth = (_theme.fonts.small.size * 0.5);
+                var majorTickWidth = (_theme.fonts.small.size);
 
                 void DisplayRulerText(Vector location, decimal value) {
-                    var size = new Vector(_theme.fonts.small.size.width * 5, g.GetTextSize(_theme.fonts.small, "-000000")[0].y);
-                    var frame = new Rect(location - new Vector(size.x + _theme.normal.paddingRight * 1.5, size.y / 2), new Vector(size.x, size.y));
-                    var textPlacer = jalrofen.app.String_ReadonlyExtensions.formattingBuilder;
-                    textPlacer[value.ToDisplayString()] = _theme.fonts.small.SetColor(_theme.normal.text.foreground);
+                    var size = new Vector(_theme.fonts.small.size * 5, g.string__size("-000000", _theme.fonts.small).y);
+                    var frame = new rectangle(location - new Vector(size.x + _theme.normal.paddingRight * 1.5, size.y / 2), new Vector(size.x, size.y));
+                    var textPlacer = new System.Text.StringBuilder();
+                    textPlacer.Append(value.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     var dispString = textPlacer.ToString();
 
                     // if the text rect we're displaying exceeds the bounds of _frame,
                     // we don't want to display the text. just skip it.
                     if (frame.bottom < _frame.bottom && frame.top > _frame.top)
-                        frame.paint_text(g, display:dispString, _theme.fonts.small, _theme.normal.text.foreground, jalrofen.drawing.GraphicsExtensions.alignment.right);
+                        g.drawText(dispString, _theme.fonts.small, new SolidBrush(col), new point(frame.right - g.string__size(dispString, _theme.fonts.small).x, frame.bottom));
                 }
                 void DisplayMajorTick(in double base_along_x, in double y_along_screen) {
                     var centerPoint = new Vector(base_along_x, y_along_screen);
                     var start = centerPoint + new Vector(majorTickWidth, 0);
                     var end = (start) + Vector.Right * -majorTickWidth;
-                    Path major_tick_path = new Path().moveTo(start);
-                    major_tick_path.lineTo((end));
-                    g.stroke(new jalrofen.drawing.stroke(1, col), major_tick_path);
+                    path major_tick_path = new path(new[] { ((point)start, (point)end) });
+                    major_tick_path.Pen = new Pen(col, 1);
+                    major_tick_path.draw(g);
                     DisplayRulerText(centerPoint - new Vector(majorTickWidth * 2, 0), value);
                 }
                 void DisplayMinorTick(in double x_along_screen, in double y_along_screen) {
                     var centerPoint = new Vector(x_along_screen, y_along_screen);
                     var start = centerPoint + new Vector(minorTickWidth, 0);
                     var end = start + Vector.Right * -minorTickWidth;
-                    Path minor_tick_path = new Path().moveTo(start);
-                    minor_tick_path.lineTo(end);
-                    g.stroke(new jalrofen.drawing.stroke(1, col), minor_tick_path);
+                    path minor_tick_path = new path(new[] { ((point)start, (point)end) });
+                    minor_tick_path.Pen = new Pen(col, 1);
+                    minor_tick_path.draw(g);
                 }
 
                 double yscreenPosition = (screenYCenter % majorTickScreenSpacing) + screenYShift;
@@ -110,7 +110,7 @@ namespace ixsavo.view.design.numpad {
                 void recurseGoUp(in int iteration){
                     // stop once the tick's value passes the upper bound or the tick leaves the top of the frame
                     var curvalue = shiftValueByYPos(yscreenPosition);
-                    var upperBound = _maxScrollerValue.Is(out var thisUpperMax) ? thisUpperMax : Real.positive_infinity;
+                    var upperBound = _maxScrollerValue is decimal thisUpperMax ? thisUpperMax : decimal.MaxValue;
                     if(curvalue<=upperBound && yscreenPosition >= 0){
                         if( LocationInFrame(new Vector(_frame.width/2, yscreenPosition))) {
                             if( iteration % minorTickCount == 0) {
@@ -128,22 +128,22 @@ namespace ixsavo.view.design.numpad {
             }
             #endregion
 
-            g.fill(_frame, _theme.fonts.small.background);
-            if (initialRulerValue.Is(out var initialValue))
+            g.fill(bounds, _theme.normal.background ?? _theme.bg2);
+            if (initialRulerValue is decimal initialValue)
                 drawRulerLines(initialValue);
         }
 
         protected override void touchesBegan(jalrofen.view.touch_args args) {
             if (args.touches.Length == 1) {
-                _dragId = args.touchFirst.id;
+                _dragId = touchFirst(args).id;
             }
-            initialLocation = args.touchFirst.currentLocation;
+            initialLocation = touchFirst(args).currentLocation;
         }
 
         protected override void touchesMoved(jalrofen.view.touch_args args) {
-            if (!args.touches.Any((tap) => tap.id == _dragId))
+            if (!touches(args).Any((tap) => tap.id == _dragId))
                 return;
-            var matchingTaps = args.touches.Where((tap) => tap.id == _dragId);
+            var matchingTaps = touches(args).Where((tap) => tap.id == _dragId);
             Vector touchDelta = (matchingTaps.FirstOrDefault().currentLocation - initialLocation).absolute;
             // we don't want to vertically track horizontal touch motions. if x-movement is significant, it wasn't a vertica tap.
             if (touchDelta.x < 50) { 

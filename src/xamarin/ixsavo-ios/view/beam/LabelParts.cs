@@ -10,6 +10,10 @@ namespace ixsavo.view.beam {
 
 		/// <summary>The value the label shows.</summary>
 		public marker_model model;
+		/// <summary>What the numpad shows for the label while it is typed: the number, its sign and its units.</summary>
+		public decimal displayValue;
+		public bool isNegative;
+		public ixtaro.numerics.unit_info units;
 
 		/// <summary>A timer that blinks the cursor, which the label drops when it stops being edited.</summary>
 		Timer CursorDisplayToggleTimer;

@@ -10,19 +10,22 @@ namespace ixsavo.view.design.numpad
 internal class NumpadButton : LabelButtonUIViewEx
 {
     public Digit? DigitValue;
+    /// <summary>The key's name in the numpad's layout.</summary>
+    public string tag;
 
-    public NumpadButton(string caption, Digit? digitValue, (stylesheet highlighted, stylesheet unHighlighted) styles) : base(caption: caption, styles: styles, ss: devices.main.styles)
+    public NumpadButton(string caption, Digit? digitValue, (stylesheet highlighted, stylesheet unHighlighted) styles) : base(caption: caption)
 	{
 		double radius = NumpadLayout.NumpadButtonPadding;
+		(HighlightedStyle, NormalStyle) = styles;
 
-		this.explicitPaddedHeightThroughStylesheetVersion = radius;
-		this.explicitPaddedWidthThroughStylesheetVersion = radius;
+		this.height = radius;
+		this.width = radius;
 	    DigitValue = digitValue;
 	}
 
 	protected override void drawBackgroundHandler(IGraphics g)
 	{
-		this.style.background_style.draw_background(a_graphics: g, a_frame: this.get_current_frame());
+		g.fill_round_rectangle(this.bounds, CurrentStyle.cornerRadius ?? 0, CurrentStyle.backgroundColor ?? Background);
 	}
 }
 }

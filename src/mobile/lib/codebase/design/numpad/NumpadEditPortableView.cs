@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using jalrofen;
 using jalrofen.app;
 using jalrofen.config;
@@ -87,7 +88,7 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
 
     protected BindableLabelController labelBinding
     {
-        set { this.binding = value; }
+        set { this.binding = value; if (value?.enableFlipSignButton == true) enableFlipSignButton(); }
     }
 
     protected LightweightUserUnitsFacade unitSettings
@@ -123,19 +124,21 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
         button3 = new NumpadButton(caption: localizable_string._3, digitValue: Digit.k3, styles: (styles.UnitButtonHighlighted, styles.UnitButton));
 
         button0 = new NumpadButton(caption: localizable_string._0, digitValue: Digit.k0, styles: (styles.UnitButtonHighlighted, styles.UnitButton));
-        buttonDot = new NumpadButton(caption: NumpadPortableView.decimalSeparatorString, digitValue: null, styles: (styles.UnitButtonHighlighted, styles.UnitButton));
+        buttonDot = new NumpadButton(caption: System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, digitValue: null, styles: (styles.UnitButtonHighlighted, styles.UnitButton));
         buttonBack = new NumpadButton(caption: "\x232B", digitValue: null, styles: (styles.UnitButtonHighlighted, styles.UnitButton));
         buttonFlipSign = new NumpadButton(caption: "", digitValue: null, styles: (styles.UnitButtonHighlighted, styles.UnitButton));
         rulerScroller = new RulerScroller();
+        AddSubviews(button7, button8, button9, button4, button5, button6, button1, button2, button3, button0, buttonDot, buttonBack, rulerScroller);
 
         var rfont = CrossPlatformGraphics.sysprefont(size: 12.0);
-        buttonFlipSign.set_font_to(rfont);
+        buttonFlipSign.font = rfont;
     }
 
     public override void style()
     {
         base.style();
 
+        rulerScroller.theme = NumpadStyles.rulerTheme;
         rulerScroller.style();
     }
 
@@ -145,6 +148,10 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
 
         wireUnitButtonEvents();
         wireRulerScroller();
+        foreach (var b in new[] { button0, button1, button2, button3, button4, button5, button6, button7, button8, button9 }) b.onClick = onNumberClick;
+        buttonDot.onClick = _ => onDecimalSeparator();
+        buttonBack.onClick = _ => onBackButton();
+        buttonFlipSign.onClick = _ => onFlipSign();
     }
 
 
@@ -152,14 +159,14 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
     {
         foreach (var button in unitButtons)
         {
-            button.pressedBehavioralEvent.wireHandler(evt: _ => unitButtonClick(button));
+            button.onClick = _ => unitButtonClick(button);
         }
     }
 
     void wireRulerScroller()
     {
-        rulerScroller.leftEdgePressed.wireHandler(_ => onNumberClick(button3));
-        rulerScroller.rightEdgePressed.wireHandler(_ => onNumberClick(button7));
+        rulerScroller.leftEdgePressed = _ => onNumberClick(button3);
+        rulerScroller.rightEdgePressed = _ => onNumberClick(button7);
     }
 
     public override void unwireEvents()
@@ -174,21 +181,21 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
     {
         foreach (var button in unitButtons)
         {
-            button.pressedBehavioralEvent.unwireHandler();
+            button.onClick = null;
         }
     }
 
     void unwireRulerScroller()
     {
-        rulerScroller.leftEdgePressed.unwireHandler();
-        rulerScroller.rightEdgePressed.unwireHandler();
+        rulerScroller.leftEdgePressed = null;
+        rulerScroller.rightEdgePressed = null;
     }
 
     public override void LayoutSubviews()
     {
 	    base.LayoutSubviews();
 	    layoutGridButtons(frame);
-		rulerScroller.set_frame(IsHorizontalNumpadMode ? NumpadLayout.rulerScrollerFrameForSideNumpad(frame) : NumpadLayout.rulerScrollerFrame(frame));
+		rulerScroller.frame = (IsHorizontalNumpadMode ? NumpadLayout.rulerScrollerFrameForSideNumpad(frame) : NumpadLayout.rulerScrollerFrame(frame));
     }
 
     void layoutGridButtons(rectangle _frame)
@@ -198,19 +205,20 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
 
         foreach (var b in unitButtons)
         {
-            var (x, y, _, _) = b.minrect();
+            var (x, y, _, _) = (b.frame.x, b.frame.y, b.frame.width, b.frame.height);
 
-            b.set_frame_origin(x: x, y: y);
+            b.frame = new rectangle(x, y, b.frame.width, b.frame.height);
         }
 
-        var grid = this.child_views;
+        var grid = this.children;
+        var keys = new IPortableView[] { button7, button8, button9, button4, button5, button6, button1, button2, button3, buttonFlipSign, button0, buttonDot };
         double x_position = dims.x, y_position = dims.y;
 
-        foreach (IPortableView v in ((IEnumerable<IPortableView>)grid).reversed())
+        foreach (IPortableView v in ((IEnumerable<IPortableView>)grid).Reverse())
         {
             double dims_sizex = dims.sizex;
 
-            switch(v.tag)
+            switch((v as NumpadButton)?.tag)
             {
 	            case "7_button":
 		            x_position = dims.x;
@@ -238,11 +246,20 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
 
 		            break;
 	            }
+	            default:
+	            {
+		            // the keys in rows of three; the back key, then the unit keys, in a fourth column
+		            var cell = Array.IndexOf(keys, v);
+		            var row = v == buttonBack ? 0 : unitButtons.IndexOf(v as UnitsNumpadButton) + 1;
+		            if (cell >= 0) { x_position = dims.x + cell % 3 * digitsGridWidthPlusPadding; y_position = dims.y + cell / 3 * digitsGridHeightPlusPadding; }
+		            else if (row >= 0) { x_position = dims.x + 3 * digitsGridWidthPlusPadding; y_position = dims.y + row * digitsGridHeightPlusPadding; }
+		            break;
+	            }
             }
 
-            v.set_frame_origin(x: x_position, y: y_position);
+            v.frame = new rectangle(x_position, y_position, v.frame.width, v.frame.height);
         }
-        this.set_suspendLayout(false);
+        this.invalidate();
     }
 
     void setPickerValue(decimal value, decimal? minValue, decimal? maxValue, bool clearPicker, bool usingFps)
@@ -250,7 +267,7 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
         controller.value = value;
         controller.minValue = minValue ?? controller.minValue;
         controller.maxValue = maxValue ?? controller.maxValue;
-        commitUserValue(clearPicker);
+        rulerScroller.setValue(value, controller.minValue, controller.maxValue, usingFps);
     }
 
     protected void unsetFocusedLabel()
@@ -270,29 +287,31 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
         foreach (var b in unitButtons)
         {
             var visibility = (IsHorizontalNumpadMode ? x => x : (Func<bool, bool>)(x => !x))(focusedLabel != null);
-            b.set_visibility(visibility);
-            b.SetDrawnStylesheetState((focusedLabel != null ? (b._unitInfo == focusedLabel.units) : b.isJustPressed) ? states_of_button_ui_view.highlighted : states_of_button_ui_view.unhighlighted, iscleanup: false, stylesheetversionidentifier: "updated_stylesheet.updateUnitButtons");
+            b.isVisible = visibility;
+            b.activated = (focusedLabel != null ? b._unitInfo.Equals(focusedLabel.units) : b.activated);
         }
     }
 
     protected void updateViewStateFromModelState(bool clearPicker = true, bool preferCurrentViewState = false)
     {
-        units = _unitSettings.unitInfo(type: binding.displayReferenceLocation.measurementType.required_to_be_nonnull());
+        var state = binding.readFromModel();
+        units = _unitSettings?.unitInfo(type: state.units.Value.measurementType.Value) ?? state.units;
         controller.minValue = 0.0m;
-        decimal maximum = _units.Value.get(fromDouble: binding.absoluteMaximumValue);
+        decimal? maximum = (decimal?)state.MaxValue?.convertTo(_units.Value).value;
         controller.maxValue = maximum;
-        decimal value = preferCurrentViewState ? controller.value : _units.Value.get(fromDouble: binding.displayReferenceLocation.value());
-        setPickerValue(value: value, minValue: null, maxValue: null, clearPicker: clearPicker, usingFps: binding.displayReferenceLocation.measurementType.equals(rhs: MeasurementType.distance) && _units.Value.equals(rhs: unit_info.us_feet_and_fractional_inches));
+        decimal value = preferCurrentViewState ? controller.value : (decimal)value_with_units.fromDouble(state._value ?? 0, state.units.Value).convertTo(_units.Value).value;
+        setPickerValue(value: value, minValue: null, maxValue: null, clearPicker: clearPicker, usingFps: false);
     }
 
     void updateUnitButtons()
     {
-        var mtype = binding.displayReferenceLocation.measurementType;
+        var mtype = _units.Value.measurementType;
         if(currentUnitButtonType == null || currentUnitButtonType.Value != mtype)
         {
             currentUnitButtonType = mtype;
             _removeUnitButtons();
             _createUnitButtons();
+            wireUnitButtonEvents();
         }
 
         updateViewStateFromModelState();
@@ -302,7 +321,7 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
     {
         foreach (var b in unitButtons)
         {
-            b.removeFromSuperview();
+            b.Parent = null;
         }
     }
 
@@ -327,7 +346,7 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
 
     void unitButtonClick(UnitsNumpadButton button)
     {
-        this._unitSettings.unitInfo(type: this.currentUnitButtonType.Value).subsume(unitInfo: button._unitInfo);
+        this._unitSettings = (this._unitSettings ?? LightweightUserUnitsFacade.createDefaults()).withUnit(this.currentUnitButtonType.Value, button._unitInfo);
         this.units = button._unitInfo;
     }
 
@@ -356,7 +375,7 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
         else
         {
             var loadModel = this.binding.model;
-            controller.value = (decimal)loadModel.displayReferenceLocation.value();
+            controller.value = (decimal)(this.binding.readFromModel()._value ?? 0);
         }
     }
 
@@ -365,13 +384,13 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
         if(isFlipSignButtonEnabled == false)
         {
             AddSubview(view : buttonFlipSign);
-	        buttonFlipSign.set_textcolor_to(ixsavo.view.numpad.NumpadStyles.theme.white);
+	        buttonFlipSign.captionColor = NumpadStyles.theme.palette.white;
             buttonFlipSign.style();
             buttonFlipSign.wireEvents();
-            buttonFlipSign.set_visibility(true);
-	        var (mintextwidth, _) = buttonFlipSign.text_size();
-            buttonFlipSign.explicitPaddedWidth = mintextwidth;
-            buttonFlipSign.updateBoundsToFitMinrectThenToFrame();
+            buttonFlipSign.isVisible = true;
+	        var (mintextwidth, _) = (buttonFlipSign.idealWidth, buttonFlipSign.idealHeight);
+            buttonFlipSign.width = Math.Max(buttonFlipSign.width, mintextwidth);
+            setNeedsLayout();
         }
 
         isFlipSignButtonEnabled = true;
@@ -382,7 +401,7 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
         if(isFlipSignButtonEnabled && IsHorizontalNumpadMode == false)
         {
             var title = controller.currentState == NumpadState.flipping_sign_full_post_decimal || controller.currentState == NumpadState.flipping_sign_full_pre_decimal || controller.currentState == NumpadState.flipping_sign_zero_post_decimal || controller.currentState == NumpadState.flipping_sign_zero_pre_decimal ? "+" : "-";
-            buttonFlipSign.set_button_text_to(newtitle: title);
+            buttonFlipSign.text = title;
         }
     }
 
@@ -409,7 +428,7 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
     void onNumberClick(IPortableView _button)
     {
         var button = (ixsavo.view.design.numpad.NumpadButton)_button;
-        var digit = button.DigitValue.required_to_be_nonnull();
+        var digit = button.DigitValue.Value;
         _onDigitInput(d: digit);
     }
 
@@ -435,7 +454,8 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
         var isOpeningZero = controller.currentState == NumpadState.opening_zero;
         var isClosingDecimal = controller.currentState == NumpadState.closing_decimal;
         var isClosingZero = controller.currentState == NumpadState.closing_zero;
-        this.unitButtons.each(_ => _.set_visibility(_useDesktopWorkflow || isClosingDecimal || isOpeningDecimal || (isOpeningZero && _._unitInfo.equals(rhs: unit_info.us_feet_and_fractional_inches))));
+        this.unitButtons.ForEach(_ => _.isVisible = (_useDesktopWorkflow || isClosingDecimal || isOpeningDecimal || (isOpeningZero && _._unitInfo.Equals(_units))));
+        updateFlipSignButtonVisibility();
     }
 
     #endregion
