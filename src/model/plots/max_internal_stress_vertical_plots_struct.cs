@@ -14,5 +14,9 @@ namespace ixsavo.model.plots
 		public double MaxDisplacementStress;
 		public double MaxFlexuralStress;
 		public (double Min, double Max) Max;
+		/// <summary>The largest stresses along the beam at the top fibre, the centroid and the bottom fibre (Pa): tension
+		/// (positive) and compression (negative), shear and torsion (magnitudes).</summary>
+		public double maximum_top_tension, maximum_top_compression, maximum_center_tension, maximum_center_compression, maximum_bottom_tension, maximum_bottom_compression;
+		public double maximum_top_shear, maximum_top_torsion, maximum_center_shear, maximum_center_torsion, maximum_bottom_shear, maximum_bottom_torsion;
 	}
 }

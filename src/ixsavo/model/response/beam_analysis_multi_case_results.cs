@@ -35,6 +35,8 @@ internal record beam_analysis_multi_case_results
 	public (jalrofen.vectors.Vector, jalrofen.vectors.Vector)? bendingCurve { get; init; }
 	public ixsavo.model.solver.displacement_results? displacement { get; init; }
 	public ixsavo.model.plots.max_internal_stress_vertical_plots? max_stress_plots_v { get; init; }
+	/// <summary>The allowed stresses drawn beside the section's stress profiles.</summary>
+	public ixsavo.model.limits.limit_plot_vectors? limit_plots { get; init; }
 	/// <summary>
 	/// Key is constraint key
 	/// </summary>

@@ -10,6 +10,7 @@ namespace ixsavo.view.min.plot
 		public const string slope = "slope";
 		public const string deflection = "deflection";
 		public const string axialDisplacement = "axial_displacement";
+		public const string axialForce = "axial_force";
 		public const string shearStress = "shear_stress";
 		public const string topBendingStress = "bending_stress_top";
 		public const string bottomBendingStress = "bending_stress_bottom";

@@ -64,6 +64,11 @@ internal partial class PlotViewGroupHelper
 		set { if (_renderingColors == null) forwardColors = value; }
 	}
 
+	/// <summary>A vertical plot's values over the section's depth, their limits and their ratios to the limits (VerticalPlotHelper).</summary>
+	public object plots;
+	public object limitPlots;
+	public object stressChecks;
+
 	/// <summary>Whether the check mark (limit reached) is shown.</summary>
 	public bool checkIconVisible;
 

@@ -19,6 +19,7 @@ using ixtaro.crosssection;
 using ixtaro.structuredtext;
 using ixsavo.conf;
 using ixsavo.view.min.config;
+using ixsavo.view.min.plot;
 
 
 namespace ixsavo.view.min.diagrams;
@@ -28,13 +29,13 @@ internal class AxialForceDiagramHelper : DiagramViewHelper
 public const string name = "axial-force";
 
 public override string resultsPageName =>
-	results_view_keys.axialforce_diagram;
+	ResultsPages.axialForce;
 
 protected override string caption =>
-	"Axial displacement actual scale";
+	"Axial Force";
 
 protected override ixtaro.drawing.structuredtext.StructuredText structuredCaption =>
-	_concatenate("Atualização das escalas da armadura e do deslocamento(atual)",StructuredTextSeparators.LINE_FEED,"Linea...");
+	AxialForceDiagramHelper.symbol;
 
 protected override string subcaption => "Axial force diagram";
 

@@ -11,21 +11,22 @@ using ixsavo.view.min.labels;
 using static ixtaro.structuredtext.Utility;
 using static ixtaro.drawing.structuredtext.Constructor;
 using ixtaro.drawing.structuredtext;
+using ixsavo.view.min.plot;
 
 namespace ixsavo.view.min.diagrams;
 
 internal class AxialDisplacementDiagramHelper : DiagramViewHelper
 {
 	public override string   resultsPageName =>
-		results_view_keys.displacement_diagram;
+		ResultsPages.axialDisplacement;
 
 	protected override string caption =>
 		"Axial displacement actual scale";
 protected override ixtaro.drawing.structuredtext.StructuredText structuredCaption =>
-	_concatenate("Atualização das escalas da armadura e do deslocamento(atual)",StructuredTextSeparators.LINE_FEED,"Linea...");
+	AxialDisplacementDiagramHelper.symbol;
 
 	protected override string subcaption =>
-		"Deslocamento da Armadura";
+		"Axial displacement diagram";
 
 
 	public static ixtaro.drawing.structuredtext.StructuredText symbol =>

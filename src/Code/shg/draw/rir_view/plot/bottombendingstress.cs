@@ -1,26 +1,29 @@
 using ixtaro.numerics;
 using ixtaro.units;
 using ixsavo.view.min.diagrams;
+using ixsavo.view.min.plot;
 
 namespace ixsavo.view.min.diagrams;
 
 internal class BottomBendingStressDiagramHelper : DiagramViewHelper
 {
+	/// <summary>The largest bottom-fibre stress of the curve shown (none: no load).</summary>
+	double maxOrder => System.Math.Max(System.Math.Abs(group.plotLine.data.min), System.Math.Abs(group.plotLine.data.max));
+
 	public override void style()
 	{
-		maxOrder = (dynamic_plot_magnitude?.magnitude_correction ?? 1) *
-                max_bendingforce_plotmodel.order;
+		getDefaultStyle();
 	}
 	public override string resultsPageName =>
-		results_view_keys.bottomBendingStress_diagram;
+		ResultsPages.bottomBendingStress;
 
 	protected override string caption
 	{
 		get
 		{
-			return maxOrder.Equals(va)
-				? $"Bottom Faceplate Normal {results_view_keys.bending_stress_diagram} - [No load Applied]"
-				: $"Bottom Faceplate Normal {results_view_keys.bending_stress_diagram}";
+			return maxOrder.Equals(0.0)
+				? $"Bottom Faceplate Normal Bending Stress - [No load Applied]"
+				: $"Bottom Faceplate Normal Bending Stress";
 		}
 	}
 

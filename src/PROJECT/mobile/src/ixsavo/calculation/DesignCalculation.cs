@@ -104,6 +104,8 @@ internal static class DesignCalculation
         var Fy = profile.yield_stress_Fy ?? double.NaN;
         var (flexural, shear) = (System.Math.Max(largest(envelope.bendingStressTop), largest(envelope.bendingStressBottom)) / Fy, largest(envelope.shearStress) / (0.6 * Fy));
         double governing(NumericVector v) => Enumerable.Range(0, v.Count).Select(i => v[i].value).DefaultIfEmpty(0).MaxBy(System.Math.Abs);
+        var vertical = CrossSectionStress.withExtremes(CrossSectionStress.vertical(profile, governing(envelope.ForcesX), governing(envelope.Forces), governing(envelope.Moments), CROSS_SECTION_VERTICAL_GRID_SIZE), envelope, profile);
+        var limits = CrossSectionStress.limits(profile, CROSS_SECTION_VERTICAL_GRID_SIZE);
         var summary = baseCase.results.resultsSummary ?? default;
         return new beam_analysis_multi_case_results
         {
@@ -117,9 +119,10 @@ internal static class DesignCalculation
             baseCaseResults = single(baseCase, profile),
             combination_results = cases.Select(c => (c.combination, single(c.result, profile))).ToArray(),
             envelope_plots = envelope,
-            max_stress_plots_v = CrossSectionStress.vertical(profile, governing(envelope.ForcesX), governing(envelope.Forces), governing(envelope.Moments), CROSS_SECTION_VERTICAL_GRID_SIZE),
+            max_stress_plots_v = vertical,
+            limit_plots = limits,
             loadRatios = ratios,
-            stressRatios = new ixsavo.limitchecks.stress_ratios { FlexuralMax = flexural, DisplacementMax = shear, Max = System.Math.Max(flexural, shear) },
+            stressRatios = CrossSectionStress.ratios(new ixsavo.limitchecks.stress_ratios { FlexuralMax = flexural, DisplacementMax = shear, Max = System.Math.Max(flexural, shear) }, vertical, limits),
             displacement = new displacement_results
             {
                 leftDisplacementValue = summary.leftDisplacementValue, rightDisplacementValue = summary.rightDisplacementValue,

@@ -85,6 +85,7 @@ namespace ixsavo.view.min.plot
 			ResultsPages.slope => slope,
 			ResultsPages.deflection => deflection,
 			ResultsPages.axialDisplacement => deformation,
+			ResultsPages.axialForce => curve(results._plots.X, results._plots.ForcesX, ixtaro.numerics.UnitSemantic.force),
 			ResultsPages.shearStress => shear_stresses,
 			ResultsPages.topBendingStress => curve(stressPlots.X, stressPlots.bendingStressTop, ixtaro.numerics.UnitSemantic.pressure),
 			ResultsPages.bottomBendingStress => curve(stressPlots.X, stressPlots.bendingStressBottom, ixtaro.numerics.UnitSemantic.pressure),
