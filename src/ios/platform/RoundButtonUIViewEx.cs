@@ -20,6 +20,16 @@ namespace jalrofen.view
         /// <summary>Outlines the button with a heavier line (the mode it stands for is on).</summary>
         public bool HeavyStrokeMode { set => borderWidth = value ? 2 : 1; }
 
+        /// <summary>The document the button acts on: its action is called with the document's type and id when the button is clicked.</summary>
+        public (string type, string id, string share_hash, string share_pass) documentHandle { get; set; }
+        public System.Action<string, string> action;
+
+        protected override void touchesUpInside()
+        {
+            base.touchesUpInside();
+            action?.Invoke(documentHandle.type, documentHandle.id);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void drawBackgroundHandler(jalrofen.drawing.IGraphics g)
         {

@@ -32,6 +32,9 @@ namespace ixsavo.view.components
         /// <summary>What the screen does when a link to its design is asked for: with the button, the share title and the server's code.</summary>
         public System.Action<IPortableView, string, string> onShareLinkClick;
 
+        /// <summary>The stored design the button shares.</summary>
+        public (string type, string id) documentHandle { get; set; }
+
         /// <summary>The export is over (or failed with the error): the button is ready again.</summary>
         public void didFinish(bool success, string? error) => invalidate();
 

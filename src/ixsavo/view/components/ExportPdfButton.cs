@@ -35,6 +35,9 @@ namespace ixsavo.view.components
         /// <summary>What the screen does when a PDF of its design is asked for: with the button, the title, and what to call when done.</summary>
         public System.Action<IPortableView, string, System.Action> onPdfClick;
 
+        /// <summary>The stored design the button exports, with its share hash and password.</summary>
+        public (string id, string type, string share_hash, string share_pass) documentHandle { get; set; }
+
         /// <summary>The export is over (or failed with the error): the button is ready again.</summary>
         public void didFinish(bool success, string? error) => invalidate();
 

@@ -53,6 +53,8 @@ namespace frame.view.editor.view
         public void setModel(string type, string id)
         {
             createIfNeeded();
+            // only a frame design has a frame to show
+            if (hidden = type != ixsavo.view.app.SHEndpoints.frame_design) return;
             _controller.collection = type;
             _controller.frameDesignId = id;
             _controller.loadStoredData();

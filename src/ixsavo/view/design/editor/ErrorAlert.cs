@@ -17,6 +17,9 @@ namespace ixsavo.view.design.editor
             this.alert.wireEvents();
         }
 
+        /// <summary>A native alert is laid out by the system: there is nothing to place.</summary>
+        public void place(double x, double y, double width, double height) { }
+
         public void unwireEvents()
         {
             this.alert.unwireEvents();

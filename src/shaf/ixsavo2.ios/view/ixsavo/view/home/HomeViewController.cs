@@ -72,12 +72,14 @@ namespace ixsavo.view.home
 		public override void wireEvents()
 		{
 			base.wireEvents();
+			header.wireEvents();
 			foreach( var cell in Cells ) cell.wireEvents();
 		}
 
 		public override void unwireEvents()
 		{
 			foreach( var cell in Cells ) cell.unwireEvents();
+			header.unwireEvents();
 			base.unwireEvents();
 		}
 

@@ -32,7 +32,9 @@ class DesignListView : PortableGroupView
 {
     HomeTopLeftToolbar homeTopLeftToolbar;
     HomeTopRightToolbar homeTopRightToolbar;
-    ReadOnlyDesignView previewDesignView;
+    DesignView previewDesignView;
+    BeamDesignViewController previewController;
+    BeamAnalysisModel previewModel;
     FrameReadOnlyView frameReadOnlyView;
     user_context _userContext;
     IPortableView activePreviewView;
@@ -73,13 +75,12 @@ class DesignListView : PortableGroupView
     void openEditViewForModel(string type,string id){
         var dao=user_context.daos[type];
 		dao.type_iterator.beam_from_handle(_userContext,type,id).subscribe(designHandle=>{
-                designHandle.analysisModel.load();
-                var activity=new FrameEditingActivity(designHandle.analysisModel,designHandle.info,id);
-                activity.userContext=_userContext;
-                activity.start_with_portable();
+                var design=designHandle.analysisModel.load();
+                if(design is BeamAnalysisModel beam) jalrofen.app.Platform.Current.UIFramework.pushp<DesignViewActivity>(_userContext,beam with{collection=type},default);
+                else jalrofen.app.Platform.Current.UIFramework.pushp<FrameDesignViewActivity>(_userContext,new edit_frame_design_context{collection=type,frameDesignId=id},default);
                 return;
             },x=>{
-                DialogPanel.instance.showDialog(x.ToString(),"Ok",null);
+                jalrofen.transport.window.alert(x.ToString());
                 Console.WriteLine(x.ToString());
             });  
     }
@@ -134,7 +135,7 @@ class DesignListView : PortableGroupView
 
     protected override void tryUpdateViewModel()
     {
-        errorAlert.place(frame.x+20,frame.y+20,frame.width-40,100);
+        errorAlert?.place(frame.x+20,frame.y+20,frame.width-40,100);
     }
 
 
@@ -142,24 +143,32 @@ class DesignListView : PortableGroupView
     {
         var lastSelectedId = selected.id;
         var dao=user_context.daos[selected.type];
-        this.previewDesignView=new ReadOnlyDesignView();
+        this.previewDesignView=new DesignView();
         this.previewDesignView.userContext=_userContext;
         dao.type_iterator.beam_from_handle(_userContext,selected.type,lastSelectedId).subscribe(designHandle=>{
-            this.previewDesignView.analysisModel=designHandle.analysisModel;
-            this.previewDesignView.designInfoModel=designHandle.info;
+            this.previewDesignView.controller=previewController=new BeamDesignViewController{userContext=_userContext,readOnlyMode=true};
+            this.previewModel=designHandle.analysisModel.load() as BeamAnalysisModel;
             this.selectAndSetPreviewModel(selected);
             this.activePreviewView=this.previewDesignView;
 
             return;
         },x=>{
-            DialogPanel.instance.showDialog(x.ToString(),"Ok",null);
+            jalrofen.transport.window.alert(x.ToString());
             Console.WriteLine(x.ToString());
         }); 
     }
 
     void selectAndSetPreviewModel((string type, string id)selected){
         frameReadOnlyView.setModel(selected.type,selected.id);
-        errorAlert.place(frame.x+20,frame.y+20,frame.width-40,100);
+        errorAlert?.place(frame.x+20,frame.y+20,frame.width-40,100);
+        homeTopRightToolbar.documentHandle=(selected.type,selected.id,null,null);
+        // a beam design shows in its own read-only design view, where the frame view stands
+        if(activePreviewView!=null) activePreviewView.Parent=null;
+        if(previewModel==null) return;
+        add(previewDesignView);
+        previewDesignView.style();
+        previewController.resume(selected.type,previewModel);
+        previewDesignView.frame=frameReadOnlyView.frame;
     }
 }
 

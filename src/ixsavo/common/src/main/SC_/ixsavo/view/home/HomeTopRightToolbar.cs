@@ -36,9 +36,9 @@ class HomeTopRightToolbar : APortableView
 
     public (string type,string id,string share_hash,string share_pass)documentHandle{set
     {
-        exportPdfButton.setEnabled(_userContext.isAndroid);
-        exportLinkButton.setEnabled(_userContext.isAndroid);
-        editButton.setEnabled(_userContext.isAndroid);
+        exportPdfButton.setEnabled(value.id!=null);
+        exportLinkButton.setEnabled(value.id!=null);
+        editButton.setEnabled(value.id!=null);
         exportLinkButton.documentHandle=(type:value.type,id:value.id);
         exportPdfButton.documentHandle=(id:value.id,type:value.type,share_hash:value.share_hash,share_pass:value.share_pass);
         editButton.documentHandle=(
@@ -50,10 +50,17 @@ class HomeTopRightToolbar : APortableView
 
     public override void create()
     {
+        add(exportLinkButton=new ExportLinkButton(){icon="\uf0c1"},exportPdfButton=new ExportPdfButton(){icon="\uf1c1"},editButton=new RoundRectangleButtonUIViewEx("Edit"));
+        documentHandle=default;
     }
 
     public override void style()
     {
+        foreach(var button in new LabelButtonUIViewEx[]{exportLinkButton,exportPdfButton}){
+            button.style(lightTheme,jalrofen.config.stylesheet.Default);
+            button.shadow=lightTheme.material;
+        }
+        editButton.style(blueTheme,jalrofen.config.stylesheet.Default,useAccent:true);
     }
 
     public override void wireEvents()
@@ -64,8 +71,13 @@ class HomeTopRightToolbar : APortableView
     {
     }
 
+    /// <summary>The buttons one over another, as wide as the toolbar, the edit button at the bottom.</summary>
     public override void LayoutSubviews()
     {
+        var gap=(height-3*width)/2;
+        exportLinkButton.frame=new rectangle(0,0,width,width);
+        exportPdfButton.frame=new rectangle(0,width+gap,width,width);
+        editButton.frame=new rectangle(0,2*(width+gap),width,width);
     }
 }
 
