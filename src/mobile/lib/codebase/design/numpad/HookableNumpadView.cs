@@ -15,6 +15,11 @@ internal class HookableNumpadView : NumpadEditPortableView
 
     bool isNumpadWiredToAModel => binding != null;
 
+    /// <summary>Raised when the numpad is hooked to a value or let go of it: its owner lays it out again.</summary>
+    public event System.Action onLayoutRequested;
+    /// <summary>The height the numpad takes while it is shown.</summary>
+    public double visibilityHeight => isVisible ? frame.height : 0;
+
     public void wireUpSelectionToNumpad(BindableLabelController controller, LightweightUserUnitsFacade userUnits)
     {
         if (this.isNumpadWiredToAModel)
@@ -25,6 +30,7 @@ internal class HookableNumpadView : NumpadEditPortableView
         this.labelBinding = controller;
         this.unitSettings = userUnits;
         this.updateViewStateFromModelState();
+        onLayoutRequested?.Invoke();
     }
 
     public void unwireSelectionFromNumpad()
@@ -36,6 +42,7 @@ internal class HookableNumpadView : NumpadEditPortableView
             unsetFocusedLabel();
             binding = null;
             unitSettings = null;
+            onLayoutRequested?.Invoke();
         }
     }
 
