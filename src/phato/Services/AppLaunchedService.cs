@@ -22,8 +22,20 @@ namespace jalrofen.services {
 	class AppLaunchedService {
 		public static readonly AppLaunchedService Instance = new AppLaunchedService();
 		
-		public void handleCrossAppLink(global::ixsavo.view.design.controller.BeamDesignViewController designViewController, Uri uri) { }
+		/// <summary>A link from another app: the moment of inertia it sends (in m^4) becomes the open beam's.</summary>
+		public void handleCrossAppLink(global::ixsavo.view.design.controller.BeamDesignViewController designViewController, Uri uri)
+		{
+			var momentOfInertia = System.Web.HttpUtility.ParseQueryString(uri.Query)[global::ixsavo.view.app.DeflectionEvents.moment_of_inertia];
+			if (momentOfInertia != null) tryApplyMomentOfInertia(designViewController, momentOfInertia);
+		}
 		
-		void tryApplyMomentOfInertia(global::ixsavo.view.design.controller.BeamDesignViewController designViewController, string momentOfInertiaInInternalUnits) { }
+		void tryApplyMomentOfInertia(global::ixsavo.view.design.controller.BeamDesignViewController designViewController, string momentOfInertiaInInternalUnits)
+		{
+			if (!double.TryParse(momentOfInertiaInInternalUnits, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var value)
+				|| designViewController.model.design is not global::ixsavo.model.design.IBeamSetupModel design) return;
+			designViewController.confirmCommitEditCommands("Edit Inertia", () => design.crossSection = (design.crossSection ?? new global::ixsavo.model.design.geometry_model()) with {
+				momentOfInertia = global::ixtaro.numerics.value_with_units.fromDouble(value, global::ixtaro.numerics.InertiaUnits.Meter.key)
+			});
+		}
 	}
 }
