@@ -16,6 +16,8 @@ namespace jalrofen.view {
         public bool centered { set { _centered = value; invalidate(); } }
         public bool autoIconWidth { set { _autoIconWidth = value; invalidate(); } }
         public double spacing { set { _spacing = value; invalidate(); } }
+        /// <summary>Shows the caption, with a check mark at the right when the item is on.</summary>
+        public void setMenu(string caption, bool isChecked) { Caption = caption; rightIcon = isChecked ? "checkmark" : null; }
 
         private string _caption;
         private string _leftIcon, _rightIcon;

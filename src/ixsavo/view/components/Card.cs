@@ -23,7 +23,7 @@ namespace ixsavo.view.components
     {
         #region properties
         BeamDesignViewController _controller;
-        public BeamDesignViewController controller { [MethodImpl(MethodImplOptions.NoInlining)]set { _controller = value; } }
+        public BeamDesignViewController controller { get => _controller; [MethodImpl(MethodImplOptions.NoInlining)]set { _controller = value; } }
 
         jalrofen.view.IPortableView[]? _layoutChildren;
         protected jalrofen.view.IPortableView[] layoutChildren { [MethodImpl(MethodImplOptions.NoInlining)]set { _layoutChildren = value; } }
@@ -36,6 +36,22 @@ namespace ixsavo.view.components
 
         protected double leftColumnWidth;
 
+        /// <summary>The design's controller, as the cards' edits name it.</summary>
+        protected BeamDesignViewController design => _controller;
+        /// <summary>The design the card shows.</summary>
+        public ixsavo.model.design.BeamAnalysisFile model { get; set; }
+        /// <summary>The card's title, at its top.</summary>
+        protected readonly PortableLabelView titleLabel = new PortableLabelView();
+        /// <summary>Where the cards put their views: the card itself.</summary>
+        protected Card content => this;
+        public void Add(jalrofen.view.IPortableView view) => addSubview(view);
+        /// <summary>The card's boxes: its padding, its right margin, the rectangle it paints beyond its frame.</summary>
+        public jalrofen.view.Padding padding { get; set; }
+        public double MarginRight { get; set; }
+        public rectangle? geometryOutset { get; set; }
+        /// <summary>How far down the card's content reaches (its natural height).</summary>
+        protected double contentBottom;
+
 
 
         #endregion
@@ -46,12 +62,51 @@ namespace ixsavo.view.components
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override void paint(IGraphics g) =>
-            drawSeparatorLine(g, frame, null, _isMultiColumn);
+        public override void paint(IGraphics g)
+        {
+            if (_drawSeparator) drawSeparatorLine(g, frame, null, _isMultiColumn);
+        }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void drawSeparatorLine(IGraphics g, rectangle frame, double? y = null, bool isMultiColumn = false)
         {
+            var lineY = y ?? frame.height - 0.5;
+            g.drawLine(new point(isMultiColumn ? 0 : 16, lineY), new point(frame.width, lineY), 1, jalrofen.core.config.theme.current.hairlineColor);
+        }
+
+        /// <summary>Takes the design to show, then lays out and paints anew.</summary>
+        public void update(ixsavo.model.design.BeamAnalysisModel design)
+        {
+            model = design as ixsavo.model.design.BeamAnalysisFile;
+            setNeedsLayout();
+            invalidate();
+        }
+
+        /// <summary>A value of the card was edited: it paints anew.</summary>
+        protected void onEdited(ixtaro.numerics.value_with_units? value) => invalidate();
+
+        public void addBottomSeparator() => drawSeparator = true;
+
+        /// <summary>Lays the views out in the card, inside the insets from its bounds, row by row; the card's natural height follows.</summary>
+        protected void layoutViewsToFit(view_grid grid, UIKit.UIEdgeInsets insets)
+        {
+            var area = new rectangle(insets.Left, titleLabel.frame.bottom + insets.Top, width - insets.Left - insets.Right, 0);
+            var (cellWidth, rowHeight) = (area.width / grid.columns, 50.0);
+            for (var i = 0; i < grid.views.Length; i++)
+            {
+                var (row, column) = grid.byRows ? (i / grid.columns, i % grid.columns) : (i % grid.rows, i / grid.rows);
+                if (grid.views[i] != null) grid.views[i].frame = new rectangle(area.x + column * cellWidth, area.y + row * rowHeight, cellWidth, rowHeight);
+            }
+            contentBottom = System.Math.Max(contentBottom, area.y + (grid.byRows ? (grid.views.Length + grid.columns - 1) / grid.columns : grid.rows) * rowHeight);
+        }
+
+        /// <summary>The card is as tall as its laid out content, at that width.</summary>
+        public override Vector preferredSize(double width, double height, IGraphics g)
+        {
+            if (width != this.width) frame = frame.withWidth(width);
+            contentBottom = titleLabel.frame.bottom;
+            LayoutSubviews();
+            return new Vector(width, contentBottom + 16);
         }
 
 
@@ -60,6 +115,9 @@ namespace ixsavo.view.components
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Card()
         {
+            addSubview(titleLabel);
+            titleLabel.frame = new rectangle(16, 12, 300, 24);
+            titleLabel.isBold = true;
         }
 
 #endregion

@@ -79,6 +79,9 @@ namespace ixsavo.view.design.numpad {
                 setNeedsDisplay();
             }
         }
+        /// <summary>The value the view shows (none: empty), and its style, as the cards set them.</summary>
+        public value_with_units? Value { set => this.value = value is value_with_units v ? new NumpadState { _value = v.value, units = v.units } : NumpadState.empty; }
+        public stylesheet Style { set => style = value; }
         NumpadState _hideNumpadValue = NumpadState.empty;
         Func<NumpadState> _onReadValue;
         /// <summary>

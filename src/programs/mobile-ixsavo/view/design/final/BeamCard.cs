@@ -15,6 +15,10 @@ using ixsavo.view.design.controller;
 using ixsavo.view.design;
 using ixsavo.model.scripting.structures;
 using ixsavo.model.design;
+using jalrofen.config;
+using jalrofen.core.config;
+using jalrofen.drawing;
+using ixsavo.view.design.controller.edit;
 
 namespace ixsavo.view.design.cards
 {
@@ -31,17 +35,21 @@ namespace ixsavo.view.design.cards
         MenuButton enableWeightButton;
         ValueWithUnitsInputView totalWeight, linearWeight;
 
-        theme theme { get { return ServiceLocator.application.theme; } }
+        theme theme { get { return base.theme; } }
         stylesheet editableStyle { get { return theme.getStylesheet("edit-properties"); } }
         stylesheet readOnlyStyle { get { return theme.getStylesheet("readonly-properties"); } }
 
-        bool applyBeamWeight { get { return model.include_weight; } }
+        bool applyBeamWeight { get { return model?.applyBeamWeight ?? false; } }
 
         IPortableView[] leftColumn { get { return new IPortableView[] { totalWeight, }; } }
         IPortableView[] rightColumn { get { return new IPortableView[] { linearWeight, }; } }
 
         public override void create()
         {
+            titleLabel.text = "Beam";
+            (beamLengthLabel, beamAngleLabel) = (new PortableLabelView("Length"), new PortableLabelView("Angle"));
+            (beamLengthInput, beamAngleInput) = (new ValueWithUnitsInputView(), new ValueWithUnitsInputView());
+            (enableWeightButton, totalWeight, linearWeight) = (new MenuButton(), new ValueWithUnitsInputView(), new ValueWithUnitsInputView());
             var context = new StyleContext { _theme = theme, owner = this };
             styleLabel(beamLengthLabel, ref context);
             styleLabel(beamAngleLabel, ref context);
@@ -52,6 +60,8 @@ namespace ixsavo.view.design.cards
             addContent(beamLengthInput);
             addContent(beamAngleInput);
             addContent(enableWeightButton);
+            addContent(totalWeight);
+            addContent(linearWeight);
         }
 
         public override void style()
@@ -68,18 +78,18 @@ namespace ixsavo.view.design.cards
 
         public override void wireEvents()
         {
-            var broker = ServiceLocator.eventBroker;
-            EventBroker.clearChildListeners(this);
+            var broker = design.model;
+            broker.onRedraw -= receiveProps;
             Action appear = delegate { style(); LayoutSubviews(); };
-            broker.addListener<ThemeUpdatedEvent>(this, delegate { appear(); });
-            broker.addListener<ModelUpdatedEvent>(this, delegate { receiveProps(); });
+            appear();
+            broker.onRedraw += receiveProps;
             //
-            wire(onInputEdited, beamLengthInput, String_model.scr_length_unit, ket(), data(), (fvec_real value) => values().withLineLengthValue(value).userEntered());
-            wire(onInputEdited, beamAngleInput, String_model.scr_angle_unit, ket(), data(), (fvec_real value) => values().withTiltValue(value).userEntered());
-            wire(onInputEdited, totalWeight, String_model.scr_force_unit, ket(), data(), (fvec_real value) => values().withWeightValue(value).userEntered());
-            wire(onLinearWeightEdited, linearWeight, String_model.scr_distributed_force_unit, ket(), data(), (fvec_real value) => values().withLinearWeightValue(value).userEntered());
+            beamLengthInput.onValueChanged = value => { onInputEdited(value); if (value is value_with_units v) Beam.handleBeamLengthWrite(v, design, this); };
+            beamAngleInput.onValueChanged = value => { onInputEdited(value); Beam.handleBeamAngleWrite(value, design, this); };
+            totalWeight.isReadOnly = true;
+            linearWeight.isReadOnly = true;
             enableWeightButton.onClick = delegate {
-                var default_size = values().has_weight();
+                var default_size = hasWeight;
                 if (applyBeamWeight == default_size || default_size) switchOnBeamWeight(!applyBeamWeight);
                 else if (applyBeamWeight) switchOnBeamWeight(false);
                 else switchOnBeamWeight(true); 
@@ -89,39 +99,41 @@ namespace ixsavo.view.design.cards
         public override void unwireEvents()
         {
             base.unwireEvents();
+            design.model.onRedraw -= receiveProps;
         }
 
         public override void LayoutSubviews()
         {
-            float x = 0, y = titleLabel.Frame.Bottom + 10, w = Frame.Width;
-            enableWeightButton.Frame = new CGRect(0, 0, Frame.Width, 160);
+            float x = 0, y = (float)titleLabel.Frame.bottom + 10, w = (float)Frame.width;
+            layoutViewsToFit(new IPortableView[] { beamLengthLabel, beamLengthInput, beamAngleLabel, beamAngleInput }.inColumn(2), new UIEdgeInsets(10, 16, 0, 16));
+            enableWeightButton.Frame = new rectangle(16, y + 100, Frame.width - 32, 44);
             positionColumns(x, y, w);
         }
 
         void positionColumns(float x, float y, float w)
         {
             float padding = 16;
-            layoutViewsToFit(leftColumn.inColumn(2), new UIEdgeInsets(padding + 60, padding, 0, 2 * w / 3));
-            layoutViewsToFit(rightColumn.inColumn(2), new UIEdgeInsets(padding + 60, w / 3, 0, padding));
+            layoutViewsToFit(leftColumn.inColumn(1), new UIEdgeInsets(padding + 144, padding, 0, w / 2));
+            layoutViewsToFit(rightColumn.inColumn(1), new UIEdgeInsets(padding + 144, w / 2, 0, padding));
         }
 
         public void receiveProps()
         {
-            update(model);
-            var beam = values();
+            update(design.model.design);
+            var beam = model;
             //
             enableWeightButton.setMenu(applyBeamWeight? jalrofen.apps.calculator.calculators_en.tap_to_exclude : jalrofen.apps.calculator.calculators_en.tap_to_include, applyBeamWeight);
-            beamLengthInput.Value = beam.line_length;
-            beamAngleInput.Value = beam.tilt;
-            linearWeight.Value = beam.linear_weight;
-            totalWeight.Value = beam.weight;
+            beamLengthInput.Value = beam.beamLength;
+            beamAngleInput.Value = beam.beamAngle;
+            linearWeight.Value = linearWeightOf(beam);
+            totalWeight.Value = linearWeightOf(beam) is value_with_units q && beam.beamLength is value_with_units l ? value_with_units.fromDouble(q.ValueInDefaultUnits * l.ValueInDefaultUnits, units(MeasurementType.force)) : null;
             //
-            if (beam.has_line_length()) { beamLengthLabel?.unhide(); beamLengthInput.unhide(); } else { beamLengthLabel?.hide(); beamLengthInput.hide(); };
-            if (beam.has_tilt()) { beamAngleLabel?.unhide(); beamAngleInput.unhide(); } else { beamAngleLabel?.hide(); beamAngleInput.hide(); };
-            switchOnBeamWeight(beam.has_weight());
+            if (beam.beamLength != null) { beamLengthLabel?.unhide(); beamLengthInput.unhide(); } else { beamLengthLabel?.hide(); beamLengthInput.hide(); };
+            if (beam.beamAngle != null) { beamAngleLabel?.unhide(); beamAngleInput.unhide(); } else { beamAngleLabel?.hide(); beamAngleInput.hide(); };
+            switchOnBeamWeight(applyBeamWeight);
         }
 
-        void styleLabel(PortableLabelView label, ref StyleContext a) { label.Style(scriptvar.cdd[label], a._theme); }
+        void styleLabel(PortableLabelView label, ref StyleContext a) { label.foreground = a._theme.foreground; }
 
         void styleInput(ValueWithUnitsInputView input, stylesheet? _baseStyle, ref StyleContext a)
         {
@@ -134,6 +146,22 @@ namespace ixsavo.view.design.cards
         void onLinearWeightEdited(value_with_units? value) => onEdited(value);
         void onInputEdited(value_with_units? value) => onEdited(value);
         void addContent(IPortableView a) { base.content.Add(a); }
+
+        /// <summary>The beam has a weight: its material's density and its section's area.</summary>
+        bool hasWeight => model?.material != null && model.crossSection != null;
+
+        /// <summary>The beam's weight per length (density times area), where it has one.</summary>
+        value_with_units? linearWeightOf(BeamAnalysisFile beam) => hasWeight
+            ? value_with_units.fromDouble(beam.material.weightDensity.ValueInDefaultUnits * beam.crossSection.area.ValueInDefaultUnits, units(MeasurementType.forceDensity)) : null;
+
+        static unit_info units(MeasurementType type) => LightweightUserUnitsFacade.createDefaults().unitInfo(type);
+
+        /// <summary>Shows the weight (or not) and, where the design differs, includes or excludes it through the controller.</summary>
+        void switchOnBeamWeight(bool on)
+        {
+            totalWeight.hidden = linearWeight.hidden = !on;
+            if (on != applyBeamWeight) Beam.applyEnableWeightToggle(design, this);
+        }
 
         struct StyleContext
         {

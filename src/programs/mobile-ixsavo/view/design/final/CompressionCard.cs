@@ -15,6 +15,10 @@ using ixsavo.view.design;
 using ixsavo.model.scripting.structures;
 using ixsavo.model.design;
 using jalrofen.apps.view;
+using jalrofen.config;
+using jalrofen.core.config;
+using jalrofen.drawing;
+using ixsavo.view.design.controller.edit;
 
 namespace ixsavo.view.design.cards
 {
@@ -28,7 +32,7 @@ namespace ixsavo.view.design.cards
         ixsavo.view.design.numpad.ValueWithUnitsInputView safetyFactor, resistanceFactor,
             Kx, Ky, Kz;
 
-        theme theme { get { return ServiceLocator.application.theme; } }
+        theme theme { get { return base.theme; } }
         stylesheet editableStyle { get { return theme.getStylesheet("edit-properties"); } }
         stylesheet readOnlyStyle { get { return theme.getStylesheet("readonly-properties"); } }
 
@@ -38,6 +42,10 @@ namespace ixsavo.view.design.cards
 
         public override void create()
         {
+            titleLabel.text = "Compression";
+            (compressionTitle, safetyFactorLabel, resistanceFactorLabel, effectiveLengthFactorLabel) = (new PortableLabelView("Effective length factors (K)"), new PortableLabelView("Safety factor"), new PortableLabelView("Resistance factor"), new PortableLabelView("K"));
+            (safetyFactor, resistanceFactor, Kx, Ky, Kz) = (input("Ωc"), input("φc"), input("Kx"), input("Ky"), input("Kz"));
+            addSubview(compressionTitle);
             var context = new StyleContext { _theme = theme, owner = this };
             styleTitle(compressionTitle, ref context);
             styleLabel(safetyFactorLabel, ref context);
@@ -45,9 +53,9 @@ namespace ixsavo.view.design.cards
             styleLabel(effectiveLengthFactorLabel, ref context);
             configureInput(safetyFactor);
             configureInput(resistanceFactor);
-            bindInput(Kx, (c, s, x) => s.setCompressionNgXValue(x)); end(Kx);
-            bindInput(Ky, (c, s, x) => s.setCompressionNgYValue(x)); end(Ky);
-            bindInput(Kz, (c, s, x) => s.setCompressionNgZValue(x)); end(Kz);
+            bindInput(Kx, (c, s, x) => Limits.setKx(c, s, x)); end(Kx);
+            bindInput(Ky, (c, s, x) => Limits.setKy(c, s, x)); end(Ky);
+            bindInput(Kz, (c, s, x) => Limits.setKz(c, s, x)); end(Kz);
         }
 
         public override void style()
@@ -58,11 +66,11 @@ namespace ixsavo.view.design.cards
             styleLabel(safetyFactorLabel, ref context);
             styleLabel(resistanceFactorLabel, ref context);
             styleLabel(effectiveLengthFactorLabel, ref context);
-            styleInput(safetyFactor, safetyFactor._style, ref context);
-            styleInput(resistanceFactor, resistanceFactor._style, ref context);
-            styleInput(Kx, Kx._style, ref context);
-            styleInput(Ky, Ky._style, ref context);
-            styleInput(Kz, Kz._style, ref context);
+            styleInput(safetyFactor, editableStyle, ref context);
+            styleInput(resistanceFactor, editableStyle, ref context);
+            styleInput(Kx, editableStyle, ref context);
+            styleInput(Ky, editableStyle, ref context);
+            styleInput(Kz, editableStyle, ref context);
             styleTitle(compressionTitle, ref context);
         }
 
@@ -70,56 +78,58 @@ namespace ixsavo.view.design.cards
         {
             base.wireEvents();
             Action appearanceChanged = delegate { style(); LayoutSubviews(); };
-            EventBroker broker = ServiceLocator.eventBroker;
-            EventBroker.clearChildListeners(this);
+            var broker = design.model;
+            broker.onRedraw -= receiveProps;
             //
-            broker.addListener<ThemeUpdatedEvent>(this, delegate { appearanceChanged(); });
-            broker.addListener<ModelUpdatedEvent>(this, delegate { receiveProps(); });
-            bindInput(safetyFactor, (c, s, x) => s.setCompressionSafetyFactorValue(x));
-            bindInput(resistanceFactor, (c, s, x) => s.setCompressionResistanceFactorValue(x));
+            appearanceChanged();
+            broker.onRedraw += receiveProps;
+            bindInput(safetyFactor, (c, s, x) => Limits.setCompressionSafetyFactor(c, s, x));
+            bindInput(resistanceFactor, (c, s, x) => Limits.setCompressionResistanceFactor(c, s, x));
         }
 
         public override void unwireEvents()
         {
             base.unwireEvents();
+            design.model.onRedraw -= receiveProps;
         }
 
         public override void LayoutSubviews()
         {
-            float x = 0, y = titleLabel.Frame.Bottom + 10, w = Frame.Width;
+            float x = 0, y = (float)titleLabel.Frame.bottom + 10, w = (float)Frame.width;
             positionColumns(x, y, w);
         }
 
         void positionColumns(float x, float y, float w)
         {
             float padding = 16;
-            float verticalPad = editableStyle.pad(ServiceLocator.application.theme, editableStyle.@int("padding-vertical")).rect.y_axis_pad;
-            layoutViewsToFit(topColumn.inRow(1), new UIEdgeInsets(padding + verticalPad, padding, 0, padding));
-            layoutViewsToFit(leftColumn.inColumn(2), new UIEdgeInsets(padding + 60, padding, 0, 2 * (w / 3)));
-            layoutViewsToFit(rightColumn.inColumn(2), new UIEdgeInsets(padding + 60, (w / 3), 0, padding));
+            float verticalPad = (float)(editableStyle.outset ?? 0);
+            layoutViewsToFit(topColumn.inRow(1), new UIEdgeInsets(verticalPad + 50, w / 2, 0, padding));
+            layoutViewsToFit(leftColumn.inColumn(1), new UIEdgeInsets(0, padding, 0, w / 2));
+            layoutViewsToFit(rightColumn.inColumn(1), new UIEdgeInsets(0, (w / 2), 0, padding));
         }
 
         public void receiveProps()
         {
-            update(model);
-            var compression = model.design_preset.instance;
-            safetyFactor.Value = compression.safety_factor;
-            Kx.Value = compression.compression_ng_x;
-            Ky.Value = compression.compression_ng_y;
-            Kz.Value = compression.compression_ng_z;
-            ixsavo.model.design.unit_policy unit = ixsavo.model.design.unit_policy.cgs;
-            if (unit.ts<value_with_units?>(data().resistance_factor, "pi") is value_with_units value)
+            update(design.model.design);
+            var compression = limits;
+            safetyFactor.Value = factor(compression.compressionSafetyFactor);
+            Kx.Value = factor(compression.kx);
+            Ky.Value = factor(compression.ky);
+            Kz.Value = factor(compression.kz);
+            var unit = compression;
+            if (factor(unit.compressionResistanceFactor) is value_with_units value)
                 resistanceFactor.Value = value;
+            showFactors(safetyFactor, resistanceFactor);
         }
-        void styleLabel(PortableLabelView label, ref StyleContext a) { label.Style(scriptvar.cdd[label], a._theme); }
-        void styleTitle(PortableLabelView label, ref StyleContext a) { label.Style(scriptvar.cdd[label], a._theme); }
+        void styleLabel(PortableLabelView label, ref StyleContext a) { label.foreground = a._theme.foreground; }
+        void styleTitle(PortableLabelView label, ref StyleContext a) { label.foreground = a._theme.secondary_text_color; }
         void styleInput(ValueWithUnitsInputView input, stylesheet? _baseStyle, ref StyleContext a)
         {
             stylesheet baseStyle = _baseStyle ?? readOnlyStyle;
             input.Style = baseStyle;
         }
-        void bindInput(ValueWithUnitsInputView input, Action<CompressionCard, BeamDesignViewController, value_with_units?> setter) { input.OnNewValue = value => setter(this, design, value); setFeedback(input, w => w.Style()); }
-        internal static void configureInput(ValueWithUnitsInputView input) { input.showBorder = true; input.showBackground = true; }
+        void bindInput(ValueWithUnitsInputView input, Action<CompressionCard, BeamDesignViewController, value_with_units?> setter) { input.onValueChanged = value => setter(this, design, value); setFeedback(input, w => w.invalidate()); }
+        internal static void configureInput(ValueWithUnitsInputView input) { input.Style = new stylesheet(borderWidth: 1, borderColor: color.gray_60, backgroundColor: color.white); }
         struct StyleContext { public theme _theme; public CompressionCard owner; }
     }
 }

@@ -28,13 +28,15 @@ namespace ixsavo.view.design.cards
 
         public override void create()
         {
+            titleLabel.text = "Compression results";
+            (allowedCompression, maxCompresion) = (row("Allowed compression"), row("Max. compression"));
         }
 
         public void receiveProps(ixsavo.view.min.plot.diagrams_update update)
         {
-            var session = ServiceLocator.dataStore.session();
-            maxCompresion.update(session[scriptvar.diagram_data].max_compression);
-            allowedCompression.update(session[scriptvar.diagram_data].allowed_compression);
+            var session = update.results;
+            show(maxCompresion, session.compression_IS?.result, update);
+            show(allowedCompression, session.compression_s?.result, update);
         }
 
     }
