@@ -62,6 +62,8 @@ namespace jalrofen.drawing {
 		public double lightness => hsl.l;
 		/// <summary>Moves the saturation towards s by the weight anchor (1: all the way).</summary>
 		public color setSaturation(double s, double anchor) { var c = hsl; return fromHsl(c.h, c.s + (s - c.s) * anchor, c.l); }
+		/// <summary>The colour with its saturation multiplied by the factor.</summary>
+		public color saturationAdjusted(double factor) { var c = hsl; return fromHsl(c.h, Math.Clamp(c.s * factor, 0, 1), c.l); }
 		public color setLightness(double l, double anchor) { var c = hsl; return fromHsl(c.h, c.s, c.l + (l - c.l) * anchor); }
 
 		public static bool operator ==(color x, color y) => x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;

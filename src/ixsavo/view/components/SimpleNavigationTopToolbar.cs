@@ -24,6 +24,8 @@ namespace ixsavo.view.components
         protected RoundRectangleButtonUIViewEx? backButton;
         public RoundButtonUIViewEx? settingsButton;
         PortableLabelView? titleLabel;
+        /// <summary>The title in the middle of the bar.</summary>
+        protected IPortableView? centerpiece => titleLabel;
 
         public string? title
         {

@@ -49,6 +49,9 @@ namespace ixsavo.view.design.editor
 
         private theme blueTheme => color_theme.default_theme;
 
+        /// <summary>The share button opens the export buttons; it is the navigation bar's right-hand button.</summary>
+        private RoundButtonUIViewEx shareButton => this.settingsButton;
+
         public bool exportEnabled
         {
             set
@@ -71,8 +74,53 @@ namespace ixsavo.view.design.editor
         public override void create()
         {
             base.create();
+            this.rowHeight = 70;
+            this.columnWidth = 70;
+            this.removeExportButtons();
+            this.createExportButtons();
             this.createLeftButtons();
             this.createRightButtons();
+        }
+
+        /// <summary>The save and share buttons, each as wide as its caption.</summary>
+        private void createLeftButtons()
+        {
+            this.saveButton.caption = "Save";
+            this.saveButton.Frame = new rectangle(0, 0, this.saveButton.idealWidth, this.saveButton.idealHeight);
+            this.shareButton.caption = "Share";
+            this.shareButton.columnWidth = this.shareButton.idealWidth;
+        }
+
+        /// <summary>The menu, undo and redo buttons, each as wide as its caption.</summary>
+        private void createRightButtons()
+        {
+            this.menuButton.caption = "Settings";
+            this.undoButton.caption = "Undo";
+            this.redoButton.caption = "Redo";
+            foreach (var button in new[] { this.menuButton, this.undoButton, this.redoButton })
+            {
+                button.Frame = new rectangle(0, 0, button.idealWidth, button.idealHeight);
+            }
+        }
+
+        /// <summary>The PDF, file and link export buttons, shown once the share button is tapped.</summary>
+        private void createExportButtons()
+        {
+            this.exportPdfButton.caption = "PDF";
+            this.exportFileButton.caption = "File";
+            this.exportLinkButton.caption = "Link";
+            foreach (var button in new RoundButtonUIViewEx[] { this.exportPdfButton, this.exportFileButton, this.exportLinkButton })
+            {
+                button.Frame = new rectangle(0, 0, button.idealWidth, button.idealHeight);
+            }
+        }
+
+        private void removeExportButtons()
+        {
+            this.exportPdfButton.Parent = null;
+            this.exportFileButton.Parent = null;
+            this.exportLinkButton.Parent = null;
+            this.setNeedsLayout();
         }
 
         public override void style()
@@ -113,6 +161,11 @@ namespace ixsavo.view.design.editor
             this.undoButton.wireEvents();
             this.redoButton.wireEvents();
             this.menuButton.wireEvents();
+            this.saveButton.onClick = this.onSaveClicked;
+            this.menuButton.onClick = this.onMenuOpened;
+            this.shareButton.onClick = this.exportButton_onSaveClicked;
+            this.undoButton.onClick = (a) => this._controller.editUndo();
+            this.redoButton.onClick = (a) => this._controller.editRedo();
         }
 
         public override void unwireEvents()
@@ -121,6 +174,7 @@ namespace ixsavo.view.design.editor
             this.undoButton.unwireEvents();
             this.redoButton.unwireEvents();
             this.menuButton.unwireEvents();
+            this.saveButton.onClick = this.menuButton.onClick = this.shareButton.onClick = this.undoButton.onClick = this.redoButton.onClick = null;
             base.unwireEvents();
         }
 
@@ -161,6 +215,8 @@ namespace ixsavo.view.design.editor
 
         public void onRevisionStateUpdated()
         {
+            this.undoButton.setEnabled(this._controller.undoHistoryController.canUndo);
+            this.redoButton.setEnabled(this._controller.undoHistoryController.canRedo);
         }
 
         private void onMenuOpened(IPortableView a)
@@ -170,6 +226,7 @@ namespace ixsavo.view.design.editor
 
         private void onSaveClicked(IPortableView a)
         {
+            this._controller.viewModelController.persist();
         }
 
         private void exportButton_onSaveClicked(IPortableView a)
