@@ -65,6 +65,7 @@ namespace ixsavo.view.design.editor
 
         public BeamDesignViewController controller
         {
+            get => this._controller;
             set
             {
                 this._controller = value;
