@@ -114,6 +114,10 @@ namespace jalrofen.view
         void wireEvents();
         void unwireEvents();
         Task<dialog_message_response> show();
+        /// <summary>Calls the handler the next time the button of that name (any case) is pressed.</summary>
+        void once(string button, Action<dialog_message_response> handler);
+        /// <summary>Takes the alert off the screen.</summary>
+        void close();
     }
 
     struct dialog_message_response

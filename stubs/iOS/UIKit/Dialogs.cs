@@ -53,6 +53,7 @@ namespace UIKit
         public string ButtonTitle(nint index) => buttons[(int)index];
         public bool Visible { get; private set; }
         public void Show() => Visible = true;
+        public void DismissWithClickedButtonIndex(nint index, bool animated) => Visible = false;
     }
 
     public class UIActivity : NSObject

@@ -25,6 +25,16 @@ namespace jalrofen.view {
             this.cancelButton = cancelButton;
         }
 
+        readonly System.Collections.Generic.Dictionary<string, Action<dialog_message_response>> onceHandlers = new System.Collections.Generic.Dictionary<string, Action<dialog_message_response>>();
+        UIAlertView shown;
+
+        public void once(string button, Action<dialog_message_response> handler) => onceHandlers[button.ToLowerInvariant()] = handler;
+
+        public void close() {
+            shown?.DismissWithClickedButtonIndex(-1, true);
+            shown = null;
+        }
+
         public void wireEvents() {
         }
 
@@ -57,10 +67,13 @@ namespace jalrofen.view {
             alert.Clicked += clickedEventHandler;
 
             alert.Show ();
+            shown = alert;
 
             var result = await tcs.Task;
 
             alert.Clicked -= clickedEventHandler;
+            if (result.buttonText != null && onceHandlers.Remove(result.buttonText.ToLowerInvariant(), out var handler))
+                handler(result);
             return result;
         }
     }
