@@ -40,6 +40,8 @@ public void style()
 }
 #endregion
 #endregion
+/// <summary>Takes the section's stress results: here its bending, shear and combined stress profiles, the combined
+/// stress's limits, and the ratios of the largest stresses to their limits.</summary>
 public virtual void handleModelUpdate(
 	max_internal_stress_vertical_plots? v,
 	limit_plot_vectors? limitPlots,
