@@ -82,6 +82,13 @@ namespace ixsavo.view.components
             invalidate();
         }
 
+        /// <summary>A value in SI units, as the cards show it (none: none).</summary>
+        protected static ixtaro.numerics.value_with_units? si(double? value, ixtaro.numerics.MeasurementType type) => value is double v
+            ? ixtaro.numerics.value_with_units.fromDouble(v, LightweightUserUnitsFacade.createDefaults().unitInfo(type)) : null;
+
+        /// <summary>The card shows what it grays out (values the design does not take) in their style again.</summary>
+        protected void setGrayOuts() => style();
+
         /// <summary>A value of the card was edited: it paints anew.</summary>
         protected void onEdited(ixtaro.numerics.value_with_units? value) => invalidate();
 

@@ -16,12 +16,14 @@ using ixsavo.model.design;
 using jalrofen.core.config;
 using jalrofen.config;
 using ixsavo.ios;
+using jalrofen.drawing;
+using ixsavo.view.crosssections.summary;
 
 namespace ixsavo.view.design.geometrycard
 {
     class GeometryCardView : Card
     {
-        public bool isReadOnly { set { } }
+        public bool isReadOnly { set { readOnly = value; } }
         bool grayOutArea = false;
         bool readOnly = false;
 
@@ -36,7 +38,7 @@ namespace ixsavo.view.design.geometrycard
 
         System.Action openSectionLibrary;
 
-        theme theme => ServiceLocator.application.theme;
+        theme theme => base.theme;
         stylesheet editableStyle => theme.getStylesheet("edit-properties");
         stylesheet readOnlyStyle => theme.getStylesheet("readonly-properties");
         stylesheet infoOnlyStyle => theme.getStylesheet("info-properties");
@@ -45,36 +47,37 @@ namespace ixsavo.view.design.geometrycard
 
         public void receiveProps(BeamAnalysisModel design)
         {
-            this.model = design;
+            this.model = design as BeamAnalysisFile;
             update(design);
             //
-            designation.receiveProps(design.section_preset);
-            areaValueEditView.Value = design.geometry_model.area;
-            momentOfInertia.Value = design.geometry_model.moment_of_inertia;
-            momentOfInertiaX.Value = design.geometry_model.moment_of_inertia_x;
-            momentOfInertiaY.Value = design.geometry_model.moment_of_inertia_y;
-            radiusOfGyrationX.Value = design.geometry_model.radius_of_gyration_x;
-            radiusOfGyrationY.Value = design.geometry_model.radius_of_gyration_y;
-            plasticModulusZx.Value = design.geometry_model.plastic_modulus_z_x;
-            plasticModulusZy.Value = design.geometry_model.plastic_modulus_z_y;
-            elasticModulusSx.Value = design.geometry_model.elastic_modulus_s_x;
-            elasticModulusSy.Value = design.geometry_model.elastic_modulus_s_y;
+            designation.caption = model?.crossSection?.reference?.designationUS ?? model?.crossSection?.renderHint ?? "Custom section";
+            areaValueEditView.Value = model?.crossSection?.area;
+            momentOfInertia.Value = model?.crossSection?.momentOfInertia;
+            momentOfInertiaX.Value = si(profile?.inertia_Ix, MeasurementType.inertia);
+            momentOfInertiaY.Value = si(profile?.inertia_Iy, MeasurementType.inertia);
+            radiusOfGyrationX.Value = si(profile?.radius_of_gyration_r_xx, MeasurementType.length);
+            radiusOfGyrationY.Value = si(profile?.radius_of_gyration_r_yy, MeasurementType.length);
+            plasticModulusZx.Value = si(profile?.plastic_modulus_Zx, MeasurementType.VOLUME);
+            plasticModulusZy.Value = si(profile?.plastic_modulus_Zy, MeasurementType.VOLUME);
+            elasticModulusSx.Value = si(profile?.elastic_section_modulus_Sx, MeasurementType.VOLUME);
+            elasticModulusSy.Value = si(profile?.elastic_section_modulus_Sy, MeasurementType.VOLUME);
 
             setGrayOuts();
         }
 
         public void receiveProps(ixsavo.model.calculation.section_properties profile)
         {
-            areaValueEditView.Value = profile.issue.area;
-            momentOfInertia.Value = profile.issue.moment_of_inertia;
-            momentOfInertiaX.Value = profile.issue.moment_of_inertia_x;
-            momentOfInertiaY.Value = profile.issue.moment_of_inertia_y;
-            radiusOfGyrationX.Value = profile.issue.radius_of_gyration_x;
-            radiusOfGyrationY.Value = profile.issue.radius_of_gyration_y;
-            plasticModulusZx.Value = profile.issue.plastic_modulus_z_x;
-            plasticModulusZy.Value = profile.issue.plastic_modulus_z_y;
-            elasticModulusSx.Value = profile.issue.elastic_modulus_s_x;
-            elasticModulusSy.Value = profile.issue.elastic_modulus_s_y;
+            this.profile = profile;
+            areaValueEditView.Value = si(profile.gross_area, MeasurementType.area);
+            momentOfInertia.Value = si(profile.loadedAboutMajorAxis ? profile.inertia_Ix : profile.inertia_Iy, MeasurementType.inertia);
+            momentOfInertiaX.Value = si(profile.inertia_Ix, MeasurementType.inertia);
+            momentOfInertiaY.Value = si(profile.inertia_Iy, MeasurementType.inertia);
+            radiusOfGyrationX.Value = si(profile.radius_of_gyration_r_xx, MeasurementType.length);
+            radiusOfGyrationY.Value = si(profile.radius_of_gyration_r_yy, MeasurementType.length);
+            plasticModulusZx.Value = si(profile.plastic_modulus_Zx, MeasurementType.VOLUME);
+            plasticModulusZy.Value = si(profile.plastic_modulus_Zy, MeasurementType.VOLUME);
+            elasticModulusSx.Value = si(profile.elastic_section_modulus_Sx, MeasurementType.VOLUME);
+            elasticModulusSy.Value = si(profile.elastic_section_modulus_Sy, MeasurementType.VOLUME);
         }
 
         IPortableView[] topColumn { get { return new IPortableView[] { designation }; } }
@@ -83,7 +86,12 @@ namespace ixsavo.view.design.geometrycard
 
         public override void create()
         {
-            openCrossSectionLibraryButton = UI.roundButton();
+            titleLabel.text = "Cross-section";
+            designation = new DesignationNamePropertyView();
+            (areaValueEditView, momentOfInertia) = (input("A"), input("I"));
+            (momentOfInertiaX, momentOfInertiaY, radiusOfGyrationX, radiusOfGyrationY) = (input("Ix"), input("Iy"), input("rx"), input("ry"));
+            (plasticModulusZx, plasticModulusZy, elasticModulusSx, elasticModulusSy) = (input("Zx"), input("Zy"), input("Sx"), input("Sy"));
+            openCrossSectionLibraryButton = new RoundButtonUIViewEx { caption = "Open cross-section library" };
             addContent(designation);
             addContent(openCrossSectionLibraryButton);
         }
@@ -92,47 +100,48 @@ namespace ixsavo.view.design.geometrycard
         {
             base.wireEvents();
             Action appearanceChanged = delegate { style(); LayoutSubviews(); };
-            EventBroker broker = ServiceLocator.eventBroker;
-            EventBroker.clearChildListeners(this);
+            var broker = design.model;
+            broker.onRedraw -= receiveProps;
 
-            broker.addListener<ThemeUpdatedEvent>(this, delegate { appearanceChanged(); });
-            broker.addListener<ModelUpdatedEvent>(this, delegate { receiveProps(model); });
+            appearanceChanged();
+            broker.onRedraw += receiveProps;
             //
-            wire(onInputEdited, momentOfInertia, (section_properties section, value_with_units? value) => section.withMomentOfInertiaValue(value));
-            wire(onInputEdited, areaValueEditView, (section_properties section, value_with_units? value) => section.withAreaValue(value));
-            wire(onInputEdited, momentOfInertiaX, (section_properties section, value_with_units? value) => section.withMomentOfInertiaXValue(value));
-            wire(onInputEdited, momentOfInertiaY, (section_properties section, value_with_units? value) => section.withMomentOfInertiaYValue(value));
-            wire(onInputEdited, radiusOfGyrationX, (section_properties section, value_with_units? value) => section.withRadiusOfGyrationXValue(value));
-            wire(onInputEdited, radiusOfGyrationY, (section_properties section, value_with_units? value) => section.withRadiusOfGyrationYValue(value));
-            wire(onInputEdited, plasticModulusZx, (section_properties section, value_with_units? value) => section.withPlasticModulusZxValue(value));
-            wire(onInputEdited, plasticModulusZy, (section_properties section, value_with_units? value) => section.withPlasticModulusZyValue(value));
-            wire(onInputEdited, elasticModulusSx, (section_properties section, value_with_units? value) => section.withElasticModulusSxValue(value));
-            wire(onInputEdited, elasticModulusSy, (section_properties section, value_with_units? value) => section.withElasticModulusSyValue(value));
+            momentOfInertia.onValueChanged = value => { onInputEdited(value); if (value is value_with_units v) design.editController.handleInertiaValueWrite(this, v); };
+            areaValueEditView.onValueChanged = value => { onInputEdited(value); if (value is value_with_units v) design.editController.handleAreaValueWrite(this, v); };
+            momentOfInertiaX.isReadOnly = true;
+            momentOfInertiaY.isReadOnly = true;
+            radiusOfGyrationX.isReadOnly = true;
+            radiusOfGyrationY.isReadOnly = true;
+            plasticModulusZx.isReadOnly = true;
+            plasticModulusZy.isReadOnly = true;
+            elasticModulusSx.isReadOnly = true;
+            elasticModulusSy.isReadOnly = true;
             //
-            if (openCrossSectionLibraryButton is UIView v) openCrossSectionLibraryButton.onClick = _ => openSectionLibrary?.Invoke();
+            if (openCrossSectionLibraryButton is IPortableView v) openCrossSectionLibraryButton.onClick = _ => openSectionLibrary?.Invoke();
         }
 
         public override void unwireEvents()
         {
             base.unwireEvents();
+            design.model.onRedraw -= receiveProps;
         }
 
         public override void LayoutSubviews()
         {
-            float x = 0, y = titleLabel.Frame.Bottom + 10, w = Frame.Width;
-            Frame = new CGRect(Frame.X, Frame.Y, Frame.Width, designation.Frame.Bottom + 140);
-            designation.Frame = new CGRect(0, 0, Frame.Width, 60);
-            openCrossSectionLibraryButton.Frame = new CGRect(0, designation.Frame.Bottom, Frame.Width, 60);
+            float x = 0, y = (float)titleLabel.Frame.bottom + 10, w = (float)Frame.width;
+            contentBottom = designation.Frame.bottom + 140;
+            designation.Frame = new rectangle(16, y, Frame.width - 32, 50);
+            openCrossSectionLibraryButton.Frame = new rectangle(16, designation.Frame.bottom, Frame.width - 32, 44);
             positionColumns(x, y, w);
         }
 
         void positionColumns(float x, float y, float w)
         {
             float padding = 16;
-            float width = (float)Math.Floor((Frame.Width - 5 * padding) / 2f);
+            float width = (float)Math.Floor((Frame.width - 5 * padding) / 2f);
             layoutViewsToFit(topColumn.inRow(1), new UIEdgeInsets(10, padding, 0, padding));
-            layoutViewsToFit(leftColumn.inColumn(2), new UIEdgeInsets(10, padding, 0, padding + width / 2));
-            layoutViewsToFit(rightColumn.inColumn(2), new UIEdgeInsets(10, padding + width / 2, 0, padding));
+            layoutViewsToFit(leftColumn.inColumn(1), new UIEdgeInsets(104, padding, 0, w / 2));
+            layoutViewsToFit(rightColumn.inColumn(1), new UIEdgeInsets(104, w / 2, 0, padding));
         }
 
         public override void style()
@@ -140,7 +149,7 @@ namespace ixsavo.view.design.geometrycard
             base.style();
             Action<ValueWithUnitsInputView, stylesheet?> style = delegate (ValueWithUnitsInputView input, stylesheet? _baseStyle) {
                 stylesheet baseStyle = _baseStyle ?? readOnlyStyle;
-                if (!readOnly) input.style();
+                if (!readOnly) input.Style = editableStyle;
                 else input.Style = baseStyle;
             };
             style(momentOfInertia, null); 
@@ -160,6 +169,9 @@ namespace ixsavo.view.design.geometrycard
         void onInputEdited(value_with_units? value) => onEdited(value);
         void onInputChanged(value_with_units? value) => onEdited(value);
         void addContent(IPortableView a) { base.content.Add(a); }
+        ixsavo.model.calculation.section_properties profile;
+        void receiveProps() => receiveProps(design.model.design);
+        ValueWithUnitsInputView input(string caption) { var view = new ValueWithUnitsInputView { structuredCaption = ixtaro.drawing.structuredtext.StructuredText.plain(caption) }; addContent(view); return view; }
         void styleInput(ValueWithUnitsInputView input, stylesheet? _baseStyle, ref StyleContext a)
         {
             stylesheet baseStyle = _baseStyle ?? readOnlyStyle;
