@@ -31,7 +31,7 @@ namespace jalrofen.core.config {
 			padding = 10, design_view_annotations_spacing = 10,
 			palette = new theme_palette { white = color.white, darkSlateGray = new color(0x2f, 0x4f, 0x4f), transparent = color.clear },
 			controls = new theme_controls { themeButtons = new theme_buttons { foreground = color.white, outline = color.system_dark_gray, pressed = color.system_light_gray, pressedOutline = accentBlue } },
-			fonts = new theme_fonts { small = new Font("Helvetica", 12) },
+			fonts = new theme_fonts { small = new Font("Helvetica", 12), update_label = new Font("Helvetica", 15) },
 			normal = new sub_theme(background: color.white, text: new stylesheet { ForegroundColor = textDark }),
 			big_button_large = new stylesheet { Font = new Font("Helvetica", 20, Font.Weight.Medium) },
 		};
@@ -167,5 +167,6 @@ namespace jalrofen.core.config {
 
 	struct theme_fonts {
 		public Font small { get; set; }
+		public Font update_label { get; set; }
 	}
 }

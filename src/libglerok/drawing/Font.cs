@@ -36,6 +36,8 @@ namespace jalrofen.drawing {
 			public Size ToArchimedianPoints() => this;
 			public double scale(decimal k) => points * (double)k;
 		}
+		/// <summary>The style of text drawn in this font and the colour.</summary>
+		internal jalrofen.config.stylesheet style_text(color? c) => new jalrofen.config.stylesheet(this, c);
 		public Font withItalic() => new Font(name, size, weight) { italic = true };
 		public Font subscriptScaled => scale(SUBSCRIPT_SCALE);
 		/// <summary>How much taller than the font size a line of scripted text stands.</summary>

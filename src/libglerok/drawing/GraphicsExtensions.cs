@@ -29,6 +29,15 @@ namespace jalrofen.drawing {
 		public static void translateWith(this IGraphics g, double dx, double dy, double radians, Action f) {
 			g.save(); g.translate(dx, dy); g.rotate(radians); f(); g.restore();
 		}
+		/// <summary>Draws the label's lines down the view from its top left, in the style's font and colour.</summary>
+		internal static void display_label(IGraphics g, jalrofen.view.IPortableView view, jalrofen.config.stylesheet style, jalrofen.core.primitives.label l) {
+			var font = style.Font ?? l.font;
+			var y = 8.0;
+			foreach (var line in (l.text ?? "").Split('\n')) {
+				y += g.string__size(line, font).y;
+				g.drawText(line, font, new SolidBrush(style.ForegroundColor ?? color.black), new point(8, y));
+			}
+		}
 		/// <summary>The size of the text in the current font.</summary>
 		public static Vector measure(this IGraphics g, string text) => g.string__size(text, g.Font);
 		/// <summary>Draws the text of the given size with its top-left corner at the point, in the current font and colour.</summary>

@@ -11,6 +11,16 @@ namespace ixsavo.view.design.messageview {
         message_view_view_model? _viewModel;
         public message_view_view_model? viewModel { set => _viewModel = value; }
         theme theme => _theme;
+        readonly theme _theme = theme.current;
+
+        /// <summary>Whether there is no message to show.</summary>
+        public bool isEmpty => string.IsNullOrEmpty(_viewModel?.message);
+
+        /// <summary>Shows the messages, one a line (none: the view empties).</summary>
+        public void receiveMessages(System.Collections.Generic.List<string> messages) {
+            _viewModel = new message_view_view_model { message = string.Join("\n", messages) };
+            invalidate();
+        }
 
         public override void paint(IGraphics g) {
             base.paint(g);
