@@ -25,7 +25,7 @@ namespace ixsavo.view.design.numpad {
     /// users to set up/define the parameters of a variable load.)
     /// </summary>
     partial class ValueWithUnitsInputView : APortableView {
-        user_context _userContext = user_context.load;
+        user_context _userContext = new user_context();
         string _analyticsEventName;
         stylesheet _style;
         stylesheet _editingStyle;
@@ -69,12 +69,13 @@ namespace ixsavo.view.design.numpad {
         public StructuredText structuredCaption { set => _structuredCaption = value; }
 
         Action<value_with_units?> _onValueChanged;
-        public Action<value_with_units?> onValueChanged { set => _onValueChanged = (value); }
+        public Action<value_with_units?> onValueChanged { get => _onValueChanged; set => _onValueChanged = (value); }
         Action _onPersist;
         public Action onPersist { set => _onPersist = value; }
         public NumpadState value {
+            get => _adapter.readFromModel();
             set {
-                Assert.check(setValue(Maybe.Just(value)), "badly-formed value");
+                Assert.check(setValue(value), "badly-formed value");
                 invalidateLabelRenderingState();
                 setNeedsDisplay();
             }
@@ -108,7 +109,7 @@ namespace ixsavo.view.design.numpad {
             public ValueWithUnitsInputView view;
             public override void invalidate() {
                 Assert.check(view._adapter != null);
-                Assert.check(view.setValue(Maybe.Just(_readControllerValue())), "was the object asked to renderer with a badly formed value?");
+                Assert.check(view.setValue(_readControllerValue()), "was the object asked to renderer with a badly formed value?");
 
                 // this is for the unit caption - this is why the ValueWithUnitsInputView's renderer must be invalidated.
                 view.invalidateLabelRenderingState();
@@ -116,12 +117,21 @@ namespace ixsavo.view.design.numpad {
             }
 
             public override void writeToModel(double? nullableValue, double nonNullableValue, unit_info units) {
-                view._value = Maybe.Just(new RealValue(nonNullableValue, view._defaultValue is value_with_units defVal ? defVal.units : units, view._useInputSigFigs));
-                view._adapter._updateControllerValue(Maybe.Just(view._value.maybe(RealValue.zero, (value) => value)));
+                view._value = value_with_units.fromDouble(nonNullableValue, view._defaultValue is value_with_units defVal ? defVal.units : units);
+                view._adapter._updateControllerValue(view._value);
                 view.invalidateLabelRenderingState();
                 view.setNeedsDisplay();
             }
 
+            /// <summary>The input's value as the numpad reads it: the typed one, else the default, else zero in the input's units.</summary>
+            public override NumpadState readFromModel() {
+                var v = view._value ?? view._defaultValue ?? value_with_units.fromDouble(0, view.defaultUnits);
+                return new NumpadState { _value = v.value, units = v.units, MinValue = view._minValue };
+            }
+
+            NumpadState _readControllerValue() => view._onReadValue?.Invoke() ?? readFromModel();
+
+            void _updateControllerValue(value_with_units? value) => view.raiseValueChanged(value);
         }
         #endregion
 
@@ -135,18 +145,18 @@ namespace ixsavo.view.design.numpad {
         public override void wireEvents() {
             displayingController.onWillShow += () => {
                 double xlocation = (_frame.left / ViewContentScaleFactor) + parentSize().x / 10d;
-                double ylocation = _labelIcon == null ? ((_frame.bottom) / ViewContentScaleFactor) : ((_labelIcon.frame.bottom) / ViewContentScaleFactor) + 10;
+                double ylocation = _labelIcon == null ? ((_frame.bottom) / ViewContentScaleFactor) : ((_frame.bottom) / ViewContentScaleFactor) + 10;
                 if (_labelIcon != null) {
-                    displayingController.DisplayPlacement = new Rect(xlocation, ylocation, parentSize().x / 1.2, parentSize().y);
+                    displayingController.DisplayPlacement = new rectangle(xlocation, ylocation, parentSize().x / 1.2, parentSize().y);
                 } else {
-                    displayingController.DisplayPlacement = new Rect(xlocation, _frame.top / ViewContentScaleFactor, parentSize().x / 1.4, parentSize().y - _frame.bottom
+                    displayingController.DisplayPlacement = new rectangle(xlocation, _frame.top / ViewContentScaleFactor, parentSize().x / 1.4, parentSize().y - _frame.bottom
                     );
                 }
                 musicController.play();
 
             };
             _onShow += () => {
-                Log.debugEvent($"displaybeamvalueinput_{_analyticsEventName}", _userContext);
+                System.Diagnostics.Debug.WriteLine($"displaybeamvalueinput_{_analyticsEventName}");
             };
         }
 
@@ -168,12 +178,12 @@ namespace ixsavo.view.design.numpad {
             base.paint(g);
             g.enableHighQualityAntialiasing();
 
-            if (_value.IsJust(out var actualValue)) {
+            if (_value is value_with_units actualValue) {
                 var (mag1, mag2) = _magnitudePair(actualValue);
                 paintValueWithUnits(g, mag1, mag2, _visibleLabel());
             }
             else {
-                var (mag1, mag2) = _magnitudePair(RealValue.zero);
+                var (mag1, mag2) = _magnitudePair(default);
                 paintValueWithUnits(g, mag1, mag2, _emptyValue); // make the zero invisible to represent nothing displayed
             }
             _updateIndicator(g);
@@ -193,7 +203,7 @@ namespace ixsavo.view.design.numpad {
         /// </summary>
         void saveModel() {
 
-            if (_value.IsJust(out var value))
+            if (_value is value_with_units value)
                 touch();
         }
         #endregion
