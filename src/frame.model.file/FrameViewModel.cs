@@ -20,6 +20,8 @@ record FrameViewModel
 
     public (string key, BeamAnalysisModel analysis)[] beamEntries => frame.connections.Zip(beams, (c, b) => (c.id!, b.Item1)).ToArray();
     public BeamAnalysisModel? getBeam(string connectionId) => beamEntries.FirstOrDefault(e => e.key == connectionId).analysis;
+    /// <summary>The frame's beam now standing for the member the beam was (a beam is kept under its member's id).</summary>
+    public BeamAnalysisModel? getBeam(BeamAnalysisModel beam) => getBeam((beam as BeamAnalysisFile)?.id);
 
     public List<string> selectedConnections { get; init; } = [];
     public BeamAnalysisModel[] selectedBeams { get; set; } = [];

@@ -32,6 +32,8 @@ record dom
     public (string, BeamInteractionController)[]? beamControllers { get; init; }
     public editor_frame_results? results { get; init; }
     public frame_solver_output_flags message { get; init; }
+    /// <summary>The beams' controllers on the editor, by beam id.</summary>
+    public Dictionary<string, BeamInteractionController> beamViews { get; } = new();
 }
 record DraggingState
 {

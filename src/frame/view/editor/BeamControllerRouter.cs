@@ -56,7 +56,7 @@ namespace frame.view.editor.view
                 dom.beamViews.ToList().ForEach(a =>
                 {
 
-                    a.Value._readOnly = value;
+                    a.Value.interactiveReadOnlyMode = value;
                 });
             }
         }
@@ -81,7 +81,7 @@ namespace frame.view.editor.view
                 {
                     if (dom.beamViews.GetValueOrDefault(id) is BeamInteractionController ctrl)
                     {
-                        ctrl.onTouchesMoved(args);
+                        ctrl.touchesMoved(args);
                     }
                 }
             }
@@ -97,7 +97,7 @@ namespace frame.view.editor.view
                 {
                     if (dom.beamViews.GetValueOrDefault(id) is BeamInteractionController ctrl)
                     {
-                        ctrl.onTouchesEnded(args);
+                        ctrl.touchesEnded(args);
                     }
                 }
             }
@@ -112,7 +112,7 @@ namespace frame.view.editor.view
                 {
                     if (dom.beamViews.GetValueOrDefault(id) is BeamInteractionController ctrl)
                     {
-                        ctrl.onTouchesCancelled(args);
+                        ctrl.touchesCancelled();
                     }
                 }
             }
@@ -138,7 +138,7 @@ namespace frame.view.editor.view
                     // the "controller" reAnalyzes the model after
                     // we modify the section model which can affect
                     // analysis parameters
-                    _handler(ctrl._prop_beamModel);
+                    _handler(ctrl.model);
                     _finally();
                 };
 
@@ -159,7 +159,7 @@ namespace frame.view.editor.view
                     )();
 
 
-                ctrl._configureAppearance();
+                ctrl.invalidate();
                 ctrl.numpadView.onChange(_decimal: (newVal) =>
                 {
                     modifySectionModel((_model) =>
@@ -235,7 +235,7 @@ namespace frame.view.editor.view
                 {
                     (_, var focusController) = conerveData(_model);
                     focusController.setFirstResponder(ctrl.labelController, force: false);
-                    ctrl._configureAppearance();
+                    ctrl.invalidate();
 
                     ctrl.numpadView.showKeyboard(true, ontoView: ctrl._dom);
                 };
@@ -248,7 +248,7 @@ namespace frame.view.editor.view
                     //  when the "done" button is clicked
                     ctrl.labelController.notifyOfValueChange(ctrl._crossSectionPropertyView.titleView._text);
                     focusController.setFirstResponder(ctrl, force: false);
-                    ctrl._configureAppearance();
+                    ctrl.invalidate();
                     ctrl.numpadView.hideKeyboard();
                 };
 
@@ -258,14 +258,14 @@ namespace frame.view.editor.view
                 {
                     (_model, var focusController) = conerveData(_model);
                     focusController.setFirstResponder(ctrl, force: false);
-                    ctrl._configureAppearance();
+                    ctrl.invalidate();
                     ctrl.numpadView.showKeyboard(true, ontoView: ctrl._dom);
                 };
 
                 ctrl.numpadView.resign=()=>{
                     (var _model, var focusController) = conerveData(this.controller.model);
                          focusController.clearFirstResponder();
-                    ctrl._configureAppearance();
+                    ctrl.invalidate();
 
 
 
@@ -282,7 +282,7 @@ namespace frame.view.editor.view
                         (var _model, var focusController) = conerveData(this.controller.model);
                         focusController.clearFirstResponder();
                         focusController.setFirstResponder(ctrl, force: false);
-                        ctrl._configureAppearance();
+                        ctrl.invalidate();
                         ctrl.numpadView.showKeyboard(true, ontoView: ctrl._dom);
                     }
 
@@ -364,11 +364,11 @@ namespace frame.view.editor.view
                     {
                         value.material.midpoint_temperature = Setting.DEFAULT_MIDPOINT_TEMP;
                     }
-                    ctrl._prop_beamModel = value;
+                    ctrl.setModelAndSyncView(value, value.geometric_length.Value, null);
 
 
-                    dom.beamViews.Set(id, ctrl);
-                    dom.addSubView(ctrl._dom);
+                    dom.beamViews[id] = ctrl;
+                    _interaction.view.addSubview(ctrl.view);
 
 
                     // read and act on responses from editor-mode button click events
@@ -392,7 +392,7 @@ namespace frame.view.editor.view
             var inputFocusController = controller.inputFocusController;
 
             // 2. delete beam controllers removed
-            foreach (var entry in dom.beamViews.ToList(asCopy: true))
+            foreach (var entry in dom.beamViews.ToList())
             {
                 var id = entry.Key;
 
@@ -406,7 +406,7 @@ namespace frame.view.editor.view
                     // and then remove it
                     inputFocusController.remove(ctrl, force: false);
                     dom.beamViews.Remove(id);
-                    dom.removeSubView(ctrl._dom);
+                    _interaction.view.removeSubview(ctrl.view);
                 }
             }
         }
@@ -435,7 +435,7 @@ namespace frame.view.editor.view
                         (jalrofen.view.View, Vector) conerveData() => (ctrl.crossSectionPropertyView, ctrl._crossSectionPropertyView._delta());
                         var xyPosOfOriginalView = conerveData();
 
-                        ctrl._prop_beamModel = result.model;
+                        ctrl.setModelAndSyncView(result.model, result.model.geometric_length.Value, null);
                         ctrl.labelController.chassisLabelView._text = result.model.beam_name.value;
 
                         ctrl._crossSectionPropertyView.titleView._text = result.model.beam_name.value;
@@ -485,7 +485,7 @@ namespace frame.view.editor.view
             // (this is also the gate that prevents circular change)
             && _view.numpadView.firstResponder)
             {
-                if (_view._prop_beamModel is BeamAnalysisModel _model)
+                if (_view.model is BeamAnalysisModel _model)
                 {
                     var success = controller.beamUpdateSink.value.applyBeamUpdate(in _model, _model.Clone(), out var temp);
                     if (success)
@@ -500,7 +500,7 @@ namespace frame.view.editor.view
         {
             if (dom.beamViews.GetValueOrDefault(id) is BeamInteractionController ctrl)
             {
-                controller.beamUpdateSink.value.commitBeamUpdate(ctrl._prop_beamModel, controller.model.getBeam(ctrl._prop_beamModel).Clone());
+                controller.beamUpdateSink.value.commitBeamUpdate(ctrl.model, controller.model.getBeam(ctrl.model).Clone());
             }
         }
 
@@ -508,7 +508,7 @@ namespace frame.view.editor.view
         {
             if (dom.beamViews.GetValueOrDefault(id) is BeamInteractionController ctrl)
             {
-                controller.beamUpdateSink.value.requestBeamUpdate(in ctrl._prop_beamModel);
+                controller.beamUpdateSink.value.requestBeamUpdate(ctrl.model);
             }
         }
 
@@ -538,12 +538,12 @@ namespace frame.view.editor.view
                 if (maybeId != id && !(ctrl.labelController.labelView._active))
                 {
                     inputFocusController.clearFirstResponderWhenResponderIs(ctrl, force: false);
-                    ctrl._configureAppearance();
+                    ctrl.invalidate();
                 }
                 else
                 {
                     inputFocusController.setFirstResponder(ctrl, force: false);
-                    ctrl._configureAppearance();
+                    ctrl.invalidate();
                 }
             }
             controller.invalidate();

@@ -357,14 +357,26 @@ namespace frame.view.editor.view
 
     class FrameBeamDesignViewActivity : AbstractDesignViewActivity
     {
-        /// <summary>The frame whose selected member's beam the screen designs.</summary>
-        FrameViewModel model => context as FrameViewModel;
+        /// <summary>The frame designer whose selected member's beam the screen designs.</summary>
+        FrameDesignViewController frame => context as FrameDesignViewController;
+        FrameViewModel model => frame.model;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void create()
         {
-
+            base.create();
             model.selectedBeams = [model.singleSelectedBeam];
+            // the member's beam on the beam design screen: each edit it accepts replaces the member's beam in the frame
+            var beam = model.singleSelectedBeam;
+            var section = model.beams.First(b => ReferenceEquals(b.Item1, beam)).Item2;
+            var controller = new ixsavo.view.design.controller.BeamDesignViewController { userContext = userContext };
+            view.userContext = userContext;
+            view.isFrameBeam = true;
+            view.controller = controller;
+            view.topToolbar = new ixsavo.view.design.editor.DesignViewTopToolbar { controller = controller, user = userContext };
+            view.createIfNeeded();
+            controller.resume(beam.collection, beam, (frame.frameDesignId, model));
+            controller.undoHistoryController.onAcceptedUpdate += (_, _, _, _, _, _, _) => frame.edit.onBeamModelChangedInBeamPanel(controller.model.design, section);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

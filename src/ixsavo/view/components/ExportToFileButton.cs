@@ -24,6 +24,15 @@ namespace ixsavo.view.components
 
         theme theme => userContext.theme;
 
+        /// <summary>Called with the button when it asks for the design to be exported to a file.</summary>
+        public System.Action<IPortableView> onExportToFile;
+
+        protected override void touchesUpInside()
+        {
+            base.touchesUpInside();
+            onExportToFile?.Invoke(this);
+        }
+
         #endregion
 
         #region create

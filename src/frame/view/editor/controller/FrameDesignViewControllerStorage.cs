@@ -68,7 +68,7 @@ namespace frame.view.editor.controller {
 
         /// <summary>Opens the beam design screen on the selected member's beam.</summary>
         public void startSelectedBeamActivity() {
-            Platform.Current.UIFramework.pushp<FrameBeamDesignViewActivity>(this._userContext, this.model, default);
+            Platform.Current.UIFramework.pushp<FrameBeamDesignViewActivity>(this._userContext, this, default);
         }
 
         /// <summary>The selected member's beam becomes the one new members take.</summary>

@@ -44,8 +44,8 @@ namespace frame.view.editor.view {
         }
 
         public override void viewWillAppear() {
-            IoCGlobal.resolver.resolve(out user_context uctx);
-            view.styleApp(userContext: uctx);
+            var uctx = userContext;
+            view.userContext = uctx; view.style();
         }
 
         public override void wireEvents() {
