@@ -22,6 +22,16 @@ record FrameViewModel
     public BeamAnalysisModel? getBeam(string connectionId) => beamEntries.FirstOrDefault(e => e.key == connectionId).analysis;
     /// <summary>The frame's beam now standing for the member the beam was (a beam is kept under its member's id).</summary>
     public BeamAnalysisModel? getBeam(BeamAnalysisModel beam) => getBeam((beam as BeamAnalysisFile)?.id);
+    /// <summary>The member (connection) with the id and its beam.</summary>
+    public (frame_connection? member, BeamAnalysisModel? beam) memberWith(string id) => (connectionDict.GetValueOrDefault(id), getBeam(id));
+    /// <summary>Sets a member's beam in the frame's beams.</summary>
+    public delegate void cycleSetter(BeamAnalysisModel beam);
+    /// <summary>The setter of the member's beam, with the member's index among the beams (none for a member the frame lacks).</summary>
+    public (cycleSetter? setter, int index) settersForCycleWith(string id)
+    {
+        var index = Array.FindIndex(frame.connections, c => c.id == id);
+        return index < 0 ? (null, index) : (beam => beams[index] = (beam, beams[index].Item2), index);
+    }
 
     public List<string> selectedConnections { get; init; } = [];
     public BeamAnalysisModel[] selectedBeams { get; set; } = [];

@@ -269,6 +269,7 @@ namespace frame.view.editor.view
             else if (beam != null) stateController.setSelectedConnection(beam.id, false);
             else stateController.clearSelection();
             model.selectedBeams = beam != null && node == null && model.getBeam(beam.id) is { } selected ? [selected] : [];
+            controller.displaySelectedBeamInToolPanel(model.selectedBeams.Length == 1 ? beam.id : null);
         }
 
 

@@ -66,6 +66,9 @@ namespace ixsavo.view.components
             [MethodImpl(MethodImplOptions.NoInlining)]set { _backButtonCaptionOverride = value; }
         }
         string? _backButtonCaptionOverride;
+        public SimpleNavigationTopToolbar withBackButtonText(string text) { backButtonCaptionOverride = text; return this; }
+        /// <summary>The right button (the settings button's place) with the caption.</summary>
+        public SimpleNavigationTopToolbar withRightButtonText(string text) { (settingsButton ??= new RoundButtonUIViewEx()).caption = text; return this; }
         #endregion
 
         #region create

@@ -18,6 +18,9 @@ namespace ixsavo.view.settings
     /// <summary>Raised with the design method the user chose ("US ASD", "US LRFD"...).</summary>
     public event Action<string> OverrideCriteria;
 
+    /// <summary>The bar over the settings where they stand in a side panel (its close area closes them).</summary>
+    public ixsavo.view.components.SimpleNavigationTopToolbar topToolbar { get; } = new ixsavo.view.components.SimpleNavigationTopToolbar();
+
     public override void create()
     {
       var config = userContext.getOrSet("app", () => new config_data(), true);

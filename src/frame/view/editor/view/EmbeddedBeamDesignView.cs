@@ -19,6 +19,8 @@ using Newtonsoft.Json;
 using static frame.view.editor.view.ErrorMsg;
 using static jalrofen.core.utilities.lib;
 using frame.model.file;
+using Point = jalrofen.drawing.point;
+using RectangleF = jalrofen.drawing.rectangle;
 
 #nullable enable
 
@@ -59,7 +61,7 @@ namespace frame.view.editor.view
 
         public override void style()
         {
-            desiredTopBarHeight = ((int)valueOf(theme.widgets.topBarHeight)) / 2;
+            defaultTopPadding = ((int)valueOf(theme.widgets.topBarHeight)) / 2;
             base.style();
             SetupButton(expandButton);
 
@@ -118,8 +120,8 @@ namespace frame.view.editor.view
         public void applyProps(bool force = false)
         {
             System.Action thunk = () => {
-                IoCGlobal.resolver.resolve(out user_context uctx);
-                theming.styleViewControllerApp(userContext: uctx, controller: designController);
+                var uctx = userContext;
+                designController.userContext = uctx; designController.applyStyles();
 
                 isDisplayingDesign = maybeBeamId != null;
 
@@ -128,7 +130,7 @@ namespace frame.view.editor.view
                 }
 
                 try {
-                    FrameMember frameMember = default;
+                    frame_connection frameMember = default;
                     FrameViewModel.cycleSetter setter = null!;
 
                     do {
@@ -170,7 +172,7 @@ namespace frame.view.editor.view
                         return;
                     }
 
-                    designController.analysisPlot.baseAxis = frameMember.geometry!.localAxis!._clone()!;
+                    designController.resume(frameCollection!, frameModel!.getBeam(frameMember.id!)!, (frameCollection!, frameModel!));
                 } finally {
                     _applyingProps = false;
                 }

@@ -63,23 +63,27 @@ namespace frame.view.editor.view {
         Action _onCloseSettings = null!;
 
         public override void create() {
+            // the palette of the beam new members take, the selected member's beam design and the settings, one shown at a time
+            palettePanel ??= new TemplateBeamView(_frameDesignViewController.inputFocusController) { userContext = _userContext };
+            beamDesignViewPanel ??= new EmbeddedBeamDesignView(_frameDesignViewController.inputFocusController) { userContext = _userContext };
+            settingsView ??= new SettingsView { userContext = _userContext };
 
             AddSubview(palettePanel);
             AddSubview(beamDesignViewPanel);
             AddSubview(settingsView);
 
-            IoCGlobal.resolver.resolve(out user_file_storage ufs);
+            var ufs = _userContext.getOrSet("app", () => new config_data(), true);
 
-            IoCGlobal.resolver.resolve(out LightweightUserUnitsFacade userUnits);
-            settingsView.componentGraphProvider.setAll(userUnits: userUnits);
+            var userUnits = ufs.settings.units;
+            settingsView.units.units = userUnits;
 
-            editor_settings palette_settings = (editor_settings)ufs.getView(ironer_settings.beam_palette_editor, editor_settings.TYPEKEY);
-            settingsView.componentGraphProvider.setAll(settings: new ixsavo.view.provider.BeamSettingsFromEditor(settings: palette_settings));
-            settingsView.componentGraphProvider.setAll(showDisturbance: ironer_settings.beam_palette_editor.showDisturbance(user_file_storage: ufs));
+            var palette_settings = ufs.notation;
+            settingsView.formattingView.notation = palette_settings;
+            settingsView.formattingView.onUpdateViewModel();
 
             beamDesignViewPanel.panelTopToolbar = settingsView.topToolbar;
 
-            settingsView.doneButton.onClick += () => _onCloseSettings();
+            settingsView.topToolbar.closeRect.onClick = () => _onCloseSettings();
         }
         
         public override void style() {
@@ -94,7 +98,7 @@ namespace frame.view.editor.view {
             if (palettePanel  == null || beamDesignViewPanel == null || settingsView == null) {
                 return;
             }
-            CGRect r = Bounds;
+            rectangle r = Bounds;
 
             palettePanel.Frame = r;
             beamDesignViewPanel.Frame = r;
@@ -144,6 +148,9 @@ namespace frame.view.editor.view {
         public void receiveProps(string maybeBeamId)
         {
             beamDesignViewPanel.receiveProps(maybeBeamId);
+            // a selected member shows its beam design; with none, the palette
+            if (maybeBeamId != null) displayBeamDesignViewPanel(); else displayPalettePanel();
+            beamDesignViewPanel.applyProps();
         }
 
         public void onDrawMode()

@@ -22,7 +22,7 @@ namespace ixsavo.view.design.editor
     using static jalrofen.vectors.Vectors;
     using DesignViewController = ixsavo.view.design.controller.BeamDesignViewController;
 
-    internal class DesignView : PortableGroupView
+    internal partial class DesignView : PortableGroupView
     {
         private user_context _userContext = null;
         private DesignViewTopToolbar _topToolbar = null;
@@ -49,6 +49,7 @@ namespace ixsavo.view.design.editor
 
         public user_context userContext
         {
+            get => this._userContext;
             set
             {
                 this._userContext = value;
