@@ -41,6 +41,8 @@ record FrameViewModel
     public List<string> instructions { get; init; } = [];
     /// <summary>The beam editor's mode while one is on (sliding a beam's hinges), else null.</summary>
     public object? editorMode { get; set; }
+    /// <summary>The beam whose hinges are being slid (a copy, kept only once the sliding finishes).</summary>
+    public BeamAnalysisModel? unpersistedBeamFromHingeSlideEditor { get; set; }
     public void addInstruction(string instruction) => instructions.Add(instruction);
 
     /// <summary>The frame and its beams are designed by the code.</summary>

@@ -9,7 +9,7 @@ using ixsavo.view.design.numpad;
 
 namespace ixsavo.view.controllers
 {
-    class InputFocusController
+    partial class InputFocusController
     {
         private HookableNumpadView _numpad;
 

@@ -170,19 +170,19 @@ namespace frame.view.editor.view
                 {
                     modifySectionModel((_model) =>
                     {
-                        _model.section_model._setIProfileDimension(Length.cm(newVal), pos: true);
+                        _model.section_model._setIProfileDimension(ixtaro.numerics.value_with_units.fromDouble(newVal, ixtaro.numerics.LengthUnits.Centimeter.key), pos: true);
                     });
                 }, _in: (newVal) =>
                 {
                     modifySectionModel((_model) =>
                     {
-                        _model.section_model._setIProfileDimension(Length.@in(newVal), pos: true);
+                        _model.section_model._setIProfileDimension(ixtaro.numerics.value_with_units.fromDouble(newVal, ixtaro.numerics.LengthUnits.Inch.key), pos: true);
                     });
                 }, _ftIn: (new_feet, new_inches) =>
                 {
                     modifySectionModel((_model) =>
                     {
-                        _model.section_model._setIProfileDimension(Length.ftIn(new_feet, new_inches), pos: true);
+                        _model.section_model._setIProfileDimension(ixtaro.numerics.value_with_units.fromDouble(new_feet + new_inches / 12, ixtaro.numerics.LengthUnits.Foot.key), pos: true);
                     });
                 })
                 ;
@@ -237,7 +237,7 @@ namespace frame.view.editor.view
                     focusController.setFirstResponder(ctrl.labelController, force: false);
                     ctrl.invalidate();
 
-                    ctrl.numpadView.showKeyboard(true, ontoView: ctrl._dom);
+                    ctrl.numpadView.showKeyboard(true, ontoView: ctrl.view);
                 };
 
                 ctrl._crossSectionPropertyView.onEndEditing = () =>
@@ -259,12 +259,12 @@ namespace frame.view.editor.view
                     (_model, var focusController) = conerveData(_model);
                     focusController.setFirstResponder(ctrl, force: false);
                     ctrl.invalidate();
-                    ctrl.numpadView.showKeyboard(true, ontoView: ctrl._dom);
+                    ctrl.numpadView.showKeyboard(true, ontoView: ctrl.view);
                 };
 
                 ctrl.numpadView.resign=()=>{
                     (var _model, var focusController) = conerveData(this.controller.model);
-                         focusController.clearFirstResponder();
+                         focusController.clearPortableFocus();
                     ctrl.invalidate();
 
 
@@ -280,10 +280,10 @@ namespace frame.view.editor.view
                         // as such, if we first de-select everything, then set our focus,
                         // exactly one beam will be focused.
                         (var _model, var focusController) = conerveData(this.controller.model);
-                        focusController.clearFirstResponder();
+                        focusController.clearPortableFocus();
                         focusController.setFirstResponder(ctrl, force: false);
                         ctrl.invalidate();
-                        ctrl.numpadView.showKeyboard(true, ontoView: ctrl._dom);
+                        ctrl.numpadView.showKeyboard(true, ontoView: ctrl.view);
                     }
 
                     focusOnBeam();
@@ -294,7 +294,7 @@ namespace frame.view.editor.view
                     var titleRect = ctrl.labelController.labelView._dom.bounds;
                     if (titleRect.contains(_pos))
                     {
-                        ctrl.numpadView.showKeyboard(false, ontoView: ctrl._dom);
+                        ctrl.numpadView.showKeyboard(false, ontoView: ctrl.view);
                         ctrl._labelViewPresenter.beginEditing(titleRect, ctrl.labelController);
                         return false;
                     }
@@ -432,7 +432,7 @@ namespace frame.view.editor.view
                     var ctrl = dom.beamViews.GetValueOrDefault(result.connectionId);
                     if (ctrl is not null)
                     {
-                        (jalrofen.view.View, Vector) conerveData() => (ctrl.crossSectionPropertyView, ctrl._crossSectionPropertyView._delta());
+                        (CrossSectionPropertyView, Vector) conerveData() => (ctrl.crossSectionPropertyView, ctrl._crossSectionPropertyView._delta());
                         var xyPosOfOriginalView = conerveData();
 
                         ctrl.setModelAndSyncView(result.model, result.model.geometric_length.Value, null);

@@ -42,7 +42,7 @@ namespace ixsavo.view.beam.controller
 	/// <summary>
 	/// The interface between model and view for the beam and all loads and supports placed on the beam.
 	/// </summary>
-	class BeamInteractionController : SelectableController, FocusableView
+	partial class BeamInteractionController : SelectableController, FocusableView
 	{
 		public BeamView view { get; private set; }
 		public BeamViewModelController beamViewModelController;

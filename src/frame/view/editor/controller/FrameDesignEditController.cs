@@ -150,6 +150,28 @@ namespace frame.view.editor.controller {
             if (this._controller.model.getBeam(beamId) != null) this._controller.apply(this._controller.model);
         }
 
+        /// <summary>The member's beam (before) replaced by its edit (after) and the frame analysed, not kept; false when the frame has no such beam.</summary>
+        public bool applyBeamUpdate(in BeamAnalysisModel before, BeamAnalysisModel after, out BeamAnalysisModel applied) {
+            applied = replaceBeam(before, after, commit: false) ? after : before;
+            return applied == after;
+        }
+
+        /// <summary>The member's beam replaced by its edit, the frame analysed and kept.</summary>
+        public void commitBeamUpdate(in BeamAnalysisModel before, BeamAnalysisModel after) => replaceBeam(before, after, commit: true);
+
+        /// <summary>A member's beam is about to be edited: the editor is to be drawn again.</summary>
+        public void requestBeamUpdate(BeamAnalysisModel beam) => this._controller.dirty = true;
+
+        bool replaceBeam(BeamAnalysisModel before, BeamAnalysisModel after, bool commit) {
+            var model = this._controller.model;
+            var index = System.Array.FindIndex(model.beams, b => ReferenceEquals(b.Item1, before) || (b.Item1 as BeamAnalysisFile)?.id == (before as BeamAnalysisFile)?.id);
+            if (index < 0) return false;
+            var beams = model.beams.ToArray();
+            beams[index] = (after, beams[index].Item2);
+            this._controller.apply(model, beams, commit);
+            return true;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void onBeamModelChangedInBeamPanel(BeamAnalysisModel design, PersistedCrossSectionModel section) {
             // the beam design screen hands back the selected member's beam

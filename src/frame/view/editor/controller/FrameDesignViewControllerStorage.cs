@@ -55,6 +55,9 @@ namespace frame.view.editor.controller {
             return Task.CompletedTask;
         }
 
+        /// <summary>Where a member's embedded beam editor hands its beam's edits (the edit controller).</summary>
+        public jalrofen.view.optional<FrameDesignEditController> beamUpdateSink => new() { hasValue = true, value = this.edit };
+
         public void triggerUndo() => this.editUndo();
 
         public void triggerRedo() => this.editRedo();

@@ -15,6 +15,8 @@ namespace ixsavo.model.design {
         private readonly value_with_units? _minimumTensileStrength;
 
         public material_reference? reference { get => _reference; init => _reference = value; }
+        /// <summary>The temperature the material's properties are taken at (an embedded beam editor's; not kept in the file).</summary>
+        [Newtonsoft.Json.JsonIgnore] public double midpoint_temperature { get; set; }
         public string renderHint { get => _renderHint; init => _renderHint = value; }
         public value_with_units elasticModulus { get => _elasticModulus; init => _elasticModulus = value; }
         public value_with_units? shearModulus { get => _shearModulus; init => _shearModulus = value; }

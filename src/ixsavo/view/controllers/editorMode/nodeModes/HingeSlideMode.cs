@@ -13,3 +13,18 @@ namespace ixsavo.view.controllers.editorMode.nodeModes
         public Action<HingeSlideMode> onSlidingFinished;
     }
 }
+
+namespace ixsavo.view.controllers.editorMode.nodeModes
+{
+    static class HingeSlideModeExtensions
+    {
+        /// <summary>The beam takes the hinges the mode slid on its copy (target).</summary>
+        public static void _updateHingePositions(this BeamAnalysisModel model, HingeSlideMode mode)
+        {
+            if (model is not BeamAnalysisFile beam || mode.target is not BeamAnalysisFile slid) return;
+            bool isHinge(ixsavo.model.design.loads.ConstraintModel s) => s.type == beamer.common.constants.BCs.HINGE;
+            beam.supports = new System.Collections.Generic.HashSet<ixsavo.model.design.loads.ConstraintModel>(System.Linq.Enumerable.Concat(
+                System.Linq.Enumerable.Where(beam.supports ?? new(), s => !isHinge(s)), System.Linq.Enumerable.Where(slid.supports ?? new(), isHinge)));
+        }
+    }
+}
