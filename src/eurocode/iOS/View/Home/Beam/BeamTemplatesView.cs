@@ -74,7 +74,7 @@ namespace ixsavo.view.home
     public user_context userContext { 
       set{
         currentUserContext = value;
-        foreach(var c in cards)
+        foreach(var c in cards ?? new PortableButton[0])
           c.userContext = value;
       } 
     }

@@ -44,7 +44,7 @@ namespace ixsavo.view.home
     // properties
     //=========================
 
-    public user_context userContext { set { currentUserContext = value; beamTemplatesView.userContext = value;} }
+    public user_context userContext { set { currentUserContext = value; beamTemplatesView?.userContext = value;} }
     public System.Action<BeamAnalysisModel> onCreateNewTemplateClicked{ set{ createNewTemplateClicked = value; } }
     public System.Action<FrameDesignFile> onCreateNewFrameTemplateClicked{ set{ createNewFrameTemplateClicked = value; } }
 

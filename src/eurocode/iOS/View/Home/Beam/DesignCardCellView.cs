@@ -71,7 +71,7 @@ namespace ixsavo.view.home
     {
         add(ellipsisButton = new RoundButtonUIViewEx(){ 
           icon = "\uf141",
-          iconColor = theme.front_color,
+          iconColor = jalrofen.core.config.theme.current.front_color,
           onClick = onEllipsisClicked
         });
         TextColor = new color(41,41,41);

@@ -1,0 +1,84 @@
+using System;
+using System.Linq;
+using CoreGraphics;
+using Foundation;
+using UIKit;
+using frame.model.file;
+using frame.view.home;
+using ixsavo.ios.view;
+using ixsavo.model.design;
+using ixsavo.view.home;
+using jalrofen.app;
+using jalrofen.view;
+using Xunit;
+
+public class HomeCardListTests {
+    class HomeScreen : APortableView {
+        public readonly CardListView list = new CardListView { userContext = new user_context() };
+        public override void create() => addSubview(list);
+        public override void wireEvents() => list.wireEvents();
+        public override void LayoutSubviews() => list.frame = bounds;
+    }
+
+    class HomeScreenController : PortableController<HomeScreen> { }
+
+    /// The home screen's design list (templates on top, a card per stored design) in a started app.
+    static CardListView openList() {
+        AppStart.ensureStarted();
+        Platform.Current.UIFramework.pushp<HomeScreenController>(default, null, default);
+        MainLoop.run();
+        var navigation = (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
+        return ((HomeScreenController)((NativeIosController)navigation.TopViewController).portableController).view.list;
+    }
+
+    static T[] templates<T>(CardListView list) =>
+        list.children.OfType<CreateNewDesignHeaderCell>().Single().children.OfType<BeamTemplatesView>().Single().children.OfType<T>().ToArray();
+
+    static void tap(IPortableView view) {
+        var native = (NativeIosView)view.nativeView;
+        var at = new NSSet(new UITouch(native, new CGPoint(5, 5), new CGPoint(5, 5)));
+        native.TouchesBegan(at, new UIEvent());
+        native.TouchesEnded(at, new UIEvent());
+        MainLoop.run();
+    }
+
+    [Fact]
+    public void a_beam_template_card_stores_a_new_design_from_its_template_beam_and_lists_it() {
+        var list = openList();
+        var dao = user_context.daos["beam-analysis"];
+        var before = dao.all(null).Select(h => h.info.id).ToHashSet();
+
+        tap(templates<BeamTemplateCard>(list).Single(c => c.cardTitle == "Simply Supported Beam"));
+
+        var created = dao.all(null).Where(h => !before.Contains(h.info.id)).ToArray();
+        try {
+            var design = (BeamAnalysisFile)Assert.Single(created).analysisModel.load();
+            Assert.Equal("Simply Supported Beam", design.title);
+            Assert.Equal(20, design.beamLength.Value.value);
+            Assert.Equal(new[] { "simple", "vertical roller" }, design.supports.OrderBy(s => s.id).Select(s => s.type));
+            Assert.Equal(-1, Assert.Single(design.distributedLoads).magnitude1.value);
+            Assert.Contains(("beam-analysis", design.id), list.Rows);
+        } finally {
+            foreach (var h in created) dao.delete_by_id(h.info.id);
+        }
+    }
+
+    [Fact]
+    public void the_custom_frame_card_stores_a_new_empty_frame_under_the_next_untitled_name() {
+        var list = openList();
+        var dao = user_context.daos["frame-design"];
+        var before = dao.all(null).Select(h => h.info.id).ToHashSet();
+
+        tap(templates<FrameTemplateCard>(list).Single());
+
+        var created = dao.all(null).Where(h => !before.Contains(h.info.id)).ToArray();
+        try {
+            var frame = (FrameDesignFile)Assert.Single(created).analysisModel.load();
+            Assert.StartsWith("Untitled", frame.title);
+            Assert.Empty(frame.nodes);
+            Assert.Contains(("frame-design", frame.id), list.Rows);
+        } finally {
+            foreach (var h in created) dao.delete_by_id(h.info.id);
+        }
+    }
+}
