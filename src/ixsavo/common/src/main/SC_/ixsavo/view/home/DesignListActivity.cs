@@ -29,8 +29,10 @@ class DesignListActivity : PortableController<DesignListView>
         view.userContext=userContext;
     }
 
+    /// <summary>The home screen shows again (back from a design): it lists the designs as they are stored now.</summary>
     public override void viewWillAppear()
     {
+        view.onUpdateViewModel();
     }
 
     public override void initView()

@@ -135,6 +135,7 @@ class DesignListView : PortableGroupView
 
     protected override void tryUpdateViewModel()
     {
+        cardListView.reloadCards();
         errorAlert?.place(frame.x+20,frame.y+20,frame.width-40,100);
     }
 
