@@ -37,6 +37,7 @@ namespace frame.view.editor.view
             AddSubview(_frameEditor);
             _frameEditor.controller = _controller;
             _frameEditor.user = _userContext;
+            hidden = true; // until it is given a frame to show
         }
 
         public override void style()
