@@ -168,6 +168,7 @@ namespace ixsavo.view.design.controller
 			equationsSelectedRangeController = new EquationsSelectedRangeController();
 			resultsBroadcastController = new ResultsBroadcastController(this);
 			onFullResults += resultsBroadcastController.onFullResults;
+			model.onCommit = () => undoHistoryController.acceptUpdate(null, true);
 			// -------- Basic model update: keep the domain model up to date -----------
 			//   -- this also propagates model_changed to other controllers
 			undoHistoryController.onAcceptedUpdate += (model, done, undo, redo, undoData, isSignificant, debug) =>

@@ -70,14 +70,6 @@ namespace ixsavo.view.design.controller
 		public void editUndo() => undoHistoryController.undo();
 		public void editRedo() => undoHistoryController.redo();
 
-		/// <summary>Runs an edit of the design, takes it into the history (which persists and recomputes it) and shows it.</summary>
-		public void confirmCommitEditCommands(string name, Action edit, bool commitImmediately = false)
-		{
-			edit();
-			undoHistoryController.acceptUpdate(name, true);
-			syncBeamView();
-			model.triggerRedraw();
-		}
 
 		void rebuildLeftRightViews() => showHideLeftRightButtons?.Invoke();
 		void refreshRightPanelMaterialAndCrossSection() => rightPanelMaterialAndCrossSectionReceiveProps?.invoke(forceImmediate: true);

@@ -4,7 +4,7 @@ using ixsavo.model.design;
 
 namespace ixsavo.view.design.controller
 {
-	class DesignViewModel
+	partial class DesignViewModel
 	{
 		string frameCollectionBacking, collectionBacking;
 		BeamAnalysisModel designBacking;

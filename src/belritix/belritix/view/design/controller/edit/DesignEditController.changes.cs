@@ -7,10 +7,14 @@ namespace ixsavo.view.design.controller.edit
 	{
 		readonly BeamDesignViewController designController;
 
-		public DesignEditController(BeamDesignViewController designController)
+		public DesignEditController(BeamDesignViewController controller)
 		{
-			this.designController = designController;
+			designController = controller;
+			setController(controller);
 		}
+
+		/// <summary>The edit handlers' part keeps the controller too.</summary>
+		partial void setController(BeamDesignViewController controller);
 
 		/// <summary>Starts a new, empty beam design.</summary>
 		public void setBlankModel()

@@ -24,14 +24,15 @@ namespace ixsavo.view.design.controller.edit
 
 
 		public BeamDesignViewController controller;
+		partial void setController( BeamDesignViewController controller ) => this.controller = controller;
 
 		public void editClearLoads()
 		{
 			this.controller.confirmCommitEditCommands( "Edit Clear Loads", () => {
 				// Add empty load on whole length of the beam.
 				var len_m = this.controller.parameters.length_m;
-				this.controller.parameters.distributed_loads.add(
-					new distributed_load( DistributedLoadIds.clr, LoadCaseIds.DL, new measure( 0, 0, System.Linq.Enumerable.Empty<unit>() ), 0, 0, len_m, len_m ) );
+				this.controller.parameters.distributed_loads.Add(
+					new ixsavo.model.design.loads.LoadModelEx { id = "clr", type = ixsavo.model.design.loads.LoadType.Distributed, magnitude1 = value_with_units.fromDouble( 0, ForceDensityUnits.NewtonPerMeter.key ), magnitude2 = value_with_units.fromDouble( 0, ForceDensityUnits.NewtonPerMeter.key ), position1 = len_m ?? default, position2 = len_m ?? default } );
 				this.controller.parameters.commit_undoable_change();
 				this.controller.propgagateParametersChanged();
 			} );
@@ -39,59 +40,54 @@ namespace ixsavo.view.design.controller.edit
 
 		public void handleShapeSelectedFromLibrary( ShapeInfo shapeInfo, int rotation ){
 			this.controller.confirmCommitEditCommands( "Edit Shape", () => {
-				setCustomShape( this.controller.parameters, shapeInfo.model, rotation, this.controller.parameters.units_facade, false );
+				ixsavo.calculation.ApplyCrossSectionService.applyShapeInfo( (IBeamSetupModel)this.controller.parameters.design, shapeInfo, rotation, this.controller.userUnits, this.controller.parameters.length_m );
 			} );
 		}
 
 		public void handleCreateCustomShape( String renderHint )
 		{
 			this.controller.confirmCommitEditCommands( "Create Custom Shape", () => {
-				var highLevelModel = new CrossSectionModel { scale = 1, strokeScale = 0.5, renderHint = renderHint };
-				setCustomShape( this.controller.parameters, highLevelModel, 0, this.controller.parameters.units_facade, false );
+				var highLevelModel = this.controller.parameters.cross_section with { renderHint = renderHint, reference = null };
+				this.controller.parameters.cross_section = highLevelModel;
 			} );
 		}
 
 		public void handleCustomCrossSectionDimensions( F.IPortableView sender, beamer.model.crosssection.CrossSectionModel highLevelModel, int rotation, bool persist )
 		{
 			this.controller.confirmCommitEditCommands( "Edit Custom Dimensions", () => {
-				setCustomShape( this.controller.parameters, highLevelModel, rotation, this.controller.parameters.units_facade, reuseFile: true );
+				setCustomShape( this.controller.parameters, highLevelModel, rotation, this.controller.userUnits, reuseFile: true );
 			} );
 		}
 
         static void setCustomShape( DesignViewModel model, CrossSectionModel highLevelModel, int rotation, jalrofen.config.LightweightUserUnitsFacade userUnits, bool reuseFile)
 		{
-			var filename = FilenameFactory.CreateFilename(ixsavoFormat);
-			var beamer_design = beamer_design_from_crosssection( highLevelModel, rotation, filename, ixsavoIO);
-            var calculations = ixsavo.model.CcmCalculations.crosssection_calculations( beamer_design.cross_section, userUnits, filename, reuseFile);
-			var cs_inertia = calculations.moment_of_inertia;
-			var cs_weight = calculations.weight_per_unit_length;
+			var turned = System.Math.Round( rotation / 90.0 ) % 2 != 0; // turned a quarter, the section bends about its other axis
+			var beamer_design = highLevelModel.getProperties( turned ? 1 : 0, turned ? 0 : 1 );
+            var calculations = beamer_design.area_props;
+			var cs_inertia = value_with_units.fromDouble( beamer_design.total.Ix, InertiaUnits.Meter.key ).convertTo( userUnits.unitInfo( MeasurementType.inertia ) );
+			var cs_weight = value_with_units.fromDouble( calculations.area, AreaUnits.Meter.key ).convertTo( userUnits.unitInfo( MeasurementType.area ) );
 
 			var restoring = false;
 
 			model.manipulateModel(() => {
-				model.design.cross_section_code_defined = highLevelModel;
-				model.design.cross_section_uploaded = null;
-                model.cross_section = beamer_design.cross_section;
-				model.custom_measures = new beam_custom_measures(
-					cs_inertia: cs_inertia,
-					cs_weight: cs_weight,
-					cs_height: cs_inertia.HasValue ? cs_inertia.Units.ToCubed().Reciprocal().Create(System.Math.Pow(cs_inertia.Value,1/3.0)) : new measure?()
-				);
+				model.cross_section_code_defined = highLevelModel;
+				model.maybeCrossSectionModel = null;
+                model.cross_section = new geometry_model {
+					momentOfInertia = cs_inertia,
+					area = cs_weight,
+				};
 
-				model.design.material.elastic_modulus = beamer_design.elastic_modulus;
-				model.design.cross_section_shape = highLevelModel.shape;
-
-				model.load_cross_section_from_file = reuseFile;
+				model.cross_section = model.cross_section with { renderHint = highLevelModel.renderHint };
 
 				if ( !restoring )
 				{
 					// When restoring from the undo history, we can't push another undo step here.
-					model.design.cs_version++;
+					model.cs_version++;
 					model.commit_undoable_change();
 				}
 
 				try {
-					model.design.beam.crosssection_rotation = rotation;
+					model.cross_section_rotation = rotation;
 				} catch( Exception ){}
 			} );
 		}
@@ -104,13 +100,13 @@ namespace ixsavo.view.design.controller.edit
 		{
 			this.controller.confirmCommitEditCommands( "Rotate Shape", () => {
 				var cs_model = this.controller.parameters.cross_section_model;
-				if ( cs_model.value.shape.unique_id != "CUSTOM" )
+				if ( cs_model.designationId != null )
 				{
-					var info = this.controller.library.shapeManager[cs_model.type];
+					var info = System.Array.Find( beamer.db.SectionSearchService.instance.search( cs_model.designationId ), shape => shape.designationId == cs_model.designationId );
 					this.handleCrossSectionModelRotated( info, rotation );		
 				} else {
 					// Custom library item ..
-					var r = 360 - this.controller.parameters.design.beam.crosssection_rotation + rotation;
+					var r = 360 - this.controller.parameters.cross_section_rotation + rotation;
 					r = ( r % 360 + 360 ) % 360;
 
 					this.controller.parameters.cross_section_rotation = r;
@@ -121,7 +117,7 @@ namespace ixsavo.view.design.controller.edit
 
 		void handleCrossSectionModelRotated( ShapeInfo info, int rotation )
 		{
-			setCustomShape( this.controller.parameters, info.model, rotation, this.controller.parameters.units_facade, reuseFile: false );
+			ixsavo.calculation.ApplyCrossSectionService.applyShapeInfo( (IBeamSetupModel)this.controller.parameters.design, info, rotation, this.controller.userUnits, this.controller.parameters.length_m );
 		}
 
 		//--
@@ -134,7 +130,7 @@ namespace ixsavo.view.design.controller.edit
 					value,
 					quantity.area_moment,
 					v => {
-						setCustomShape( this.controller.parameters, this.controller.parameters.cross_section_model.value, this.controller.parameters.design.beam.crosssection_rotation, this.controller.parameters.units_facade, true );
+						this.controller.parameters.cross_section = this.controller.parameters.cross_section with { reference = null };
 						this.controller.parameters.cs_I = v;
 					},
 					DesignElementIds.geometry_card,
@@ -153,7 +149,7 @@ namespace ixsavo.view.design.controller.edit
 					quantity.area,
 					v => {
 						this.controller.parameters.cs_A = v;
-						setCustomShape( this.controller.parameters, this.controller.parameters.cross_section_model.value, this.controller.parameters.design.beam.crosssection_rotation, this.controller.parameters.units_facade, true );
+						this.controller.parameters.cross_section = this.controller.parameters.cross_section with { reference = null };
 					},
 					DesignElementIds.geometry_card,
 					DesignBeamAttributesIds.area_ratio
@@ -188,13 +184,13 @@ namespace ixsavo.view.design.controller.edit
 		{
 			this.controller.manipulateModel(() => {
 
-				if( units != null ) this.controller.parameters.configured_units = units;
+				if( units != null ) this.controller.userUnits = units;
 
 				if( notation.HasValue )
-					this.controller.parameters.configured_notation = notation.Value;
+					this.controller.notation = notation.Value;
 
 				if( flipMoment != null )
-					this.controller.parameters.flip_moment_convention = flipMoment.Value;
+					this.controller.flipMoment = flipMoment.Value;
 
 				controller.propgagateParametersChanged();
 			} );
@@ -202,8 +198,8 @@ namespace ixsavo.view.design.controller.edit
 
 		public void editSetMaterial( material_db_record material ){
 			this.controller.confirmCommitEditCommands( "Edit Material", () => {
-				this.controller.parameters.wood_species = material.species;
-				this.controller.parameters.wood_grade = material.grade;
+				ixsavo.calculation.ApplyMaterialService.applyMaterial( material, this.controller.model.maybeCrossSectionModel, (BeamAnalysisFile)this.controller.parameters.design, this.controller.parameters.length_m, this.controller.userUnits );
+				this.controller.parameters.material = this.controller.parameters.material with { reference = new material_reference { id = material.id } };
 				this.controller.parameters.commit_undoable_change();
 				this.controller.propgagateParametersChanged();
 			} );
@@ -211,7 +207,7 @@ namespace ixsavo.view.design.controller.edit
 
 		public static void reevaluateMaterialProps ( BeamDesignViewController controller )
 		{
-			controller.parameters.material.unasignOptionalValues();
+			controller.parameters.material = new material_model { reference = controller.parameters.material.reference, renderHint = controller.parameters.material.renderHint, elasticModulus = controller.parameters.E, weightDensity = controller.parameters.materialWeightDensity };
 			controller.propgagateParametersChanged();
 		}
 
@@ -226,7 +222,7 @@ namespace ixsavo.view.design.controller.edit
 		public void handleTitleChanged( string value )
 		{
 			this.controller.confirmCommitEditCommands( "Edit Title", () => {
-				this.controller.parameters.design.beam.title = value;
+				this.controller.parameters.beam.title = value;
 				this.controller.parameters.commit_undoable_change();
 				this.controller.propgagateParametersChanged();
 			}, commitImmediately:true );
@@ -235,7 +231,7 @@ namespace ixsavo.view.design.controller.edit
 		public void handleDescriptionChanged( string value )
 		{
 			this.controller.confirmCommitEditCommands( "Edit Description", () => {
-				this.controller.parameters.design.beam.description = value;
+				this.controller.parameters.beam.description = value;
 				this.controller.parameters.commit_undoable_change();
 				this.controller.propgagateParametersChanged();
 			}, commitImmediately:true );
@@ -244,7 +240,7 @@ namespace ixsavo.view.design.controller.edit
 		public void handleNotesChanged( string value )
 		{
 			this.controller.confirmCommitEditCommands( "Edit Notes", () => {
-				this.controller.parameters.design.beam.Notes = value;
+				this.controller.parameters.beam.notes = value;
 				this.controller.parameters.commit_undoable_change();
 				this.controller.propgagateParametersChanged();
 			}, commitImmediately:true );

@@ -23,7 +23,7 @@ namespace ixsavo.view.design.controller.edit
 						break;
 				}
 				controller.parameters.commit_undoable_change();
-				Limits.propagate( controller.parameters.UI.shearCard, controller );
+				Limits.propagate( null, controller );
 			} );
 		}
 
@@ -227,7 +227,7 @@ namespace ixsavo.view.design.controller.edit
 
 		//--
 		public static ixtaro.numerics.value_with_units maxKValue{
-			get { return 2.1d; }
+			get { return value_with_units.fromDouble( 2.1d, default ); }
 		}
 
 		public static void setKx( jalrofen.apps.view.PropsReceiver sender, BeamDesignViewController controller, ixtaro.numerics.value_with_units? value  )
