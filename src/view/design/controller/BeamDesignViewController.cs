@@ -169,6 +169,12 @@ namespace ixsavo.view.design.controller
 			resultsBroadcastController = new ResultsBroadcastController(this);
 			onFullResults += resultsBroadcastController.onFullResults;
 			model.onCommit = () => undoHistoryController.acceptUpdate(null, true);
+			propagateRangeToResultsPanel = new ThrottledAction<PlotsBottomRulerViewModel>(diagramThrottleDelay);
+			propagateVerticalDiagramRulerToResultsPanel = new ThrottledAction<vertical_pointer_results?>(diagramThrottleDelay);
+			onDocumentReloaded = new ThrottledAction<object>(diagramThrottleDelay);
+			rightPanelMaterialAndCrossSectionReceiveProps = new ThrottledAction<object>(diagramThrottleDelay);
+			onDatabaseListsNeedRefresh = new ThrottledAction<object>(diagramThrottleDelay);
+			propagateToLoadsPanel = new ThrottledAction<object>(diagramThrottleDelay);
 			// -------- Basic model update: keep the domain model up to date -----------
 			//   -- this also propagates model_changed to other controllers
 			undoHistoryController.onAcceptedUpdate += (model, done, undo, redo, undoData, isSignificant, debug) =>
