@@ -24,6 +24,12 @@ namespace ixsavo.view.components
 
         theme theme => userContext.theme;
 
+        /// <summary>Where the button's content sits (its caption is drawn at the middle).</summary>
+        public content_placement innerView { get; } = new content_placement();
+
+        /// <summary>What the screen does when its design is to be saved as a file, with the file's format (the design's package, JSON).</summary>
+        public System.Action<string> onExportToFile;
+
         #endregion
 
         #region create
@@ -35,6 +41,12 @@ namespace ixsavo.view.components
             innerView.horizontalAlignment = HorizontalAlignment.CENTER;
             innerView.verticalAlignment = VerticalAlignment.MIDDLE;
         }
+
+        #endregion
+
+        #region touch behaviors
+
+        protected override void touchesUpInside() => onExportToFile?.Invoke("json");
 
         #endregion
 
