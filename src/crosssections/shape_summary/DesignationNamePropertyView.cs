@@ -29,6 +29,8 @@ namespace ixsavo.view.crosssections.summary
 		public jalrofen.drawing.color boxColor { set { this._boxColor = value; } }
 		public jalrofen.drawing.color boxForeground { set { this._boxForeground = value; } }
 		public System.Nullable<double> maxLeftColumnWidth { set { this._maxLeftColumnWidth = value; } }
+		/// <summary>The names by system of units: the view shows the US customary one where there is one.</summary>
+		public (string name, ixtaro.numerics.UnitFamily system)[] designationMap { set { this.caption = System.Array.Find(value, e => e.system == ixtaro.numerics.UnitFamily.BRITISH).name ?? (value.Length > 0 ? value[0].name : null); invalidate(); } }
 
 		/// <summary>The name, and the box text in a box at the left column's end.</summary>
 		protected override void drawForegroundHandler(jalrofen.drawing.IGraphics g)

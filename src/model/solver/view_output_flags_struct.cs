@@ -55,5 +55,20 @@ namespace ixsavo.model.solver
 		/// are defined already.
 		/// </summary>
 		public bool displayDeflectionEquations;
+
+		/// <summary>Every portion of the output displayed.</summary>
+		public static view_output_flags all => new view_output_flags {
+			displayShearAndMomentResults = true, displayShear = true, displayTensile = true, displayMoment = true,
+			displayDeflectionResults = true, displaySlopeResults = true, displayHorizontalDeflection = true, displayDeflectionEquations = true,
+		};
+
+		/// <summary>The portions either displays (the first one's other flags kept).</summary>
+		public static view_output_flags operator |(view_output_flags a, view_output_flags b)
+		{
+			a.displayShearAndMomentResults |= b.displayShearAndMomentResults; a.displayShear |= b.displayShear; a.displayTensile |= b.displayTensile;
+			a.displayMoment |= b.displayMoment; a.displayDeflectionResults |= b.displayDeflectionResults; a.displaySlopeResults |= b.displaySlopeResults;
+			a.displayHorizontalDeflection |= b.displayHorizontalDeflection; a.displayDeflectionEquations |= b.displayDeflectionEquations;
+			return a;
+		}
 	}
 }

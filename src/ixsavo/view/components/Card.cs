@@ -86,6 +86,15 @@ namespace ixsavo.view.components
         protected static ixtaro.numerics.value_with_units? si(double? value, ixtaro.numerics.MeasurementType type) => value is double v
             ? ixtaro.numerics.value_with_units.fromDouble(v, LightweightUserUnitsFacade.createDefaults().unitInfo(type)) : null;
 
+        /// <summary>The bounds less the card's margins (its right margin, the given minimums elsewhere), and those margins.</summary>
+        protected void outset_margin(ref rectangle bounds, int minX, int minY, out rectangle padded, out jalrofen.view.Padding margins)
+        {
+            margins = new jalrofen.view.Padding(minX, minY, System.Math.Max(minX, MarginRight), minY);
+            padded = bounds.inin(margins);
+        }
+
+        protected static jalrofen.view.Padding new_padding(double left, double top, double right, double bottom) => new jalrofen.view.Padding(left, top, right, bottom);
+
         /// <summary>The card shows what it grays out (values the design does not take) in their style again.</summary>
         protected void setGrayOuts() => style();
 
@@ -130,10 +139,15 @@ namespace ixsavo.view.components
 #endregion
 
 #region touch behaviors
+        readonly System.Collections.Generic.List<System.Action<object>> clickListeners = new System.Collections.Generic.List<System.Action<object>>();
+        public void addOnClickListener(System.Action<object> listener) => clickListeners.Add(listener);
+
+        /// <summary>A touch ending on the card is a click on it.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void touchesEnded(jalrofen.view.touch_args args)
         {
             base.touchesEnded(args);
+            if (bounds.contains(args.location)) foreach (var listener in clickListeners.ToArray()) listener(this);
         }
 
 #endregion

@@ -37,6 +37,10 @@ using ixsavo.view.min.plot;
 using ixsavo.view.beam;
 using ixsavo.view.components;
 using dry;
+using ixsavo.view.min.diagrams;
+using ixsavo.view.design.materialcard;
+using ixsavo.view.crosssections;
+using ixsavo.view.material;
 
 namespace ixsavo.view.design.editor {
     class DesignContentScrollView : PortableVerticalScrollView {
@@ -290,6 +294,123 @@ namespace ixsavo.view.design.editor {
         UpgradePlacementView maybePlacement = null;
         bool lastProjectPerformed = false;
 
+        /// <summary>The space left free above the content (the design screen's top bar).</summary>
+        public double defaultTopPadding { get; set; }
+
+        view_output_flags? selectiveRenderProps() => oldProps;
+        void setSelectiveRenderProps(view_output_flags props) => oldProps = props;
+
+        /// <summary>The design method card shows the design's method.</summary>
+        void onDesignMethodChange() => designMethodCard_.receiveProps((controller_.model.design as ixsavo.model.design.BeamAnalysisFile)?.designMethod);
+
+        /// <summary>The pointer reached a limit on the diagrams: the device taps.</summary>
+        void notifyAtLimit(bool atLimit) { if (atLimit) native().performHapticFeedback(HapticFeedback.RIGID); }
+
+        /// <summary>Whether the diagram of that key is the one named.</summary>
+        static bool ls(string name, string key) => name == key;
+
+        #region flow: the layout puts each view after the ones placed before it, in rows as wide as the content
+        double flowLeft, flowRight, flowX, flowY, flowRowBottom, flowGap, flowColumnWidth;
+        double flowBottom => flowRowBottom;
+
+        void beginFlow(double left, double right, double top, double gap, double columnWidth = 0) {
+            (flowLeft, flowRight, flowX, flowY, flowRowBottom, flowGap, flowColumnWidth) = (left, right, left, top, top, gap, columnWidth);
+        }
+
+        /// <summary>The view's frame: as wide as its placement (or a column), as tall as given (or its natural height), after the last one.</summary>
+        rectangle flowNext(IPortableView view, placement p) {
+            if (view.hidden) return view.frame;
+            var width = flowColumnWidth > 0 ? flowColumnWidth : Math.Min(p.width, flowRight - flowLeft);
+            var height = p.fixedHeight && p.modifiers == null && p.height > 0 ? p.height : view.getNaturalSize(width).height;
+            if (flowX > flowLeft && flowX + width > flowRight + 0.5) (flowX, flowY) = (flowLeft, flowRowBottom + flowGap);
+            var frame = new rectangle(flowX, flowY, width, height);
+            flowX += width + flowGap;
+            flowRowBottom = Math.Max(flowRowBottom, frame.bottom);
+            return frame;
+        }
+        #endregion
+
+        #region line counts: how many lines of text each card shows, how many diagrams each diagram view
+        const double textLineHeight = 25, diagramHeight = 320;
+        line_counts lineCounts => new line_counts(this);
+        static float getTextViewHeight(int lines) => (float)(lines * textLineHeight);
+        static float getDiagramViewHeight(int diagrams) => (float)(diagrams * diagramHeight);
+        int lines(IPortableView view) => view.hidden ? 0 : (int)Math.Ceiling(view.getNaturalSize(Math.Min(1024, bounds.width)).height / textLineHeight);
+        static int diagrams(IPortableView view) => view.hidden ? 0 : 1;
+
+        /// <summary>The view's text may take other lines now: it lays itself out again.</summary>
+        void lineCountUpdateModifier(IPortableView view) => view.nativeView?.relayout();
+        /// <summary>The beam card lays out in one column.</summary>
+        void beamCardUpdateModifier(IPortableView view) => beamCard_.isMultiColumn = false;
+
+        class line_counts {
+            readonly DesignContentScrollView v;
+            public line_counts(DesignContentScrollView v) { this.v = v; }
+            public int shearResultsCardTextView => v.lines(v.shearResultsCard_);
+            public int flexureCardTextView => v.lines(v.flexureCard_);
+            public int flexureResultsCardTextView => v.lines(v.flexureResultsCard_);
+            public int tensionCardTextView => v.lines(v.tensionCard_);
+            public int tensionResultsCardTextView => v.lines(v.tensionResultsCard_);
+            public int compressionCardTextView => v.lines(v.compressionCard_);
+            public int compressionResultsCardTextView => v.lines(v.compressionResultsCard_);
+            public int deflectionCardTextView => v.lines(v.deflectionCard_);
+            public int combinationsViewTextView => v.lines(v.combinationsView_);
+            public int shearDiagramView => diagrams(v.shearDiagramView_);
+            public int tensileForceDiagramView => diagrams(v.tensileForceDiagramView_);
+            public int compressiveForceDiagramView => diagrams(v.compressiveForceDiagramView_);
+            public int momentDiagramView => diagrams(v.momentDiagramView_);
+            public int slopeDiagramView => diagrams(v.slopeDiagramView_);
+            public int deflectionDiagramView => diagrams(v.deflectionDiagramView_);
+            public int axialDisplacementDiagramView => diagrams(v.axialDisplacementDiagramView_);
+            public int shearStressDiagramView => diagrams(v.shearStressDiagramView_);
+            public int topBendingStressDiagramView => diagrams(v.topBendingStressDiagramView_);
+            public int bottomBendingStressDiagramView => diagrams(v.bottomBendingStressDiagramView_);
+        }
+        #endregion
+
+        IPortableView[] cards => new IPortableView[] { designMethodCard_, materialCard_, geometryCardView_, shearCard_, flexureCard_, tensionCard_, compressionCard_, beamCard_, deflectionCard_ };
+        DiagramView[] diagramViews => new[] { shearDiagramView_, tensileForceDiagramView_, compressiveForceDiagramView_, momentDiagramView_, slopeDiagramView_, deflectionDiagramView_, axialDisplacementDiagramView_, shearStressDiagramView_, topBendingStressDiagramView_, bottomBendingStressDiagramView_ };
+
+        public override void style() {
+            base.style();
+            foreach (var child in children) child.style();
+        }
+
+        /// <summary>The cards and diagrams work with the design's controller; the content follows its redraws and results.</summary>
+        public override void wireEvents() {
+            base.wireEvents();
+            foreach (var card in cards) ((Card)card).controller = controller_;
+            foreach (var diagram in diagramViews) diagram.designController = controller_;
+            maybeAnnotationsView_.controller = combinationsView_.controller = designBeamView_.designViewController = controller_;
+            geometryCardView_.onOpenSectionLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<CrossSectionsActivity>(controller_.userContext, (controller_.model.collection, controller_.model.design, controller_.model.frame), default);
+            materialCard_.onOpenMaterialLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<MaterialLibraryController>(controller_.userContext, new material_activity_context { designId = (controller_.model.collection, (controller_.model.design as ixsavo.model.design.BeamAnalysisFile)?.id) }, default);
+            foreach (var child in children) child.wireEvents();
+            controller_.model.onRedraw += onModelRedraw;
+            controller_.onFullResults += receiveFullResults;
+            controller_.onDiagramsUpdate += receiveProps;
+            controller_.relayoutScrollView = setNeedsLayout;
+            controller_.invalidateScrollViewAndMessageViewCallback = maybeUpdateMessageView;
+            if (controller_.model.design != null) onModelRedraw();
+        }
+
+        public override void unwireEvents() {
+            base.unwireEvents();
+            foreach (var child in children) child.unwireEvents();
+            controller_.model.onRedraw -= onModelRedraw;
+            controller_.onFullResults -= receiveFullResults;
+            controller_.onDiagramsUpdate -= receiveProps;
+        }
+
+        /// <summary>The design changed: the cards read it again, the method card and the messages follow.</summary>
+        void onModelRedraw() {
+            foreach (var card in cards) (card as jalrofen.apps.view.PropsReceiver)?.receiveProps();
+            beamCard_.receiveProps();
+            materialCard_.receiveProps(controller_.model.design);
+            geometryCardView_.receiveProps(controller_.model.design);
+            onDesignMethodChange();
+            maybeUpdateMessageView();
+        }
+
         public override void create() {
             base.create ();
 
@@ -336,23 +457,27 @@ namespace ixsavo.view.design.editor {
             loadListView = new LoadListView ();
             designBeamView = new DesignBeamView ();
             combinationsView = new CombinationsView ();
-            shearDiagramView = new DiagramView ();
-            tensileForceDiagramView = new DiagramView ();
-            compressiveForceDiagramView = new DiagramView ();
-            momentDiagramView = new DiagramView ();
-            slopeDiagramView = new DiagramView ();
-            deflectionDiagramView = new DiagramView ();
-            axialDisplacementDiagramView = new DiagramView ();
-            shearStressDiagramView = new DiagramView ();
-            topBendingStressDiagramView = new DiagramView ();
-            bottomBendingStressDiagramView = new DiagramView ();
+            shearDiagramView = new DiagramView { helper = new ShearDiagramHelper () };
+            tensileForceDiagramView = new DiagramView { helper = new TensileForceDiagramHelper () };
+            compressiveForceDiagramView = new DiagramView { helper = new CompressiveForceDiagramHelper () };
+            momentDiagramView = new DiagramView { helper = new MomentDiagramHelper () };
+            slopeDiagramView = new DiagramView { helper = new SlopeDiagramHelper () };
+            deflectionDiagramView = new DiagramView { helper = new DeflectionDiagramHelper () };
+            axialDisplacementDiagramView = new DiagramView { helper = new AxialDisplacementDiagramHelper () };
+            shearStressDiagramView = new DiagramView { helper = new ShearStressDiagramHelper () };
+            topBendingStressDiagramView = new DiagramView { helper = new TopBendingStressDiagramHelper () };
+            bottomBendingStressDiagramView = new DiagramView { helper = new BottomBendingStressDiagramHelper () };
             bendingStressPlot = new BendingStressPlotView ();
             shearStressPlot = new ShearStressPlotView ();
             maybeNotesView = new NotesView () {
-                controller = ixsavo.view.design.topsheet.DesignTopsheetView.transitions.controller.notesController
+                controller = controller_
             };
             disclaimerView = new DisclaimerView ();
 
+            addSubview (materialCard_);
+            addSubview (geometryCardView_);
+            addSubview (bendingStressPlot);
+            addSubview (shearStressPlot);
             addSubview (crossSectionEditCard_);
             addSubview (shearCard_);
             addSubview (shearResultsCard_);
@@ -444,11 +569,13 @@ namespace ixsavo.view.design.editor {
             int zIndex = 0;
             placement p = new placement() {
                 frame = r,
-                alignment = jalrofen.alignment.leading,
+                alignment = jalrofen.view.alignment.leading,
+                flow = flowNext,
             } ;
+            beginFlow(r.x, r.x + r.width, defaultTopPadding, 0);
 
             // ensure nonnegative results.
-            contentSize.width = Math.Max( p.height, 0 ) ;
+            contentSize.width = Math.Max( p.width, 0 ) ;
 
             if (!inlineLoadListDirty) {
                 maybeAnnotationsView_.setFrameFromParentLayout(
@@ -463,6 +590,11 @@ namespace ixsavo.view.design.editor {
                     (new placement(p).applyModifier(lineCountUpdateModifier)).merge(zIndex++)
                 );
             }
+
+            designMethodCard_.setFrameFromParentLayout(new placement(p).applyModifier(lineCountUpdateModifier).merge(zIndex++));
+            materialCard_.setFrameFromParentLayout(new placement(p).applyModifier(lineCountUpdateModifier).merge(zIndex++));
+            geometryCardView_.setFrameFromParentLayout(new placement(p).applyModifier(lineCountUpdateModifier).merge(zIndex++));
+            crossSectionEditCard_.setFrameFromParentLayout(new placement(p).applyModifier(lineCountUpdateModifier).merge(zIndex++));
 
             if (shearCard_.isShown) {
                 shearCard_.setFrameFromParentLayout(
@@ -616,11 +748,16 @@ namespace ixsavo.view.design.editor {
                 );
             }
 
+            bendingStressPlot.setFrameFromParentLayout(new placement(p).applyModifier(lineCountUpdateModifier).merge(zIndex++));
+            shearStressPlot.setFrameFromParentLayout(new placement(p).applyModifier(lineCountUpdateModifier).merge(zIndex++));
+
             disclaimerView_.setFrameFromParentLayout(
                 (new placement(p) {
                     height = getTextViewHeight(lineCounts.bottomBendingStressDiagramView)
                 }).merge(zIndex++)
             );
+            contentSize.height = flowBottom;
+            this.contentSize = contentSize;
 
             if (maybePlacement != null) {
                 var size = maybePlacement.sizeToFit();
@@ -651,7 +788,9 @@ namespace ixsavo.view.design.editor {
                 fillY = true,
                 fillX = false,
                 alignment = alignment.top_leading,
+                flow = flowNext,
             };
+            beginFlow(0, bounds.width, defaultTopPadding, hp, w);
 
             // setup content size
             contentSize.height = 0.0f;
@@ -783,6 +922,7 @@ namespace ixsavo.view.design.editor {
             floatTool(topBendingStressDiagramView_);
             floatTool(bottomBendingStressDiagramView_);
             floatTool(disclaimerView_);
+            this.contentSize = contentSize;
         }
 
         public override void onUpdateViewModel() {
@@ -838,72 +978,49 @@ namespace ixsavo.view.design.editor {
         }
 
         public void receiveProps(diagrams_update update) {
-            this.shearDiagramView_.receiveProps(update.shear.toListView());
-            this.tensileForceDiagramView_.receiveProps(update.axial_tension.toListView());
-            this.compressiveForceDiagramView_.receiveProps(update.axial_comp.toListView());
-            this.momentDiagramView_.receiveProps(update.moment.toListView());
-            this.slopeDiagramView_.receiveProps(update.slope.toListView());
-            this.deflectionDiagramView_.receiveProps(update.deflection.toListView());
-            this.axialDisplacementDiagramView_.receiveProps(update.deformation.toListView());
-            this.shearStressDiagramView_.receiveProps(update.shear_stresses.toListView());
-            this.topBendingStressDiagramView_.receiveProps(
-                update.stress("StrongAxis",
-                    "0",
-                    (captionOverride: null, pointKey: null),
-                    (captionOverride: null, pointKey: null),
-                    (captionOverride: "Bending Stress (psi)", pointKey: "bending"),
-                    (captionOverride: null, pointKey: null)).toListView()
-            );
-            this.bottomBendingStressDiagramView_.receiveProps (
-               update.stress ("StrongAxis",
-                   "0",
-                   (captionOverride: null, pointKey : null),
-                   (captionOverride: null, pointKey : null),
-                   (captionOverride: null, pointKey : null),
-                   (captionOverride: "Bending Stress (psi)", pointKey : "bending")).toListView ()
-           );
+            this.shearDiagramView_.receiveProps(update);
+            this.tensileForceDiagramView_.receiveProps(update);
+            this.compressiveForceDiagramView_.receiveProps(update);
+            this.momentDiagramView_.receiveProps(update);
+            this.slopeDiagramView_.receiveProps(update);
+            this.deflectionDiagramView_.receiveProps(update);
+            this.axialDisplacementDiagramView_.receiveProps(update);
+            this.shearStressDiagramView_.receiveProps(update);
+            this.topBendingStressDiagramView_.receiveProps(update);
+            this.bottomBendingStressDiagramView_.receiveProps (update);
+            this.shearResultsCard_.receiveProps(update);
+            this.flexureResultsCard_.receiveProps(update);
+            this.tensionResultsCard_.receiveProps(update);
+            this.compressionResultsCard_.receiveProps(update);
         }
 
         public void receiveProps(horizontal_pointer_results? update) {
-            var overlay = update.makeOverlayDiagramPointCollection();
-            var overlayList = overlay.toListView();
+            var overlay = update;
 
-            var ln = DiagramView.plot_line.invent ("pointer_x", DiagramView.plot_line.line_style.Solid, false);
+            shearDiagramView_.receiveProps(overlay);
+            tensileForceDiagramView_.receiveProps(overlay);
+            compressiveForceDiagramView_.receiveProps(overlay);
+            momentDiagramView_.receiveProps(overlay);
+            slopeDiagramView_.receiveProps(overlay);
+            deflectionDiagramView_.receiveProps(overlay);
+            axialDisplacementDiagramView_.receiveProps(overlay);
+            shearStressDiagramView_.receiveProps(overlay);
+            topBendingStressDiagramView_.receiveProps(overlay);
+            bottomBendingStressDiagramView_.receiveProps(overlay);
 
-            shearDiagramView_.overlay = overlay;
-            tensileForceDiagramView_.overlay = overlay;
-            compressiveForceDiagramView_.overlay = overlay;
-            momentDiagramView_.overlay = overlay;
-            slopeDiagramView_.overlay = overlay;
-            deflectionDiagramView_.overlay = overlay;
-            axialDisplacementDiagramView_.overlay = overlay;
-            shearStressDiagramView_.overlay = overlay;
-            topBendingStressDiagramView_.overlay = overlay;
-            bottomBendingStressDiagramView_.overlay = overlay;
-
-            var ln1 = overlayList.lines.Single((l) => l.lineId == ln.key);
-
-            this.shearDiagramView_.overlayLn             = ln1;
-            this.tensileForceDiagramView_.overlayLn      = ln1;
-            this.compressiveForceDiagramView_.overlayLn  = ln1;
-            this.momentDiagramView_.overlayLn            = ln1;
-            this.slopeDiagramView_.overlayLn             = ln1;
-            this.deflectionDiagramView_.overlayLn        = ln1;
-            this.axialDisplacementDiagramView_.overlayLn = ln1;
-            this.shearStressDiagramView_.overlayLn       = ln1;
-            this.topBendingStressDiagramView_.overlayLn  = ln1;
-
-            var overlayMaybe = overlay
-                .limits_crossed[overlay.limits_crossed.GetValueOrDefault()];
-            var atLimit = overlayMaybe.Maybe();
+            var overlayMaybe = overlay?
+                .limit_check_value;
+            var atLimit = overlayMaybe >= 1.0 - 5e-3;
             this.notifyAtLimit(atLimit);
 
             this.onUpdateViewModel();
-            this.controller_.beamDiagramController.notifyCrossSectionAnalysisHasChanged();
+            this.controller_.horizontalPointer = update;
         }
 
         public void receiveFullResults(beam_analysis_multi_case_results update) {
-            this.combinationsView_.receiveProps(update);
+            this.combinationsView_.receiveProps(update, controller_.userUnits, controller_.notation);
+            this.geometryCardView_.receiveProps(update.full.profile);
+            this.receiveProps(update.max_stress_plots_v, null, update.stressRatios);
         }
         
         public void receiveProps(
@@ -912,42 +1029,37 @@ namespace ixsavo.view.design.editor {
             ixsavo.limitchecks.stress_ratios? stress
         )
         {
-            this.shearStressPlot.receiveProps(
-                new ShearStressPlotView.Props(v, limitPlots, stress)
+            this.shearStressPlot.handleModelUpdate(
+                v, limitPlots, stress, controller_.userUnits, controller_.notation
             );
-            this.bendingStressPlot.receiveProps(v);
+            this.bendingStressPlot.handleModelUpdate(v, limitPlots, stress, controller_.userUnits, controller_.notation);
             this.onUpdateViewModel();
         }
 
 
         public void highlightDiagram(string name) {
-            var overlay = this.controller_.beamDiagramController.plot.beam_forces_overlay;
-            var overlayList = overlay.toListView();
+            var overlay = this.controller_.horizontalPointer;
 
-            var ln = DiagramView.plot_line.invent ("pointer_x", DiagramView.plot_line.line_style.Solid, false);
+            shearDiagramView_.receiveProps(overlay);
+            tensileForceDiagramView_.receiveProps(overlay);
+            compressiveForceDiagramView_.receiveProps(overlay);
+            momentDiagramView_.receiveProps(overlay);
+            slopeDiagramView_.receiveProps(overlay);
+            deflectionDiagramView_.receiveProps(overlay);
+            axialDisplacementDiagramView_.receiveProps(overlay);
+            shearStressDiagramView_.receiveProps(overlay);
+            topBendingStressDiagramView_.receiveProps(overlay);
+            bottomBendingStressDiagramView_.receiveProps(overlay);
 
-            shearDiagramView_.overlay = overlay;
-            tensileForceDiagramView_.overlay = overlay;
-            compressiveForceDiagramView_.overlay = overlay;
-            momentDiagramView_.overlay = overlay;
-            slopeDiagramView_.overlay = overlay;
-            deflectionDiagramView_.overlay = overlay;
-            axialDisplacementDiagramView_.overlay = overlay;
-            shearStressDiagramView_.overlay = overlay;
-            topBendingStressDiagramView_.overlay = overlay;
-            bottomBendingStressDiagramView_.overlay = overlay;
-
-            var ln1 = overlayList.lines.Single((l) => l.lineId == ln.key);
-
-            this.shearDiagramView_.overlayLn             = ls (name, "shear", ln1);
-            this.tensileForceDiagramView_.overlayLn      = ls (name, "axial_tension", ln1);
-            this.compressiveForceDiagramView_.overlayLn  = ls (name, "axial_comp", ln1);
-            this.momentDiagramView_.overlayLn            = ls (name, "moment", ln1);
-            this.slopeDiagramView_.overlayLn             = ls (name, "slope", ln1);
-            this.deflectionDiagramView_.overlayLn        = ls (name, "deflection", ln1);
-            this.axialDisplacementDiagramView_.overlayLn = ls (name, "deformation", ln1);
-            this.shearStressDiagramView_.overlayLn       = ls (name, "shear_stresses_for_diagram_key", ln1);
-            this.topBendingStressDiagramView_.overlayLn  = ls (name, "StrongAxis0bending", ln1);
+            this.shearDiagramView_.setSelected(ls (name, "shear"));
+            this.tensileForceDiagramView_.setSelected(ls (name, "axial_tension"));
+            this.compressiveForceDiagramView_.setSelected(ls (name, "axial_comp"));
+            this.momentDiagramView_.setSelected(ls (name, "moment"));
+            this.slopeDiagramView_.setSelected(ls (name, "slope"));
+            this.deflectionDiagramView_.setSelected(ls (name, "deflection"));
+            this.axialDisplacementDiagramView_.setSelected(ls (name, "deformation"));
+            this.shearStressDiagramView_.setSelected(ls (name, "shear_stresses_for_diagram_key"));
+            this.topBendingStressDiagramView_.setSelected(ls (name, "StrongAxis0bending"));
 
             this.onUpdateViewModel ();
         }

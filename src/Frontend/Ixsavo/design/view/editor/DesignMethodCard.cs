@@ -7,6 +7,7 @@ using ixsavo.view.beam;
 using ixsavo.view.components;
 using ixsavo.view.crosssections.summary;
 using dry;
+using ixtaro.numerics;
 
 namespace ixsavo.view.design.editor {
     class DesignMethodCard : Card  {
@@ -39,7 +40,7 @@ namespace ixsavo.view.design.editor {
             label.setFrameFromParentLayout (
                 new placement() {
                     frame = shrunken,
-                    alignment = jalrofen.alignment.leading,
+                    alignment = jalrofen.view.alignment.leading,
                 }
             );
 
@@ -50,20 +51,20 @@ namespace ixsavo.view.design.editor {
 
         public void receiveProps(string designMethod) {
             // get the designation name in a name-to-system-of-units mapping
-            var name = new (string name, UnitConverter.system system)[] {};
+            var name = new (string name, UnitFamily system)[] {};
 
             switch (designMethod) {
                 case "ASD":
-                name = new (string name, UnitConverter.system system)[] {
-                    ("Design to AISC Allowable Stress", UnitConverter.system.U),
-                    ("Design to AISC Allowable Stress", UnitConverter.system.SI),
+                name = new (string name, UnitFamily system)[] {
+                    ("Design to AISC Allowable Stress", UnitFamily.BRITISH),
+                    ("Design to AISC Allowable Stress", UnitFamily.METRIC),
                 };
                 break;
 
                 case "LRFD":
-                name = new (string name, UnitConverter.system system)[] {
-                    ("Design to AISC Load and Resistance Factor", UnitConverter.system.U),
-                    ("Design to AISC Load and Resistance Factor", UnitConverter.system.SI),
+                name = new (string name, UnitFamily system)[] {
+                    ("Design to AISC Load and Resistance Factor", UnitFamily.BRITISH),
+                    ("Design to AISC Load and Resistance Factor", UnitFamily.METRIC),
                 };
                 break;
             }

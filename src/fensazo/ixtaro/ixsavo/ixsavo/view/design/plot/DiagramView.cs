@@ -126,6 +126,9 @@ namespace ixsavo.view.design.plot
         {
             nice.graph.receiveProps(update??new ixsavo.model.calculation.horizontal_pointer_results { x=.5f,positionAlongGraph_0_1=.5});
         }
+        /// <summary>Writes what the diagram shows (its quantity, with the units of its kind) in its read view.</summary>
+        public void setDescription(string description, UnitType unitType) => readView.text = description;
+
         public void setSelected(bool value)
         {
             this.isSelected = value;
