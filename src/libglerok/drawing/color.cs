@@ -13,6 +13,7 @@ namespace jalrofen.drawing {
 		public static color white => new color(255, 255, 255);
 		public static color White => white;
 		public static color red => new color(255, 0, 0);
+		public static color purple => new color(128, 0, 128);
 		public static color blue => new color(0, 0, 255);
 		public static color clear => new color(0, 0, 0, 0);
 		public static color gray_20 => new color(0x33, 0x33, 0x33);

@@ -30,6 +30,8 @@ namespace ixsavo.view.design.controller
 		public bool showEquations { get; private set; }
 		public ixsavo.model.design.report_formatting format { get; set; }
 		public aldador.load_combination selectedCombination { get; private set; }
+		/// <summary>The design's title, description, file name and date, as the screen writes them over it.</summary>
+		public ixsavo.model.design.annotations.PortableAnnotations annotations => ixsavo.model.design.annotations.PortableAnnotations.of(design as BeamAnalysisFile);
 		/// <summary>The messages about the design the screen shows (whether it shows them).</summary>
 		public bool wantsMessages { get; set; } = true;
 		public System.Collections.Generic.List<string> localized_messages { get; set; } = new System.Collections.Generic.List<string>();

@@ -438,7 +438,7 @@ namespace ixsavo.view.design.editor {
                 controller_.showDesignMethods();
             });
 
-            maybeAnnotationsView = new AnnotationsView ();
+            maybeAnnotationsView = new AnnotationsView () { controller = controller_ };
 
             materialCard = new MaterialCard ();
             geometryCardView = new GeometryCardView ();
@@ -753,7 +753,7 @@ namespace ixsavo.view.design.editor {
 
             disclaimerView_.setFrameFromParentLayout(
                 (new placement(p) {
-                    height = getTextViewHeight(lineCounts.bottomBendingStressDiagramView)
+                    height = getTextViewHeight(lines(disclaimerView_))
                 }).merge(zIndex++)
             );
             contentSize.height = flowBottom;

@@ -30,23 +30,23 @@ namespace ixsavo.view.design.editor
         {
             base.create();
 
-            this.titleView = new LabelView() { parent = this, hidden = hideTitle, wordwrap = false };
-            this.descriptionView = new PortableTextView() { parent = this, hidden = hideDescription };
+            this.titleView = new PortableLabelView() { parent = this, hidden = hideTitle, wordwrap = false };
+            this.descriptionView = new PortableLabelView() { parent = this, hidden = hideDescription, wordwrap = true, lines = 0 };
             this.fileLabel = new PortableLabelView() { parent = this, hidden = hideFileName, wordwrap = false };
             this.dateLabel = new PortableLabelView() { parent = this, hidden = hideFileName, wordwrap = false };
         }
 
-        LabelView _titleView;
-        LabelView titleView { [MethodImpl(MethodImplOptions.NoInlining)] set => value.serverify(ref _titleView); }
+        PortableLabelView _titleView;
+        PortableLabelView titleView { [MethodImpl(MethodImplOptions.NoInlining)] set => _titleView = value; }
 
-        PortableTextView _descriptionView;
-        PortableTextView descriptionView { [MethodImpl(MethodImplOptions.NoInlining)] set => value.serverify(ref _descriptionView); }
+        PortableLabelView _descriptionView;
+        PortableLabelView descriptionView { [MethodImpl(MethodImplOptions.NoInlining)] set => _descriptionView = value; }
 
         PortableLabelView _fileLabel;
-        PortableLabelView fileLabel { [MethodImpl(MethodImplOptions.NoInlining)] set => value.serverify(ref _fileLabel); }
+        PortableLabelView fileLabel { [MethodImpl(MethodImplOptions.NoInlining)] set => _fileLabel = value; }
 
         PortableLabelView _dateLabel;
-        PortableLabelView dateLabel { [MethodImpl(MethodImplOptions.NoInlining)] set => value.serverify(ref _dateLabel); }
+        PortableLabelView dateLabel { [MethodImpl(MethodImplOptions.NoInlining)] set => _dateLabel = value; }
 
         jalrofen.core.config.theme theme { [MethodImpl(MethodImplOptions.NoInlining)] get => jalrofen.core.config.theme.current; }
 
@@ -56,24 +56,24 @@ namespace ixsavo.view.design.editor
             base.style();
 
             _titleView.style();
-            _titleView.backColor = theme.beam_viewer_annotations_title_backColor;
+            _titleView.Background = theme.beam_viewer_annotations_title_backColor;
             _titleView.textColor = theme.beam_viewer_annotations_title_textColor;
             _titleView.font = theme.beam_viewer_annotations_title_font;
             _descriptionView.style();
-            _descriptionView.backColor = theme.beam_viewer_annotations_descripion_backColor;
+            _descriptionView.Background = theme.beam_viewer_annotations_descripion_backColor;
             _descriptionView.textColor = theme.beam_viewer_annotations_description_textColor;
             _descriptionView.font = theme.beam_viewer_annotations_description_font;
             _fileLabel.style();
             _fileLabel.text = _dateLabel.text = null;
-            _fileLabel.backColor = theme.beam_viewer_annotations_fileName_backColor;
+            _fileLabel.Background = theme.beam_viewer_annotations_fileName_backColor;
             _fileLabel.textColor = theme.beam_viewer_annotations_fileName_textColor;
             _fileLabel.font = theme.beam_viewer_annotations_fileName_font;
             _dateLabel.style();
-            _dateLabel.backColor = theme.beam_viewer_annotations_fileName_backColor;
+            _dateLabel.Background = theme.beam_viewer_annotations_fileName_backColor;
             _dateLabel.textColor = theme.beam_viewer_annotations_fileName_textColor;
             _dateLabel.font = theme.beam_viewer_annotations_fileName_font;
-            _fileLabel.frame = frame * new double4(0, 0, 1, _fileLabel.size.h);
-            _dateLabel.frame = frame * new double4(0, 0, 1, _dateLabel.size.h);
+            _fileLabel.frame = new rectangle(0, 0, frame.width, Font.measureStringToSize("M", _fileLabel.font).y);
+            _dateLabel.frame = new rectangle(0, 0, frame.width, Font.measureStringToSize("M", _dateLabel.font).y);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -97,18 +97,23 @@ namespace ixsavo.view.design.editor
         {
             base.LayoutSubviews();
 
-            _titleView.rect = _titleView.frame = frame * new double4(0, 0, 1, titleHeight);
-            _descriptionView.rect = _descriptionView.frame = frame * new double4(0, titleHeight, 1, descriptionHeight);
-            _fileLabel.rect = _fileLabel.frame = frame * new double4(0, titleHeight + descriptionHeight, 1, _fileLabel.frame.h);
-            _dateLabel.rect = _dateLabel.frame = frame * new double4(0, titleHeight + descriptionHeight + _fileLabel.frame.h, 1, _dateLabel.frame.h);
+            _titleView.frame = new rectangle(0, 0, frame.width, Font.measureStringToSize("M", _titleView.font).y * 1.5);
+            _descriptionView.frame = new rectangle(0, titleHeight, frame.width, descriptionHeight);
+            _fileLabel.frame = new rectangle(0, titleHeight + descriptionHeight, frame.width, _fileLabel.frame.height);
+            _dateLabel.frame = new rectangle(0, titleHeight + descriptionHeight + _fileLabel.frame.height, frame.width, _dateLabel.frame.height);
         }
+
+        /// <summary>As tall as a title line and a half, two description lines, the file and date lines and the spacing.</summary>
+        public override Vector preferredSize(double width, double height, IGraphics g) =>
+            new Vector(width, 1.5 * Font.measureStringToSize("M", theme.beam_viewer_annotations_title_font).y + 2 * Font.measureStringToSize("M", theme.beam_viewer_annotations_description_font).y
+                + 2 * Font.measureStringToSize("M", theme.beam_viewer_annotations_fileName_font).y + spacing);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void onUpdateViewModel()
         {
             base.onUpdateViewModel();
 
-            if (model is PortableAnnotations ann)
+            if (_controller.model.annotations is PortableAnnotations ann)
             {
                 if (!string.IsNullOrEmpty(ann.title))
                 {
@@ -136,9 +141,9 @@ namespace ixsavo.view.design.editor
         bool hideTitle { [MethodImpl(MethodImplOptions.NoInlining)] get => _controller.model.annotations.hideTitle; }
         bool hideDescription { [MethodImpl(MethodImplOptions.NoInlining)] get => _controller.model.annotations.hideDescription; }
         bool hideFileName { [MethodImpl(MethodImplOptions.NoInlining)] get => _controller.model.annotations.hideFileName; }
-        double labelHeight { [MethodImpl(MethodImplOptions.NoInlining)] get => _fileLabel.frame.h; }
-        double titleHeight { [MethodImpl(MethodImplOptions.NoInlining)] get => _titleView.frame.h; }
-        double descriptionHeight { [MethodImpl(MethodImplOptions.NoInlining)] get => frame.h - titleHeight - labelHeight * 2 - spacing; }
+        double labelHeight { [MethodImpl(MethodImplOptions.NoInlining)] get => _fileLabel.frame.height; }
+        double titleHeight { [MethodImpl(MethodImplOptions.NoInlining)] get => _titleView.frame.height; }
+        double descriptionHeight { [MethodImpl(MethodImplOptions.NoInlining)] get => frame.height - titleHeight - labelHeight * 2 - spacing; }
         double spacing { [MethodImpl(MethodImplOptions.NoInlining)] get => theme.design_view_annotations_spacing; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -30,6 +30,7 @@ using ixsavo.protocol.calculation;
 using ixsavo.view.beam;
 using ixsavo.view.beam.controller;
 using ixsavo.view.design.controller;
+using ixsavo.calculation;
 
 using ixtaro.system.async;
 using CoreGraphics;
@@ -45,7 +46,7 @@ namespace ixsavo.view.design.editor
         BeamView beamView;
         bool _embedded;
         public BeamDesignViewController controller { [MethodImpl(MethodImplOptions.NoInlining)] set => _controller = value; }
-        public load_combination model { [MethodImpl(MethodImplOptions.NoInlining)] private set => _model = value; }
+        public load_combination model { get => _model; [MethodImpl(MethodImplOptions.NoInlining)] private set => _model = value; }
         public bool embedded { [MethodImpl(MethodImplOptions.NoInlining)] set => _embedded = value; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -53,10 +54,10 @@ namespace ixsavo.view.design.editor
         {
             base.style();
 
-            beamView.frame = frame;
+            beamView.frame = bounds;
             
-            border = new stroke(theme.background.overlay.unboxed);
-            padding = _embedded ? theme.apply(x => x.combination_layout_embedded_gap) :  theme.apply(x => x.combination_layout_standalone_gap);
+            Background = theme.bg2;
+            beamView.frame = bounds.inset(_embedded ? theme.padding / 2 : theme.padding);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -64,20 +65,42 @@ namespace ixsavo.view.design.editor
         {
             model = combination;
             // Group them by kind.
-            IEnumerable<IGrouping<load_kind, LoadModel>> loadGroups = combination.EnumerateLoads(combinationDesign.loads.EnumerateLoads(), constraintResults.Values.SelectMany(result => result.loads))
+            IEnumerable<IGrouping<string, LoadModel>> loadGroups = DesignSituations.apply(combinationDesign, combination).pointLoads
                                                                             .Concat(frameBeamReactions)
-                                                                            .GroupBy(load => load.kind);
+                                                                            .GroupBy(load => load.type);
             // Call setmodel on the nested BeamView.
-            beamView.setModel(loadGroups, combinationDesign, frameBeamReactions, combination.id, units, notation);
+            showCombination(loadGroups, DesignSituations.apply(combinationDesign, combination), frameBeamReactions, combination.key.Item1, units, notation);
+        }
+
+        string caption;
+
+        public override void create()
+        {
+            base.create();
+            beamView = new BeamView { enableInteraction = false, userContext = userContext };
+            addSubview(beamView);
+        }
+
+        /// <summary>The beam under the combination: its factored loads, the reactions given with them, its name over it.</summary>
+        void showCombination(IEnumerable<IGrouping<string, LoadModel>> loadGroups, minimal_beam_setup_model design, LoadModel[] reactions, string name, LightweightUserUnitsFacade units, number_display_formatting notation)
+        {
+            (beamView.userUnits, beamView.notation, caption) = (units, notation, name);
+            var file = new BeamAnalysisFile
+            {
+                title = name, beamLength = design.beamLength, beamAngle = design.beamAngle, supports = new(design.supports ?? []),
+                pointLoads = new(loadGroups.SelectMany(group => group).Except(reactions)), distributedLoads = new(design.distributedLoads ?? []),
+            };
+            new BeamViewModelController { view = beamView }.constructViewFromModel(file, design.beamLength, design.beamAngle, reactions);
+            invalidate();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void whenRequestAddToCase(IPortableView sender)
         {
-            if (!_embedded && _controller.model.combinations.loadCasesToShowInStandaloneLoadCombinationLayout is load_case[] ary)
+            if (!_embedded && _controller.model.selectedCombination is load_combination ary)
             {
-                var value = _controller.model.combinations.loadCasesToShowInStandaloneLoadCombinationLayout = ary.without(_model.gravity, _model.wind, _model.seismic);
-                _controller.whenRequestAddToCaseChanged(value);
+                var value = _model;
+                _controller.toggleCombination(value);
                 return;
             }
         }
@@ -86,6 +109,7 @@ namespace ixsavo.view.design.editor
         public override void paint(IGraphics g)
         {
             base.paint(g);
+            g.drawString(caption ?? "", 13, new point(8, 18), theme.foreground);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

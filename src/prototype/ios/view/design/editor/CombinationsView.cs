@@ -37,12 +37,26 @@ namespace ixsavo.view.design.editor
         public override void LayoutSubviews()
         {
             base.LayoutSubviews();
+            var cards = subviews.OfType<CombinationCard>().ToArray();
+            for (var i = 0; i < cards.Length; i++) cards[i].frame = new rectangle(i * (cardWidth + 8), 0, cardWidth, height);
+            contentSize = new jalrofen.vectors.Vector(cards.Length * (cardWidth + 8), height);
+        }
+
+        const double cardWidth = 280;
+
+        /// <summary>A row of combination cards (none: no height).</summary>
+        public override jalrofen.vectors.Vector preferredSize(double width, double height, IGraphics g) =>
+            new jalrofen.vectors.Vector(width, subviews.OfType<CombinationCard>().Any() ? 180 : 0);
+
+        void removeOldViews(System.Collections.Generic.IEnumerable<IPortableView> views)
+        {
+            foreach (var view in views.ToArray()) removeSubview(view);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void receiveProps(beam_analysis_multi_case_results update, LightweightUserUnitsFacade units, number_display_formatting notation)
         {
-            mui_invoke.a01(() => _receivePropsThreadUnsafe(update, units, notation));
+            jalrofen.app.Platform.Current.UIFramework.runOnMainThread(() => _receivePropsThreadUnsafe(update, units, notation));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -59,7 +73,7 @@ namespace ixsavo.view.design.editor
                     foreach (var (combination, calc) in newEntries)
                     {
                         var m = new CombinationCard() { controller = _controller, parent = this };
-                        m.setModel(combination, update.beam_setup, calc.results, _controller._maybeFirstBeam?.reactions ?? zero.array<LoadModel>(), units, notation);
+                        m.setModel(combination, BeamSolverModelAdapter.setupOf((BeamAnalysisFile)_controller.model.design), calc.constraintReactions, zero.array<LoadModel>(), units, notation);
                     }
                     removeOldViews(oldCellsLookup.SelectMany(cells => cells));
                 }, out var redoLayout

@@ -16,6 +16,7 @@ using jalrofen.vectors;
 using jalrofen.app;
 using ixtaro.numerics;
 using System.Runtime.CompilerServices;
+using ixsavo.model.design;
 
 namespace ixsavo.view.design.editor
 {
@@ -51,7 +52,7 @@ namespace ixsavo.view.design.editor
             base.style();
 
             addButton.style();
-            addButton.setButtonImage_emin(SystemIcons.AddCase, Layout.PlusIcon, UIControlState.Normal);
+            addButton.icon = "plus";
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -59,17 +60,18 @@ namespace ixsavo.view.design.editor
         {
             base.wireEvents();
 
+            if (controller.view.Parent != this) { addSubview(controller.view); BringSubviewToFront(addButton); }
             addButton.onClick += _ => deliver();
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             void deliver()
             {
-                var temp = _designViewController.model.combinations.loadCasesToShowInStandaloneLoadCombinationLayout;
-                if (_designViewController.load_case_id.isValue(out _))
+                var temp = _designViewController.model.selectedCombination;
+                if (temp != null)
                 {
-                    temp = temp.included_too(_designViewController.load_case_id.ise());
+                    _designViewController.toggleCombination(temp);
                 }
-                _designViewController.whenRequestAddToCaseChanged(temp);
+                setButtonVisibility();
             }
         }
 
@@ -107,6 +109,9 @@ namespace ixsavo.view.design.editor
             controller.touchesCancelled(location);
         }
 
+        /// <summary>The canvas is half as tall as it is wide, between 200 and 400 points.</summary>
+        public override Vector preferredSize(double width, double height, IGraphics g) => new Vector(width, System.Math.Clamp(width / 2, 200, 400));
+
         public double? layoutWidth { [MethodImpl(MethodImplOptions.NoInlining)] set => _layoutWidth = value; }
         public bool isMultiColumn { [MethodImpl(MethodImplOptions.NoInlining)] set => _isMultiColumn = value; }
 
@@ -115,9 +120,10 @@ namespace ixsavo.view.design.editor
         {
             base.LayoutSubviews();
 
-            if (Layout.Workspace.Density is var density)
+            if (_designViewController != null) controller.view.frame = bounds;
+            if (jalrofen.app.Constants.MinimumTouchSize is var density)
             {
-                addButton.Frame = (new CGPoint(density + 8, frame.height - density - 8), size2.same(density));
+                addButton.Frame = new rectangle(density + 8, frame.height - density - 8, density, density);
             }
         }
 
@@ -125,16 +131,8 @@ namespace ixsavo.view.design.editor
         public override void paint(IGraphics g)
         {
             {
-                SystemIcons.Beam?.Draw(new CGRect(5, 5, Layout.BigIconSize, Layout.BigIconSize), 1, UIViewContentMode.ScaleAspectFill);
+                UIImage.GetSystemImage("ruler")?.Draw(new CGRect(5, 5, 32, 32));
             }
-            _designViewController.sectionFrame?.values(let.beamView).with(((BindableLabelController label, rectangle rect) entry) =>
-                {
-                    entry.label.paintMyLabel(entry.rect);
-                });
-            _designViewController.sectionFrame?.values(let.dimensionBetweenBeams).with(((BindableLabelController label, rectangle rect) entry) =>
-            {
-                entry.label.paintMyLabel(entry.rect);
-            });
             setButtonVisibility();
         }
 
@@ -142,7 +140,7 @@ namespace ixsavo.view.design.editor
         public void drawFrontLayer(IGraphics g)
         {
             {
-                g.drawString(this.m.structure.name, Layout.BeamNameLabelRect.XY, Layout.Workspace.Density, Color.purple, false);
+                g.drawString((_designViewController.model.design as BeamAnalysisFile)?.title ?? "", 14, new point(44, 24), color.purple);
             }
         }
 
@@ -155,7 +153,7 @@ namespace ixsavo.view.design.editor
         [MethodImpl(MethodImplOptions.NoInlining)]
         void setButtonVisibility()
         {
-            addButton.hidden = !_designViewController.load_case_id.isValue(out _);
+            addButton.hidden = _designViewController.model.selectedCombination == null;
         }
     }
 }
