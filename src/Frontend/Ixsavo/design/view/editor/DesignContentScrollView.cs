@@ -85,6 +85,7 @@ namespace ixsavo.view.design.editor {
         bool hadMessages = false;
 
         public BeamDesignViewController controller { set { controller_ = value; } }
+        public double defaultTopPadding { get; set; }
 
         public AnnotationsView maybeAnnotationsView {
             set {
@@ -293,9 +294,6 @@ namespace ixsavo.view.design.editor {
 
         UpgradePlacementView maybePlacement = null;
         bool lastProjectPerformed = false;
-
-        /// <summary>The space left free above the content (the design screen's top bar).</summary>
-        public double defaultTopPadding { get; set; }
 
         view_output_flags? selectiveRenderProps() => oldProps;
         void setSelectiveRenderProps(view_output_flags props) => oldProps = props;
