@@ -19,6 +19,8 @@ namespace jalrofen.drawing {
 		public Font(string name, double size, bool bold, bool italic) : this(name, size, bold ? Weight.Bold : Weight.Regular) { this.italic = italic; }
 
 		public static Font Default => new Font();
+		/// <summary>The system face at the size.</summary>
+		public static Font sys(double size) => new Font(Default.name, size);
 		public static Font infoLineFont => new Font("Helvetica", 14);
 		public static Font boldMenuItem => new Font("Helvetica-Bold", 17, Weight.Bold);
 		public static double buttonLabel => 15;

@@ -38,6 +38,16 @@ namespace jalrofen.drawing {
 				g.drawText(line, font, new SolidBrush(style.ForegroundColor ?? color.black), new point(8, y));
 			}
 		}
+		/// <summary>The box the lines take in the font, one under the other (tight: without their trailing spaces).</summary>
+		public static rectangle measureLines(this IGraphics g, string[] lines, Font font, bool tight = false) {
+			double width = 0, height = 0;
+			foreach (var line in lines) {
+				var size = g.string__size(tight ? line.TrimEnd() : line, font);
+				width = Math.Max(width, size.x);
+				height += size.y;
+			}
+			return new rectangle(0, 0, width, height);
+		}
 		/// <summary>The size of the text in the current font.</summary>
 		public static Vector measure(this IGraphics g, string text) => g.string__size(text, g.Font);
 		/// <summary>Draws the text of the given size with its top-left corner at the point, in the current font and colour.</summary>

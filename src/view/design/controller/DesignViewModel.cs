@@ -19,6 +19,8 @@ namespace ixsavo.view.design.controller
 		public BeamAnalysisModel design { get => designBacking; set { designBacking = value;} }
 		/// <summary>Whether the view model holds a design to show.</summary>
 		public bool valid => designBacking != null;
+		/// <summary>The design's notes.</summary>
+		public string notes => (designBacking as BeamAnalysisFile)?.notes;
 		public ixsavo.model.design.PersistedCrossSectionModel maybeCrossSectionModel { get => crossSectionModelBacking; set { crossSectionModelBacking = value; } }
 		public FrameViewModel frame { get => frameBacking; set { frameBacking = value; } }
 		public readonly design_structure structure = new design_structure();

@@ -5,6 +5,7 @@ namespace ixsavo.view.design.editor
     using jalrofen.platform;
     using jalrofen.view;
     using ixsavo.view.components;
+    using font = jalrofen.drawing.Font;
 
     internal class DisclaimerView : Card
     {
@@ -23,12 +24,13 @@ namespace ixsavo.view.design.editor
         public override void create()
         {
             this.textView = new PortableTextView();
+            this.addSubview(this._textView);
         }
 
         public override void style()
         {
             this._textView.style();
-            this._textView.placeholder("I am ...");
+            this._textView.placeholder = "I am ...";
             this._textView.font_size = 20;
             this._textView.noteFont(font.sys(20));
             this._textView.inputFont(font.sys(20));
@@ -55,6 +57,7 @@ namespace ixsavo.view.design.editor
             this._textView.Frame = this.Bounds.insetBy(14, 8);
             this._textView.FrameChanged();
             this._textView.clear();
+            this._textView.text = string.Join("\n", line1, dline2, dline3);
             this._textView.font_size = step3.size;
             this._textView.noteFont(lineFont);
             this._textView.inputFont(lineFont);
@@ -63,7 +66,7 @@ namespace ixsavo.view.design.editor
 
         private (int size, int offset) stepMeasureString(IGraphics g, string line1, string dline2, string dline3, int size)
         {
-            int maximumWidth = this.Bounds.width - 20;
+            int maximumWidth = (int)this.Bounds.width - 20;
             int maximumSize = size;
             int minimumSize = 0;
             var givenFont = font.sys(size);

@@ -6,6 +6,7 @@ namespace ixsavo.view.design.editor
     using ixsavo.controller.field_change;
     using ixsavo.view.controls;
     using ixsavo.view.design.controller;
+    using font = jalrofen.drawing.Font;
 
     internal class NotesView : APortableView
     {
@@ -38,6 +39,7 @@ namespace ixsavo.view.design.editor
         public override void create()
         {
             this.notesTextView = new PortableTextView();
+            this.addSubview(this._notesTextView);
         }
 
         public override void style()
@@ -48,8 +50,8 @@ namespace ixsavo.view.design.editor
             this._notesTextView.font_size = 20;
             this._notesTextView.noteFont(font.sys(18));
             this._notesTextView.inputFont(font.sys(18));
-            this._notesTextView.Background = null;
-            this._notesTextView.placeholder("No notes...");
+            this._notesTextView.Background = color.clear;
+            this._notesTextView.placeholder = "No notes...";
             this._notesTextView.hideExpandIcon = true;
             this._notesTextView.transparent = true;
         }
@@ -86,8 +88,7 @@ namespace ixsavo.view.design.editor
 
         private void onTextChanged(string value)
         {
-            this._controller.field_change_event(Event.change_notes, this.createChanges(value, this._controller.model.notes));
-            this._controller.change_notes(value);
+            this._controller.editController.handleNotesChanged(value);
         }
     }
 }
