@@ -18,6 +18,7 @@ namespace jalrofen.drawing {
 		public double height { get => size.y; set => size.y = value; }
 		public Vector Size => size;
 		public Vector GetSize() => size;
+		public Vector dimensions => size;
 		public double left => x;
 		public double top => y;
 		public double right => x + width;

@@ -34,6 +34,15 @@ namespace ixsavo.view.components
 
         #region styles
 
+        /// <summary>Styled as the invitation to upgrade: the accent colour, a touch target's size.</summary>
+        public void styleAcceptingPro()
+        {
+            Background = theme.accent;
+            columnWidth = rowHeight = Constants.MinimumTouchSize;
+        }
+
+        public Vector sizeToFit() => new Vector(columnWidth, rowHeight);
+
         #endregion
 
         #region connect events
@@ -54,6 +63,9 @@ namespace ixsavo.view.components
 
         #region events
 
+        System.Action<object> onClickListeners;
+
+        public void addOnClickListener(System.Action<object> listener) => onClickListeners += listener;
 
         #endregion
 
@@ -77,6 +89,7 @@ namespace ixsavo.view.components
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void touchesEnded(touch_args args)
         {
+            if (bounds.contains(args.location)) onClickListeners?.Invoke(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
