@@ -5,5 +5,8 @@ namespace ixtaro.numerics
         public NumericVector(int count) : base(count)
         {
         }
+
+        /// <summary>Whether the vector holds a value to plot.</summary>
+        public bool Valid() => double.IsFinite(ContinuousVector.Max(this));
     }
 }

@@ -24,6 +24,7 @@ using ixsavo.model.design;
 using ixsavo.model.solvers;
 
 using ixsavo.view.min;
+using ixsavo.view.min.diagrams;
 
 using static jalrofen.drawing.paths_model.PathsUtility;
 using static jalrofen.drawing.paths_model.UnitCellUtility;
@@ -41,6 +42,14 @@ namespace ixsavo.view.design.shapeeditor
 	{
 		public BendingStressPlotView()
 		{
+			helper = new VerticalBendingStressPlotHelper();
+		}
+
+		/// <summary>Plots the bending stresses at the section's top, centre and bottom.</summary>
+		public void receiveProps(max_internal_stress_vertical_plots? v)
+		{
+			helper.handleModelUpdate(v, null, null, LightweightUserUnitsFacade.createDefaults(), new number_display_formatting());
+			invalidate();
 		}
 	}
 }

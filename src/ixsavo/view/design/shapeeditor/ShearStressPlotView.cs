@@ -13,9 +13,22 @@ using ixsavo.view.design.editor;
 using ixsavo.view.min.plot;
 using ixsavo.view.min.units;
 using static ixtaro.numerics.ContinuousVector;
+using ixsavo.view.min.diagrams;
 
 namespace ixsavo.view.design.shapeeditor {
     class ShearStressPlotView : VerticalPlotView {
+        /// <summary>The section's largest stresses, their limits and ratios.</summary>
+        public record Props(max_internal_stress_vertical_plots? v, limit_plot_vectors? limitPlots, stress_ratios? stress);
+
+        public ShearStressPlotView() {
+            helper = new VerticalShearStressPlotHelper();
+        }
+
+        /// <summary>Plots the shear stresses at the section's top, centre and bottom against their limits.</summary>
+        public void receiveProps(Props props) {
+            helper.handleModelUpdate(props.v, props.limitPlots, props.stress, LightweightUserUnitsFacade.createDefaults(), new jalrofen.app.number_display_formatting());
+            invalidate();
+        }
     }
 
     class VerticalPlotView : APortableView {
@@ -26,7 +39,7 @@ namespace ixsavo.view.design.shapeeditor {
 
         public override void style() {
             base.style();
-            helper = new VerticalPlotHelper();
+            helper ??= new VerticalPlotHelper();
         }
 
         public override void paint(IGraphics g) {

@@ -68,6 +68,7 @@ internal partial class PlotViewGroupHelper
 	public object plots;
 	public object limitPlots;
 	public object stressChecks;
+	public jalrofen.drawing.color[] customColors;
 
 	/// <summary>Whether the check mark (limit reached) is shown.</summary>
 	public bool checkIconVisible;

@@ -22,6 +22,7 @@ using ixsavo.model.plots;
 using ixsavo.model.limits;
 using ixsavo.limitchecks;
 using jalrofen.utility;
+using stress_curve = (ixtaro.numerics.NumericVector plot, double storedMax, ixtaro.numerics.NumericVector min, ixtaro.numerics.NumericVector max, double ratio, bool available, bool showMinimumAboveTick, double scale);
 
 namespace ixsavo.view.min.plot;
 
@@ -119,4 +120,33 @@ internal void _paint(IGraphics g, rectangle _frame)
 			g.drawText($"{ratio * 100:0} %", group.defaultLineSettings.font.labelFont, group.defaultLineSettings.textBrush, new point(_frame.x + 4, _frame.y + 16));
 	});
 }
+
+#region the view's calls (VerticalPlotView)
+/// <summary>The axes the view's curves are plotted in: stress across, depth down.</summary>
+public PlotViewGroupHelper coordinateSystem => group;
+
+/// <summary>The one stress curve shown (none: no curves).</summary>
+public NumericVector visibleStressPlots { set => group.plots = value == null ? null : new { value }; }
+
+/// <summary>The shades the curves are given (ColdShadePlotViewHelper).</summary>
+public color[] visibleStressPlotCustomColors { set => group.customColors = value; }
+
+/// <summary>No limits to show: they start empty (the label stands for their value).</summary>
+public void initForLimitPlotMax(string defaultLabelTitle) => group.limitPlots = null;
+
+/// <summary>No stresses to show: the curves and ratios start empty.</summary>
+public void initForModelPlot(string defaultLabelTitle) => (group.plots, group.stressChecks) = (null, null);
+
+/// <summary>Takes the view's curves (displacement, flexural and combined stress), each shown when available, the
+/// combined stress's limits, and their ratios to their limits.</summary>
+public void handleModelUpdate(plot_mode mode, ixsavo.view.min.units.UserUnitsBinding units, Func<object, string> defaultLabelTitle, string key, NumericVector plot, double min, double max,
+	PlotViewGroupHelper xform, LightweightUserUnitsFacade userUnits, number_display_formatting notation, (double ratio, bool available) check,
+	stress_curve displacement, stress_curve flexural, stress_curve stress)
+{
+	NumericVector shown(stress_curve c) => c.available ? c.plot : null;
+	group.plots = new { displacement = shown(displacement), flexural = shown(flexural), stress = shown(stress) };
+	group.limitPlots = new { stress.min, stress.max };
+	group.stressChecks = check.available ? new { displacementRatio = displacement.ratio, flexuralRatio = flexural.ratio, stressRatio = stress.ratio } : null;
+}
+#endregion
 }
