@@ -25,7 +25,7 @@ namespace jalrofen.app
         public string compatJalrofenAppCode                    { set =>        _compatJalrofenAppCode = value; }
         public app_tier tier                                 { set =>                     _tier = value; }
         public string package                                { set =>                  _package = value; }
-        public string appstoreId                             { set =>                _appstoreId = value; }
+        public string appstoreId                             { get => _appstoreId; set =>                _appstoreId = value; }
         public string vendor_id                              { set =>                 _vendor_id = value; }
         public string appstoreUrlFragment                    { set =>       _appstoreUrlFragment = value; }
         public DevicePlatform platform                       { set =>                 _platform = value; }

@@ -1027,10 +1027,10 @@ namespace ixsavo.view.design.editor {
             ixsavo.limitchecks.stress_ratios? stress
         )
         {
-            this.shearStressPlot.handleModelUpdate(
-                v, limitPlots, stress, controller_.userUnits, controller_.notation
+            this.shearStressPlot.receiveProps(
+                new ShearStressPlotView.Props(v, limitPlots, stress)
             );
-            this.bendingStressPlot.handleModelUpdate(v, limitPlots, stress, controller_.userUnits, controller_.notation);
+            this.bendingStressPlot.receiveProps(v);
             this.onUpdateViewModel();
         }
 
