@@ -19,6 +19,8 @@ namespace jalrofen.drawing {
 		public Font(string name, double size, bool bold, bool italic) : this(name, size, bold ? Weight.Bold : Weight.Regular) { this.italic = italic; }
 
 		public static Font Default => new Font();
+		/// <summary>The system face at the size.</summary>
+		public static Font sys(double size) => new Font(Default.name, size);
 		public static Font infoLineFont => new Font("Helvetica", 14);
 		public static Font boldMenuItem => new Font("Helvetica-Bold", 17, Weight.Bold);
 		public static double buttonLabel => 15;
@@ -36,6 +38,8 @@ namespace jalrofen.drawing {
 			public Size ToArchimedianPoints() => this;
 			public double scale(decimal k) => points * (double)k;
 		}
+		/// <summary>The style of text drawn in this font and the colour.</summary>
+		internal jalrofen.config.stylesheet style_text(color? c) => new jalrofen.config.stylesheet(this, c);
 		public Font withItalic() => new Font(name, size, weight) { italic = true };
 		public Font subscriptScaled => scale(SUBSCRIPT_SCALE);
 		/// <summary>How much taller than the font size a line of scripted text stands.</summary>
