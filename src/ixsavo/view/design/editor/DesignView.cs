@@ -258,6 +258,15 @@ namespace ixsavo.view.design.editor
             this._controller.displayResultsPage = (name) => { this.displayingResultsPanel = true; this.onResultsActivityRequested(name); };
             this._controller.closeResultsPage = () => { if (this.maybeResultsPanel != null) this.displayingResultsPanel = false; };
             this._controller.onRevisionStateChanged = () => this._topToolbar?.onRevisionStateUpdated();
+
+            // number entry: the numpad edits the focused label; focus changes clear the others and scroll the label into view
+            var focus = this._controller.inputFocusController;
+            focus.numpad = this.numpad;
+            focus.requestViewsToClearInteraction = this.requestViewsToClearInteraction;
+            focus.scrollFrameIntoView = this.scrollFrameIntoView;
+            focus.updateNumpadLayout = this.handleNumpadLayoutRequest;
+            focus.onGetUnits = () => this._controller.userUnits;
+            focus.onGetNotation = () => this._controller.notation;
         }
 
         public override void style()
