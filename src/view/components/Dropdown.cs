@@ -17,6 +17,10 @@ namespace jalrofen.view.components {
         private bool hasValueSelected = false;
         private bool hasIcon = false;
 
+        /// <summary>Whether the options are showing (picked from), and the event of a new pick.</summary>
+        public bool isInFocus { get; private set; }
+        public event Action selectedItemChanged;
+
         public (T, string, string, bool)[] options {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -28,9 +32,10 @@ namespace jalrofen.view.components {
 
                 this.value = option.Item1;
                 hasValueSelected = true;
-                label.text = option.Item2;
+                text = option.Item2;
 
-                this.onPress = scr => {
+                this.onClick = scr => {
+                    isInFocus = true;
                     Native.showOptions(
                         null,
                         $"Select an option",
@@ -40,9 +45,12 @@ namespace jalrofen.view.components {
                         x => {
                             this.value = x;
                             hasValueSelected = true;
+                            text = value.First(o => Equals(o.Item1, x)).Item2;
                             if (null != onValueSelectedVariable) {
                                 onValueSelectedVariable(x);
                             }
+                            isInFocus = false;
+                            selectedItemChanged?.Invoke();
                         }
                     );
                 };
@@ -59,7 +67,7 @@ namespace jalrofen.view.components {
             set {
                 selectedValue = value;
                 if (false == hasValueSelected) {
-                    label.text = value?.ToString() ?? string.Empty;
+                    text = value?.ToString() ?? string.Empty;
                 }
             }
         }
@@ -72,7 +80,7 @@ namespace jalrofen.view.components {
         public bool isReadOnly {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                label.hide();
+                text = null;
             }
         }
 
@@ -116,7 +124,7 @@ namespace jalrofen.view.components {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void onScroll(IPortableView sender) {
-            native().clearNativeFocus();
+            Native.clearNativeFocus();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -56,12 +56,24 @@ namespace jalrofen.view {
 
         public bool fitFontSize;
 
+        /// <summary>The icon slots left and right of the caption, and the scrolling of the view the button sits in.</summary>
+        public button_icon iconLeft => _iconLeft ??= new button_icon(invalidate);
+        public button_icon iconRight => _iconRight ??= new button_icon(invalidate);
+        private button_icon _iconLeft, _iconRight;
+        public readonly button_scroller scroller = new button_scroller();
+
         protected override void drawForegroundHandler(IGraphics g) {
             if (_icon != null) {
                 var f = new Font(symbols.fa.font, Font.buttonLabel * 1.5);
                 var size = g.string__size(_icon, f);
                 var x = string.IsNullOrEmpty(_caption) ? bounds.mid.x - size.x / 2 : size.x / 2;
                 g.drawText(_icon, f, new SolidBrush(_iconColor ?? foreground), new point(x, bounds.mid.y + size.y / 2));
+            }
+            foreach (var (slot, left) in new[] { (_iconLeft, true), (_iconRight, false) }) {
+                if (slot?.visible != true || slot.glyph == null) continue;
+                var f = new Font(symbols.fa.font, Font.buttonLabel);
+                var size = g.string__size(slot.glyph, f);
+                g.drawText(slot.glyph, f, new SolidBrush(_iconColor ?? foreground), new point(left ? 4 : bounds.width - size.x - 4, bounds.mid.y + size.y / 2));
             }
             if (_caption != null) {
                 double fontSize = Font.buttonLabel;
