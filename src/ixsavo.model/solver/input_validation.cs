@@ -15,9 +15,9 @@ namespace ixsavo.model.solver {
 		private value_with_units displacementY__field;
 
 		public int subProblemIndex {set => subProblemIndex__field = value;}
-		public LoadModel forceResult {set => forceResult__field = value;}
-		public LoadModel forceXResult {set => forceXResult__field = value;}
-		public LoadModel momentResult {set => momentResult__field = value;}
+		public LoadModel forceResult {get => forceResult__field; set => forceResult__field = value;}
+		public LoadModel forceXResult {get => forceXResult__field; set => forceXResult__field = value;}
+		public LoadModel momentResult {get => momentResult__field; set => momentResult__field = value;}
 		public value_with_units displacementY {set => displacementY__field = value;}
 	}
 }

@@ -42,6 +42,9 @@ static class EULoadCombinations
 static class LoadCombinations
 {
   /// <summary>The ASCE 7 symbol of a load's category: L, Lr, S, R, W, E, and D for dead loads and those without one.</summary>
+  /// <summary>The load categories, in the order a load's cell offers them (a load with none counts as dead).</summary>
+  public static readonly string[] categories = { "dead", "live", "roof live", "snow", "rain", "wind", "seismic" };
+
   public static string symbol(string category) => category?.ToLowerInvariant() switch
   {
     "live" => "L", "roof live" => "Lr", "snow" => "S", "rain" => "R", "wind" => "W", "seismic" => "E", _ => "D",

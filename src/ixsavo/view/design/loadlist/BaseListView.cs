@@ -73,7 +73,7 @@ namespace ixsavo.view.design.loadlist
         public override void create()
         {
             title = new PortableLabelView(titleString);
-            subviews.Add(title);
+            addSubview(title);
         }
 
         public override void style()
@@ -93,8 +93,8 @@ namespace ixsavo.view.design.loadlist
 
             void styleLabel(PortableLabelView label)
             {
-                label.bgStyle.backgroundColor = _theme.bg2;
-                label.fgStyle.foreColor = _theme.fg4;
+                label.Background = _theme.bg2;
+                label.foreground = _theme.fg4;
             }
 
             styleLabel(title);
@@ -147,7 +147,7 @@ namespace ixsavo.view.design.loadlist
         public void updateViewModels(Action<bool> then)
         {
             HashSet<string> newIds =
-                new HashSet<string>(_designViewController._listModel.Select(item => item.Key));
+                new HashSet<string>(listModel.Select(item => item.Key));
 
             ILookup<string, BaseCellView> oldCellsLookup =
                 cells.ToLookup(cell => cell.Item1, cell => cell.Item2);
@@ -159,10 +159,10 @@ namespace ixsavo.view.design.loadlist
                     return;
 
                 cell.Item2.unwireEvents();
-                subviews.Remove(last.cell);
+                removeSubview(last.cell);
             });
 
-            cells = _designViewController._listModel.Select(item => (
+            cells = listModel.Select(item => (
                 id: item.Key,
                 cell: oldCellsLookup.Contains(item.Key)
                     ? (
@@ -178,11 +178,14 @@ namespace ixsavo.view.design.loadlist
                 var last = (id: cell.Item1, cell: cell.Item2, model: cell.Item3);
                 if (subviews.Contains(last.cell)) return;
 
-                subviews.Add(last.cell);
+                addSubview(last.cell);
                 last.cell.designViewController = _designViewController;
-                last.cell.create();
+                last.cell.createIfNeeded();
                 last.cell.wireEvents();
             });
+
+            foreach (var (_, cell, model) in cells)
+                cell.applyModel(model);
 
             UIKit.UIApplication.SharedApplication.BeginInvokeOnMainThread(() => {
                 DoMeasure();

@@ -11,6 +11,7 @@ using ixsavo.model.design;
 using ixsavo.model.design.loads;
 using ixsavo.view.design.numpad;
 using aldador;
+using vector = jalrofen.vectors.Vector;
 
 namespace ixsavo.view.design.loadlist
 {
@@ -19,7 +20,7 @@ namespace ixsavo.view.design.loadlist
         #region model
 
         private BeamAnalysisModel beamModel =>
-            designViewController._designSummaryModel?.analysisModel;
+            designViewController.model.design;
 
         static double ctrlHeight;
 
@@ -32,7 +33,7 @@ namespace ixsavo.view.design.loadlist
         ValueWithUnitsInputView angle;
         ValueWithUnitsInputView magnitude1;
         ValueWithUnitsInputView magnitude2;
-        Dropdown<ActionCategory?> categoryDropdown;
+        Dropdown<string> categoryDropdown;
 
         #endregion
 
@@ -62,7 +63,7 @@ namespace ixsavo.view.design.loadlist
             categoryDropdown.isInFocus;
 
         bool isAngleInputEnabled =>
-            this.angle.value is double angle && Math.Abs(angle.Abs().Sin().Value()) >= 1.0E-10;
+            this.angle.value?._value is double angle && Math.Abs(Math.Sin(Math.Abs(angle))) >= 1.0E-10;
 
         public override void create()
         {
@@ -78,7 +79,7 @@ namespace ixsavo.view.design.loadlist
                 input.onValueChanging = () => onValueChanging();
             }
 
-            subviews.Add(
+            addSubview(
                 position1 = new ValueWithUnitsInputView(symbol_with_quantity.beam_position) {
                     inputMode = NumpadMode.Dimension,
                     minValue = 0.0.inches(),
@@ -86,12 +87,12 @@ namespace ixsavo.view.design.loadlist
                 }
             );
 
-            subviews.Add(
+            addSubview(
                 magnitude1 = new ValueWithUnitsInputView(symbol_with_quantity.start_load_magnitude)
             );
             configureForceInput(magnitude1, magnitude1.baseStyle);
 
-            subviews.Add(
+            addSubview(
                 angle = new ValueWithUnitsInputView(symbol_with_quantity.load_angle) {
                     inputMode = NumpadMode.Angle,
                     valueMap = ValueMapOption.Absolute,
@@ -99,13 +100,11 @@ namespace ixsavo.view.design.loadlist
                 }
             );
 
-            subviews.Add(
-                categoryDropdown = new Dropdown<ActionCategory?>(
-                    new PortableLabelView("Load Category", TextAlignment.Leading),
-                    new Dictionary<ActionCategory?, string>() {
-                        { null, "" }
-                    }
-                )
+            addSubview(
+                categoryDropdown = new Dropdown<string> {
+                    caption = "Load Category",
+                    options = LoadCombinations.categories.Select(c => (c, c, (string)null, false)).ToArray()
+                }
             );
 
             style();
@@ -204,7 +203,7 @@ namespace ixsavo.view.design.loadlist
                 foreColor = Backswatch(theme.fg3)
             };
 
-            foreach (var input in new ux_input[] { position1, position2, angle, magnitude1, magnitude2 }.NotNull())
+            foreach (var input in new ValueWithUnitsInputView[] { position1, position2, angle, magnitude1, magnitude2 }.Where(i => i != null))
             {
                 var _baseStyle = input.baseStyle;
 
@@ -256,14 +255,14 @@ namespace ixsavo.view.design.loadlist
         {
             if (model is LoadModel loadModel)
             {
-                loadchainMod = loadModel.position1.IsZero();
-                loadchainModEx = (loadModel.position2?.IsZero() ?? loadModel.angle.IsZero());
+                loadchainMod = loadModel.position.IsZero();
+                loadchainModEx = (loadModel.angle?.IsZero() ?? true);
                 applyModel(loadModel);
             }
             else if (model is LoadModelEx model2)
             {
                 applyModel(model2);
-                _designMethod = designFactory.designMethod;
+                _designMethod = (beamModel as BeamAnalysisFile)?.designMethod;
             }
             style();
         }
@@ -271,63 +270,85 @@ namespace ixsavo.view.design.loadlist
         void applyModel(LoadModel model)
         {
             this.position1.onValueChanged = delegate (Nullable<value_with_units> value) {
-                model.position1 = value?.tryConvertToUnitsOf(beamModel.length) ?? 0.0.inches();
+                model.position = value?.tryConvertToUnitsOf(beamModel.geometric_length) ?? 0.0.inches();
                 onValueChanged();
             };
             if (this.position2 != null)
-                this.position2.onValueChanged += delegate (Nullable<value_with_units> value) {
-                    model.position2 = value?.tryConvertToUnitsOf(beamModel.length) ?? 0.0.inches();
+                this.position2.onValueChanged = delegate (Nullable<value_with_units> value) {
+                    model.position = value?.tryConvertToUnitsOf(beamModel.geometric_length) ?? 0.0.inches();
                     onValueChanged();
                 };
             if (this.magnitude2 != null)
-                this.magnitude2.onValueChanged += delegate (Nullable<value_with_units> value) {
-                    model.magnitude2 = value?.tryConvertToUnitsOf(beamModel.force) ?? 0.0.lb();
+                this.magnitude2.onValueChanged = delegate (Nullable<value_with_units> value) {
+                    model.magnitude = value?.tryConvertToUnitsOf(model.magnitude) ?? 0.0.lb();
                     onValueChanged();
                 };
-            this.categoryDropdown.onValueChanged += delegate (Nullable<ActionCategory> value) {
-                model.category = value;
-                OnValueChanged?.Invoke();
+            this.magnitude1.onValueChanged = delegate (Nullable<value_with_units> value) {
+                model.magnitude = value?.tryConvertToUnitsOf(model.magnitude) ?? 0.0.lb();
+                onValueChanged();
             };
+            this.angle.onValueChanged = delegate (Nullable<value_with_units> value) {
+                model.angle = value?.tryConvertToUnitsOf(model.angle) ?? 0.0.rad();
+                onValueChanged();
+            };
+            this.categoryDropdown.onValueSelected = delegate (string value) {
+                model.category = value;
+                onValueChanged();
+            };
+            position1.onReadValue = () => stateOf(model.position);
+            magnitude1.onReadValue = () => stateOf(model.magnitude);
+            angle.onReadValue = () => stateOf(model.angle);
+            categoryDropdown.text = model.category ?? LoadCombinations.categories[0];
         }
 
         void applyModel(LoadModelEx model)
         {
+            if (position2 == null)
+                addSubview(position2 = new ValueWithUnitsInputView(symbol_with_quantity.end_beam_position) { inputMode = NumpadMode.Dimension, minValue = 0.0.inches(), allowsNoValue = false });
+            if (magnitude2 == null)
+                addSubview(magnitude2 = new ValueWithUnitsInputView(symbol_with_quantity.end_load_magnitude) { inputMode = NumpadMode.Force, minValue = 0.0.lb() });
             this.position1.onValueChanged = delegate (Nullable<value_with_units> value) {
-                model.position1 = value?.tryConvertToUnitsOf(beamModel.length) ?? 0.0.inches();
+                model.position1 = value?.tryConvertToUnitsOf(beamModel.geometric_length) ?? 0.0.inches();
                 onValueChanged();
             };
             if (this.position2 != null)
-                this.position2.onValueChanged += delegate (Nullable<value_with_units> value) {
-                    model.position2 = value?.tryConvertToUnitsOf(beamModel.length) ?? 0.0.inches();
+                this.position2.onValueChanged = delegate (Nullable<value_with_units> value) {
+                    model.position2 = value?.tryConvertToUnitsOf(beamModel.geometric_length) ?? 0.0.inches();
                     onValueChanged();
                 };
             if (this.magnitude2 != null)
-                this.magnitude2.onValueChanged += delegate (Nullable<value_with_units> value) {
-                    model.magnitude2 = value?.tryConvertToUnitsOf(beamModel.force) ?? 0.0.lb();
+                this.magnitude2.onValueChanged = delegate (Nullable<value_with_units> value) {
+                    model.magnitude2 = value?.tryConvertToUnitsOf(model.magnitude2) ?? 0.0.lb();
                     onValueChanged();
                 };
-            this.magnitude1.onValueChanged += delegate (Nullable<value_with_units> value) {
-                model.magnitude1 = value?.tryConvertToUnitsOf(beamModel.force) ?? 0.0.lb();
+            this.magnitude1.onValueChanged = delegate (Nullable<value_with_units> value) {
+                model.magnitude1 = value?.tryConvertToUnitsOf(model.magnitude1) ?? 0.0.lb();
                 onValueChanged();
             };
-            this.angle.onValueChanged += delegate (Nullable<value_with_units> value) {
-                model.angle = value?.tryConvertToUnitsOf(ixsavo.model.design.UnitsHelper.createAngleUnit()) ?? 0.0.rad();
+            this.angle.onValueChanged = delegate (Nullable<value_with_units> value) {
+                model.angle = value?.tryConvertToUnitsOf(model.angle) ?? 0.0.rad();
                 onValueChanged();
             };
-            this.categoryDropdown.onValueChanged += delegate (Nullable<ActionCategory> value) {
+            this.categoryDropdown.onValueSelected = delegate (string value) {
                 model.category = value;
-                OnValueChanged?.Invoke();
+                onValueChanged();
             };
+            position1.onReadValue = () => stateOf(model.position1);
+            position2.onReadValue = () => stateOf(model.position2);
+            magnitude1.onReadValue = () => stateOf(model.magnitude1);
+            magnitude2.onReadValue = () => stateOf(model.magnitude2);
+            angle.onReadValue = () => stateOf(model.angle);
+            categoryDropdown.text = model.category ?? LoadCombinations.categories[0];
         }
 
         void onValueChanged()
         {
-            designViewController.onValueChanged(new ModelChanged(ModelChange.loadedit));
+            base.onValueChanged();
         }
 
         void onValueChanging()
         {
-            designViewController.onValueChangeStatusChanged(new ValueChangeStatus(false));
+            designViewController.handleLoadPanelValueChanging();
         }
 
         #endregion

@@ -25,6 +25,8 @@ using aldador;
 using ixsavo.view;
 using ixsavo.view.beam;
 using ixsavo.model.design.loads;
+using ixsavo.model.design;
+using ixsavo.view.numpad;
 using ixsavo.view.language;
 using ixsavo.view.controllers;
 using beamer.core.render;
@@ -45,6 +47,7 @@ namespace ixsavo.view.design.loadlist {
 
 
 		public BeamDesignViewController controller { set => _controller = value; }
+		public BeamDesignViewController designViewController { get => _controller; set => _controller = value; }
 		public IPortableView scrollTargetView{ set => _scrollTargetView = value; }
 
 		public Action onEditStarted { set => _onEditStarted = value; }
@@ -56,6 +59,31 @@ namespace ixsavo.view.design.loadlist {
 		bool _disableTopSeparator;
 
 		protected theme theme => _theme;
+		theme _theme => base.theme;
+		protected readonly stylesheets _styles = new stylesheets();
+		/// <summary>Set for a cell whose load starts at the beam's start (loadchainMod), or lies along it (loadchainModEx).</summary>
+		protected bool loadchainMod, loadchainModEx;
+		bool _initialized;
+		public bool initialized { set => _initialized = value; }
+		public bool readOnly { set => isReadOnly = value; }
+		/// <summary>The cell's height: down to its lowest control once laid out, else one control's.</summary>
+		public double preferredHeight => children.Length > 0 && children.Max(c => c.frame.bottom) is var bottom && bottom > 0 ? bottom + _inset : ctrlHeight;
+
+		/// <summary>A colour as a cell's background shows it: over the colour behind it (half and half) when one is given.</summary>
+		protected static color Backswatch(color c, color? behind = null) => behind is color b ? c.blend(b, 0.5) : c;
+
+		/// <summary>What an input shows: the model's value with its units (none when the model has none).</summary>
+		protected static NumpadState stateOf(value_with_units? value) => value is value_with_units v ? new NumpadState { _value = v.value, units = v.units } : NumpadState.empty;
+
+		/// <summary>A value of the cell's load or support changed: the design's sets take it at its new place, and the edit is accepted.</summary>
+		protected void onValueChanged() {
+			if (_controller?.model.design is BeamAnalysisFile design) {
+				if (design.pointLoads != null) design.pointLoads = new System.Collections.Generic.HashSet<LoadModel>(design.pointLoads);
+				if (design.distributedLoads != null) design.distributedLoads = new System.Collections.Generic.HashSet<LoadModelEx>(design.distributedLoads);
+				if (design.supports != null) design.supports = new System.Collections.Generic.HashSet<ConstraintModel>(design.supports);
+			}
+			_controller?.handleLoadPanelValueChanged();
+		}
 		public bool isReadOnly { set => _isReadOnly = value; }
 		public bool isMultiColumn { set => _isMultiColumn = value; }
 		public bool disableTopSeparator { set => _disableTopSeparator = value; }
@@ -83,9 +111,9 @@ namespace ixsavo.view.design.loadlist {
 
 			var cumulativeWidth = 0.0;
 			for (int i = 0; i<row.Length;++i ) {
-				row[i].Origin = new Vector(cumulativeWidth, ycurr);
-				row[i].Size = new Vector(_frame.width * columnWeights[i]/totalWeight, ctrlHeight);
-				cumulativeWidth += row[i].Size.x;
+				row[i].frame = new rectangle(new Vector(cumulativeWidth, ycurr), row[i].frame.size);
+				row[i].frame = new rectangle(row[i].frame.origin, new Vector(_frame.width * columnWeights[i]/totalWeight, ctrlHeight));
+				cumulativeWidth += row[i].frame.width;
 			}
 		}
 

@@ -1,5 +1,6 @@
 using ixtaro.numerics;
 using System;
+using System.Linq;
 using jalrofen.config;
 using jalrofen.core.config;
 using jalrofen.drawing;
@@ -8,6 +9,7 @@ using jalrofen.view.components;
 using ixsavo.model.design;
 using ixsavo.model.design.loads;
 using ixsavo.view.design.numpad;
+using vector = jalrofen.vectors.Vector;
 
 namespace ixsavo.view.design.loadlist
 {
@@ -16,7 +18,7 @@ namespace ixsavo.view.design.loadlist
         #region model
 
         private BeamAnalysisModel beamModel =>
-            designViewController._designSummaryModel?.analysisModel;
+            designViewController.model.design;
 
         #endregion
 
@@ -59,33 +61,33 @@ namespace ixsavo.view.design.loadlist
                 input.onValueChanging = () => onValueChanging();
             }
 
-            subviews.Add(position = new ValueWithUnitsInputView(symbol_with_quantity.support_beam_position) {
+            addSubview(position = new ValueWithUnitsInputView(symbol_with_quantity.support_beam_position) {
                 inputMode = NumpadMode.Dimension,
                 minValue = 0.0.inches(),
                 allowsNoValue = false
             });
-            subviews.Add(springConstant = new ValueWithUnitsInputView(symbol_with_quantity.support_displacement_Y) {
+            addSubview(springConstant = new ValueWithUnitsInputView(symbol_with_quantity.support_spring_constant) {
                 commitMode = ValueWithUnitsInputView.ValueCommitMode.WriteProp_Back,
                 inputMode = NumpadMode.Force,
                 minValue = 0.0.lb()
             });
-            subviews.Add(displacementY = new ValueWithUnitsInputView(symbol_with_quantity.support_displacement) {
+            addSubview(displacementY = new ValueWithUnitsInputView(symbol_with_quantity.support_displacement) {
                 commitMode = ValueWithUnitsInputView.ValueCommitMode.AllowLossyValueTranslation,
                 inputMode = NumpadMode.Force,
                 minValue = 0.0.lb()
             });
             configureInput(displacementY, displacementY.baseStyle);
-            subviews.Add(forceYResult = new ValueWithUnitsInputView(symbol_with_quantity.bearing_reaction_Y) {
+            addSubview(forceYResult = new ValueWithUnitsInputView(symbol_with_quantity.bearing_reaction_Y) {
                 commitMode = ValueWithUnitsInputView.ValueCommitMode.WriteProp_Back,
                 inputMode = NumpadMode.Force,
                 minValue = 0.0.lb()
             });
-            subviews.Add(forceXResult = new ValueWithUnitsInputView(symbol_with_quantity.bearing_reaction_X) {
+            addSubview(forceXResult = new ValueWithUnitsInputView(symbol_with_quantity.bearing_reaction_X) {
                 commitMode = ValueWithUnitsInputView.ValueCommitMode.WriteProp_Back,
                 inputMode = NumpadMode.Force,
                 minValue = 0.0.lb()
             });
-            subviews.Add(momentResult = new ValueWithUnitsInputView(symbol_with_quantity.bearing_moment) {
+            addSubview(momentResult = new ValueWithUnitsInputView(symbol_with_quantity.bearing_moment) {
                 commitMode = ValueWithUnitsInputView.ValueCommitMode.WriteProp_Back,
                 inputMode = NumpadMode.Force,
                 minValue = 0.0.lb()
@@ -101,6 +103,7 @@ namespace ixsavo.view.design.loadlist
             forceYResult.onValueChanged += onResultValueChanged;
             forceXResult.onValueChanged += onInputValueChanged;
             momentResult.onValueChanged += onResultValueChanged;
+            designViewController.onFullResults += onResults;
         }
 
         public override void unwireEvents()
@@ -111,6 +114,7 @@ namespace ixsavo.view.design.loadlist
             forceYResult.onValueChanged -= onResultValueChanged;
             forceXResult.onValueChanged -= onInputValueChanged;
             momentResult.onValueChanged -= onResultValueChanged;
+            designViewController.onFullResults -= onResults;
         }
 
         public override void LayoutSubviews()
@@ -139,7 +143,7 @@ namespace ixsavo.view.design.loadlist
                 borderWidth = 1.0,
                 foreColor = Backswatch(theme.fg1)
             };
-            foreach (var ux_input in new ux_input[] { position, springConstant, displacementY, forceYResult, forceXResult, momentResult }.NotNull()) {
+            foreach (var ux_input in new ValueWithUnitsInputView[] { position, springConstant, displacementY, forceYResult, forceXResult, momentResult }.Where(i => i != null)) {
                 var theme = this.theme;
                 var _baseStyle = ux_input.baseStyle;
                 _styles["readonly"] = new stylesheet(_baseStyle.styleId) {
@@ -184,14 +188,42 @@ namespace ixsavo.view.design.loadlist
         {
             position.onValueChanged = (value) =>
             {
-                model.position = value?.tryConvertToUnitsOf(beamModel.length) ?? 0.0.ft();
+                model.position = value?.tryConvertToUnitsOf(beamModel.geometric_length) ?? 0.0.ft();
                 onValueChanged();
             };
+            springConstant.onValueChanged = (value) =>
+            {
+                model.springConstantY = value?.tryConvertToUnitsOf(model.springConstantY);
+                onValueChanged();
+            };
+            displacementY.onValueChanged = (value) =>
+            {
+                model.settlementY = value?.tryConvertToUnitsOf(model.settlementY);
+                onValueChanged();
+            };
+            position.onReadValue = () => stateOf(model.position);
+            springConstant.onReadValue = () => stateOf(model.springConstantY);
+            displacementY.onReadValue = () => stateOf(model.settlementY);
+            forceYResult.onReadValue = () => stateOf(reactionOf(model)?.forceResult?.magnitude);
+            forceXResult.onReadValue = () => stateOf(reactionOf(model)?.forceXResult?.magnitude);
+            momentResult.onReadValue = () => stateOf(reactionOf(model)?.momentResult?.magnitude);
+        }
+
+        /// <summary>The latest analysis: the support's reactions are shown from it.</summary>
+        ixsavo.calculation.beam_analysis_multi_case_results results;
+
+        ixsavo.model.solver.constraint_result_models? reactionOf(ConstraintModel model) =>
+            results?.baseCaseResults?.constraintReactions?.TryGetValue(model.id ?? "", out var reaction) == true ? reaction : null;
+
+        void onResults(ixsavo.calculation.beam_analysis_multi_case_results results)
+        {
+            this.results = results;
+            foreach (var input in children) input.invalidate();
         }
 
         void onValueChanging()
         {
-            designViewController.onValueChangeStatusChanged(new ValueChangeStatus(false));
+            designViewController.handleLoadPanelValueChanging();
         }
 
         #endregion

@@ -10,6 +10,10 @@ namespace ixsavo.view.design.loadlist
             }
         }
 
+        protected override BaseCellView createCell() => new SupportCellView();
+
+        protected override bool lists(ixsavo.model.design.loads.IThingOnABeam thing) => thing is ixsavo.model.design.loads.ConstraintModel;
+
         public SupportListView()
         {
         }
