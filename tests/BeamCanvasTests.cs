@@ -159,4 +159,25 @@ public class BeamCanvasTests {
         Assert.Equal(2, w.position1.value, 1);
         Assert.Equal(8, w.position2.value, 1);
     }
+
+    [Fact]
+    public void a_spring_dragged_from_its_button_onto_the_beam_is_drawn_as_a_coil_and_moves_when_dragged_along() {
+        var (beam, design) = openBeam();
+        var view = beam.view;
+        var button = Enumerable.Range(0, 120).SelectMany(x => Enumerable.Range(0, 120).Select(y => new Vector(x, 2 * y)))
+            .Select(p => view.addLoadButtonAt(p)).First(b => b?.loadOrSupportType == beamer.common.constants.BCs.SPRING);
+        drag(view, button.Center, button.Center + new Vector(10, 0), new Vector(view.beamA.x + 0.5 * (view.beamB.x - view.beamA.x), view.beamA.y + 10));
+
+        var spring = design.supports.Single(s => s.type == beamer.common.constants.BCs.SPRING);
+        Assert.Equal(5, spring.position.value, 1);
+        var glyph = load(beam, spring.id).loadView;
+        Assert.IsType<ixsavo.view.beam.loads.SpringSupportView>(glyph);
+        var (g, record) = RecordingGraphics.create();
+        glyph.render(g);
+        Assert.True(record.count("strokePath") >= 2, "the coil and its ground line");
+
+        var at = glyph.renderRectangle.center;
+        drag(view, at, at + new Vector(10, 0), new Vector(view.beamA.x + 0.2 * (view.beamB.x - view.beamA.x), at.y));
+        Assert.Equal(2, design.supports.Single(s => s.type == beamer.common.constants.BCs.SPRING).position.value, 1);
+    }
 }

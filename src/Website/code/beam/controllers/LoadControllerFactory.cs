@@ -35,6 +35,7 @@ namespace ixsavo.view.beam.controller
                 BCs.HORIZONTAL_ROLLER_SUPPORT => new HorizontalRollerView(),
                 BCs.VERTICAL_ROLLER_SUPPORT => new VerticalRollerView(),
                 BCs.STICK_INTO_BEAM => new FixedSupportView(),
+                BCs.SPRING => new SpringSupportView(),
                 _ => null,
             };
             controller.Model = model;
