@@ -27,8 +27,14 @@ namespace ixsavo.view.components
         /// <summary>Where the button's content sits (its caption is drawn at the middle).</summary>
         public content_placement innerView { get; } = new content_placement();
 
-        /// <summary>What the screen does when its design is to be saved as a file, with the file's format (the design's package, JSON).</summary>
-        public System.Action<string> onExportToFile;
+        /// <summary>Called with the button when it asks for the design to be exported to a file.</summary>
+        public System.Action<IPortableView> onExportToFile;
+
+        protected override void touchesUpInside()
+        {
+            base.touchesUpInside();
+            onExportToFile?.Invoke(this);
+        }
 
         #endregion
 
@@ -41,12 +47,6 @@ namespace ixsavo.view.components
             innerView.horizontalAlignment = HorizontalAlignment.CENTER;
             innerView.verticalAlignment = VerticalAlignment.MIDDLE;
         }
-
-        #endregion
-
-        #region touch behaviors
-
-        protected override void touchesUpInside() => onExportToFile?.Invoke("json");
 
         #endregion
 
