@@ -83,4 +83,38 @@ public class DesignControllerTests {
         Assert.Equal(2e-4, ((BeamAnalysisFile)controller.model.design).crossSection.momentOfInertia.value);
         Assert.Equal(before / 2, maxDeflection(), 12);
     }
+
+    /// The unbraced length written on a cantilever gives K = 2.1 (fixed and free ends); a K entered by hand is kept after.
+    [Fact]
+    public void the_unbraced_length_solves_k_from_the_beams_ends_unless_k_was_entered() {
+        var (controller, results) = open();
+        controller.confirmCommitEditCommands("Cantilever", () => ((BeamAnalysisFile)controller.model.design).supports = new HashSet<ConstraintModel> { new() { id = "A", type = BCs.STICK_INTO_BEAM, position = m(0) } });
+        ixsavo.view.design.controller.edit.Limits.setUnbracedLengthValueWrite(null, controller, m(3));
+        Assert.Equal(2.1m, ((BeamAnalysisFile)controller.model.design).limits.kx);
+
+        ixsavo.view.design.controller.edit.Limits.setKx(null, controller, value_with_units.fromDouble(1.5, default));
+        ixsavo.view.design.controller.edit.Limits.setUnbracedLengthValueWrite(null, controller, m(4));
+        var limits = ((BeamAnalysisFile)controller.model.design).limits;
+        Assert.Equal((1.5m, 2.1m), (limits.kx.Value, limits.ky.Value));
+        Assert.Equal(4, limits.unbracedLength.Value.value);
+    }
+
+    /// A library shape picked turned a quarter: the design takes its area, its minor-axis inertia and its designation, turned.
+    [Fact]
+    public void a_library_shape_picked_for_the_design_writes_its_geometry_and_reference() {
+        var (controller, results) = open();
+        var services = new beamer.db.DataServices();
+        services.wireUp();
+        var search = new beamer.db.SectionSearchService { dataServices = services };
+        search.loadSync(new[] { NSBundle.MainBundle.PathForResource("SectionRecords", "csv") });
+        var shape = Assert.Single(search.search("W14X22"));
+
+        controller.editController.handleShapeSelectedFromLibrary(shape, 90);
+
+        var section = ((BeamAnalysisFile)controller.model.design).crossSection;
+        Assert.Equal((shape.Area, shape.Iy), (section.area, section.momentOfInertia));
+        Assert.Equal(("W14X22", 90.0), (section.reference.Value.designationId, section.reference.Value.rotation));
+        controller.editUndo();
+        Assert.Null(((BeamAnalysisFile)controller.model.design).crossSection.reference);
+    }
 }
