@@ -117,4 +117,18 @@ public class DesignControllerTests {
         controller.editUndo();
         Assert.Null(((BeamAnalysisFile)controller.model.design).crossSection.reference);
     }
+
+    /// A steel grade picked in the material library: the design's material takes its standard modulus and its strengths (psi).
+    [Fact]
+    public void a_library_material_picked_for_the_design_writes_its_modulus_and_strengths() {
+        var (controller, results) = open();
+        var a992 = beamer.material.data.USSteels.baseList[0];
+
+        controller.editController.editSetMaterial(a992);
+
+        var material = ((BeamAnalysisFile)controller.model.design).material;
+        Assert.Equal((29e6, 50000.0, 65000.0), (material.elasticModulus.value, material.yieldStrength.Value.value, material.minimumTensileStrength.Value.value));
+        Assert.Equal(PressureUnits.Psi.key, material.elasticModulus.units);
+        Assert.Equal(7850, material.weightDensity.value);
+    }
 }
