@@ -16,7 +16,7 @@ public class DesignControllerTests {
     /// A started app's design controller on a 10 m simply supported beam under a 5 kN force (P) at 4 m; the results it hands on are kept.
     static (BeamDesignViewController controller, List<beam_analysis_multi_case_results> results) open() {
         AppStart.ensureStarted();
-        var controller = new BeamDesignViewController { relayoutScrollView = () => { }, refreshAnnotationViews = () => { } };
+        var controller = new BeamDesignViewController { relayoutScrollView = () => { } };
         var results = new List<beam_analysis_multi_case_results>();
         controller.onFullResults += results.Add;
         controller.resume("beam-analysis", new BeamAnalysisFile {

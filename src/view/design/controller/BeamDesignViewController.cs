@@ -169,6 +169,7 @@ namespace ixsavo.view.design.controller
 			resultsBroadcastController = new ResultsBroadcastController(this);
 			onFullResults += resultsBroadcastController.onFullResults;
 			model.onCommit = () => undoHistoryController.acceptUpdate(null, true);
+			refreshAnnotationViews = model.triggerRedraw; // the annotations redraw with the model unless their view asks otherwise
 			propagateRangeToResultsPanel = new ThrottledAction<PlotsBottomRulerViewModel>(diagramThrottleDelay);
 			propagateVerticalDiagramRulerToResultsPanel = new ThrottledAction<vertical_pointer_results?>(diagramThrottleDelay);
 			onDocumentReloaded = new ThrottledAction<object>(diagramThrottleDelay);
