@@ -70,7 +70,6 @@ namespace ixsavo.view.design.controller
 		public void editUndo() => undoHistoryController.undo();
 		public void editRedo() => undoHistoryController.redo();
 
-
 		void rebuildLeftRightViews() => showHideLeftRightButtons?.Invoke();
 		void refreshRightPanelMaterialAndCrossSection() => rightPanelMaterialAndCrossSectionReceiveProps?.invoke(forceImmediate: true);
 		void updateTape() => propagateToLoadsPanel?.invoke(forceImmediate: true);
