@@ -382,13 +382,14 @@ namespace ixsavo.view.design.editor {
             maybeAnnotationsView_.controller = combinationsView_.controller = designBeamView_.designViewController = controller_;
             geometryCardView_.onOpenSectionLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<CrossSectionsActivity>(controller_.userContext, (controller_.model.collection, controller_.model.design, controller_.model.frame), default);
             materialCard_.onOpenMaterialLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<MaterialLibraryController>(controller_.userContext, new material_activity_context { designId = (controller_.model.collection, (controller_.model.design as ixsavo.model.design.BeamAnalysisFile)?.id) }, default);
+            foreach (var diagram in diagramViews) diagram.unwireEvents(); // (the diagrams wire themselves as they are made)
             foreach (var child in children) child.wireEvents();
             controller_.model.onRedraw += onModelRedraw;
             controller_.onFullResults += receiveFullResults;
             controller_.onDiagramsUpdate += receiveProps;
             controller_.relayoutScrollView = setNeedsLayout;
             controller_.invalidateScrollViewAndMessageViewCallback = maybeUpdateMessageView;
-            if (controller_.model.design != null) onModelRedraw();
+            if (controller_.model.design != null) controller_.model.triggerRedraw();
         }
 
         public override void unwireEvents() {
@@ -399,12 +400,8 @@ namespace ixsavo.view.design.editor {
             controller_.onDiagramsUpdate -= receiveProps;
         }
 
-        /// <summary>The design changed: the cards read it again, the method card and the messages follow.</summary>
+        /// <summary>The design changed (the cards read it again themselves): the method card and the messages follow.</summary>
         void onModelRedraw() {
-            foreach (var card in cards) (card as jalrofen.apps.view.PropsReceiver)?.receiveProps();
-            beamCard_.receiveProps();
-            materialCard_.receiveProps(controller_.model.design);
-            geometryCardView_.receiveProps(controller_.model.design);
             onDesignMethodChange();
             maybeUpdateMessageView();
         }
