@@ -384,6 +384,7 @@ namespace ixsavo.view.design.editor {
             materialCard_.onOpenMaterialLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<MaterialLibraryController>(controller_.userContext, new material_activity_context { designId = (controller_.model.collection, (controller_.model.design as ixsavo.model.design.BeamAnalysisFile)?.id) }, default);
             foreach (var diagram in diagramViews) diagram.unwireEvents(); // (the diagrams wire themselves as they are made)
             foreach (var child in children) child.wireEvents();
+            unwireController();
             controller_.model.onRedraw += onModelRedraw;
             controller_.onFullResults += receiveFullResults;
             controller_.onDiagramsUpdate += receiveProps;
@@ -395,6 +396,10 @@ namespace ixsavo.view.design.editor {
         public override void unwireEvents() {
             base.unwireEvents();
             foreach (var child in children) child.unwireEvents();
+            unwireController();
+        }
+
+        void unwireController() {
             controller_.model.onRedraw -= onModelRedraw;
             controller_.onFullResults -= receiveFullResults;
             controller_.onDiagramsUpdate -= receiveProps;
