@@ -1,4 +1,3 @@
-// Waits for BeamDesignViewController (group A) to come into the build: rename to .cs then.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
