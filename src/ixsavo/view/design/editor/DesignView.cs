@@ -22,7 +22,7 @@ namespace ixsavo.view.design.editor
     using static jalrofen.vectors.Vectors;
     using DesignViewController = ixsavo.view.design.controller.BeamDesignViewController;
 
-    internal class DesignView : PortableGroupView
+    internal partial class DesignView : PortableGroupView
     {
         private user_context _userContext = null;
         private DesignViewTopToolbar _topToolbar = null;
@@ -49,6 +49,7 @@ namespace ixsavo.view.design.editor
 
         public user_context userContext
         {
+            get => this._userContext;
             set
             {
                 this._userContext = value;
@@ -258,6 +259,15 @@ namespace ixsavo.view.design.editor
             this._controller.displayResultsPage = (name) => { this.displayingResultsPanel = true; this.onResultsActivityRequested(name); };
             this._controller.closeResultsPage = () => { if (this.maybeResultsPanel != null) this.displayingResultsPanel = false; };
             this._controller.onRevisionStateChanged = () => this._topToolbar?.onRevisionStateUpdated();
+
+            // number entry: the numpad edits the focused label; focus changes clear the others and scroll the label into view
+            var focus = this._controller.inputFocusController;
+            focus.numpad = this.numpad;
+            focus.requestViewsToClearInteraction = this.requestViewsToClearInteraction;
+            focus.scrollFrameIntoView = this.scrollFrameIntoView;
+            focus.updateNumpadLayout = this.handleNumpadLayoutRequest;
+            focus.onGetUnits = () => this._controller.userUnits;
+            focus.onGetNotation = () => this._controller.notation;
         }
 
         public override void style()

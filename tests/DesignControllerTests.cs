@@ -69,4 +69,18 @@ public class DesignControllerTests {
         controller.editUndo();
         Assert.Equal(10, ((BeamAnalysisFile)controller.model.design).beamLength.Value.value);
     }
+
+    [Fact]
+    public void a_moment_of_inertia_sent_by_another_app_becomes_the_open_beams_and_halves_its_deflection() {
+        var (controller, results) = open();
+        nextMaxMoment(results, 0);
+        double maxDeflection() => Enumerable.Range(0, results.Last().full.plots.Deltas.Count).Max(i => Math.Abs(results.Last().full.plots.Deltas[i].value));
+        var before = maxDeflection();
+
+        jalrofen.services.AppLaunchedService.Instance.handleCrossAppLink(controller, new Uri("ixsavo://beam?user-moment-of-inertia=2e-4"));
+        nextMaxMoment(results, results.Count);
+
+        Assert.Equal(2e-4, ((BeamAnalysisFile)controller.model.design).crossSection.momentOfInertia.value);
+        Assert.Equal(before / 2, maxDeflection(), 12);
+    }
 }
