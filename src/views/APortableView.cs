@@ -264,6 +264,23 @@ namespace jalrofen.view
 
         /// <summary>Asks for a new layout pass (the native view calls LayoutSubviews back).</summary>
         public void setNeedsLayout() => _nativeView?.relayout();
+        public void dirtyLayout() => setNeedsLayout();
+        /// <summary>Lays the view out now.</summary>
+        public void layoutSubviews() => relayout();
+
+        /// <summary>Steps the value from one number to another over the seconds (30 steps a second), handing each to the step;
+        /// the first step gets the interpolation, to hang what follows its end on.</summary>
+        public void interpolateDoubles(double from, double to, double seconds, Action<ValueInterpolation, double> step)
+        {
+            var interpolation = new ValueInterpolation();
+            var steps = Math.Max(1, (int)Math.Round(seconds * 30));
+            step(interpolation, from);
+            for (var i = 1; i <= steps; i++) {
+                var value = from + (to - from) * i / steps;
+                var last = i == steps;
+                setTimeout(seconds * i / steps, () => { step(null, value); if (last) interpolation.onFinish.run(); });
+            }
+        }
         public void SetNeedsLayout() => setNeedsLayout();
         /// <summary>Asks for a new paint of this view and its children.</summary>
         public virtual void invalidate() => _nativeView?.invalidate();

@@ -37,6 +37,8 @@ namespace jalrofen.view {
         public System.Action<IPortableView> onToggle;
         /// <summary>Styles the button in the theme's colours.</summary>
         public void styleInTheme() => style();
+        /// <summary>Switches the button off (a toggle).</summary>
+        public void clearSelected() { activated = false; invalidate(); }
         /// <summary>The size the caption needs, with the button's padding.</summary>
         public double idealWidth => Font.measureStringToSize(_caption ?? "", new Font(Font.Default.name, Font.buttonLabel, Font.Weight.Bold)).x + 24;
         public double idealHeight => jalrofen.app.Constants.MinimumTouchSize;

@@ -94,6 +94,19 @@ namespace beamer.model.crosssection
                 .ToArray();
         }
 
+        /// <summary>The section's depth (its height), width and wall thickness in m; 0 for a kind without that dimension.</summary>
+        public double depth { get => metres(binding.Binding.Depth); set => binding.Binding.Depth.write(this, value_with_units.fromDouble(value, LengthUnits.Meter.key)); }
+        public double height { get => depth; set => depth = value; }
+        public double width { get => metres(binding.Binding.Width); set => binding.Binding.Width.write(this, value_with_units.fromDouble(value, LengthUnits.Meter.key)); }
+        public double wallThickness { get => metres(binding.Binding.WallThickness); set => binding.Binding.WallThickness.write(this, value_with_units.fromDouble(value, LengthUnits.Meter.key)); }
+        double metres(binding.Binding b) { var v = b.getter(this); return v.units.nameId == null ? 0 : v.ValueInDefaultUnits; }
+
+        /// <summary>The section the editor edits: a copy of this one.</summary>
+        public CrossSectionModel toCrossSectionModel() => clone<CrossSectionModel>();
+
+        /// <summary>A copy of the section that later edits of this one do not change.</summary>
+        public T clone<T>() where T : CrossSectionModel => (T)MemberwiseClone();
+
         /// <summary>A dimension in SI units (m); 0 when it is not set.</summary>
         protected static double si(value_with_units? value) => value?.ValueInDefaultUnits ?? 0;
     }

@@ -24,6 +24,13 @@ using ixsavo.view.design.controller;
 using ixsavo.view.geometry;
 using ixsavo.view.inputaccessory;
 using ixsavo.view.widgets;
+using jalrofen.controls2;
+using Primitive = beamer.model.crosssection.CrossSectionModel;
+using Rectangular = beamer.model.crosssection.RectangularSolidCrossSection;
+using Tubular = beamer.model.crosssection.RectangularPipeCrossSection;
+using Symmetric = beamer.model.crosssection.RoundPipeCrossSection;
+using I = beamer.model.crosssection.IBeamCrossSection;
+using Channel = beamer.model.crosssection.CChannelCrossSection;
 
 namespace ixsavo.view.design.shapeeditor {
     class CrossSectionEditCard : APortableView, FocusableView {
@@ -61,7 +68,7 @@ namespace ixsavo.view.design.shapeeditor {
 
         private theme theme {
             get {
-                return Application.Instance.configuration.theme;
+                return theme.current;
             }
         }
 
@@ -80,12 +87,16 @@ namespace ixsavo.view.design.shapeeditor {
 
         private bool _isReadOnly;
 
+        CrossSectionLabelController[] labelOrder = new CrossSectionLabelController[0];
+
+        double renderingScale;
+
         public override void create() {
-            var style = theme.button.roundAction.with(y: 15);
+            var style = new stylesheet(theme.accent, theme.bg2, cornerRadius: 22);
 
             rotateButton = new RoundButtonUIViewEx {
-                style = style,
-                image = Image.Asset("crosssection_rotate_arrow").tinted(style.controlForegroundColor),
+                NormalStyle = style,
+                icon = symbols.fa.rotate_right,
             };
             addChild(rotateButton);
 
@@ -103,6 +114,7 @@ namespace ixsavo.view.design.shapeeditor {
                     new CrossSectionLabelController { modelBinding = (highLevelModel, Binding.WallThickness), designViewController = _designViewController }
                 },
             };
+            foreach (var label in labels.Values) label.onInvalidate = markDirty;
         }
 
         public override void style() {
@@ -114,6 +126,8 @@ namespace ixsavo.view.design.shapeeditor {
                 label.labelViewTag = "perpendicular";
             }
         }
+
+        void style(color backgroundColor) => Background = backgroundColor;
 
         public override void wireEvents() {
             rotateButton.onClick = _ => rotateShape();
@@ -158,19 +172,16 @@ namespace ixsavo.view.design.shapeeditor {
             }
             this.highLevelModel = model;
             modelBindings = bindings;
-            animatedRotation = (int?) (_designViewController.beamDesign.orientation ?? 0);
+            animatedRotation = (int?) ((_designViewController.model.design as ixsavo.model.design.BeamAnalysisFile)?.crossSection?.reference?.rotation ?? 0);
             updateRotateButton();
             var verticals = labels.Values.ToList();
             if (_selectedMarker == null)
                 _selectedMarker = verticals.First();
             layoutSubviews();
             foreach (var label in verticals) {
+                label.modelBinding = (model, label.binding);
                 label.updateModel = value => {
-                    _designViewController.authorBeamDesign(_designViewController.beamDesign with {
-                        floor = _designViewController.beamDesign.floor with {
-                            crossSection = highLevelModel.clone<CrossSectionModel>()
-                        }
-                    });
+                    triggerTransition();
                 };
             }
             foreach (var label in verticals) {
@@ -311,26 +322,12 @@ namespace ixsavo.view.design.shapeeditor {
                         UnhandledCase.f(rotation);
                         break;
                 }
-                var entries = labels.ToList();
-                var (a, b) = entries
-                    .AddFirst(
-                        new KeyValuePair<string, CrossSectionLabelController>(
-                            "selectedMarker",
-                            _selectedMarker as CrossSectionLabelController))
-                    .PairWise()
-                    .First(pair => {
-                        return pair.a.Value == pair.b.Value;
-                    });
-                addChildren(entries
-                    .SkipSelecting(a)
-                    .SkipSelecting(b)
-                    .Concat(a, b)
-                    .Reverse()
-                    .Select(kvPair => kvPair.Value)
-                    .ToArray());
+                // the selected marker drawn last, over the others
+                labelOrder = labels.Values.OrderBy(label => label == _selectedMarker).ToArray();
+                renderingScale = renderingScaleFactor;
             }
             else {
-                clearChildren();
+                labelOrder = new CrossSectionLabelController[0];
             }
         }
 
@@ -342,39 +339,26 @@ namespace ixsavo.view.design.shapeeditor {
                     var bounds = verticalController.bounds;
                     g.drawBounds(bounds);
                 }
-                g.translateWith(width / 2, height / 2, rotation, () => {
-                    var clonedModel = highLevelModel.clone<CrossSectionModel>();
-                    var graphicsTransform = new GraphicsTransform(g);
-                    CrossSectionRendering.draw(
-                        graphicsTransform,
-                        clonedModel,
-                        (_selectedMarker as CrossSectionLabelController)?.handlerViewTag,
-                        (a) => {
-                            switch (a) {
-                                case CrossSectionModel high:
-                                    void assign(CrossSectionModel.FieldType t, double v) {
-                                        foreach (var match in modelBindings.Where(b => b.getter(high) == t)) {
-                                            match.setter(high, v);
-                                        }
-                                    }
-                                    assign(CrossSectionModel.FieldType.B, Math.Max(high.b, 0));
-                                    assign(CrossSectionModel.FieldType.H, Math.Max(high.h, 0));
-                                    assign(CrossSectionModel.FieldType.B2, Math.Max(high.b2, 0));
-                                    assign(CrossSectionModel.FieldType.H2, Math.Max(high.h2, 0));
-                                    foreach (var label in labels.Values) {
-                                        label.invalidate();
-                                    }
-                                    break;
-                            }
-                        },
-                        singleLine: false);
-                }, graphics: g);
+                // the shape at its scale about the card's centre, turned; the labels over it
+                var clonedModel = highLevelModel.clone<CrossSectionModel>();
+                var box = clonedModel.SectionOverviewFrame;
+                var drawn = Math.Max(box.width, box.height) * renderingScale;
+                CrossSectionRendering.draw(g, clonedModel, new Rectangle(width / 2 - drawn / 2, height / 2 - drawn / 2, drawn, drawn), (int)rotation, theme);
+                foreach (var label in labelOrder) {
+                    label.render(g, theme.foreground);
+                }
             }
         }
 
         protected override void touchesEnded(touch_args args) {
             foreach (var controller in labels.Values) {
                 controller.endDraggingState();
+            }
+            // a tap on a label edits its dimension on the numpad
+            var tapped = labels.Values.FirstOrDefault(label => !label.isReadOnly && highLevelModel != null && label.bounds.contains(args.location));
+            if (tapped != null) {
+                _selectedMarker = tapped;
+                presentTextInput();
             }
         }
 
@@ -390,12 +374,7 @@ namespace ixsavo.view.design.shapeeditor {
         }
 
         void triggerTransition() {
-            _designViewController.authorBeamDesign(_designViewController.beamDesign with {
-                floor = _designViewController.beamDesign.floor with {
-                    crossSection = highLevelModel.clone<CrossSectionModel>()
-                },
-                orientation = animatedRotation
-            });
+            _designViewController.editController.handleCustomCrossSectionDimensions(this, highLevelModel.clone<CrossSectionModel>(), animatedRotation ?? _rotation, true);
         }
 
         void beamSpriteRotationAnimation(double rotationStart, double rotationTarget) {
@@ -447,20 +426,10 @@ namespace ixsavo.view.design.shapeeditor {
         }
 
         void presentTextInput() {
-            var scope = new ViewSwappingScope {
-                blurDirection = ViewSwappingScope.BlurDirection.Lighten
-            };
-            _designViewController.presentModalScopeWithController(scope, out var control);
-            var controller = new TextInputModalController();
-            addChild(controller);
-            var center = PointConverter.ConvertPointInView(_selectedMarker, new CoordinatePoint(0, new CoordinatePoint(0)), controller);
-            controller.moveToWithoutAnimation(center.point, 0);
-            controller.frame = new Rectangle(0, 0, Screen.width, Screen.height);
-            controller.showTextField();
-            controller.initialTextFieldString = "";
-            controller.onTextfieldChanged = (text) => {
-
-            };
+            // the selected marker's value is typed on the design screen's numpad
+            var marker = (CrossSectionLabelController)_selectedMarker;
+            _designViewController.inputFocusController.triggerStartOrTransferNumpadMode(this, marker.bounds, marker, this, null);
+            marker.startBlinking();
         }
     }
 }

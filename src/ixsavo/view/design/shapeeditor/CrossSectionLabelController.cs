@@ -11,8 +11,11 @@ using ixsavo.view.inputaccessory;
 using ixsavo.view.widgets;
 using System;
 using System.Linq;
+using ixsavo.view.numpad;
 
 namespace ixsavo.view.design.shapeeditor {
+    /// <summary>A dimension of the section editor's shape (depth, width or wall thickness): its label, laid along the
+    /// shape, edited on the numpad and written to the shape through the dimension's binding.</summary>
     class CrossSectionLabelController : BindableLabelController {
         private Action<value_with_units> _updateModel;
 
@@ -20,18 +23,21 @@ namespace ixsavo.view.design.shapeeditor {
 
         private BeamDesignViewController _designViewController;
 
+        Binding valueRef;
+        Func<value_with_units> valueReceive;
+        Func<ValueTuple<CrossSectionModel, int>> currentShape;
+        CrossSectionModel writtenModel;
+
+        /// <summary>The dimension the label edits.</summary>
+        public Binding binding => valueRef;
+
         public (CrossSectionModel model, Binding binding) modelBinding {
             set {
                 var (model, binding) = value;
                 valueRef = binding;
-                valueReceive = () => value_with_units.fromDouble(
-                    binding.getter(model),
-                    kind.units);
+                writtenModel = model;
+                valueReceive = model == null ? null : () => binding.getter(currentShape?.Invoke().Item1 ?? model);
                 _updateModel = newValue => {
-                    maybeModification = binding.setter.Compose((Func<double?, double>) nullable2double);
-
-                    assignChangeIfDifferent(model, newValue);
-
                     invalidate();
                 };
                 getCloneOfCurrentShapeModel = () => {
@@ -44,70 +50,16 @@ namespace ixsavo.view.design.shapeeditor {
             set { _updateModel = value; }
         }
 
+        /// <summary>The shape as it stands and its turn (degrees clockwise): what the label reads.</summary>
         public Func<ValueTuple<CrossSectionModel, int>> getCloneOfCurrentShapeModel {
             set {
-                assignScopedCrossSectionGetter = originalGet => {
-                    var (clonedModel, rotationDegrees) = value();
-
-                    void handleWriteFunnel(Binding binding1, double? b, double nonNullableValue, unit_info unit_info) {
-                        var mapping = new ReverseLightweightUserUnitsMapping();
-                        void writeNonNullable() {
-                            foreach (var binding in binding1.rotated(rotationDegrees).PossibleBindings()) {
-                                binding.setter(clonedModel, Math.Max(0, mapping.unit_value_to_internal(nonNullableValue, unit_info)));
-                            }
-                        }
-                        if (binding1.IsDiameter)
-                            if (b is {}) {
-                                writeNonNullable();
-                            } else {
-                                foreach (var bindings in clonedModel.bindings)
-                                    if (bindings.Contains(binding1)) {
-                                        var direction = binding1.rotated(rotationDegrees);
-                                        if (direction == Binding.H) {
-                                            bindings.First(e => e == Binding.WallThickness).setter(clonedModel, 0);
-                                            bindings.First(e => e == Binding.B).setter(clonedModel, 0);
-                                            bindings.First(e => e == Binding.H).setter(clonedModel, 0);
-                                            bindings.First(e => e == Binding.H2).setter(clonedModel, 0);
-                                            return;
-                                        } else if (direction == Binding.WallThickness) {
-                                            bindings.First(e => e == Binding.H2).setter(clonedModel, 0);
-                                            bindings.First(e => e == Binding.H).setter(clonedModel, 0);
-                                            bindings.First(e => e == Binding.WallThickness).setter(clonedModel, 0);
-                                            bindings.First(e => e == Binding.B).setter(clonedModel, 0);
-                                            return;
-                                        } else {
-                                            UnhandledCase.f(direction);
-                                            break;
-                                        }
-                                    }
-                                {
-                                    foreach (var binding in binding1.rotated(rotationDegrees).PossibleBindings()) {
-                                        binding.setter(clonedModel, mapping.unit_value_to_internal(nonNullableValue, unit_info));
-                                    }
-                                }
-                                throw new ArgumentException();
-                            }
-                        else {
-                            writeNonNullable();
-                        }
-                    }
-
-                    void assign(Binding binding, Func<value_with_units?> value1, value_with_units newValue1) {
-                        var nonNullableValue = newValue1.number;
-                        handleWriteFunnel(binding, value1()?.number, nonNullableValue, newValue1.kind.units);
-                    }
-
-                    return (value1: () => originalGet(), assign: assign);
-                };
+                currentShape = value;
             }
         }
 
         public Action onInvalidate {
             set {
-                assignMixIn(onInvalidate => () => {
-                    onInvalidate();
-                    value();
-                });
+                _onInvalidate += value;
                 invalidate();
             }
         }
@@ -118,19 +70,58 @@ namespace ixsavo.view.design.shapeeditor {
             }
         }
 
+        /// <summary>Whether the label may be edited, the tag its marker is drawn under, whether it is dimmed.</summary>
+        public bool isReadOnly { get; set; }
+        public string labelViewTag { get; set; }
+        public string handlerViewTag => labelViewTag;
+        public bool canDim => !isReadOnly;
+        bool dimmed;
+        public void performSwapPlaceholderAnimation(bool dim) { dimmed = dim; invalidate(); }
+
+        /// <summary>The shape's scale (points a metre) and the metres a point across and down.</summary>
+        public double renderingScaleFactor, unitsPerHorizontalPixel, unitsPerVerticalPixel;
+
+        /// <summary>Where the label starts, how long it is, whether it runs up the shape, and the shape's centre.</summary>
+        jalrofen.vectors.Vector handlerStart, handlerModelStart;
+        double labelLength;
+        public bool isVertical { get; set; }
+        public void setHandlerStart(jalrofen.vectors.Vector start) => handlerStart = start;
+        public void setHandlerModelStart(jalrofen.vectors.Vector centre) => handlerModelStart = centre;
+        public void updateLabelLength(double length) => labelLength = length;
+
+        /// <summary>The label's box on the card.</summary>
+        public rectangle bounds => new rectangle(handlerStart.x, handlerStart.y - 12, labelLength, 24);
+
+        /// <summary>Writes the dimension's name and value in the box.</summary>
+        public void render(IGraphics g, color foreground) =>
+            renderIn(g, new beamer.common.render.label_settings { Font = new Font("Helvetica", 14), Foreground = dimmed ? foreground.withAlpha(0.4) : foreground },
+                bounds.origin, bounds.size, isHooked ? new color(0xB3, 0xD4, 0xFF) : default);
+
+        public override string text => valueRef == null ? "" : valueRef.key + " = " + base.text;
+
+        /// <summary>A touch on the card ended: the label shows the value as it stands.</summary>
+        public void endDraggingState() => invalidate();
+
+        /// <summary>Focus left the label: it stops editing.</summary>
+        public void onLabelValueChange() {
+            if (isHooked) onStopEditing();
+        }
+
         public override void invalidate() {
-            base.invalidate();
-            youLetGoTrigger = straightLineTrigger = _updateModel;
+            if (valueReceive != null) MarkerValue = valueReceive();
+            _onInvalidate?.Invoke();
+        }
+
+        public override NumpadState readFromModel() {
+            var value = valueReceive();
+            return new NumpadState { _value = value.value, units = value.units, MinValue = value_with_units.fromDouble(0, value.units), minValueIsExclusive = true };
         }
 
         public override void writeToModel(double? a, double nonNullableValue, unit_info units) {
             while (a != null) {
-                foreach (var binding in valueRef.PossibleBindings()) {
-                    var number = Math.Max(0, kind.units.with_unit_value(new ReverseLightweightUserUnitsMapping().unit_value_to_internal(nonNullableValue, units)));
-                    if (kind.buildwith(number) is var newValue) {
-                        _updateModel(newValue);
-                    }
-                }
+                var newValue = value_with_units.fromDouble(Math.Max(0, nonNullableValue), units);
+                valueRef.write(writtenModel, newValue);
+                _updateModel(newValue);
                 break;
             }
         }

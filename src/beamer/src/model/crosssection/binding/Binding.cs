@@ -2,6 +2,7 @@ using ixtaro.numerics;
 using beamer.model.db;
 using System.Runtime.CompilerServices;
 using System;
+using System.Linq;
 
 namespace beamer.model.crosssection.binding
 {
@@ -99,6 +100,20 @@ namespace beamer.model.crosssection.binding
             this._getter = getter;
             this._setter = setter;
         }
+        /// <summary>The depth, width and wall thickness of a section of any kind: through its kind's binding of that property.</summary>
+        public static readonly Binding Depth = dimension("d", shape_property_key.depth);
+        public static readonly Binding Width = dimension("b", shape_property_key.width, shape_property_key.flange_width);
+        public static readonly Binding WallThickness = dimension("t", shape_property_key.wall_thickness_design, shape_property_key.web_thickness, shape_property_key.thickness);
+        /// <summary>The dimensions the section editor writes; a symmetric kind keeps its symmetry in its own bindings.</summary>
+        public static Binding[] NoTransform => new[] { Depth, Width, WallThickness };
+        public static Binding[] SymmetricTransform => NoTransform;
+
+        static Binding dimension(string key, params shape_property_key[] keys)
+        {
+            Binding of(CrossSectionModel m) => CrossSectionBindings.of(m)?.getBindings().FirstOrDefault(b => b.propertyKeys.Any(keys.Contains));
+            return new Binding(key, keys, m => of(m)?.getter(m) ?? default, (m, v) => of(m)?.write(m, v));
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void write(CrossSectionModel model, value_with_units value)
         {
