@@ -1,0 +1,36 @@
+using beamer.common.constants;
+using beamer.model.crosssection;
+using beamer.model.crosssection.binding;
+using ixsavo.view.design.shapeeditor;
+using ixtaro.numerics;
+using Xunit;
+
+public class SectionEditorTests {
+    static value_with_units mm(double x) => value_with_units.fromDouble(x / 1000, LengthUnits.Meter.key);
+
+    /// A 200 × 300 mm rectangular tube with 10 mm walls: the editor's width label is its total width, its depth the total height.
+    [Fact]
+    public void a_dimension_label_reads_the_sections_width_and_writes_the_width_typed_through_the_sections_binding() {
+        var tube = new RectangularPipeCrossSection { totalWidth = mm(200), totalHeight = mm(300), horizontalWallThickness = mm(10), verticalWallThickness = mm(10) };
+        var width = new CrossSectionLabelController { modelBinding = (tube, Binding.Width) };
+        Assert.Equal(0.2, width.readFromModel()._value);
+
+        width.writeToModel(250, 250, LengthUnits.Millimeter.key);
+
+        Assert.Equal(0.25, tube.width, 6);
+        Assert.Equal(0.3, tube.depth, 6);
+        Assert.Equal(0.01, tube.wallThickness, 6);
+        Assert.Equal("b = 250 mm", width.text);
+    }
+
+    [Fact]
+    public void a_label_of_a_dimension_the_section_lacks_reads_nothing_and_a_nothing_typed_is_not_written() {
+        var bar = new RoundSolidCrossSection { diameter = mm(50) };
+        Assert.Equal(0, bar.wallThickness);
+        Assert.Equal(0.05, bar.depth, 6);
+
+        var depth = new CrossSectionLabelController { modelBinding = (bar, Binding.Depth) };
+        depth.writeToModel(null, 0, LengthUnits.Millimeter.key);
+        Assert.Equal(0.05, bar.depth, 6);
+    }
+}
