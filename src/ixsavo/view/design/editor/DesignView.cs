@@ -470,7 +470,7 @@ namespace ixsavo.view.design.editor
                 }
                 else
                 {
-                    numpadFrame = rectangle.Empty;
+                    numpadFrame = this._controller.inputFocusController.isNumpadMode ? this.numpad.Frame : rectangle.Empty;
                     this.numpad.Frame = numpadFrame;
                 }
             }
@@ -573,7 +573,7 @@ namespace ixsavo.view.design.editor
                 }
                 else
                 {
-                    rectangle numpadFrame = rectangle.Empty;
+                    rectangle numpadFrame = this._controller.inputFocusController.isNumpadMode ? this.numpad.Frame : rectangle.Empty;
                     this.numpad.Frame = numpadFrame;
                 }
             }
