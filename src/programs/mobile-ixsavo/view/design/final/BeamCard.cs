@@ -126,7 +126,7 @@ namespace ixsavo.view.design.cards
             beamLengthInput.Value = beam.beamLength;
             beamAngleInput.Value = beam.beamAngle;
             linearWeight.Value = linearWeightOf(beam);
-            totalWeight.Value = linearWeightOf(beam) is value_with_units q && beam.beamLength is value_with_units l ? value_with_units.fromDouble(q.ValueInDefaultUnits * l.ValueInDefaultUnits, units(MeasurementType.force)) : null;
+            totalWeight.Value = linearWeightOf(beam) is value_with_units q && beam.beamLength is value_with_units l ? value_with_units.fromDouble(si(q) * si(l), units(MeasurementType.force)) : null;
             //
             if (beam.beamLength != null) { beamLengthLabel?.unhide(); beamLengthInput.unhide(); } else { beamLengthLabel?.hide(); beamLengthInput.hide(); };
             if (beam.beamAngle != null) { beamAngleLabel?.unhide(); beamAngleInput.unhide(); } else { beamAngleLabel?.hide(); beamAngleInput.hide(); };
@@ -152,15 +152,18 @@ namespace ixsavo.view.design.cards
 
         /// <summary>The beam's weight per length (density times area), where it has one.</summary>
         value_with_units? linearWeightOf(BeamAnalysisFile beam) => hasWeight
-            ? value_with_units.fromDouble(beam.material.weightDensity.ValueInDefaultUnits * beam.crossSection.area.ValueInDefaultUnits, units(MeasurementType.forceDensity)) : null;
+            ? value_with_units.fromDouble(si(beam.material.weightDensity) * si(beam.crossSection.area), units(MeasurementType.forceDensity)) : null;
 
         static unit_info units(MeasurementType type) => LightweightUserUnitsFacade.createDefaults().unitInfo(type);
+        static double si(value_with_units value) => ixsavo.calculation.BeamSolverModelAdapter.si(value);
 
         /// <summary>Shows the weight (or not) and, where the design differs, includes or excludes it through the controller.</summary>
         void switchOnBeamWeight(bool on)
         {
             totalWeight.hidden = linearWeight.hidden = !on;
-            if (on != applyBeamWeight) Beam.applyEnableWeightToggle(design, this);
+            if (on == applyBeamWeight) return;
+            design.parameters.weight.enable = on;
+            Beam.applyEnableWeightToggle(design, this);
         }
 
         struct StyleContext
