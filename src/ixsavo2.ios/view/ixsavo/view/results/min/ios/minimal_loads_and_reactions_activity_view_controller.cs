@@ -95,9 +95,9 @@ namespace ixsavo.view.min.plot
 		static ixsavo.model.plots.plot_model curve(ixtaro.numerics.NumericVector x, ixtaro.numerics.NumericVector y, string unitSemantic, double sign = 1)
 		{
 			var n = System.Math.Min(x?.Count ?? 0, y?.Count ?? 0);
-			var ys = new ixtaro.numerics.NumericVector(n);
-			for (var i = 0; i < n; i++) ys[i] = new ixtaro.numerics.NumericValue(sign * y[i].value, y[i].errorReference);
-			return new ixsavo.model.plots.plot_model { unitSemantic = unitSemantic, x = x, y = ys, isPath = true };
+			var (xs, ys) = (new ixtaro.numerics.NumericVector(n), new ixtaro.numerics.NumericVector(n));
+			for (var i = 0; i < n; i++) (xs[i], ys[i]) = (x[i], new ixtaro.numerics.NumericValue(sign * y[i].value, y[i].errorReference));
+			return new ixsavo.model.plots.plot_model { unitSemantic = unitSemantic, x = xs, y = ys, isPath = true };
 		}
 	}
 }
