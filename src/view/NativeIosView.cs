@@ -48,6 +48,8 @@ namespace jalrofen.view {
         public bool acceptKeyboardEvents { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
         private Vector? _previousSize = null;
+        /// <summary>The portable view asked for a layout pass (setNeedsLayout): it is laid out though its size stayed.</summary>
+        private bool layoutRequested;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void TraitCollectionDidChange(UITraitCollection previousTraitCollection) {
@@ -166,7 +168,8 @@ namespace jalrofen.view {
 
             {
                 var nextSize = new vectors.Vector((double) Bounds.Width, (double) Bounds.Height);
-                if (nextSize != _previousSize) {
+                if (nextSize != _previousSize || layoutRequested) {
+                    layoutRequested = false;
                     portableViewVariable.relayout();
                     _previousSize = nextSize;
                 }
@@ -189,6 +192,7 @@ namespace jalrofen.view {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void relayout() {
+            layoutRequested = true;
             _relayout(this);
         }
 

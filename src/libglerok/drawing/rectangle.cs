@@ -80,10 +80,11 @@ namespace jalrofen.drawing {
 		public T mapWith<T>(Func<rectangle, T> f) => f(this);
 
 		/// <summary>Cuts a strip of width w off the left; rest is what remains.</summary>
-		public rectangle cutLeft(out rectangle rest, double w) { rest = new rectangle(x + w, y, width - w, height); return new rectangle(x, y, w, height); }
-		public rectangle cutRight(out rectangle rest, double w) { rest = new rectangle(x, y, width - w, height); return new rectangle(right - w, y, w, height); }
-		public rectangle cutTop(out rectangle rest, double h) { rest = new rectangle(x, y + h, width, height - h); return new rectangle(x, y, width, h); }
-		public rectangle cutBottom(out rectangle rest, double h) { rest = new rectangle(x, y, width, height - h); return new rectangle(x, bottom - h, width, h); }
+		// (the cut piece is taken before the rest is stored: callers write `frame.cutLeft(out frame, w)`)
+		public rectangle cutLeft(out rectangle rest, double w) { var cut = new rectangle(x, y, w, height); rest = new rectangle(x + w, y, width - w, height); return cut; }
+		public rectangle cutRight(out rectangle rest, double w) { var cut = new rectangle(right - w, y, w, height); rest = new rectangle(x, y, width - w, height); return cut; }
+		public rectangle cutTop(out rectangle rest, double h) { var cut = new rectangle(x, y, width, h); rest = new rectangle(x, y + h, width, height - h); return cut; }
+		public rectangle cutBottom(out rectangle rest, double h) { var cut = new rectangle(x, bottom - h, width, h); rest = new rectangle(x, y, width, height - h); return cut; }
 
 		public static bool operator ==(rectangle a, rectangle b) => a.origin == b.origin && a.size == b.size;
 		public static bool operator !=(rectangle a, rectangle b) => !(a == b);

@@ -108,7 +108,7 @@ internal partial class PlotViewGroupHelper
 	public void paint(IGraphics g, rectangle frame)
 	{
 		var drawn = layers;
-		var all = drawn.Select(p => p.data.data).Where(d => d.xPath.Length > 1).ToArray();
+		var all = drawn.Select(p => p.data.data).Where(d => d.xPath.Length > 1 && d.yPath.Length > 0).ToArray();
 		if (all.Length == 0) return;
 		var xRange = (all.Min(d => d.xPath.Min()), all.Max(d => d.xPath.Max()));
 		var yMin = Math.Min(0, all.Min(d => d.yPath.Min()));

@@ -29,7 +29,7 @@ public class DesignViewTests {
         var id = Guid.NewGuid().ToString("N");
         user_context.daos["beam-analysis"].store(user, new BeamAnalysisFile {
             id = id, revision = "r1", version = BeamAnalysisFile.currentVersion, title = "Floor beam", designMethod = "LRFD", beamLength = m(6),
-            material = new material_model { elasticModulus = value_with_units.fromDouble(200e9, PressureUnits.Pa.key) },
+            material = new material_model { elasticModulus = value_with_units.fromDouble(200e9, PressureUnits.Pa.key), weightDensity = value_with_units.fromDouble(76972.86, MassVolumeDensityUnits.NewtonsPerCubicMeter.key) },
             crossSection = new geometry_model { momentOfInertia = value_with_units.fromDouble(1e-4, InertiaUnits.Meter.key), area = value_with_units.fromDouble(0.01, AreaUnits.Meter.key) },
             supports = new HashSet<ConstraintModel> { new() { id = "A", type = BCs.HINGE, position = m(0) }, new() { id = "B", type = BCs.PUSH_PULL_SUPPORT, position = m(6) } },
         });
