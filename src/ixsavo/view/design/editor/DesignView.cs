@@ -256,6 +256,7 @@ namespace ixsavo.view.design.editor
             }
 
             this._controller.relayoutScrollView = () => this.contentScrollView.setNeedsLayout();
+            this._controller.refreshAnnotationViews = () => this.contentScrollView.invalidate();
             this._controller.displayResultsPage = (name) => { this.displayingResultsPanel = true; this.onResultsActivityRequested(name); };
             this._controller.closeResultsPage = () => { if (this.maybeResultsPanel != null) this.displayingResultsPanel = false; };
             this._controller.onRevisionStateChanged = () => this._topToolbar?.onRevisionStateUpdated();
@@ -471,7 +472,7 @@ namespace ixsavo.view.design.editor
                 }
                 else
                 {
-                    numpadFrame = rectangle.Empty;
+                    numpadFrame = this._controller.inputFocusController.isNumpadMode ? this.numpad.Frame : rectangle.Empty;
                     this.numpad.Frame = numpadFrame;
                 }
             }
@@ -574,7 +575,7 @@ namespace ixsavo.view.design.editor
                 }
                 else
                 {
-                    rectangle numpadFrame = rectangle.Empty;
+                    rectangle numpadFrame = this._controller.inputFocusController.isNumpadMode ? this.numpad.Frame : rectangle.Empty;
                     this.numpad.Frame = numpadFrame;
                 }
             }

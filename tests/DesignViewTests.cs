@@ -6,6 +6,7 @@ using Foundation;
 using UIKit;
 using beamer.common.constants;
 using ixsavo.common.dao.design.dto;
+using ixsavo.common.util;
 using ixsavo.model.design;
 using ixsavo.model.design.loads;
 using ixsavo.view.crosssections;
@@ -28,7 +29,7 @@ public class DesignViewTests {
         var id = Guid.NewGuid().ToString("N");
         user_context.daos["beam-analysis"].store(user, new BeamAnalysisFile {
             id = id, revision = "r1", version = BeamAnalysisFile.currentVersion, title = "Floor beam", designMethod = "LRFD", beamLength = m(6),
-            material = new material_model { elasticModulus = value_with_units.fromDouble(200e9, PressureUnits.Pa.key) },
+            material = new material_model { elasticModulus = value_with_units.fromDouble(200e9, PressureUnits.Pa.key), weightDensity = value_with_units.fromDouble(76972.86, MassVolumeDensityUnits.NewtonsPerCubicMeter.key) },
             crossSection = new geometry_model { momentOfInertia = value_with_units.fromDouble(1e-4, InertiaUnits.Meter.key), area = value_with_units.fromDouble(0.01, AreaUnits.Meter.key) },
             supports = new HashSet<ConstraintModel> { new() { id = "A", type = BCs.HINGE, position = m(0) }, new() { id = "B", type = BCs.PUSH_PULL_SUPPORT, position = m(6) } },
         });
@@ -52,7 +53,8 @@ public class DesignViewTests {
     }
 
     /// On the 1024 pt wide screen: the toolbar along the top (70 pt), the 55 pt sliders button on the right, the 350 pt
-    /// input column left of it and the content (the design's cards) in the rest, behind the 55 pt left column.
+    /// input column left of it and the content (the design's cards) in the rest, right of the 55 pt left column and above
+    /// the 350 pt band the numpad takes while a value is typed.
     [Fact]
     public void a_stored_design_opens_on_the_design_screen_laid_out_with_its_content() {
         var view = open();
@@ -60,10 +62,28 @@ public class DesignViewTests {
         Assert.Equal("Floor beam", ((BeamAnalysisFile)view.controller.model.design).title);
         Assert.Equal(new rectangle(0, 0, 1024, 70), view.children.OfType<DesignViewTopToolbar>().Single().frame);
         var content = view.children.OfType<DesignContentScrollView>().Single();
-        Assert.Equal(new rectangle(55, 70, 564, 1296), content.frame);
+        Assert.Equal(new rectangle(55, 70, 564, 946), content.frame);
         Assert.NotEmpty(content.children);
         Assert.Equal(new rectangle(969, 70, 55, 1296), view.children.OfType<LabelButtonUIViewEx>().Single().frame);
         Assert.Empty(view.children.OfType<ToolPanel>());
+    }
+
+    [Fact]
+    public void the_numpad_shows_under_the_content_while_a_value_is_typed_and_goes_when_typing_ends() {
+        var view = open();
+        var numpad = view.children.OfType<ixsavo.view.design.numpad.HookableNumpadView>().Single();
+        Assert.Equal(rectangle.Empty, numpad.frame);
+        var tube = new beamer.model.crosssection.RectangularPipeCrossSection { totalWidth = m(0.2), totalHeight = m(0.3), horizontalWallThickness = m(0.01), verticalWallThickness = m(0.01) };
+        var label = new ixsavo.view.design.shapeeditor.CrossSectionLabelController { modelBinding = (tube, beamer.model.crosssection.binding.Binding.Width) };
+        var focus = view.controller.inputFocusController;
+
+        focus.triggerStartOrTransferNumpadMode(new APortableView(), null, label, null, null);
+        MainLoop.run();
+        Assert.Equal(new rectangle(55, 1016, 564, 350), numpad.frame);
+
+        focus.clearPortableFocus();
+        MainLoop.run();
+        Assert.Equal(rectangle.Empty, numpad.frame);
     }
 
     [Fact]
