@@ -111,4 +111,39 @@ public class DesignViewTests {
         Assert.False(panel.children.OfType<SettingsView>().Single().hidden);
         Assert.True(panel.children.OfType<CrossSectionsView>().Single().hidden);
     }
+
+    [Fact]
+    public void the_toolbars_undo_takes_back_an_edit_and_save_keeps_the_design_on_the_device() {
+        var view = open();
+        var toolbar = view.children.OfType<DesignViewTopToolbar>().Single();
+        RoundButtonUIViewEx button(string caption) => toolbar.children.OfType<RoundButtonUIViewEx>().Single(b => b.text == caption);
+        var controller = view.controller;
+
+        controller.confirmCommitEditCommands("Edit Length", () => ((BeamAnalysisFile)controller.model.design).beamLength = m(8));
+        tap(button("Save"));
+        var id = ((BeamAnalysisFile)controller.model.design).id;
+        design_handle stored = null;
+        user_context.daos["beam-analysis"].type_iterator.beam_from_handle(new user_context(), "beam-analysis", id).subscribe(h => stored = h, e => throw e);
+        Assert.Equal(8, ((BeamAnalysisFile)stored.analysisModel.load()).beamLength.Value.value);
+
+        tap(button("Undo"));
+        Assert.Equal(6, ((BeamAnalysisFile)controller.model.design).beamLength.Value.value);
+        tap(button("Redo"));
+        Assert.Equal(8, ((BeamAnalysisFile)controller.model.design).beamLength.Value.value);
+    }
+
+    [Fact]
+    public void a_results_page_asked_for_opens_the_results_panel_on_it_in_the_input_column_and_closing_it_takes_the_panel_away() {
+        var view = open();
+
+        view.controller.displayResultsPage("moment");
+        MainLoop.run();
+        var panel = view.children.OfType<ixsavo.view.design.resultspanel.ResultsPanel>().Single();
+        Assert.Equal("moment", panel.currentPage);
+        Assert.Equal((619.0, 350.0), (panel.frame.x, panel.frame.width));
+
+        view.controller.closeResultsPage();
+        MainLoop.run();
+        Assert.Empty(view.children.OfType<ixsavo.view.design.resultspanel.ResultsPanel>());
+    }
 }

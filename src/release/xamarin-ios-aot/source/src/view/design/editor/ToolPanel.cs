@@ -43,6 +43,14 @@ namespace ixsavo.view.design.editor
 
         public override void create ()
         {
+            // the libraries list the databases' sections and materials, loaded on first use as the library screens do
+            if (beamer.material.MaterialInfoDatabase.data == null) beamer.material.MaterialService.loadSync ();
+            if (beamer.db.SectionSearchService.instance == null) {
+                var services = new beamer.db.DataServices ();
+                services.wireUp ();
+                beamer.db.SectionSearchService.instance = new beamer.db.SectionSearchService { dataServices = services };
+                beamer.db.SectionSearchService.instance.loadSync (new[] { Foundation.NSBundle.MainBundle.PathForResource ("SectionRecords", "csv") });
+            }
             selectSectionPanel = new CrossSectionsView { userContext = _userContext, designViewController = _designViewController };
             materialLibraryView = new MaterialLibraryView { userContext = _userContext, embedded = true };
             settingsView = new SettingsView { userContext = _userContext };
@@ -57,6 +65,8 @@ namespace ixsavo.view.design.editor
             selectSectionPanel.style ();
             materialLibraryView.style ();
             settingsView.style ();
+            materialLibraryView.initializeView ();
+            selectSectionPanel.receivePropsAndRefreshView (number_display_formatting.humanReadable, LightweightUserUnitsFacade.createDefaults ());
         }
 
         public override void wireEvents ()
