@@ -273,6 +273,23 @@ namespace jalrofen.view
         /// <summary>Runs the action on the main thread after the given number of seconds.</summary>
         public void setTimeout(double seconds, Action action) => NSTimer.CreateScheduledTimer(seconds, false, _ => action());
 
+        /// <summary>
+        /// Animates a number from one value to another over the seconds, in steps on the main thread: each step gets the value,
+        /// the last one also the animation, whose onFinish actions run after it.
+        /// </summary>
+        public void interpolateDoubles(double from, double to, double seconds, Action<interpolation, double> tick)
+        {
+            const int steps = 10;
+            var animation = new interpolation();
+            for (var i = 1; i <= steps; i++) {
+                var step = i;
+                setTimeout(seconds * step / steps, () => {
+                    tick(step == steps ? animation : null, from + (to - from) * step / steps);
+                    if (step == steps) animation.onFinish.run();
+                });
+            }
+        }
+
         /// <summary>What the view tells its one-time listeners about (once).</summary>
         public static class events
         {

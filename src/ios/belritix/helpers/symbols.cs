@@ -7,6 +7,7 @@ namespace jalrofen.controls2 {
             public const string bars = "\uf0c9";
             public const string caret_down = "\uf0d7";
             public const string arrow = caret_down;
+            public const string rotate_right = "\uf01e";
             public const string sliders = "\uf1de";
         }
     }

@@ -94,6 +94,18 @@ namespace beamer.model.crosssection
                 .ToArray();
         }
 
+        /// <summary>The section's overall width, height and depth in m, as the section editor lays its labels out by them (a copy may be given others to try).</summary>
+        public double width { get => _width ?? SectionOverviewFrame.width; set => _width = value; }
+        public double height { get => _height ?? SectionOverviewFrame.height; set => _height = value; }
+        public double depth { get => _depth ?? SectionOverviewFrame.height; set => _depth = value; }
+        double? _width, _height, _depth;
+        /// <summary>The section's thinnest wall, in m.</summary>
+        public double wallThickness => getThicknesses().DefaultIfEmpty(0).Min();
+        /// <summary>The groups of the section's dimension bindings (one group: all of them).</summary>
+        public beamer.model.crosssection.binding.Binding[][] bindings => new[] { beamer.model.crosssection.binding.CrossSectionBindings.of(this)?.getBindings() ?? new beamer.model.crosssection.binding.Binding[0] };
+        /// <summary>A copy of the section, to change without changing it.</summary>
+        public T clone<T>() where T : CrossSectionModel => (T)MemberwiseClone();
+
         /// <summary>A dimension in SI units (m); 0 when it is not set.</summary>
         protected static double si(value_with_units? value) => value?.ValueInDefaultUnits ?? 0;
     }

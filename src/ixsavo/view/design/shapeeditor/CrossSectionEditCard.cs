@@ -16,6 +16,7 @@ using jalrofen.extensions;
 using jalrofen.utils;
 using jalrofen.vectors;
 using jalrofen.view;
+using ixsavo.model.design;
 using ixtaro.numerics;
 using ixtaro.units;
 using ixsavo.view.beam;
@@ -61,7 +62,7 @@ namespace ixsavo.view.design.shapeeditor {
 
         private theme theme {
             get {
-                return Application.Instance.configuration.theme;
+                return base.theme;
             }
         }
 
@@ -81,25 +82,25 @@ namespace ixsavo.view.design.shapeeditor {
         private bool _isReadOnly;
 
         public override void create() {
-            var style = theme.button.roundAction.with(y: 15);
+            var style = new stylesheet(color: theme.foreground, backgroundColor: theme.bg2, cornerRadius: 15);
 
             rotateButton = new RoundButtonUIViewEx {
-                style = style,
-                image = Image.Asset("crosssection_rotate_arrow").tinted(style.controlForegroundColor),
+                NormalStyle = style,
+                icon = jalrofen.controls2.symbols.fa.rotate_right, iconColor = style.color,
             };
             addChild(rotateButton);
 
             labels = new Dictionary<string, CrossSectionLabelController> {
                 {
-                    nameof(CrossSectionModel.depth),
+                    "depth",
                     new CrossSectionLabelController { modelBinding = (highLevelModel, Binding.Depth), designViewController = _designViewController }
                 },
                 {
-                    nameof(CrossSectionModel.width),
+                    "width",
                     new CrossSectionLabelController { modelBinding = (highLevelModel, Binding.Width), designViewController = _designViewController }
                 },
                 {
-                    nameof(CrossSectionModel.wallThickness),
+                    "wallThickness",
                     new CrossSectionLabelController { modelBinding = (highLevelModel, Binding.WallThickness), designViewController = _designViewController }
                 },
             };
@@ -107,8 +108,8 @@ namespace ixsavo.view.design.shapeeditor {
 
         public override void style() {
             base.style();
-            style(
-                backgroundColor: theme.hairlineColor
+            Background = (
+                theme.hairlineColor
             );
             foreach (var label in labels.Values) {
                 label.labelViewTag = "perpendicular";
@@ -123,33 +124,33 @@ namespace ixsavo.view.design.shapeeditor {
             rotateButton.onClick = _ => { };
         }
 
-        public void receiveProps(IPortableView sender) {
+        public void receiveProps(CrossSectionModel sender) {
             updateViewRasterizedPath();
-            var primitive = sender.va().firstOrDefault<Primitive>();
+            var primitive = sender;
             CrossSectionModel model;
-            var bindings = Binding.NoTransform;
+            var bindings = sender.bindings[0];
             switch (primitive) {
-                case Rectangular rectangular:
-                    model = rectangular.toCrossSectionModel();
+                case RectangularSolidCrossSection rectangular:
+                    model = rectangular;
                     break;
 
-                case Tubular tubular:
-                    model = tubular.toCrossSectionModel();
-                    bindings = Binding.SymmetricTransform;
+                case RectangularPipeCrossSection or RoundPipeCrossSection:
+                    model = primitive;
+                    bindings = primitive.bindings[0];
                     break;
 
-                case Symmetric symmetric:
-                    model = symmetric.toCrossSectionModel();
-                    bindings = Binding.SymmetricTransform;
+                case RoundSolidCrossSection or TBeamCrossSection:
+                    model = primitive;
+                    bindings = primitive.bindings[0];
                     break;
 
-                case I i:
-                    model = i.toCrossSectionModel();
-                    bindings = Binding.SymmetricTransform;
+                case IBeamCrossSection i:
+                    model = i;
+                    bindings = i.bindings[0];
                     break;
 
-                case Channel channel:
-                    model = channel.toCrossSectionModel();
+                case CrossSectionModel channel:
+                    model = channel;
                     break;
 
                 default:
@@ -158,18 +159,19 @@ namespace ixsavo.view.design.shapeeditor {
             }
             this.highLevelModel = model;
             modelBindings = bindings;
-            animatedRotation = (int?) (_designViewController.beamDesign.orientation ?? 0);
+            animatedRotation = (int?) (_designViewController.beamDesign?.crossSection?.reference?.rotation ?? 0);
             updateRotateButton();
             var verticals = labels.Values.ToList();
             if (_selectedMarker == null)
                 _selectedMarker = verticals.First();
-            layoutSubviews();
+            relayout();
             foreach (var label in verticals) {
+                label.modelBinding = (model, label.valueRef);
                 label.updateModel = value => {
                     _designViewController.authorBeamDesign(_designViewController.beamDesign with {
-                        floor = _designViewController.beamDesign.floor with {
-                            crossSection = highLevelModel.clone<CrossSectionModel>()
-                        }
+                        crossSection = geometryOf(
+                            highLevelModel.clone<CrossSectionModel>(), _rotation
+                        )
                     });
                 };
             }
@@ -189,9 +191,23 @@ namespace ixsavo.view.design.shapeeditor {
                 rotateButton.idealHeight);
         }
 
+        /// <summary>The design's geometry of the section turned by the degrees: its area and second moment about the bending axis, and its reference turned.</summary>
+        geometry_model geometryOf(CrossSectionModel section, int rotation) {
+            section.updateValues();
+            var total = section.properties.total;
+            var reference = _designViewController.beamDesign?.crossSection?.reference ?? default;
+            reference.rotation = rotation;
+            return new geometry_model {
+                renderHint = section.renderHint,
+                area = value_with_units.fromDouble(section.properties.area_props.area, AreaUnits.Meter.key),
+                momentOfInertia = value_with_units.fromDouble((rotation / 90) % 2 == 0 ? total.Ix : total.Iy, InertiaUnits.Meter.key),
+                reference = reference,
+            };
+        }
+
         void updateViewRasterizedPath() {
             markDirty();
-            dirtyLayout();
+            setNeedsLayout();
         }
 
         public override void LayoutSubviews() {
@@ -199,7 +215,7 @@ namespace ixsavo.view.design.shapeeditor {
             if (highLevelModel != null) {
                 centroid = new Vector(width / 2, height / 2);
                 var model = highLevelModel;
-                double rotation = animatedRotation ?? 0;
+                double rotation = animatedRotation ?? _rotation;
                 // To accommodate different sizes of shapes, we can calculate
                 // eligible canvas size with a mocked interpolated shape. Equals
                 // max values.
@@ -225,6 +241,7 @@ namespace ixsavo.view.design.shapeeditor {
                     out var minShapeSize,
                     out var unitsPerHorizontalPixel,
                     out var unitsPerVerticalPixel);
+                drawingScale = renderingScaleFactor;
                 switch (rotation) {
                     case 0:
                         break;
@@ -318,10 +335,10 @@ namespace ixsavo.view.design.shapeeditor {
                             "selectedMarker",
                             _selectedMarker as CrossSectionLabelController))
                     .PairWise()
-                    .First(pair => {
+                    .FirstOrDefault(pair => {
                         return pair.a.Value == pair.b.Value;
                     });
-                addChildren(entries
+                drawingOrder = (entries
                     .SkipSelecting(a)
                     .SkipSelecting(b)
                     .Concat(a, b)
@@ -330,9 +347,13 @@ namespace ixsavo.view.design.shapeeditor {
                     .ToArray());
             }
             else {
-                clearChildren();
+                drawingOrder = null;
             }
         }
+
+        /// <summary>The scale the section is drawn at (points per m), and the labels in the order they are drawn (the selected one last).</summary>
+        double drawingScale;
+        CrossSectionLabelController[] drawingOrder;
 
         public override void paint(IGraphics g) {
             base.paint(g);
@@ -342,9 +363,12 @@ namespace ixsavo.view.design.shapeeditor {
                     var bounds = verticalController.bounds;
                     g.drawBounds(bounds);
                 }
-                g.translateWith(width / 2, height / 2, rotation, () => {
+                foreach (var label in drawingOrder ?? labels.Values.ToArray()) {
+                    label.draw(g);
+                }
+                g.translateWith(width / 2, height / 2, rotation * Math.PI / 180, () => {
                     var clonedModel = highLevelModel.clone<CrossSectionModel>();
-                    var graphicsTransform = new GraphicsTransform(g);
+                    var graphicsTransform = new GraphicsTransform(g, drawingScale);
                     CrossSectionRendering.draw(
                         graphicsTransform,
                         clonedModel,
@@ -352,15 +376,15 @@ namespace ixsavo.view.design.shapeeditor {
                         (a) => {
                             switch (a) {
                                 case CrossSectionModel high:
-                                    void assign(CrossSectionModel.FieldType t, double v) {
-                                        foreach (var match in modelBindings.Where(b => b.getter(high) == t)) {
-                                            match.setter(high, v);
+                                    void assign(Binding t, double v) {
+                                        foreach (var match in modelBindings.Where(b => b == t)) {
+                                            match.write(high, value_with_units.fromDouble(v, t.getter(high).units));
                                         }
                                     }
-                                    assign(CrossSectionModel.FieldType.B, Math.Max(high.b, 0));
-                                    assign(CrossSectionModel.FieldType.H, Math.Max(high.h, 0));
-                                    assign(CrossSectionModel.FieldType.B2, Math.Max(high.b2, 0));
-                                    assign(CrossSectionModel.FieldType.H2, Math.Max(high.h2, 0));
+                                    assign(Binding.B, Math.Max(Binding.B.getter(high).value, 0));
+                                    assign(Binding.H, Math.Max(Binding.H.getter(high).value, 0));
+                                    assign(Binding.WallThickness, Math.Max(Binding.WallThickness.getter(high).value, 0));
+                                    assign(Binding.H2, Math.Max(Binding.H2.getter(high).value, 0));
                                     foreach (var label in labels.Values) {
                                         label.invalidate();
                                     }
@@ -368,13 +392,17 @@ namespace ixsavo.view.design.shapeeditor {
                             }
                         },
                         singleLine: false);
-                }, graphics: g);
+                });
             }
         }
 
         protected override void touchesEnded(touch_args args) {
             foreach (var controller in labels.Values) {
                 controller.endDraggingState();
+            }
+            if (labels.Values.FirstOrDefault(l => l.bounds.contains(args.location) && !_isReadOnly) is CrossSectionLabelController tapped) {
+                _selectedMarker = tapped;
+                presentTextInput();
             }
         }
 
@@ -383,29 +411,28 @@ namespace ixsavo.view.design.shapeeditor {
                 foreach (var label in labels.Values) {
                     label.onLabelValueChange();
                 }
-                rotateButton.clearSelected();
+                rotateButton.activated = false;
                 _selectedMarker = null;
             }
-            layoutSubviews();
+            relayout();
         }
 
         void triggerTransition() {
             _designViewController.authorBeamDesign(_designViewController.beamDesign with {
-                floor = _designViewController.beamDesign.floor with {
-                    crossSection = highLevelModel.clone<CrossSectionModel>()
-                },
-                orientation = animatedRotation
+                crossSection = geometryOf(
+                    highLevelModel.clone<CrossSectionModel>(), _rotation
+                ),
             });
         }
 
         void beamSpriteRotationAnimation(double rotationStart, double rotationTarget) {
             interpolateDoubles(rotationStart, rotationTarget, 0.2, (controller, rotation) => {
                 animatedRotation = (int)rotation;
-                layoutSubviews();
+                relayout();
                 if (controller != null) {
                     controller.onFinish.append(() => {
                         animatedRotation = null;
-                        layoutSubviews();
+                        relayout();
                     });
                 }
             });
@@ -447,20 +474,13 @@ namespace ixsavo.view.design.shapeeditor {
         }
 
         void presentTextInput() {
-            var scope = new ViewSwappingScope {
-                blurDirection = ViewSwappingScope.BlurDirection.Lighten
-            };
-            _designViewController.presentModalScopeWithController(scope, out var control);
-            var controller = new TextInputModalController();
-            addChild(controller);
-            var center = PointConverter.ConvertPointInView(_selectedMarker, new CoordinatePoint(0, new CoordinatePoint(0)), controller);
-            controller.moveToWithoutAnimation(center.point, 0);
-            controller.frame = new Rectangle(0, 0, Screen.width, Screen.height);
-            controller.showTextField();
-            controller.initialTextFieldString = "";
-            controller.onTextfieldChanged = (text) => {
-
-            };
+            var scope = _designViewController.inputFocusController;
+            var controller = _selectedMarker as CrossSectionLabelController;
+            if (scope == null || controller == null) return;
+            var center = controller.bounds;
+            scope.triggerStartOrTransferNumpadMode(this, center, controller, this, () => controller.onLabelValueChange());
+            controller.startBlinking();
+            invalidate();
         }
     }
 }
