@@ -24,6 +24,18 @@ namespace ixsavo.view.components
 
         theme theme => userContext.theme;
 
+        /// <summary>Where the button's content sits (its caption is drawn at the middle).</summary>
+        public content_placement innerView { get; } = new content_placement();
+
+        /// <summary>Called with the button when it asks for the design to be exported to a file.</summary>
+        public System.Action<IPortableView> onExportToFile;
+
+        protected override void touchesUpInside()
+        {
+            base.touchesUpInside();
+            onExportToFile?.Invoke(this);
+        }
+
         #endregion
 
         #region create
