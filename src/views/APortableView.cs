@@ -264,6 +264,23 @@ namespace jalrofen.view
 
         /// <summary>Asks for a new layout pass (the native view calls LayoutSubviews back).</summary>
         public void setNeedsLayout() => _nativeView?.relayout();
+        public void dirtyLayout() => setNeedsLayout();
+        /// <summary>Lays the view out now.</summary>
+        public void layoutSubviews() => relayout();
+
+        /// <summary>Steps the value from one number to another over the seconds (30 steps a second), handing each to the step;
+        /// the first step gets the interpolation, to hang what follows its end on.</summary>
+        public void interpolateDoubles(double from, double to, double seconds, Action<ValueInterpolation, double> step)
+        {
+            var interpolation = new ValueInterpolation();
+            var steps = Math.Max(1, (int)Math.Round(seconds * 30));
+            step(interpolation, from);
+            for (var i = 1; i <= steps; i++) {
+                var value = from + (to - from) * i / steps;
+                var last = i == steps;
+                setTimeout(seconds * i / steps, () => { step(null, value); if (last) interpolation.onFinish.run(); });
+            }
+        }
         public void SetNeedsLayout() => setNeedsLayout();
         /// <summary>Asks for a new paint of this view and its children.</summary>
         public virtual void invalidate() => _nativeView?.invalidate();
@@ -272,23 +289,6 @@ namespace jalrofen.view
 
         /// <summary>Runs the action on the main thread after the given number of seconds.</summary>
         public void setTimeout(double seconds, Action action) => NSTimer.CreateScheduledTimer(seconds, false, _ => action());
-
-        /// <summary>
-        /// Animates a number from one value to another over the seconds, in steps on the main thread: each step gets the value,
-        /// the last one also the animation, whose onFinish actions run after it.
-        /// </summary>
-        public void interpolateDoubles(double from, double to, double seconds, Action<interpolation, double> tick)
-        {
-            const int steps = 10;
-            var animation = new interpolation();
-            for (var i = 1; i <= steps; i++) {
-                var step = i;
-                setTimeout(seconds * step / steps, () => {
-                    tick(step == steps ? animation : null, from + (to - from) * step / steps);
-                    if (step == steps) animation.onFinish.run();
-                });
-            }
-        }
 
         /// <summary>What the view tells its one-time listeners about (once).</summary>
         public static class events

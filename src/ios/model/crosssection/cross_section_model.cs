@@ -94,16 +94,17 @@ namespace beamer.model.crosssection
                 .ToArray();
         }
 
-        /// <summary>The section's overall width, height and depth in m, as the section editor lays its labels out by them (a copy may be given others to try).</summary>
-        public double width { get => _width ?? SectionOverviewFrame.width; set => _width = value; }
-        public double height { get => _height ?? SectionOverviewFrame.height; set => _height = value; }
-        public double depth { get => _depth ?? SectionOverviewFrame.height; set => _depth = value; }
-        double? _width, _height, _depth;
-        /// <summary>The section's thinnest wall, in m.</summary>
-        public double wallThickness => getThicknesses().DefaultIfEmpty(0).Min();
-        /// <summary>The groups of the section's dimension bindings (one group: all of them).</summary>
-        public beamer.model.crosssection.binding.Binding[][] bindings => new[] { beamer.model.crosssection.binding.CrossSectionBindings.of(this)?.getBindings() ?? new beamer.model.crosssection.binding.Binding[0] };
-        /// <summary>A copy of the section, to change without changing it.</summary>
+        /// <summary>The section's depth (its height), width and wall thickness in m; 0 for a kind without that dimension.</summary>
+        public double depth { get => metres(binding.Binding.Depth); set => binding.Binding.Depth.write(this, value_with_units.fromDouble(value, LengthUnits.Meter.key)); }
+        public double height { get => depth; set => depth = value; }
+        public double width { get => metres(binding.Binding.Width); set => binding.Binding.Width.write(this, value_with_units.fromDouble(value, LengthUnits.Meter.key)); }
+        public double wallThickness { get => metres(binding.Binding.WallThickness); set => binding.Binding.WallThickness.write(this, value_with_units.fromDouble(value, LengthUnits.Meter.key)); }
+        double metres(binding.Binding b) { var v = b.getter(this); return v.units.nameId == null ? 0 : v.ValueInDefaultUnits; }
+
+        /// <summary>The section the editor edits: a copy of this one.</summary>
+        public CrossSectionModel toCrossSectionModel() => clone<CrossSectionModel>();
+
+        /// <summary>A copy of the section that later edits of this one do not change.</summary>
         public T clone<T>() where T : CrossSectionModel => (T)MemberwiseClone();
 
         /// <summary>A dimension in SI units (m); 0 when it is not set.</summary>

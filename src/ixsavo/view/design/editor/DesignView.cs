@@ -471,7 +471,7 @@ namespace ixsavo.view.design.editor
                 }
                 else
                 {
-                    numpadFrame = rectangle.Empty;
+                    numpadFrame = this._controller.inputFocusController.isNumpadMode ? this.numpad.Frame : rectangle.Empty;
                     this.numpad.Frame = numpadFrame;
                 }
             }
@@ -574,7 +574,7 @@ namespace ixsavo.view.design.editor
                 }
                 else
                 {
-                    rectangle numpadFrame = rectangle.Empty;
+                    rectangle numpadFrame = this._controller.inputFocusController.isNumpadMode ? this.numpad.Frame : rectangle.Empty;
                     this.numpad.Frame = numpadFrame;
                 }
             }

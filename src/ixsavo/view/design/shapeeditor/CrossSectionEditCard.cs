@@ -16,7 +16,6 @@ using jalrofen.extensions;
 using jalrofen.utils;
 using jalrofen.vectors;
 using jalrofen.view;
-using ixsavo.model.design;
 using ixtaro.numerics;
 using ixtaro.units;
 using ixsavo.view.beam;
@@ -25,6 +24,13 @@ using ixsavo.view.design.controller;
 using ixsavo.view.geometry;
 using ixsavo.view.inputaccessory;
 using ixsavo.view.widgets;
+using jalrofen.controls2;
+using Primitive = beamer.model.crosssection.CrossSectionModel;
+using Rectangular = beamer.model.crosssection.RectangularSolidCrossSection;
+using Tubular = beamer.model.crosssection.RectangularPipeCrossSection;
+using Symmetric = beamer.model.crosssection.RoundPipeCrossSection;
+using I = beamer.model.crosssection.IBeamCrossSection;
+using Channel = beamer.model.crosssection.CChannelCrossSection;
 
 namespace ixsavo.view.design.shapeeditor {
     class CrossSectionEditCard : APortableView, FocusableView {
@@ -62,7 +68,7 @@ namespace ixsavo.view.design.shapeeditor {
 
         private theme theme {
             get {
-                return base.theme;
+                return theme.current;
             }
         }
 
@@ -81,40 +87,47 @@ namespace ixsavo.view.design.shapeeditor {
 
         private bool _isReadOnly;
 
+        CrossSectionLabelController[] labelOrder = new CrossSectionLabelController[0];
+
+        double renderingScale;
+
         public override void create() {
-            var style = new stylesheet(color: theme.foreground, backgroundColor: theme.bg2, cornerRadius: 15);
+            var style = new stylesheet(theme.accent, theme.bg2, cornerRadius: 22);
 
             rotateButton = new RoundButtonUIViewEx {
                 NormalStyle = style,
-                icon = jalrofen.controls2.symbols.fa.rotate_right, iconColor = style.color,
+                icon = symbols.fa.rotate_right,
             };
             addChild(rotateButton);
 
             labels = new Dictionary<string, CrossSectionLabelController> {
                 {
-                    "depth",
+                    nameof(CrossSectionModel.depth),
                     new CrossSectionLabelController { modelBinding = (highLevelModel, Binding.Depth), designViewController = _designViewController }
                 },
                 {
-                    "width",
+                    nameof(CrossSectionModel.width),
                     new CrossSectionLabelController { modelBinding = (highLevelModel, Binding.Width), designViewController = _designViewController }
                 },
                 {
-                    "wallThickness",
+                    nameof(CrossSectionModel.wallThickness),
                     new CrossSectionLabelController { modelBinding = (highLevelModel, Binding.WallThickness), designViewController = _designViewController }
                 },
             };
+            foreach (var label in labels.Values) label.onInvalidate = markDirty;
         }
 
         public override void style() {
             base.style();
-            Background = (
-                theme.hairlineColor
+            style(
+                backgroundColor: theme.hairlineColor
             );
             foreach (var label in labels.Values) {
                 label.labelViewTag = "perpendicular";
             }
         }
+
+        void style(color backgroundColor) => Background = backgroundColor;
 
         public override void wireEvents() {
             rotateButton.onClick = _ => rotateShape();
@@ -124,33 +137,33 @@ namespace ixsavo.view.design.shapeeditor {
             rotateButton.onClick = _ => { };
         }
 
-        public void receiveProps(CrossSectionModel sender) {
+        public void receiveProps(IPortableView sender) {
             updateViewRasterizedPath();
-            var primitive = sender;
+            var primitive = sender.va().firstOrDefault<Primitive>();
             CrossSectionModel model;
-            var bindings = sender.bindings[0];
+            var bindings = Binding.NoTransform;
             switch (primitive) {
-                case RectangularSolidCrossSection rectangular:
-                    model = rectangular;
+                case Rectangular rectangular:
+                    model = rectangular.toCrossSectionModel();
                     break;
 
-                case RectangularPipeCrossSection or RoundPipeCrossSection:
-                    model = primitive;
-                    bindings = primitive.bindings[0];
+                case Tubular tubular:
+                    model = tubular.toCrossSectionModel();
+                    bindings = Binding.SymmetricTransform;
                     break;
 
-                case RoundSolidCrossSection or TBeamCrossSection:
-                    model = primitive;
-                    bindings = primitive.bindings[0];
+                case Symmetric symmetric:
+                    model = symmetric.toCrossSectionModel();
+                    bindings = Binding.SymmetricTransform;
                     break;
 
-                case IBeamCrossSection i:
-                    model = i;
-                    bindings = i.bindings[0];
+                case I i:
+                    model = i.toCrossSectionModel();
+                    bindings = Binding.SymmetricTransform;
                     break;
 
-                case CrossSectionModel channel:
-                    model = channel;
+                case Channel channel:
+                    model = channel.toCrossSectionModel();
                     break;
 
                 default:
@@ -159,20 +172,16 @@ namespace ixsavo.view.design.shapeeditor {
             }
             this.highLevelModel = model;
             modelBindings = bindings;
-            animatedRotation = (int?) (_designViewController.beamDesign?.crossSection?.reference?.rotation ?? 0);
+            animatedRotation = (int?) ((_designViewController.model.design as ixsavo.model.design.BeamAnalysisFile)?.crossSection?.reference?.rotation ?? 0);
             updateRotateButton();
             var verticals = labels.Values.ToList();
             if (_selectedMarker == null)
                 _selectedMarker = verticals.First();
-            relayout();
+            layoutSubviews();
             foreach (var label in verticals) {
-                label.modelBinding = (model, label.valueRef);
+                label.modelBinding = (model, label.binding);
                 label.updateModel = value => {
-                    _designViewController.authorBeamDesign(_designViewController.beamDesign with {
-                        crossSection = geometryOf(
-                            highLevelModel.clone<CrossSectionModel>(), _rotation
-                        )
-                    });
+                    triggerTransition();
                 };
             }
             foreach (var label in verticals) {
@@ -191,23 +200,9 @@ namespace ixsavo.view.design.shapeeditor {
                 rotateButton.idealHeight);
         }
 
-        /// <summary>The design's geometry of the section turned by the degrees: its area and second moment about the bending axis, and its reference turned.</summary>
-        geometry_model geometryOf(CrossSectionModel section, int rotation) {
-            section.updateValues();
-            var total = section.properties.total;
-            var reference = _designViewController.beamDesign?.crossSection?.reference ?? default;
-            reference.rotation = rotation;
-            return new geometry_model {
-                renderHint = section.renderHint,
-                area = value_with_units.fromDouble(section.properties.area_props.area, AreaUnits.Meter.key),
-                momentOfInertia = value_with_units.fromDouble((rotation / 90) % 2 == 0 ? total.Ix : total.Iy, InertiaUnits.Meter.key),
-                reference = reference,
-            };
-        }
-
         void updateViewRasterizedPath() {
             markDirty();
-            setNeedsLayout();
+            dirtyLayout();
         }
 
         public override void LayoutSubviews() {
@@ -215,7 +210,7 @@ namespace ixsavo.view.design.shapeeditor {
             if (highLevelModel != null) {
                 centroid = new Vector(width / 2, height / 2);
                 var model = highLevelModel;
-                double rotation = animatedRotation ?? _rotation;
+                double rotation = animatedRotation ?? 0;
                 // To accommodate different sizes of shapes, we can calculate
                 // eligible canvas size with a mocked interpolated shape. Equals
                 // max values.
@@ -241,7 +236,6 @@ namespace ixsavo.view.design.shapeeditor {
                     out var minShapeSize,
                     out var unitsPerHorizontalPixel,
                     out var unitsPerVerticalPixel);
-                drawingScale = renderingScaleFactor;
                 switch (rotation) {
                     case 0:
                         break;
@@ -328,32 +322,14 @@ namespace ixsavo.view.design.shapeeditor {
                         UnhandledCase.f(rotation);
                         break;
                 }
-                var entries = labels.ToList();
-                var (a, b) = entries
-                    .AddFirst(
-                        new KeyValuePair<string, CrossSectionLabelController>(
-                            "selectedMarker",
-                            _selectedMarker as CrossSectionLabelController))
-                    .PairWise()
-                    .FirstOrDefault(pair => {
-                        return pair.a.Value == pair.b.Value;
-                    });
-                drawingOrder = (entries
-                    .SkipSelecting(a)
-                    .SkipSelecting(b)
-                    .Concat(a, b)
-                    .Reverse()
-                    .Select(kvPair => kvPair.Value)
-                    .ToArray());
+                // the selected marker drawn last, over the others
+                labelOrder = labels.Values.OrderBy(label => label == _selectedMarker).ToArray();
+                renderingScale = renderingScaleFactor;
             }
             else {
-                drawingOrder = null;
+                labelOrder = new CrossSectionLabelController[0];
             }
         }
-
-        /// <summary>The scale the section is drawn at (points per m), and the labels in the order they are drawn (the selected one last).</summary>
-        double drawingScale;
-        CrossSectionLabelController[] drawingOrder;
 
         public override void paint(IGraphics g) {
             base.paint(g);
@@ -363,36 +339,14 @@ namespace ixsavo.view.design.shapeeditor {
                     var bounds = verticalController.bounds;
                     g.drawBounds(bounds);
                 }
-                foreach (var label in drawingOrder ?? labels.Values.ToArray()) {
-                    label.draw(g);
+                // the shape at its scale about the card's centre, turned; the labels over it
+                var clonedModel = highLevelModel.clone<CrossSectionModel>();
+                var box = clonedModel.SectionOverviewFrame;
+                var drawn = Math.Max(box.width, box.height) * renderingScale;
+                CrossSectionRendering.draw(g, clonedModel, new Rectangle(width / 2 - drawn / 2, height / 2 - drawn / 2, drawn, drawn), (int)rotation, theme);
+                foreach (var label in labelOrder) {
+                    label.render(g, theme.foreground);
                 }
-                g.translateWith(width / 2, height / 2, rotation * Math.PI / 180, () => {
-                    var clonedModel = highLevelModel.clone<CrossSectionModel>();
-                    var graphicsTransform = new GraphicsTransform(g, drawingScale);
-                    CrossSectionRendering.draw(
-                        graphicsTransform,
-                        clonedModel,
-                        (_selectedMarker as CrossSectionLabelController)?.handlerViewTag,
-                        (a) => {
-                            switch (a) {
-                                case CrossSectionModel high:
-                                    void assign(Binding t, double v) {
-                                        foreach (var match in modelBindings.Where(b => b == t)) {
-                                            match.write(high, value_with_units.fromDouble(v, t.getter(high).units));
-                                        }
-                                    }
-                                    assign(Binding.B, Math.Max(Binding.B.getter(high).value, 0));
-                                    assign(Binding.H, Math.Max(Binding.H.getter(high).value, 0));
-                                    assign(Binding.WallThickness, Math.Max(Binding.WallThickness.getter(high).value, 0));
-                                    assign(Binding.H2, Math.Max(Binding.H2.getter(high).value, 0));
-                                    foreach (var label in labels.Values) {
-                                        label.invalidate();
-                                    }
-                                    break;
-                            }
-                        },
-                        singleLine: false);
-                });
             }
         }
 
@@ -400,7 +354,9 @@ namespace ixsavo.view.design.shapeeditor {
             foreach (var controller in labels.Values) {
                 controller.endDraggingState();
             }
-            if (labels.Values.FirstOrDefault(l => l.bounds.contains(args.location) && !_isReadOnly) is CrossSectionLabelController tapped) {
+            // a tap on a label edits its dimension on the numpad
+            var tapped = labels.Values.FirstOrDefault(label => !label.isReadOnly && highLevelModel != null && label.bounds.contains(args.location));
+            if (tapped != null) {
                 _selectedMarker = tapped;
                 presentTextInput();
             }
@@ -411,28 +367,24 @@ namespace ixsavo.view.design.shapeeditor {
                 foreach (var label in labels.Values) {
                     label.onLabelValueChange();
                 }
-                rotateButton.activated = false;
+                rotateButton.clearSelected();
                 _selectedMarker = null;
             }
-            relayout();
+            layoutSubviews();
         }
 
         void triggerTransition() {
-            _designViewController.authorBeamDesign(_designViewController.beamDesign with {
-                crossSection = geometryOf(
-                    highLevelModel.clone<CrossSectionModel>(), _rotation
-                ),
-            });
+            _designViewController.editController.handleCustomCrossSectionDimensions(this, highLevelModel.clone<CrossSectionModel>(), _rotation, true);
         }
 
         void beamSpriteRotationAnimation(double rotationStart, double rotationTarget) {
             interpolateDoubles(rotationStart, rotationTarget, 0.2, (controller, rotation) => {
                 animatedRotation = (int)rotation;
-                relayout();
+                layoutSubviews();
                 if (controller != null) {
                     controller.onFinish.append(() => {
                         animatedRotation = null;
-                        relayout();
+                        layoutSubviews();
                     });
                 }
             });
@@ -474,13 +426,10 @@ namespace ixsavo.view.design.shapeeditor {
         }
 
         void presentTextInput() {
-            var scope = _designViewController.inputFocusController;
-            var controller = _selectedMarker as CrossSectionLabelController;
-            if (scope == null || controller == null) return;
-            var center = controller.bounds;
-            scope.triggerStartOrTransferNumpadMode(this, center, controller, this, () => controller.onLabelValueChange());
-            controller.startBlinking();
-            invalidate();
+            // the selected marker's value is typed on the design screen's numpad
+            var marker = (CrossSectionLabelController)_selectedMarker;
+            _designViewController.inputFocusController.triggerStartOrTransferNumpadMode(this, marker.bounds, marker, this, null);
+            marker.startBlinking();
         }
     }
 }

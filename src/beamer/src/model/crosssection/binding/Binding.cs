@@ -2,6 +2,7 @@ using ixtaro.numerics;
 using beamer.model.db;
 using System.Runtime.CompilerServices;
 using System;
+using System.Linq;
 
 namespace beamer.model.crosssection.binding
 {
@@ -99,29 +100,19 @@ namespace beamer.model.crosssection.binding
             this._getter = getter;
             this._setter = setter;
         }
-        /// <summary>
-        /// The dimensions the section editor labels, whatever the section: its depth (H), width (B), the inner depth of a tube (H2)
-        /// and its wall thickness; each reads and writes the section's own binding of the first of its properties the section has.
-        /// </summary>
-        public static readonly Binding Depth = role("depth", shape_property_key.depth);
-        public static readonly Binding Width = role("width", shape_property_key.width, shape_property_key.flange_width);
-        public static readonly Binding WallThickness = role("wallThickness", shape_property_key.thickness, shape_property_key.web_thickness, shape_property_key.wall_thickness_design);
-        public static readonly Binding H2 = role("innerDepth", shape_property_key.inner_diameter, shape_property_key.flat_wall_depth);
-        public static Binding H => Depth;
-        public static Binding B => Width;
-        static Binding role(string key, params shape_property_key[] keys) => new Binding(key, keys,
-            m => of(m, keys)?.getter(m) ?? default, (m, v) => of(m, keys)?._setter(m, v));
-        static Binding of(CrossSectionModel model, shape_property_key[] keys) =>
-            System.Linq.Enumerable.FirstOrDefault(CrossSectionBindings.of(model)?.getBindings() ?? new Binding[0], b => System.Linq.Enumerable.Any(keys, k => System.Array.IndexOf(b.propertyKeys, k) >= 0));
+        /// <summary>The depth, width and wall thickness of a section of any kind: through its kind's binding of that property.</summary>
+        public static readonly Binding Depth = dimension("d", shape_property_key.depth);
+        public static readonly Binding Width = dimension("b", shape_property_key.width, shape_property_key.flange_width);
+        public static readonly Binding WallThickness = dimension("t", shape_property_key.wall_thickness_design, shape_property_key.web_thickness, shape_property_key.thickness);
+        /// <summary>The dimensions the section editor writes; a symmetric kind keeps its symmetry in its own bindings.</summary>
+        public static Binding[] NoTransform => new[] { Depth, Width, WallThickness };
+        public static Binding[] SymmetricTransform => NoTransform;
 
-        /// <summary>The dimension seen after the section turned by the degrees: a quarter turn swaps depth and width.</summary>
-        public Binding rotated(int degreesClockwise) => (degreesClockwise / 90) % 2 == 0 ? this : this == Depth ? Width : this == Width ? Depth : this;
-        /// <summary>The bindings a value written to this one goes to.</summary>
-        public Binding[] PossibleBindings() => new[] { this };
-        /// <summary>Whether the dimension is a diameter (of a round section).</summary>
-        public bool IsDiameter => key == "d" || System.Array.IndexOf(propertyKeys, shape_property_key.inner_diameter) >= 0;
-        /// <summary>Writes the dimension given in m.</summary>
-        public void set(CrossSectionModel model, double metres) => write(model, value_with_units.fromDouble(metres, LengthUnits.Meter.key));
+        static Binding dimension(string key, params shape_property_key[] keys)
+        {
+            Binding of(CrossSectionModel m) => CrossSectionBindings.of(m)?.getBindings().FirstOrDefault(b => b.propertyKeys.Any(keys.Contains));
+            return new Binding(key, keys, m => of(m)?.getter(m) ?? default, (m, v) => of(m)?.write(m, v));
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void write(CrossSectionModel model, value_with_units value)
