@@ -16,7 +16,7 @@ public class DesignControllerTests {
     /// A started app's design controller on a 10 m simply supported beam under a 5 kN force (P) at 4 m; the results it hands on are kept.
     static (BeamDesignViewController controller, List<beam_analysis_multi_case_results> results) open() {
         AppStart.ensureStarted();
-        var controller = new BeamDesignViewController { relayoutScrollView = () => { }, refreshAnnotationViews = () => { } };
+        var controller = new BeamDesignViewController { relayoutScrollView = () => { } };
         var results = new List<beam_analysis_multi_case_results>();
         controller.onFullResults += results.Add;
         controller.resume("beam-analysis", new BeamAnalysisFile {
@@ -116,5 +116,19 @@ public class DesignControllerTests {
         Assert.Equal(("W14X22", 90.0), (section.reference.Value.designationId, section.reference.Value.rotation));
         controller.editUndo();
         Assert.Null(((BeamAnalysisFile)controller.model.design).crossSection.reference);
+    }
+
+    /// A steel grade picked in the material library: the design's material takes its standard modulus and its strengths (psi).
+    [Fact]
+    public void a_library_material_picked_for_the_design_writes_its_modulus_and_strengths() {
+        var (controller, results) = open();
+        var a992 = beamer.material.data.USSteels.baseList[0];
+
+        controller.editController.editSetMaterial(a992);
+
+        var material = ((BeamAnalysisFile)controller.model.design).material;
+        Assert.Equal((29e6, 50000.0, 65000.0), (material.elasticModulus.value, material.yieldStrength.Value.value, material.minimumTensileStrength.Value.value));
+        Assert.Equal(PressureUnits.Psi.key, material.elasticModulus.units);
+        Assert.Equal(7850, material.weightDensity.value);
     }
 }
