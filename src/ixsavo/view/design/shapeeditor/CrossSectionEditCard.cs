@@ -374,7 +374,7 @@ namespace ixsavo.view.design.shapeeditor {
         }
 
         void triggerTransition() {
-            _designViewController.editController.handleCustomCrossSectionDimensions(this, highLevelModel.clone<CrossSectionModel>(), animatedRotation ?? _rotation, true);
+            _designViewController.editController.handleCustomCrossSectionDimensions(this, highLevelModel.clone<CrossSectionModel>(), _rotation, true);
         }
 
         void beamSpriteRotationAnimation(double rotationStart, double rotationTarget) {

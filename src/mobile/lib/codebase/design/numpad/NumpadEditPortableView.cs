@@ -363,7 +363,7 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
 
         label.displayValue = controller.value;
         label.isNegative = (controller.currentState == NumpadState.flipping_sign_zero_pre_decimal || controller.currentState == NumpadState.flipping_sign_full_pre_decimal || controller.currentState == NumpadState.flipping_sign_zero_post_decimal || controller.currentState == NumpadState.flipping_sign_full_post_decimal);
-        this.binding.writeToModel(null, (double)controller.value, _units.Value);
+        this.binding.writeToModel(controller.currentState == NumpadState.opening_zero ? (double?)null : (double)controller.value, (double)controller.value, _units.Value);
     }
 
     protected void updateModelStateUsingModel()
@@ -413,7 +413,7 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
     {
         controller.onDelete();
         updateModelUsingViewState();
-        updateViewStateFromModelState();
+        updateViewStateFromModelState(preferCurrentViewState: controller.currentState == NumpadState.opening_zero);
         raiseViewStateChangedEvent();
     }
 
