@@ -43,6 +43,7 @@ namespace ixsavo.view.design.shapeeditor {
                 getCloneOfCurrentShapeModel = () => {
                     return (model.clone<CrossSectionModel>(), 0);
                 };
+                invalidate();
             }
         }
 
