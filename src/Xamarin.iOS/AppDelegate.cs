@@ -18,6 +18,8 @@ namespace ixtaro.app
             framework.RootController = root;
             window.RootViewController = root;
             window.MakeKeyAndVisible ();
+            // the home screen: the stored designs and the templates of new ones
+            framework.pushp<global::ixsavo.view.home.DesignListActivity> (new global::jalrofen.app.user_context (), null, default, null);
             return root;
         }
     }

@@ -99,7 +99,9 @@ namespace frame.view.editor.view
 			_controller.updateEditorResults = _ => _frameEditor.invalidate ();
 			_controller.onRevisionStateChanged = () => _topToolbar.onRevisionStateUpdated ();
 			_controller.updateToolPanel.callback = _ => maybeToolPanel?.receiveProps (_controller.model);
-			_controller.onSelectBeamInToolPanel.callback = id => maybeToolPanel?.receiveProps (id);
+			// (the throttled action calls back again with no value: the panel reads the selection itself)
+			_controller.onSelectBeamInToolPanel.callback = _ => maybeToolPanel?.receiveProps ((_controller.model.singleSelectedBeam as ixsavo.model.design.BeamAnalysisFile)?.id);
+			maybeToolPanel?.receiveProps (_controller.model); // the frame as it was opened
 			// the selected member's beam design: in the side panel where there is room for it, else on its own screen
 			_frameEditor.expandToolPanel = () => {
 				if (maybeToolPanel == null && _controller.model.singleSelectedBeam != null) _controller.interaction.startBeamEditActivity ();
@@ -123,11 +125,17 @@ namespace frame.view.editor.view
 		public override void wireEvents ()
 		{
 			numpad.onLayoutRequested += handleNumpadLayoutRequest;
+			_topToolbar.wireEvents ();
+			_frameEditor.wireEvents ();
+			maybeToolPanel?.wireEvents ();
 		}
 		
 		public override void unwireEvents ()
 		{
 			numpad.onLayoutRequested -= handleNumpadLayoutRequest;
+			_topToolbar.unwireEvents ();
+			_frameEditor.unwireEvents ();
+			maybeToolPanel?.unwireEvents ();
 		}
 
 		public override void LayoutSubviews ()

@@ -63,11 +63,11 @@ namespace frame.view.editor.view
 		public override void wireEvents ()
 		{
 
-			menuButton.onClick += (new Action<IPortableView>( (a) => { _onSettingsClicked(); } ));
-			saveButton.onClick += (new Action<IPortableView>( (a) => { onSaveFileClicked(); } ));
+			menuButton.onClick = (new Action<IPortableView>( (a) => { _onSettingsClicked(); } ));
+			saveButton.onClick = (new Action<IPortableView>( (a) => { onSaveFileClicked(); } ));
 			exportFileButton.onExportToFile = (code) => { onExportFileClicked (); };
-			undoButton.onClick += (new Action<IPortableView>( (a) => { _controller.triggerUndo(); } ));
-			redoButton.onClick += (new Action<IPortableView>( (a) => { _controller.triggerRedo(); } ));
+			undoButton.onClick = (new Action<IPortableView>( (a) => { _controller.triggerUndo(); } ));
+			redoButton.onClick = (new Action<IPortableView>( (a) => { _controller.triggerRedo(); } ));
 			
 			exportPdfButton.onPdfClick = (clickedView, title, onFinish) => {
 				var output = (_controller as FrameDesignViewController).generatePdf(title, onFinish);

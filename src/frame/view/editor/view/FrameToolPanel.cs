@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
+using System.Linq;
 using CoreGraphics;
 using UIKit;
 using jalrofen.app;
@@ -82,15 +83,33 @@ namespace frame.view.editor.view {
             settingsView.formattingView.onUpdateViewModel();
 
             beamDesignViewPanel.panelTopToolbar = settingsView.topToolbar;
+            // the member's beam design: each edit it accepts replaces the member's beam; expanded, it opens on its own screen
+            beamDesignViewPanel.designController.undoHistoryController.onAcceptedUpdate += (_, _, _, _, _, _, _) => onMemberBeamEdited();
+            beamDesignViewPanel.onExpandBeamEdit = () => _frameDesignViewController.interaction.startBeamEditActivity();
 
             settingsView.topToolbar.closeRect.onClick = () => _onCloseSettings();
         }
         
         public override void style() {
+            palettePanel.style();
+            beamDesignViewPanel.style();
+            settingsView.style();
 
             palettePanel.Hidden = palettePanel != selectedView;
             beamDesignViewPanel.Hidden = beamDesignViewPanel != selectedView;
             settingsView.Hidden = settingsView != selectedView;
+        }
+
+        public override void wireEvents() {
+            palettePanel.wireEvents();
+            beamDesignViewPanel.wireEvents();
+            settingsView.wireEvents();
+        }
+
+        public override void unwireEvents() {
+            palettePanel.unwireEvents();
+            beamDesignViewPanel.unwireEvents();
+            settingsView.unwireEvents();
         }
 
         public override void LayoutSubviews()
@@ -188,6 +207,13 @@ namespace frame.view.editor.view {
                 default:
                     break;
             }
+        }
+
+        void onMemberBeamEdited()
+        {
+            var model = _frameDesignViewController.model;
+            var section = model.beams.FirstOrDefault(b => ReferenceEquals(b.Item1, model.singleSelectedBeam)).Item2;
+            _frameDesignViewController.edit.onBeamModelChangedInBeamPanel(beamDesignViewPanel.designController.model.design, section);
         }
 
         void invalidate(IPortableView view)

@@ -10,7 +10,7 @@ namespace ixsavo.view.design.editor
         public DesignView(InputFocusController inputFocusController) : this() =>
             this.controller = new BeamDesignViewController(focusController: inputFocusController);
 
-        protected BeamDesignViewController designController => this._controller;
+        public BeamDesignViewController designController => this._controller;
 
         /// <summary>Shows the results over the design, then calls back.</summary>
         protected void displayResultsZoomed(System.Action onCompletion)

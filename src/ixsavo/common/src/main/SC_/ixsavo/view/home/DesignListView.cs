@@ -168,6 +168,7 @@ class DesignListView : PortableGroupView
         if(previewModel==null) return;
         add(previewDesignView);
         previewDesignView.style();
+        previewDesignView.wireEvents();
         previewController.resume(selected.type,previewModel);
         previewDesignView.frame=frameReadOnlyView.frame;
     }

@@ -1,4 +1,3 @@
-// Waits for the frame designer to come into the build (see the frame editor report): rename to .cs then.
 using System;
 using System.IO;
 using System.Linq;
@@ -121,18 +120,17 @@ public class FrameDesignerTests : IDisposable {
     }
 
     [Fact]
-    public void a_tapped_beam_opens_its_beam_design_and_an_edit_there_replaces_the_members_beam() {
+    public void a_tapped_beam_shows_its_beam_design_in_the_side_panel_whose_edits_replace_the_members_beam() {
         var editor = open([new frame_node { id = "0", position = at(0, 0) }, new frame_node { id = "1", position = at(4, 0) }],
             [new frame_connection { id = "c0", start = "0", end = "1" }]);
         var middle = onScreen(editor, 2, 0);
 
         drag(editor, middle, middle);
-        click(editor, "toggleDrawerButton");
 
-        var navigation = (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
-        var screen = Assert.IsType<FrameBeamDesignViewActivity>(((NativeIosController)navigation.TopViewController).portableController);
-        var controller = (ixsavo.view.design.controller.BeamDesignViewController)typeof(ixsavo.view.design.editor.DesignView)
-            .GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen.view);
+        var panel = ((FrameDesignView)editor.Parent).children.OfType<FrameToolPanel>().Single().beamDesignViewPanel;
+        Assert.Single(editor.controller.model.selectedBeams);
+        Assert.False(panel.hidden);
+        var controller = panel.designController;
         Assert.Same(editor.controller.model.getBeam("c0"), controller.model.design);
 
         ((BeamAnalysisFile)controller.model.design).title = "Rafter";

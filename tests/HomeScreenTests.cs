@@ -1,5 +1,3 @@
-// Waits for the home screen (DesignListActivity, which needs the design screen and the frame designer) to come into the
-// build, and for AppDelegate.Configure to push it: rename to .cs then.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -31,7 +29,7 @@ public class HomeScreenTests {
     static CardListView cards(DesignListView home) => home.children.OfType<CardListView>().Single();
 
     static void tap(IPortableView view) {
-        var native = (NativeIosView)view.nativeView;
+        var native = (UIView)view.nativeView;
         var at = new NSSet(new UITouch(native, new CGPoint(5, 5), new CGPoint(5, 5)));
         native.TouchesBegan(at, new UIEvent());
         native.TouchesEnded(at, new UIEvent());
