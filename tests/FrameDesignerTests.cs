@@ -139,6 +139,27 @@ public class FrameDesignerTests : IDisposable {
         Assert.Equal("Rafter", ((BeamAnalysisFile)editor.controller.model.getBeam("c0")).title);
     }
 
+    [Fact]
+    public void the_members_beam_screen_opens_on_the_selected_beam_and_its_edits_replace_the_members_beam() {
+        var editor = open([new frame_node { id = "0", position = at(0, 0) }, new frame_node { id = "1", position = at(4, 0) }],
+            [new frame_connection { id = "c0", start = "0", end = "1" }]);
+        var middle = onScreen(editor, 2, 0);
+        drag(editor, middle, middle);
+
+        editor.controller.interaction.startBeamEditActivity();
+        MainLoop.run();
+
+        var navigation = (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
+        var screen = Assert.IsType<FrameBeamDesignViewActivity>(((NativeIosController)navigation.TopViewController).portableController);
+        var controller = screen.view.designController;
+        Assert.Same(editor.controller.model.getBeam("c0"), controller.model.design);
+
+        ((BeamAnalysisFile)controller.model.design).title = "Purlin";
+        controller.undoHistoryController.update();
+        MainLoop.run();
+        Assert.Equal("Purlin", ((BeamAnalysisFile)editor.controller.model.getBeam("c0")).title);
+    }
+
     /// A portal frame, fixed at its feet, pushed sideways at its top: the editor shows the solver's reactions.
     [Fact]
     public void the_analysis_of_a_portal_frame_gives_the_solvers_reactions_in_the_editor_results() {
