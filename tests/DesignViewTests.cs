@@ -23,7 +23,7 @@ public class DesignViewTests {
     static value_with_units m(double x) => value_with_units.fromDouble(x, LengthUnits.Meter.key);
 
     /// A 6 m beam stored on the device, opened from the store and pushed on the design screen as the home screen opens it.
-    static DesignView open() {
+    internal static DesignView open() {
         AppStart.ensureStarted();
         var user = new user_context();
         var id = Guid.NewGuid().ToString("N");
@@ -44,7 +44,7 @@ public class DesignViewTests {
         return ((DesignViewActivity)((NativeIosController)navigation.TopViewController).portableController).view;
     }
 
-    static void tap(IPortableView button) {
+    internal static void tap(IPortableView button) {
         var native = (NativeIosView)button.nativeView;
         NSSet at(double x, double y) => new NSSet(new UITouch(native, new CGPoint(x, y), new CGPoint(x, y)));
         native.TouchesBegan(at(20, 20), new UIEvent());

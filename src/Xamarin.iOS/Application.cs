@@ -13,6 +13,8 @@ namespace ixtaro.app
         // This is the main entry point of the application.
         static void Main (string[] args)
         {
+            // the app's settings: where its web API and the design portal answer
+            global::jalrofen.app.Configuration.Current = new global::jalrofen.app.Configuration();
             IosPlatform.init((_, url, fileType, data) => {
                     Foundation.NSData rawData;
                     Foundation.NSError err;

@@ -22,6 +22,12 @@ namespace ixtaro.ios.view {
             this.subject = subject;
             this.subtitle = subtitle;
         }
+
+        public override NSObject GetPlaceholderData(UIActivityViewController activityViewController) => item;
+
+        public override NSObject GetItemForActivity(UIActivityViewController activityViewController, NSString activityType) => item;
+
+        public override string GetSubjectForActivity(UIActivityViewController activityViewController, NSString activityType) => subject;
     }
 
 	public class CustomBrowserActivity : UIActivity  {

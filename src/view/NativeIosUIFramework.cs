@@ -177,8 +177,8 @@ namespace jalrofen.view {
                 }
 
                 current.PresentViewController(new UIActivityViewController(
-                        new NSObject[] { },
-                        new UIActivity[] { }
+                        new NSObject[] { new ShareActivityItemSource(new NSUrl(url), title, subtitle) },
+                        new UIActivity[] { new CustomBrowserActivity() }
                     ),
                     animated: true,
                     completionHandler: null
@@ -190,10 +190,12 @@ namespace jalrofen.view {
                     current = current.PresentedViewController;
                 }
 
-                current.PresentViewController(new UIActivityViewController(
-                        new NSObject[] { },
-                        new[] { (UIActivity)view }
-                    ),
+                var share = new UIActivityViewController(
+                        new NSObject[] { new ShareActivityItemSource(new NSUrl(url), title, subtitle) },
+                        new UIActivity[] { new CustomBrowserActivity() }
+                    );
+                if (share.PopoverPresentationController is { } popover) popover.SourceView = view as UIView;
+                current.PresentViewController(share,
                     animated: true,
                     completionHandler: null
                 );

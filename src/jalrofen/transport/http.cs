@@ -1,5 +1,7 @@
 using System;
 using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
 using jalrofen.app;
 
 namespace jalrofen.transport
@@ -21,6 +23,14 @@ namespace jalrofen.transport
             {
                 onFailure(e);
             }
+        }
+
+        /// <summary>POSTs the JSON to the url (the design portal's endpoints are whole urls) and hands back the answer's body.</summary>
+        public static async Task<byte[]> post(string url, string json)
+        {
+            var response = await client.PostAsync(url, new StringContent(json, Encoding.UTF8, "application/json"));
+            response.EnsureSuccessStatusCode();
+            return await response.Content.ReadAsByteArrayAsync();
         }
     }
 }

@@ -65,7 +65,12 @@ namespace UIKit
         public virtual void Perform() { }
     }
 
-    public class UIActivityItemSource : NSObject { }
+    public abstract class UIActivityItemSource : NSObject
+    {
+        public abstract NSObject GetPlaceholderData(UIActivityViewController activityViewController);
+        public abstract NSObject GetItemForActivity(UIActivityViewController activityViewController, NSString activityType);
+        public virtual string GetSubjectForActivity(UIActivityViewController activityViewController, NSString activityType) => "";
+    }
 
     public class UIActivityViewController : UIViewController
     {

@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Web;
+using jalrofen.app;
 
 namespace ixsavo.view.app
 {
@@ -8,19 +9,19 @@ namespace ixsavo.view.app
         public static string
             repoEndpoint {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => "https://www.design-portal.example/oauth1/upload/repo";
+            get => Configuration.portalEndpoint + "/oauth1/upload/repo";
         }
 
         public static string
             pdfEndpoint {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => "https://www.design-portal.example/oauth1/upload/pdf";
+            get => Configuration.portalEndpoint + "/oauth1/upload/pdf";
         }
 
         public static string
             webAppEndpoint {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => "https://www.design-portal.example/oauth1/launch?";
+            get => Configuration.portalEndpoint + "/oauth1/launch?";
         }
 
         public const string

@@ -49,10 +49,10 @@ namespace frame.view.editor.view
 			redoButton = new RoundButtonUIViewEx { caption = "Redo" };
 			exportFileButton = new ExportToFileButton ();
 			saveButton = new RoundButtonUIViewEx { caption = "Save" };
-			exportLinkButton = new ExportLinkButton ();
-			exportPdfButton = new ExportPdfButton ();
+			exportLinkButton = new ExportLinkButton { caption = "Link" };
+			exportPdfButton = new ExportPdfButton { caption = "PDF" };
 			menuButton = new RoundButtonUIViewEx { caption = "Settings" };
-			add (undoButton, redoButton, exportFileButton, saveButton, menuButton);
+			add (undoButton, redoButton, exportFileButton, exportLinkButton, exportPdfButton, saveButton, menuButton);
 		}
 		
 		public override void style ()
@@ -87,12 +87,14 @@ namespace frame.view.editor.view
 			var mActionSize = Settings.unit.enlargedEditorMenuButtonDimension;
 			var mActionPadding = Settings.unit.scaledPadding / 2; var mActionPaddingSmall = Settings.unit.scaledPadding;
 
-			var portableButtons = new IPortableView[] { undoButton, redoButton, exportFileButton, saveButton, menuButton };
+			var portableButtons = new IPortableView[] { undoButton, redoButton, exportFileButton, exportLinkButton, exportPdfButton, saveButton, menuButton };
 			var portableRect = frame.inset ( Settings.unit.scaledBorderSize, Settings.unit.scaledBorderSize );
 			var layoutRects = new PortableViewLayoutHelper ().layoutHorizontalAlign (portableButtons, portableRect, Direction2.LeftToRight, Direction2.Down);
 			undoButton.frame = layoutRects [undoButton];
 			redoButton.frame = layoutRects [redoButton];
 			exportFileButton.frame = layoutRects [exportFileButton];
+			exportLinkButton.frame = layoutRects [exportLinkButton];
+			exportPdfButton.frame = layoutRects [exportPdfButton];
 			saveButton.frame = layoutRects [saveButton];
 			menuButton.frame = layoutRects [menuButton];							
 		}

@@ -17,6 +17,7 @@ using ixsavo.view.components.scanner.sections;
 using ixsavo.view.controllers.search;
 using ixsavo.view.controllers.sections;
 using ixsavo.view.screen;
+using ixsavo.view.app;
 
 namespace ixsavo.view.components
 {
@@ -29,7 +30,7 @@ namespace ixsavo.view.components
 
         public System.Func<string, string, Task<dialog_message_response>>? alert;
 
-        /// <summary>What the screen does when a link to its design is asked for: with the button, the share title and the server's code.</summary>
+        /// <summary>What the screen does when a link to its design is asked for: with the button, the share title and the code of the server to upload to (the portal's repo endpoint).</summary>
         public System.Action<IPortableView, string, string> onShareLinkClick;
 
         /// <summary>The stored design the button shares.</summary>
@@ -81,6 +82,7 @@ namespace ixsavo.view.components
         [MethodImpl(MethodImplOptions.NoInlining)]
         private async Task handleTouched()
         {
+            onShareLinkClick?.Invoke(this, "Design portal link", SHEndpoints.repoEndpoint);
         }
 
 #endregion

@@ -19,6 +19,7 @@ using ixsavo.view.components.scanner.sections;
 using ixsavo.view.controllers.search;
 using ixsavo.view.controllers.sections;
 using ixsavo.view.screen;
+using ixsavo.view.app;
 using frame.controller;
 
 namespace ixsavo.view.components
@@ -84,6 +85,7 @@ namespace ixsavo.view.components
         [MethodImpl(MethodImplOptions.NoInlining)]
         private async Task handleTouched()
         {
+            onPdfClick?.Invoke(this, "PDF report", () => didFinish(true, null));
         }
 
 #endregion

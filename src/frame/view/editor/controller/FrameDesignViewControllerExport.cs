@@ -4,6 +4,7 @@ using System.Text;
 using System.Threading.Tasks;
 using frame.model.file;
 using ixsavo.model.design;
+using ixsavo.api;
 using ixsavo.view.app;
 using jalrofen.app;
 using Newtonsoft.Json;
@@ -32,19 +33,12 @@ namespace frame.view.editor.controller {
             return Platform.Current.UIFramework.saveFileDialog(title, "Frame design", data, title + ".json", "application/json", this.interaction.view?.native());
         }
 
-        /// <summary>Shares the design portal's link to the design on the server.</summary>
-        public string getPublicLink(string serverCode, string title, string shareTitle) {
-            var url = SHEndpoints.webAppEndpoint + SHEndpoints.frame_design + "=" + Uri.EscapeDataString(this.frameDesignId ?? "") + "&server=" + Uri.EscapeDataString(serverCode ?? "");
-            Platform.Current.UIFramework.shareAction(shareTitle, title, url, this.interaction.view?.native());
-            return url;
-        }
+        /// <summary>Uploads the design's package to the portal (serverCode: its repo endpoint) and shares the link that opens it.</summary>
+        public Task<string> getPublicLink(string serverCode, string title, string shareTitle) =>
+            ExportLinkService.shareLink(serverCode, package(), title ?? this.model.frame.title, shareTitle, this.interaction.view?.native());
 
-        /// <summary>Shares the design portal's PDF of the design.</summary>
-        public string generatePdf(string title, Action onFinish) {
-            var url = SHEndpoints.pdfEndpoint + "?" + SHEndpoints.frame_design + "=" + Uri.EscapeDataString(this.frameDesignId ?? "");
-            Platform.Current.UIFramework.shareAction(title, "PDF", url, this.interaction.view?.native());
-            onFinish?.Invoke();
-            return url;
-        }
+        /// <summary>Saves the design portal's PDF of the design where the user picks.</summary>
+        public Task generatePdf(string title, Action onFinish) =>
+            ExportLinkService.savePdf(package(), title, this.model.frame.title ?? "Frame", this.interaction.view?.native(), onFinish);
     }
 }

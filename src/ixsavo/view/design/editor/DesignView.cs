@@ -239,6 +239,7 @@ namespace ixsavo.view.design.editor
             if (this._topToolbar != null)
             {
                 this._topToolbar.controller = this._controller;
+                this._topToolbar.exportEnabled = this._exportEnabled;
                 this._topToolbar.onSettingsClicked = () => { this.displayingRightPanel = true; this.maybeToolPanel.displaySettingsPanel(); };
                 this.enableTopToolbar = true;
             }

@@ -166,6 +166,8 @@ namespace ixsavo.view.design.editor
             this.shareButton.onClick = this.exportButton_onSaveClicked;
             this.undoButton.onClick = (a) => this._controller.editUndo();
             this.redoButton.onClick = (a) => this._controller.editRedo();
+            this.exportLinkButton.onShareLinkClick = (clickedView, shareTitle, serverCode) => this._controller.getPublicLink(serverCode, shareTitle, clickedView.native());
+            this.exportPdfButton.onPdfClick = (clickedView, title, onFinish) => this._controller.generatePdf(title, onFinish, clickedView.native());
         }
 
         public override void unwireEvents()
