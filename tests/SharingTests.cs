@@ -8,11 +8,14 @@ using System.Threading;
 using DesignPortal;
 using Foundation;
 using frame.model.file;
+using frame.view.editor.view;
 using ixsavo.model.design;
 using ixsavo.view.components;
 using ixsavo.view.design.editor;
 using ixtaro.ios.view;
 using jalrofen.app;
+using jalrofen.apps.persistence;
+using ixtaro.numerics;
 using jalrofen.view;
 using Newtonsoft.Json;
 using UIKit;
@@ -21,6 +24,7 @@ using Xunit;
 /// The design screen's Share buttons through the design portal, here its stand-in on a free local port.
 public class SharingTests : IDisposable {
     readonly PortalServer portal = new();
+    readonly string collection = "tests-" + Guid.NewGuid().ToString("N");
     static UINavigationController navigation => (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
 
     public SharingTests() {
@@ -31,6 +35,7 @@ public class SharingTests : IDisposable {
     public void Dispose() {
         if (navigation.PresentedViewController != null) navigation.DismissViewController(false, null);
         portal.Dispose();
+        if (Directory.Exists(RevisionStore.fsPath(collection))) Directory.Delete(RevisionStore.fsPath(collection), true);
     }
 
     /// Runs the main loop until the portal has answered and the app has shown what it answered.
@@ -40,6 +45,19 @@ public class SharingTests : IDisposable {
             if (shown() is { } found) return found;
         }
         throw new TimeoutException();
+    }
+
+    /// The link in the share sheet the app shows.
+    static (UIActivityViewController sheet, string link) sharedLink() {
+        var sheet = waitFor(() => navigation.PresentedViewController as UIActivityViewController);
+        return (sheet, ((UIActivityItemSource)sheet.ActivityItems.Single()).GetItemForActivity(sheet, null).ToString());
+    }
+
+    /// Taps Done on the save dialog the app pushed, and takes the dialog away.
+    static void saveDialogDone() {
+        var done = waitFor(() => navigation.TopViewController as UIDocumentViewController).NavigationItem.LeftBarButtonItem;
+        ((EventHandler)typeof(UIBarButtonItem).GetField("Clicked", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(done))(done, EventArgs.Empty);
+        navigation.PopViewController(false);
     }
 
     static RoundButtonUIViewEx exportButton<T>(DesignView view) where T : RoundButtonUIViewEx {
@@ -53,8 +71,7 @@ public class SharingTests : IDisposable {
         var view = DesignViewTests.open();
 
         DesignViewTests.tap(exportButton<ExportLinkButton>(view));
-        var sheet = waitFor(() => navigation.PresentedViewController as UIActivityViewController);
-        var link = ((UIActivityItemSource)sheet.ActivityItems.Single()).GetItemForActivity(sheet, null).ToString();
+        var (sheet, link) = sharedLink();
 
         Assert.StartsWith(portal.url + "/oauth1/launch?beam-analysis=", link);
         var shared = JsonConvert.DeserializeObject<DesignFilesPackage>(new HttpClient().GetStringAsync(link).Result).beam_design;
@@ -72,10 +89,7 @@ public class SharingTests : IDisposable {
         var view = DesignViewTests.open();
 
         DesignViewTests.tap(exportButton<ExportPdfButton>(view));
-        var dialog = waitFor(() => navigation.TopViewController as UIDocumentViewController);
-        var done = dialog.NavigationItem.LeftBarButtonItem;
-        ((EventHandler)typeof(UIBarButtonItem).GetField("Clicked", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(done))(done, EventArgs.Empty);
-        navigation.PopViewController(false);
+        saveDialogDone();
 
         var file = (UIDocumentInteractionController)typeof(NativeIosSaveFileDialog).GetField("documentControllerRef", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         var pdf = Encoding.Latin1.GetString(File.ReadAllBytes(file.Url.Path));
@@ -83,5 +97,38 @@ public class SharingTests : IDisposable {
         Assert.StartsWith("%PDF-1.4", pdf);
         Assert.Contains("(Floor beam) Tj", pdf);
         Assert.EndsWith("%%EOF\n", pdf);
+    }
+
+    [Fact]
+    public void a_frame_design_shared_from_the_frame_designer_is_uploaded_with_its_members_and_its_link_opens_it() {
+        var id = Guid.NewGuid().ToString("N");
+        vector_with_units at(double x) => new() { x = value_with_units.fromDouble(x, LengthUnits.Meter.key), y = value_with_units.fromDouble(0, LengthUnits.Meter.key) };
+        PersistenceService.Current().storeObject(null, collection, new FrameDesignFile {
+            id = id, revision = "r1", version = FrameDesignFile.currentVersion, title = "Portal frame", format = new report_formatting(),
+            nodes = [new frame_node { id = "0", position = at(0) }, new frame_node { id = "1", position = at(5) }], connections = [new frame_connection { id = "c0", start = "0", end = "1" }],
+        }, false, true);
+        Platform.Current.UIFramework.pushp<FrameDesignViewActivity>(new user_context(), new edit_frame_design_context { collection = collection, frameDesignId = id }, default);
+        MainLoop.run();
+        var screen = ((FrameDesignViewActivity)((NativeIosController)navigation.TopViewController).portableController).view;
+
+        var toolbar = screen.children.OfType<FrameDesignViewTopToolbar>().Single();
+        toolbar.frame = new jalrofen.drawing.rectangle(0, 0, 1024, 70); // as on a phone: the wide layout keeps the bar 0 high
+        MainLoop.run();
+        DesignViewTests.tap(toolbar.children.OfType<ExportLinkButton>().Single());
+        var link = sharedLink().link;
+
+        Assert.StartsWith(portal.url + "/oauth1/launch?frame-design=", link);
+        var shared = JsonConvert.DeserializeObject<DesignFilesPackage>(new HttpClient().GetStringAsync(link).Result);
+        Assert.Equal(("Portal frame", 2, 5.0), (shared.frame_design.title, shared.frame_design.nodes.Length, shared.frame_beams.Single().beam_design.beamLength.Value.value));
+    }
+
+    [Fact]
+    public void an_html_file_given_to_the_save_dialog_opens_on_the_share_page() {
+        DesignViewTests.open();
+
+        _ = Platform.Current.UIFramework.saveFileDialog("Report", "", Encoding.UTF8.GetBytes("<p>6 m</p>"), "report.html", "text/html", null);
+        saveDialogDone();
+
+        Assert.StartsWith("https://share.example/share?prettyFileName=report.html&content=", UIApplication.SharedApplication.OpenedUrls.Last().ToString());
     }
 }
