@@ -12,7 +12,8 @@ namespace ixtaro.ios.view
     static class NativeIosOpenFileDialog
     {
         internal static Task<(string fileName, string raw)> nativeOpenFileDialog(INativeView view, string title, (string description, string fileType)[] filter, UIViewController maybeController) {
-            return Task.Run<(string fileName, string raw)>(() =>  {
+            var picked = new TaskCompletionSource<(string fileName, string raw)>();
+            UIApplication.SharedApplication.BeginInvokeOnMainThread(() =>  {
                 var dp = new UIDocumentPickerViewController(new[] { "*" }, UIDocumentPickerMode.Import);
                 dp.DidPickDocumentAtUrls += (object sender, UIDocumentPickedAtUrlsEventArgs args) => {
                     var picker = (UIDocumentPickerViewController) sender;
@@ -20,6 +21,7 @@ namespace ixtaro.ios.view
                         foreach (NSUrl url in args.Urls) {
                             IosPlatform.IosPlatformConfig.iosLogger(url.AbsoluteString);
                         }
+                        picked.TrySetResult((fileName: System.IO.Path.GetFileName(args.Urls[0].Path), raw: System.IO.File.ReadAllText(args.Urls[0].Path)));
                     }
 
                     dp.DismissViewController(true, null);
@@ -27,6 +29,7 @@ namespace ixtaro.ios.view
 
                 dp.WasCancelled += (object sender, EventArgs args) => {
                     dp.DismissViewController(true, null);
+                    picked.TrySetResult((fileName: null, raw: null));
                 };
 
                 foreach (var (_, fileType) in filter) {
@@ -47,9 +50,8 @@ namespace ixtaro.ios.view
                 else {
                     IosPlatform.currentVisibleController.PresentViewController(dp, true, null);
                 }
-                
-                return (fileName: "temp.${fileType}", raw: "{}");
             });
+            return picked.Task;
         }
     }
 }

@@ -31,17 +31,18 @@ namespace ixtaro.ios.view
 					var fileTypeName = fileName.Split('.')[fileName.AsSpan().Count('.')];
 
 					documentControllerRef = new UIDocumentInteractionController {
-						Url = NSUrl.FromFilename($"{$"{NSDate.Now}".md5Hash()}.{fileTypeName}"),
+						Url = NSUrl.FromFilename(System.IO.Path.Combine(System.IO.Path.GetTempPath(), $"{$"{NSDate.Now}".md5Hash()}.{fileTypeName}")),
 						Name = fileName,
 						Delegate = new UIDocumentInteractionControllerDelegateImpl()
 					};
 
+					NSData.FromArray(data).Save(documentControllerRef.Url, true, out _);
 					documentControllerRef.PresentOpenInMenu(sourceView.Frame, sourceView, true);
 					tcs.SetResult(true);
 				}
 			}
 
-            var viewController = UIApplication.SharedApplication.KeyWindow.RootViewController;
+            var viewController = IosPlatform.currentVisibleController;
 
 			viewController.LetNotNull((UIViewController sourceController) => {
 				UIDocumentViewController controller = null; 

@@ -75,6 +75,10 @@ namespace jalrofen.view {
         public Task<bool> saveFileDialog(string title, string subtitle, byte[] data, string fileName, string fileType, INativeView view) =>
             NativeIosSaveFileDialog.nativeSaveFileDialog(view, fileType, fileName, data);
 
+        /// <summary>The name and text of the file the user picks (no name and text when the user cancels).</summary>
+        public Task<(string fileName, string raw)> openFileDialog(string title, (string description, string fileType)[] filter, INativeView view) =>
+            NativeIosOpenFileDialog.nativeOpenFileDialog(view, title, filter, null);
+
         /// <summary>Hands the data on to the app's file writer (IosPlatform.init).</summary>
         public Task writeToFile(INativeView view, string url, byte[] data, string fileType) {
             IosPlatform.fileWriter(view, url, fileType, data);

@@ -97,6 +97,8 @@ namespace UIKit
         public string[] AllowedUTTypes { get; set; }
         public event EventHandler<UIDocumentPickedAtUrlsEventArgs> DidPickDocumentAtUrls;
         public event EventHandler WasCancelled;
+        /// <summary>Picks the documents at the URLs as the user would (the stand-in has no user).</summary>
+        public void SimulatePick(params NSUrl[] urls) => DidPickDocumentAtUrls?.Invoke(this, new UIDocumentPickedAtUrlsEventArgs(urls));
     }
 
     public class UIDocumentViewController : UIViewController

@@ -47,7 +47,8 @@ namespace frame.service.api
 
         /// <summary>
         /// Writes the revision of each frame in the package into the document model through the
-        /// user's persistence service.
+        /// user's persistence service; a beam design goes there the same way, each of a frame's members'
+        /// beams with the frame's beams, under its member's id.
         /// </summary>
         static public void unpack(DesignFilesPackage package,
             jalrofen.app.user_context userContext,
@@ -55,9 +56,13 @@ namespace frame.service.api
         {
             jalrofen.apps.persistence.PersistenceService persistence = jalrofen.apps.persistence.PersistenceService.Current();
 
-            foreach (var member in new[] { package.frame_design }.Where(frame => frame != null))
+            foreach (var member in new ixsavo.model.PersistedModel[] { package.frame_design, package.beam_design }.Where(frame => frame != null))
             {
                 persistence.storeObject(userContext, rootCollection, member, storeRemotely: false, writeRevision: true);
+            }
+            foreach (var (connection, beam) in (package.frame_design?.connections ?? []).Zip(package.frame_beams ?? []).Where(m => m.Second.beam_design != null))
+            {
+                persistence.storeObject(userContext, ixsavo.view.app.SHEndpoints.frame_beam + "/" + package.frame_design!.id, beam.beam_design! with { id = connection.id }, storeRemotely: false, writeRevision: true);
             }
         }
 

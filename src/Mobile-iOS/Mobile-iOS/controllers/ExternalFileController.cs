@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -8,6 +9,7 @@ using jalrofen.model.app;
 using jalrofen.system;
 using jalrofen.view;
 using jalrofen.view.dialog;
+using Newtonsoft.Json;
 
 namespace ixsavo.view.controllers
 {
@@ -43,6 +45,18 @@ namespace ixsavo.view.controllers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void init((string fileUri, string fileName, string revision)? externalFile)
         {
+        }
+
+        /// <summary>Saves the design's package where the user picks, as one .ixsavo file named for the design.</summary>
+        public Task export(INativeView view)
+        {
+            var package = createPackage();
+            package.files = new[] { new DesignFilesPackage.design_file {
+                filepath = (maybeTitle ?? "Untitled") + ".ixsavo",
+                data = System.Text.Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(package)),
+                modifiedDate = DateTime.Now,
+            } };
+            return PackageSaveFlow.save(package, maybeTitle, view);
         }
 
         private string fileUri

@@ -13,7 +13,7 @@ namespace ixsavo.view.design.controller
 
 		protected override string currentRevision { get; }
 
-		protected override string maybeTitle { get; }
+		protected override string maybeTitle => _controller.model.design?.name;
 
 		/// <summary>Opens the external file the design was launched with.</summary>
 		public void launch((string fileUri, string fileName, string revision) handle, BeamDesignViewController controller)

@@ -166,6 +166,7 @@ namespace ixsavo.view.design.editor
             this.shareButton.onClick = this.exportButton_onSaveClicked;
             this.undoButton.onClick = (a) => this._controller.editUndo();
             this.redoButton.onClick = (a) => this._controller.editRedo();
+            this.exportFileButton.onExportToFile = (a) => this._controller.exportFileToStorage(a.nativeView);
         }
 
         public override void unwireEvents()
@@ -175,6 +176,7 @@ namespace ixsavo.view.design.editor
             this.redoButton.unwireEvents();
             this.menuButton.unwireEvents();
             this.saveButton.onClick = this.menuButton.onClick = this.shareButton.onClick = this.undoButton.onClick = this.redoButton.onClick = null;
+            this.exportFileButton.onExportToFile = null;
             base.unwireEvents();
         }
 

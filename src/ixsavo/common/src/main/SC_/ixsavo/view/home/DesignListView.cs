@@ -71,6 +71,11 @@ class DesignListView : PortableGroupView
         homeTopLeftToolbar.wireEvents();
         homeTopRightToolbar.wireEvents();
         homeTopRightToolbar.editButton.action=this.openEditViewForModel;
+        homeTopLeftToolbar.openFileButton.onClick=a=>openFile(a);
+    }
+    /// <summary>Imports the package file the user picks; its designs join the list.</summary>
+    async void openFile(IPortableView button){
+        if(await global::frame.view.home.PackageImportDialog.show(_userContext,button.nativeView)) cardListView.reloadCards();
     }
     void openEditViewForModel(string type,string id){
         var dao=user_context.daos[type];

@@ -36,10 +36,13 @@ class HomeTopLeftToolbar : APortableView
 
     public override void create()
     {
+        add(openFileButton=new RoundButtonUIViewEx(){icon="\uf07c"});
     }
 
     public override void style()
     {
+        openFileButton.style(lightTheme,jalrofen.config.stylesheet.Default);
+        openFileButton.shadow=lightTheme.material;
     }
 
     public override void wireEvents()
@@ -50,8 +53,10 @@ class HomeTopLeftToolbar : APortableView
     {
     }
 
+    /// <summary>The open-file button in the top left corner, half as wide as the toolbar.</summary>
     public override void LayoutSubviews()
     {
+        openFileButton.frame=new rectangle(0,0,width/2,width/2);
     }
 
     void handleHelpButtonClick(IPortableView a)
