@@ -35,8 +35,8 @@ namespace ixtaro.ios.view
 						Name = fileName,
 						Delegate = new UIDocumentInteractionControllerDelegateImpl()
 					};
-					NSData.FromArray(data).Save(documentControllerRef.Url, true, out _);
 
+					NSData.FromArray(data).Save(documentControllerRef.Url, true, out _);
 					documentControllerRef.PresentOpenInMenu(sourceView.Frame, sourceView, true);
 					tcs.SetResult(true);
 				}

@@ -168,6 +168,7 @@ namespace ixsavo.view.design.editor
             this.redoButton.onClick = (a) => this._controller.editRedo();
             this.exportLinkButton.onShareLinkClick = (clickedView, shareTitle, serverCode) => this._controller.getPublicLink(serverCode, shareTitle, clickedView.native());
             this.exportPdfButton.onPdfClick = (clickedView, title, onFinish) => this._controller.generatePdf(title, onFinish, clickedView.native());
+            this.exportFileButton.onExportToFile = (a) => this._controller.exportFileToStorage(a.nativeView);
         }
 
         public override void unwireEvents()
@@ -177,6 +178,7 @@ namespace ixsavo.view.design.editor
             this.redoButton.unwireEvents();
             this.menuButton.unwireEvents();
             this.saveButton.onClick = this.menuButton.onClick = this.shareButton.onClick = this.undoButton.onClick = this.redoButton.onClick = null;
+            this.exportFileButton.onExportToFile = null;
             base.unwireEvents();
         }
 
