@@ -22,11 +22,7 @@ namespace ixsavo.view.design.controller
 			init(handle);
 		}
 
-		protected override DesignFilesPackage createPackage() => new DesignFilesPackage {
-			version = DesignFilesPackage.currentVersion,
-			beam_design = _controller.model.design as BeamAnalysisFile,
-			cross_section = _controller.model.maybeCrossSectionModel
-		};
+		protected override DesignFilesPackage createPackage() => _controller.package();
 
 		protected override Task onSaveOpenFile() => Task.CompletedTask;
 	}
