@@ -16,19 +16,7 @@ namespace UIKit
         public CGPoint LocationInView(UIView inView) => convert(location, inView);
         public CGPoint PreviousLocationInView(UIView inView) => convert(previous, inView);
 
-        CGPoint convert(CGPoint p, UIView inView)
-        {
-            if (inView == null || inView == view) return p;
-            var from = origin(view); var to = origin(inView);
-            return new CGPoint(p.X + from.X - to.X, p.Y + from.Y - to.Y);
-        }
-
-        static CGPoint origin(UIView v)
-        {
-            nfloat x = 0, y = 0;
-            for (; v != null; v = v.Superview) { x += v.Frame.X; y += v.Frame.Y; }
-            return new CGPoint(x, y);
-        }
+        CGPoint convert(CGPoint p, UIView inView) => inView == null || inView == view ? p : view.ConvertPointToView(p, inView);
     }
 
     public class UIKey : NSObject

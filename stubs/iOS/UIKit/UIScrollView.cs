@@ -28,6 +28,8 @@ namespace UIKit
             }
         }
 
+        internal override CGPoint ContentOrigin => contentOffset;
+
         public void SetContentOffset(CGPoint contentOffset, bool animated) => ContentOffset = contentOffset;
     }
 }

@@ -100,6 +100,34 @@ namespace UIKit
             });
         }
 
+        /// <summary>Where this view's content starts in its own coordinates (a scroll view's offset).</summary>
+        internal virtual CGPoint ContentOrigin => CGPoint.Empty;
+
+        public virtual bool PointInside(CGPoint point, UIEvent uievent) =>
+            point.X >= ContentOrigin.X && point.Y >= ContentOrigin.Y && point.X < ContentOrigin.X + frame.Width && point.Y < ContentOrigin.Y + frame.Height;
+
+        /// <summary>The frontmost shown view at the point (in this view's coordinates), as iOS finds the view a touch
+        /// goes to: hidden, transparent or non-interactive views and what lies outside its parent are passed over.</summary>
+        public virtual UIView HitTest(CGPoint point, UIEvent uievent)
+        {
+            if (Hidden || !UserInteractionEnabled || Alpha < 0.01 || !PointInside(point, uievent)) return null;
+            for (var i = subviews.Count - 1; i >= 0; i--) {
+                var s = subviews[i];
+                var hit = s.HitTest(new CGPoint(point.X - s.frame.X + s.ContentOrigin.X, point.Y - s.frame.Y + s.ContentOrigin.Y), uievent);
+                if (hit != null) return hit;
+            }
+            return this;
+        }
+
+        /// <summary>The point (in this view's coordinates) in the given view's coordinates, or the window's when null.</summary>
+        public CGPoint ConvertPointToView(CGPoint point, UIView toView)
+        {
+            nfloat x = point.X, y = point.Y;
+            for (var v = this; v != null; v = v.Superview) { x += v.frame.X - v.ContentOrigin.X; y += v.frame.Y - v.ContentOrigin.Y; }
+            for (var v = toView; v != null; v = v.Superview) { x -= v.frame.X - v.ContentOrigin.X; y -= v.frame.Y - v.ContentOrigin.Y; }
+            return new CGPoint(x, y);
+        }
+
         public virtual void LayoutSubviews() { }
         public virtual void Draw(CGRect rect) { }
         public virtual CGSize SizeThatFits(CGSize size) => frame.Size;
