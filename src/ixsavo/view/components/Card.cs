@@ -23,7 +23,8 @@ namespace ixsavo.view.components
     {
         #region properties
         BeamDesignViewController _controller;
-        public BeamDesignViewController controller { get => _controller; [MethodImpl(MethodImplOptions.NoInlining)]set { _controller = value; } }
+        /// <summary>The design's controller; the card's inputs start number entry on its numpad.</summary>
+        public BeamDesignViewController controller { get => _controller; [MethodImpl(MethodImplOptions.NoInlining)]set { _controller = value; foreach (var input in System.Linq.Enumerable.OfType<ixsavo.view.design.numpad.ValueWithUnitsInputView>(children)) input.numpadController = value?.inputFocusController; } }
 
         jalrofen.view.IPortableView[]? _layoutChildren;
         protected jalrofen.view.IPortableView[] layoutChildren { [MethodImpl(MethodImplOptions.NoInlining)]set { _layoutChildren = value; } }
