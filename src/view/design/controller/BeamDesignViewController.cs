@@ -193,6 +193,7 @@ namespace ixsavo.view.design.controller
 		{
 			undoHistoryController.update();
 			rebuildLeftRightViews();
+			model.triggerRedraw(); // the cards and the support and load lists show the canvas' edit
 		}
 
 		void onBeamViewSelectionChanged()

@@ -111,17 +111,17 @@ namespace ixsavo.view.design.loadlist
             var topInset = hasTopInset && !suppressTopInset ? 24.0 : 0.0;
             var extraInset = hasExtraInset ? 24.0 : 0.0;
             const double titleRowHeight = 32.0;
-            var x = _frame.x;
-            var firstRowY = _frame.y + titleRowHeight + topInset + extraInset;
-            double width = _frame.width;
-            title.frame = new rectangle(x, _frame.y + topInset - 3.0 + extraInset - 6.0, width, 32.0);
+            var x = bounds.x;
+            var firstRowY = bounds.y + titleRowHeight + topInset + extraInset;
+            double width = bounds.width;
+            title.frame = new rectangle(x, bounds.y + topInset - 3.0 + extraInset - 6.0, width, 32.0);
             var currY = 32.0;
             foreach (var (_, baseCellView, _) in cells)
             {
                 var cellFrame = new rectangle(x, currY, width, baseCellView.preferredHeight);
                 baseCellView.frame = cellFrame;
                 baseCellView.LayoutSubviews();
-                if (x + width >= _frame.right || currY + spacing + baseCellView.preferredHeight > _frame.height)
+                if (x + 2 * width <= bounds.right && currY + spacing + baseCellView.preferredHeight > bounds.height)
                 {
                     x += width;
                     currY = firstRowY;
@@ -133,6 +133,10 @@ namespace ixsavo.view.design.loadlist
             }
             titleHeight = ((overhead * onPreviousRowOrColumn < 0) ? ((0.0 - overhead) * onPreviousRowOrColumn) : 0.0);
         }
+
+        /// <summary>As tall as its title row and its cells, one under the other.</summary>
+        public override jalrofen.vectors.Vector preferredSize(double width, double height, IGraphics g) =>
+            new jalrofen.vectors.Vector(width, 32.0 + cells.Sum(cell => cell.Item2.preferredHeight + 5.0));
 
         public override void unwireEvents()
         {
@@ -184,8 +188,11 @@ namespace ixsavo.view.design.loadlist
                 last.cell.wireEvents();
             });
 
-            foreach (var (_, cell, model) in cells)
+            foreach (var (_, cell, model) in cells) {
                 cell.applyModel(model);
+                foreach (var input in cell.children.OfType<ixsavo.view.design.numpad.ValueWithUnitsInputView>())
+                    input.numpadController = _designViewController.inputFocusController;
+            }
 
             UIKit.UIApplication.SharedApplication.BeginInvokeOnMainThread(() => {
                 DoMeasure();

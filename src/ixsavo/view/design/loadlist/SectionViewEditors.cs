@@ -75,7 +75,7 @@ namespace ixsavo.view.design.loadlist {
 		/// <summary>What an input shows: the model's value with its units (none when the model has none).</summary>
 		protected static NumpadState stateOf(value_with_units? value) => value is value_with_units v ? new NumpadState { _value = v.value, units = v.units } : NumpadState.empty;
 
-		/// <summary>A value of the cell's load or support changed: the design's sets take it at its new place, and the edit is accepted.</summary>
+		/// <summary>A value of the cell's load or support changed: the design's sets take it at its new place, the edit is accepted, and the canvas and cards show it.</summary>
 		protected void onValueChanged() {
 			if (_controller?.model.design is BeamAnalysisFile design) {
 				if (design.pointLoads != null) design.pointLoads = new System.Collections.Generic.HashSet<LoadModel>(design.pointLoads);
@@ -83,6 +83,7 @@ namespace ixsavo.view.design.loadlist {
 				if (design.supports != null) design.supports = new System.Collections.Generic.HashSet<ConstraintModel>(design.supports);
 			}
 			_controller?.handleLoadPanelValueChanged();
+			_controller?.propgagateParametersChanged();
 		}
 		public bool isReadOnly { set => _isReadOnly = value; }
 		public bool isMultiColumn { set => _isMultiColumn = value; }

@@ -380,6 +380,7 @@ namespace ixsavo.view.design.editor {
             foreach (var card in cards) ((Card)card).controller = controller_;
             foreach (var diagram in diagramViews) diagram.designController = controller_;
             maybeAnnotationsView_.controller = combinationsView_.controller = designBeamView_.designViewController = controller_;
+            supportListView_.designViewController = loadListView_.designViewController = controller_;
             geometryCardView_.onOpenSectionLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<CrossSectionsActivity>(controller_.userContext, (controller_.model.collection, controller_.model.design, controller_.model.frame), default);
             materialCard_.onOpenMaterialLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<MaterialLibraryController>(controller_.userContext, new material_activity_context { designId = (controller_.model.collection, (controller_.model.design as ixsavo.model.design.BeamAnalysisFile)?.id) }, default);
             foreach (var diagram in diagramViews) diagram.unwireEvents(); // (the diagrams wire themselves as they are made)
@@ -405,9 +406,12 @@ namespace ixsavo.view.design.editor {
             controller_.onDiagramsUpdate -= receiveProps;
         }
 
-        /// <summary>The design changed (the cards read it again themselves): the method card and the messages follow.</summary>
+        /// <summary>The design changed (the cards read it again themselves): the method card, the annotations, the support and load lists and the messages follow.</summary>
         void onModelRedraw() {
             onDesignMethodChange();
+            maybeAnnotationsView_.onUpdateViewModel();
+            supportListView_.updateViewModels(null);
+            loadListView_.updateViewModels(null);
             maybeUpdateMessageView();
         }
 
