@@ -183,6 +183,7 @@ namespace ixsavo.view.beam.controller
 			rearViewDirty = new FlagDebouncer(() => invalidateBackLayerCallback?.Invoke());
 			frontViewDirty = new FlagDebouncer(() => invalidateFrontLayerCallback?.Invoke());
 			displayingAddLoadButtons = addLoadButtonsDisplayed = true;
+			clearFocusIfNothingIsTapped = true;
 		}
 
 		public INativeView native() => view.native();
