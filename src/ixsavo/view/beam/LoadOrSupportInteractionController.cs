@@ -112,6 +112,7 @@ namespace ixsavo.view.beam.controller
 		{
 			loadView.isBeingDragged = false;
 			loadView.dragVelocity = Vector.zero;
+			updatePositionMarkerValues();
 			updateViewFromModel();
 		}
 
