@@ -13,7 +13,7 @@ public class DesignDaoTests {
         var user = new user_context();
         var dao = user_context.daos["beam-analysis"];
         var id = Guid.NewGuid().ToString("N");
-        dao.store(user, new BeamAnalysisFile { id = id, revision = "r1", version = BeamAnalysisFile.currentVersion, title = "Roof beam", updatedOn = DateTime.UtcNow.Ticks });
+        dao.store(user, new BeamAnalysisFile { id = id, revision = "r1", version = BeamAnalysisFile.currentVersion, title = "Roof beam", updatedOn = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
 
         Assert.Equal("Roof beam", dao.type_iterator.all(user).First(h => h.info.id == id).info.title);
         design_handle opened = null;

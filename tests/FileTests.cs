@@ -33,7 +33,7 @@ public class FileTests {
 
     static BeamAnalysisFile beam(string title) => new BeamAnalysisFile {
         id = Guid.NewGuid().ToString("N"), revision = "r1", version = BeamAnalysisFile.currentVersion, title = title, designMethod = "LRFD", beamLength = m(6),
-        updatedOn = DateTime.UtcNow.Ticks, pointLoads = [], distributedLoads = [],
+        updatedOn = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), pointLoads = [], distributedLoads = [],
         supports = new HashSet<ConstraintModel> { new() { id = "A", type = BCs.HINGE, position = m(0) }, new() { id = "B", type = BCs.PUSH_PULL_SUPPORT, position = m(6) } },
     };
 

@@ -44,7 +44,7 @@ public class HomeScreenTests {
 
     static string storeBeam(string title) {
         var id = Guid.NewGuid().ToString("N");
-        return store("beam-analysis", new BeamAnalysisFile { id = id, revision = "r1", version = BeamAnalysisFile.currentVersion, title = title, updatedOn = DateTime.UtcNow.Ticks,
+        return store("beam-analysis", new BeamAnalysisFile { id = id, revision = "r1", version = BeamAnalysisFile.currentVersion, title = title, updatedOn = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
             beamLength = ixtaro.numerics.value_with_units.fromDouble(6, ixtaro.numerics.LengthUnits.Meter.key), pointLoads = [], distributedLoads = [], supports = [] });
     }
 
@@ -84,7 +84,7 @@ public class HomeScreenTests {
     [Fact]
     public void a_frame_design_opened_from_the_home_screen_opens_the_frame_designer_on_it() {
         var id = Guid.NewGuid().ToString("N");
-        store("frame-design", new FrameDesignFile { id = id, revision = "r1", version = FrameDesignFile.currentVersion, title = "Portal", updatedOn = DateTime.UtcNow.Ticks,
+        store("frame-design", new FrameDesignFile { id = id, revision = "r1", version = FrameDesignFile.currentVersion, title = "Portal", updatedOn = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
             nodes = [], connections = [], format = new report_formatting() });
         var home = openHome();
 

@@ -113,14 +113,14 @@ namespace ixsavo.view.home
 		/// <summary>A template gave a new beam design: it is stored as a new document.</summary>
 		void onBeamDesignLoaded( ixsavo.model.design.BeamAnalysisModel model )
 		{
-			var now = DateTime.UtcNow.Ticks;
+			var now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 			var design = (ixsavo.model.design.BeamAnalysisFile)model with { id = Guid.NewGuid().ToString( "N" ), revision = Guid.NewGuid().ToString( "N" ), createdOn = now, updatedOn = now };
 			onCreateDocument( ixsavo.view.app.SHEndpoints.beam_analysis, design, design.id );
 		}
 
 		void onFrameDesignLoaded( global::frame.model.file.FrameDesignFile model )
 		{
-			var now = DateTime.UtcNow.Ticks;
+			var now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 			var design = model with { id = Guid.NewGuid().ToString( "N" ), revision = Guid.NewGuid().ToString( "N" ), createdOn = now, updatedOn = now };
 			onCreateDocument( ixsavo.view.app.SHEndpoints.frame_design, design, design.id );
 		}
