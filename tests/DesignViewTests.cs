@@ -52,8 +52,8 @@ public class DesignViewTests {
         MainLoop.run();
     }
 
-    /// On the 1024 pt wide screen: the toolbar along the top (70 pt), the 55 pt sliders button on the right, the 350 pt
-    /// input column left of it and the content (the design's cards) in the rest, right of the 55 pt left column and above
+    /// On the 1024 pt wide screen: the toolbar along the top (70 pt), the 55 pt menu button on the left and sliders button on the
+    /// right, the 350 pt input column left of the sliders and the content (the design's cards) in the rest, right of the 55 pt left column and above
     /// the 350 pt band the numpad takes while a value is typed.
     [Fact]
     public void a_stored_design_opens_on_the_design_screen_laid_out_with_its_content() {
@@ -64,7 +64,7 @@ public class DesignViewTests {
         var content = view.children.OfType<DesignContentScrollView>().Single();
         Assert.Equal(new rectangle(55, 70, 564, 946), content.frame);
         Assert.NotEmpty(content.children);
-        Assert.Equal(new rectangle(969, 70, 55, 1296), view.children.OfType<LabelButtonUIViewEx>().Single().frame);
+        Assert.Equal(new[] { new rectangle(0, 70, 55, 1296), new rectangle(969, 70, 55, 1296) }, view.children.OfType<LabelButtonUIViewEx>().Select(b => b.frame).OrderBy(f => f.x));
         Assert.Empty(view.children.OfType<ToolPanel>());
     }
 
@@ -89,7 +89,7 @@ public class DesignViewTests {
     [Fact]
     public void the_sliders_button_opens_the_tool_panel_on_the_section_library_in_the_input_column_and_closes_it() {
         var view = open();
-        var sliders = view.children.OfType<LabelButtonUIViewEx>().Single();
+        var sliders = view.children.OfType<LabelButtonUIViewEx>().MaxBy(b => b.frame.x);
 
         tap(sliders);
         var panel = view.children.OfType<ToolPanel>().Single();

@@ -43,6 +43,7 @@ namespace jalrofen.view
                 view.createIfNeeded();
                 initView();
                 native?.addSubviews(new[] { view.native() });
+                view.movedTo(null); // the view joined its screen: its parent changed
             }
             var device = Platform.Current.Device;
             view.frame = new rectangle(0, 0, width, device.MainScreenHeight / device.DeviceScreenScale);

@@ -37,7 +37,7 @@ namespace ixsavo.view.design
 			// the screen's controller and toolbar, then the design it was opened on (a new one when none)
 			var controller = new BeamDesignViewController { userContext = userContext };
 			view.controller = controller;
-			view.topToolbar = new DesignViewTopToolbar { controller = controller, user = userContext };
+			view.topToolbar = new DesignViewTopToolbar { controller = controller, user = userContext, enableBackButton = true, onGoBack = () => ((NativeIosController)native).goBack() };
 			view.createIfNeeded();
 			if (context is BeamAnalysisModel design)
 				controller.resume(design.collection, design);

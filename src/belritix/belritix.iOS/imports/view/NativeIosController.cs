@@ -65,8 +65,11 @@ namespace jalrofen.view {
         }
 
         public void goBack(object result = null) {
-            if (_portableController != null && _portableController.screenGraph != null)
+            if (_portableController != null && _portableController.screenGraph != null) {
                 _portableController.onHardwareBackButton();
+                NavigationController?.PopViewController(true);
+                _popDelegateAction?.Invoke(result);
+            }
             else
                 Console.WriteLine("UiController.goBack() - portableController.screenGraph == null");
         }

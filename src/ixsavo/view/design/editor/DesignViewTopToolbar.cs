@@ -207,7 +207,9 @@ namespace ixsavo.view.design.editor
             var undoButtonFrame = frame.cutRight(out frame, this.undoButton.Frame.width);
             var menuButtonFrame = frame.cutRight(out frame, this.menuButton.Frame.width);
 
+            if (this.backButton.Parent != null) frame.cutLeft(out frame, this.backButton.Frame.right); // the save button comes after the back button
             var saveButtonFrame = frame.cutLeft(out frame, this.saveButton.Frame.width);
+            titleCenterpiece.frame = frame; // the title takes the middle, between the buttons
 
             this.shareButton.Frame = shareButtonFrame;
 
