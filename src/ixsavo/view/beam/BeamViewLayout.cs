@@ -198,9 +198,9 @@ namespace ixsavo.view.beam {
         public LoadButton changeConstraintTypeButtonAt(Vector p) => displaysConstraintTypeButtons
             ? changeConstraintTypeButtons.Buttons.FirstOrDefault(b => b.contains(p)) : null;
 
-        /// <summary>The load or support whose glyph is under the screen point (loads before supports, as they are drawn on top).</summary>
+        /// <summary>The load or support whose glyph is under the screen point (loads before supports, the one drawn last first, as they are drawn on top).</summary>
         public AbstractLoadOrSupportInteractionController loadControllerAt(Vector p) =>
-            (_loadControllers ?? new AbstractLoadOrSupportInteractionController[0])
+            (_loadControllers ?? new AbstractLoadOrSupportInteractionController[0]).Reverse()
                 .Where(l => l.loadView != null && l.getPrimaryHitRegions().Any(r => r.outset(ixsavo_constants.MARGIN).contains(p)))
                 .OrderBy(l => BCs.isSupport(l.Model.type) ? 1 : 0).FirstOrDefault();
 
