@@ -18,6 +18,9 @@ namespace ixsavo.view.settings
     /// <summary>Raised with the design method the user chose ("US ASD", "US LRFD"...).</summary>
     public event Action<string> OverrideCriteria;
 
+    /// <summary>The design method shown as chosen.</summary>
+    public string designMethod { set { designMethodView.designMethod = value; designMethodView.onUpdateViewModel(); } }
+
     /// <summary>The bar over the settings where they stand in a side panel (its close area closes them).</summary>
     public ixsavo.view.components.SimpleNavigationTopToolbar topToolbar { get; } = new ixsavo.view.components.SimpleNavigationTopToolbar();
 
@@ -36,6 +39,7 @@ namespace ixsavo.view.settings
       background = theme.background ?? color.white;
       formattingView.theme = versionView.theme = theme;
       formattingView.style();
+      designMethodView.style();
       foreach (var button in units.children) button.style();
     }
 
@@ -44,11 +48,13 @@ namespace ixsavo.view.settings
       base.wireEvents();
       formattingView.wireEvents();
       formattingView.onUpdateViewModel();
+      designMethodView.wireEvents();
     }
 
     public override void unwireEvents()
     {
       formattingView.unwireEvents();
+      designMethodView.unwireEvents();
       base.unwireEvents();
     }
 
@@ -56,8 +62,8 @@ namespace ixsavo.view.settings
     {
       formattingView.frame = new rectangle(0, 0, bounds.width, 320);
       units.frame = new rectangle(0, 320, bounds.width, units.desiredHeight);
-      designMethodView.frame = new rectangle(0, units.frame.bottom, bounds.width, 0);
-      versionView.frame = new rectangle(0, units.frame.bottom, bounds.width, 80);
+      designMethodView.frame = new rectangle(0, units.frame.bottom, bounds.width, designMethodView.desiredHeight);
+      versionView.frame = new rectangle(0, designMethodView.frame.bottom, bounds.width, 80);
       contentSize = new Vector(bounds.width, versionView.frame.bottom);
     }
   }

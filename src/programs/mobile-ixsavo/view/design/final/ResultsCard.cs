@@ -24,7 +24,7 @@ namespace ixsavo.view.design.cards
         }
 
         /// <summary>Writes a value (in SI units) in the row, in the user's units; "N/A" where the check gave none.</summary>
-        protected void show(DetailsPropertyView row, double? value, diagrams_update update, MeasurementType measurement = MeasurementType.force)
+        internal static void show(DetailsPropertyView row, double? value, diagrams_update update, MeasurementType measurement = MeasurementType.force)
         {
             var units = update.userUnits ?? jalrofen.config.LightweightUserUnitsFacade.createDefaults();
             var reference = jalrofen.config.LightweightUserUnitsFacade.createDefaults().unitInfo(measurement);
