@@ -25,6 +25,8 @@ namespace ixsavo.view.crosssections
 		private jalrofen.view.RoundButtonUIViewEx maybeCreateSectionButton;
 		public ixsavo.view.crosssections.summary.ShapeSummaryView summaryView;
 		public System.Action<beamer.model.shape.ShapeInfo, System.Int32> shapeSelected;
+		/// <summary>Called with the render hint of the section template picked in the New Section panel.</summary>
+		public System.Action<string> templateSelected;
 		private jalrofen.app.number_display_formatting _notation;
 		private jalrofen.config.LightweightUserUnitsFacade _units;
 		public jalrofen.app.user_context userContext { set { this._userContext = value; } }
@@ -122,6 +124,7 @@ namespace ixsavo.view.crosssections
 		void displayCreatePanel()
 		{
 			if (maybeCreatePanel == null) add(maybeCreatePanel = new ixsavo.view.crosssections.create.CreateCrossSectionPanel { onClose = closeCreatePanel });
+			maybeCreatePanel.list.ItemSelected = (category, renderHint) => { closeCreatePanel(); templateSelected?.Invoke(renderHint); };
 			_displayingCreatePanel = true;
 			maybeCreatePanel.hidden = false;
 			maybeCreatePanel.wireEvents();

@@ -117,6 +117,8 @@ namespace ixsavo.view.design.controller
 		public Action onTimestampUpdated;
 		public Action showHideLeftRightButtons;
 		public Action<string> displayResultsPage;
+		/// <summary>Shows the materials in the screen's tool panel when it is open beside the design (false: it is not).</summary>
+		public Func<bool> displayMaterialSelectPanel;
 		public Action<BeamAnalysisModel, PersistedCrossSectionModel> onPersisted;
 		public Action closeResultsPage;
 		public Func<string, string, Task<dialog_message_response>> showErrorAlert;

@@ -1,3 +1,4 @@
+using System.Linq;
 using ixtaro.numerics;
 
 namespace beamer.model.material
@@ -58,6 +59,10 @@ namespace beamer.model.material
         public double? density { get; set; }
         public string url { get; set; }
         public string validation_status { get; set; }
+
+        /// <summary>How a design names the material: its id, else its standard and grade (the tables' records have no id).</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string designation => id ?? string.Join(" ", new[] { standardName, name }.Where(text => !string.IsNullOrEmpty(text)));
 
         /// <summary>The record's values as each design standard reads them.</summary>
         [Newtonsoft.Json.JsonIgnore]

@@ -259,6 +259,7 @@ namespace ixsavo.view.design.editor
             this._controller.relayoutScrollView = () => this.contentScrollView.setNeedsLayout();
             this._controller.refreshAnnotationViews = () => this.contentScrollView.invalidate();
             this._controller.displayResultsPage = (name) => { this.displayingResultsPanel = true; this.onResultsActivityRequested(name); };
+            this._controller.displayMaterialSelectPanel = () => { if (!this._displayingRightPanel) return false; this.maybeToolPanel.displayMaterialSelectPanel(); return true; };
             this._controller.closeResultsPage = () => { if (this.maybeResultsPanel != null) this.displayingResultsPanel = false; };
             this._controller.onRevisionStateChanged = () => this._topToolbar?.onRevisionStateUpdated();
 

@@ -55,26 +55,33 @@ namespace ixsavo.view.crosssections
 		{
 			base.wireEvents();
 			view.shapeSelected = onShapeSelected;
+			view.templateSelected = onTemplateSelected;
 			view.updateView();
 		}
 
 		public override void unwireEvents()
 		{
 			view.shapeSelected = null;
+			view.templateSelected = null;
 			base.unwireEvents();
 		}
 
 		/// <summary>The shape, turned as the summary shows it, becomes the design's section.</summary>
 		private void onShapeSelected(ShapeInfo shape, int rotation)
 		{
+			close();
 			ixsavo.view.client.DesignFileEditClient.setCrossSection(userContext, designId, shape, rotation);
 		}
 
 		private void onTemplateSelected(string renderHint)
 		{
+			close();
 			ixsavo.view.client.DesignFileEditClient.setCrossSectionFromTemplate(userContext, designId, renderHint);
 		}
 
-		(string id, string revision) designId => (view.activityModel.Item1, (view.activityModel.Item2 as ixsavo.model.design.BeamAnalysisFile)?.revision);
+		(string id, string revision) designId => ((view.activityModel.Item2 as ixsavo.model.design.BeamAnalysisFile)?.id, (view.activityModel.Item2 as ixsavo.model.design.BeamAnalysisFile)?.revision);
+
+		/// <summary>Takes the library off the navigation: the design's screen shows again.</summary>
+		void close() => (native as UIKit.UIViewController)?.NavigationController?.PopViewController(true);
 	}
 }

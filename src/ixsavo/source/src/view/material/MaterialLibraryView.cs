@@ -70,7 +70,7 @@ namespace ixsavo.view.material
 
 		public override void create()
 		{
-			toolbar = new SimpleNavigationTopToolbar { title = "Materials" };
+			toolbar = new SimpleNavigationTopToolbar { title = "Materials", enableBackButton = true };
 			searchBar = new PortableSearchBar();
 			steelButton = new LabelButtonUIViewEx("Steel");
 			woodButton = new LabelButtonUIViewEx("Wood");

@@ -39,7 +39,7 @@ namespace ixsavo.view.material
 	{
 		public (string userName, string collection, string designId)? frameId { private get; set; }
 
-		public (string collection, string designId) designId { private get; set; }
+		public (string collection, string designId) designId { get; set; }
 
 		public string materialId { private get; set; }
 

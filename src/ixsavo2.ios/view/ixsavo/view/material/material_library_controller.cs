@@ -98,7 +98,7 @@ namespace ixsavo.view.material
 		/// <summary>Selects the design's material in the list and scrolls to it.</summary>
 		public void scrollToModelRow()
 		{
-			var index = System.Array.FindIndex(Rows, row => row.record.id != null ? row.record.id == selectedMaterialId : row.record.name == selectedMaterialId);
+			var index = System.Array.FindIndex(Rows, row => row.record.designation == selectedMaterialId);
 			if (index < 0) return;
 			for (var i = 0; i < Cells.Length; i++) Cells[i].setSelected(i == index);
 			nativeView?.SetContentOffset(new jalrofen.vectors.Vector(0, index * RowHeight), false, false);

@@ -159,6 +159,7 @@ namespace ixsavo.view.design.editor
                 return;
             materialLibraryView.receiveProps ((design.collection, design.id), design.material?.reference?.id);
             selectSectionPanel.receiveProps (design.crossSection?.reference?.designationId, design.crossSection?.renderHint);
+            settingsView.designMethod = design.designMethod;
         }
 
         void updateSettingsView ()
@@ -189,7 +190,8 @@ namespace ixsavo.view.design.editor
         void onCloseRequested () => _closeToolPanel ();
         void onMaterialLibraryChanged () => invalidateMaterialLibrary ();
         void onSectionLibraryChanged () => invalidateSectionLibrary ();
-        void onDesignMethodChanged (string value) => Limits.setDesignMethod (_designViewController, value);
+        /// <summary>A method chosen in the settings is the design's, by the method card's edit (which names AISC's LRFD "LSD").</summary>
+        void onDesignMethodChanged (string value) => Limits.setDesignMethod (_designViewController, value switch { "US ASD" => "ASD", "US LRFD" => "LSD", _ => value });
         void onUnitsChanged (LightweightUserUnitsFacade units) => _designViewController.editController.onUnitSettingsChanged (units);
         void onNotationChanged (number_display_formatting notation) => _designViewController.editController.onNotationSettingsChanged (notation);
         void onFlippedChanged (bool flipped) => _designViewController.editController.onMomentSettingsChanged (flipped);
