@@ -32,6 +32,9 @@ namespace ixsavo.view.crosssections.summary
 		/// <summary>The names by system of units: the view shows the US customary one where there is one.</summary>
 		public (string name, ixtaro.numerics.UnitFamily system)[] designationMap { set { this.caption = System.Array.Find(value, e => e.system == ixtaro.numerics.UnitFamily.BRITISH).name ?? (value.Length > 0 ? value[0].name : null); invalidate(); } }
 
+		/// <summary>Shows the design's section or material by its designation.</summary>
+		public void receiveProps(string designation) { this.caption = designation; invalidate(); }
+
 		/// <summary>The name, and the box text in a box at the left column's end.</summary>
 		protected override void drawForegroundHandler(jalrofen.drawing.IGraphics g)
 		{

@@ -30,6 +30,8 @@ namespace jalrofen.drawing {
 		public static void translateWith(this IGraphics g, double dx, double dy, double radians, Action f) {
 			g.save(); g.translate(dx, dy); g.rotate(radians); f(); g.restore();
 		}
+		/// <summary>Draws f on the graphics about a frame moved to (dx, dy) and turned clockwise by the degrees.</summary>
+		public static void translateWith(this IGraphics g, double dx, double dy, double degrees, Action f, IGraphics graphics) => graphics.translateWith(dx, dy, degrees * Math.PI / 180, f);
 		/// <summary>Draws the label's lines down the view from its top left, in the style's font and colour.</summary>
 		internal static void display_label(IGraphics g, jalrofen.view.IPortableView view, jalrofen.config.stylesheet style, jalrofen.core.primitives.label l) {
 			var font = style.Font ?? l.font;

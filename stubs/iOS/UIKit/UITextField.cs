@@ -21,6 +21,11 @@ namespace UIKit
             remove => RemoveTarget(value, UIControlEvent.EditingChanged);
         }
 
+        public event EventHandler EditingDidEnd {
+            add => AddTarget(value, UIControlEvent.EditingDidEnd);
+            remove => RemoveTarget(value, UIControlEvent.EditingDidEnd);
+        }
+
         public void InsertText(string text)
         {
             Text += text;

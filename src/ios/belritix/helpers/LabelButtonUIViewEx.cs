@@ -11,6 +11,8 @@ namespace jalrofen.view {
 
         public string Caption { set { _caption = value; invalidate(); } }
         public string caption { set => Caption = value; }
+        /// <summary>What a tap on the button does.</summary>
+        public System.Action OnTap { set => onClick = _ => value?.Invoke(); }
         public override string text { get => _caption; set => Caption = value; }
         private string _caption;
 

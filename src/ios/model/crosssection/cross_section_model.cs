@@ -101,6 +101,18 @@ namespace beamer.model.crosssection
         public double wallThickness { get => metres(binding.Binding.WallThickness); set => binding.Binding.WallThickness.write(this, value_with_units.fromDouble(value, LengthUnits.Meter.key)); }
         double metres(binding.Binding b) { var v = b.getter(this); return v.units.nameId == null ? 0 : v.ValueInDefaultUnits; }
 
+        /// <summary>The section's dimensions by their drawing names, in m: its width (B), depth (H), wall thickness (B2) and inner depth (H2).</summary>
+        public enum FieldType { B, H, B2, H2 }
+        /// <summary>The section's kind, as its render hint names it.</summary>
+        public string shape => renderHint;
+        public double b => width;
+        public double h => depth;
+        public double b2 => wallThickness;
+        public double h2 => metres(binding.Binding.H2);
+
+        /// <summary>The groups of the section's dimension bindings (one group: all of them).</summary>
+        public binding.Binding[][] bindings => new[] { binding.CrossSectionBindings.of(this)?.getBindings() ?? new binding.Binding[0] };
+
         /// <summary>The section the editor edits: a copy of this one.</summary>
         public CrossSectionModel toCrossSectionModel() => clone<CrossSectionModel>();
 

@@ -49,5 +49,37 @@ namespace ixsavo.model.calculation {
         public double? theta { get; init; }
         public (double, double)? flange_1 { get; init; }
         public (double, double)? flange_2 { get; init; }
+
+        /// <summary>The properties as the geometry card shows them, with their units (none where the section has none).</summary>
+        public section_values issue => new section_values(this);
+
+        public class section_values(section_properties p)
+        {
+            static ixtaro.numerics.value_with_units? si(double value, ixtaro.numerics.MeasurementType type) => value > 0 && !double.IsNaN(value)
+                ? ixtaro.numerics.value_with_units.fromDouble(value, jalrofen.config.LightweightUserUnitsFacade.createDefaults().unitInfo(type)) : null;
+            public ixtaro.numerics.value_with_units? area => si(p.gross_area, ixtaro.numerics.MeasurementType.area);
+            public ixtaro.numerics.value_with_units? moment_of_inertia => si(p.loadedAboutMajorAxis ? p.inertia_Ix : p.inertia_Iy, ixtaro.numerics.MeasurementType.inertia);
+            public ixtaro.numerics.value_with_units? moment_of_inertia_x => si(p.inertia_Ix, ixtaro.numerics.MeasurementType.inertia);
+            public ixtaro.numerics.value_with_units? moment_of_inertia_y => si(p.inertia_Iy, ixtaro.numerics.MeasurementType.inertia);
+            public ixtaro.numerics.value_with_units? radius_of_gyration_x => si(p.radius_of_gyration_r_xx, ixtaro.numerics.MeasurementType.length);
+            public ixtaro.numerics.value_with_units? radius_of_gyration_y => si(p.radius_of_gyration_r_yy, ixtaro.numerics.MeasurementType.length);
+            public ixtaro.numerics.value_with_units? plastic_modulus_z_x => si(p.plastic_modulus_Zx, ixtaro.numerics.MeasurementType.VOLUME);
+            public ixtaro.numerics.value_with_units? plastic_modulus_z_y => si(p.plastic_modulus_Zy, ixtaro.numerics.MeasurementType.VOLUME);
+            public ixtaro.numerics.value_with_units? elastic_modulus_s_x => si(p.elastic_section_modulus_Sx, ixtaro.numerics.MeasurementType.VOLUME);
+            public ixtaro.numerics.value_with_units? elastic_modulus_s_y => si(p.elastic_section_modulus_Sy, ixtaro.numerics.MeasurementType.VOLUME);
+        }
+
+        // The properties with one of them typed on the geometry card (SI).
+        static double si(ixtaro.numerics.value_with_units? value) => value?.ValueInDefaultUnits ?? 0;
+        public section_properties withAreaValue(ixtaro.numerics.value_with_units? value) => this with { gross_area = si(value) };
+        public section_properties withMomentOfInertiaValue(ixtaro.numerics.value_with_units? value) => loadedAboutMajorAxis ? this with { inertia_Ix = si(value) } : this with { inertia_Iy = si(value) };
+        public section_properties withMomentOfInertiaXValue(ixtaro.numerics.value_with_units? value) => this with { inertia_Ix = si(value) };
+        public section_properties withMomentOfInertiaYValue(ixtaro.numerics.value_with_units? value) => this with { inertia_Iy = si(value) };
+        public section_properties withRadiusOfGyrationXValue(ixtaro.numerics.value_with_units? value) => this with { radius_of_gyration_r_xx = si(value) };
+        public section_properties withRadiusOfGyrationYValue(ixtaro.numerics.value_with_units? value) => this with { radius_of_gyration_r_yy = si(value) };
+        public section_properties withPlasticModulusZxValue(ixtaro.numerics.value_with_units? value) => this with { plastic_modulus_Zx = si(value) };
+        public section_properties withPlasticModulusZyValue(ixtaro.numerics.value_with_units? value) => this with { plastic_modulus_Zy = si(value) };
+        public section_properties withElasticModulusSxValue(ixtaro.numerics.value_with_units? value) => this with { elastic_section_modulus_Sx = si(value) };
+        public section_properties withElasticModulusSyValue(ixtaro.numerics.value_with_units? value) => this with { elastic_section_modulus_Sy = si(value) };
     }
 }

@@ -38,8 +38,9 @@ namespace ixsavo.view.components
 
         /// <summary>The design's controller, as the cards' edits name it.</summary>
         protected BeamDesignViewController design => _controller;
-        /// <summary>The design the card shows.</summary>
-        public ixsavo.model.design.BeamAnalysisFile model { get; set; }
+        /// <summary>The design the card shows: its controller's design as it stands.</summary>
+        public ixsavo.model.design.BeamAnalysisFile model { get => _controller?.model.design as ixsavo.model.design.BeamAnalysisFile ?? shown; set => shown = value; }
+        ixsavo.model.design.BeamAnalysisFile shown;
         /// <summary>The card's title, at its top.</summary>
         protected readonly PortableLabelView titleLabel = new PortableLabelView();
         /// <summary>Where the cards put their views: the card itself.</summary>
@@ -100,6 +101,10 @@ namespace ixsavo.view.components
 
         /// <summary>A value of the card was edited: it paints anew.</summary>
         protected void onEdited(ixtaro.numerics.value_with_units? value) => invalidate();
+
+        /// <summary>The input's value, typed, is written into the design's part of type T (its material, its section's properties) through the design's history.</summary>
+        protected void wire<T>(System.Action<ixtaro.numerics.value_with_units?> onEdited, ixsavo.view.design.numpad.ValueWithUnitsInputView input, System.Func<T, ixtaro.numerics.value_with_units?, T> with) =>
+            input.onValueChanged = value => { onEdited(value); design.editController.editDesignPart(with, value); };
 
         public void addBottomSeparator() => drawSeparator = true;
 

@@ -42,7 +42,7 @@ namespace ixsavo.view.design.controller
 		/// <summary>Asks the views to redraw the model.</summary>
 		public System.Action onRedraw;
 
-		public void triggerRedraw() => onRedraw?.Invoke();
+		public void triggerRedraw() { onRedraw?.Invoke(); jalrofen.core.ServiceLocator.eventBroker.raise(new jalrofen.view.events.ModelUpdatedEvent()); }
 		public void update_combination(aldador.load_combination combination) => selectedCombination = combination;
 		public void require_recompute_full() => needsFullRecompute = true;
 		public void clear_redo_history() => undoModel.clear_redo();

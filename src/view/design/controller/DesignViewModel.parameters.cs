@@ -29,9 +29,23 @@ namespace ixsavo.view.design.controller
 		public int cross_section_rotation { get => (int)cross_section_model.rotation; set => cross_section = cross_section with { reference = cross_section_model with { rotation = value } }; }
 		public value_with_units cs_I { get => cross_section.momentOfInertia; set => cross_section = cross_section with { momentOfInertia = value }; }
 		public value_with_units cs_A { get => cross_section.area; set => cross_section = cross_section with { area = value }; }
-		/// <summary>The custom section the design's section was last made from, and how many times it was.</summary>
-		public beamer.model.crosssection.CrossSectionModel cross_section_code_defined { get; set; }
-		public int cs_version { get; set; }
+		/// <summary>The custom section the design's section was last made from, and how many times it was (the design keeps them).</summary>
+		public beamer.model.crosssection.CrossSectionModel cross_section_code_defined { get => design.cross_section_code_defined; set => design.cross_section_code_defined = value; }
+		public int cs_version { get => design.cs_version; set => design.cs_version = value; }
+		/// <summary>The custom section's measures: its inertia and its weight (its area) in the user's units are the design's.</summary>
+		public ixsavo.library.beams.model.beam_custom_measures custom_measures
+		{
+			get => customMeasures;
+			set
+			{
+				customMeasures = value;
+				if (value?.cs_inertia.HasValue == true) cs_I = value.cs_inertia.value_with_units;
+				if (value?.cs_weight.HasValue == true) cs_A = value.cs_weight.value_with_units;
+			}
+		}
+		ixsavo.library.beams.model.beam_custom_measures customMeasures;
+		/// <summary>Whether the design's section is read again from its calculation file (a custom section reuses its own).</summary>
+		public bool load_cross_section_from_file { get; set; }
 		public ixsavo.model.safety.level_of_documentation_for_design level_of_documentation_for_design_state { get; set; }
 
 		public material_model material { get => file.material ?? new material_model(); set => file.material = value; }

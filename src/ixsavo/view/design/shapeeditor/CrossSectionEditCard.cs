@@ -114,7 +114,6 @@ namespace ixsavo.view.design.shapeeditor {
                     new CrossSectionLabelController { modelBinding = (highLevelModel, Binding.WallThickness), designViewController = _designViewController }
                 },
             };
-            foreach (var label in labels.Values) label.onInvalidate = markDirty;
         }
 
         public override void style() {
@@ -172,7 +171,7 @@ namespace ixsavo.view.design.shapeeditor {
             }
             this.highLevelModel = model;
             modelBindings = bindings;
-            animatedRotation = (int?) ((_designViewController.model.design as ixsavo.model.design.BeamAnalysisFile)?.crossSection?.reference?.rotation ?? 0);
+            animatedRotation = (int?) (_designViewController.beamDesign.orientation ?? 0);
             updateRotateButton();
             var verticals = labels.Values.ToList();
             if (_selectedMarker == null)
@@ -181,15 +180,22 @@ namespace ixsavo.view.design.shapeeditor {
             foreach (var label in verticals) {
                 label.modelBinding = (model, label.binding);
                 label.updateModel = value => {
-                    triggerTransition();
+                    _designViewController.authorBeamDesign(_designViewController.beamDesign with {
+                        floor = _designViewController.beamDesign.floor with {
+                            crossSection = highLevelModel.clone<CrossSectionModel>()
+                        }
+                    });
                 };
             }
             foreach (var label in verticals) {
                 label.getCloneOfCurrentShapeModel = () => {
-                    return (highLevelModel.clone<CrossSectionModel>(), animatedRotation ?? 0);
+                    return (highLevelModel, animatedRotation ?? 0);
                 };
             }
         }
+
+        /// <summary>The card is tall enough to draw a section with its labels, and takes no room without one.</summary>
+        public override Vector preferredSize(double width, double height, IGraphics g) => new Vector(width, highLevelModel == null ? 0 : 320);
 
         void updateRotateButton() {
             rotateButton.hidden = _isReadOnly;
@@ -339,11 +345,34 @@ namespace ixsavo.view.design.shapeeditor {
                     var bounds = verticalController.bounds;
                     g.drawBounds(bounds);
                 }
-                // the shape at its scale about the card's centre, turned; the labels over it
-                var clonedModel = highLevelModel.clone<CrossSectionModel>();
-                var box = clonedModel.SectionOverviewFrame;
-                var drawn = Math.Max(box.width, box.height) * renderingScale;
-                CrossSectionRendering.draw(g, clonedModel, new Rectangle(width / 2 - drawn / 2, height / 2 - drawn / 2, drawn, drawn), (int)rotation, theme);
+                g.translateWith(width / 2, height / 2, rotation, () => {
+                    var clonedModel = highLevelModel.clone<CrossSectionModel>();
+                    var graphicsTransform = new GraphicsTransform(g) { scale = renderingScale };
+                    CrossSectionRendering.draw(
+                        graphicsTransform,
+                        clonedModel,
+                        (_selectedMarker as CrossSectionLabelController)?.handlerViewTag,
+                        (a) => {
+                            switch (a) {
+                                case CrossSectionModel high:
+                                    void assign(CrossSectionModel.FieldType t, double v) {
+                                        foreach (var match in modelBindings.Where(b => b.field == t)) {
+                                            match.setter(high, v);
+                                        }
+                                    }
+                                    assign(CrossSectionModel.FieldType.B, Math.Max(high.b, 0));
+                                    assign(CrossSectionModel.FieldType.H, Math.Max(high.h, 0));
+                                    assign(CrossSectionModel.FieldType.B2, Math.Max(high.b2, 0));
+                                    assign(CrossSectionModel.FieldType.H2, Math.Max(high.h2, 0));
+                                    foreach (var label in labels.Values) {
+                                        label.invalidate();
+                                    }
+                                    break;
+                            }
+                        },
+                        singleLine: false);
+                }, graphics: g);
+                // the labels over the shape, the selected one last
                 foreach (var label in labelOrder) {
                     label.render(g, theme.foreground);
                 }
@@ -374,7 +403,12 @@ namespace ixsavo.view.design.shapeeditor {
         }
 
         void triggerTransition() {
-            _designViewController.editController.handleCustomCrossSectionDimensions(this, highLevelModel.clone<CrossSectionModel>(), _rotation, true);
+            _designViewController.authorBeamDesign(_designViewController.beamDesign with {
+                floor = _designViewController.beamDesign.floor with {
+                    crossSection = highLevelModel.clone<CrossSectionModel>()
+                },
+                orientation = _rotation
+            });
         }
 
         void beamSpriteRotationAnimation(double rotationStart, double rotationTarget) {
@@ -426,10 +460,22 @@ namespace ixsavo.view.design.shapeeditor {
         }
 
         void presentTextInput() {
-            // the selected marker's value is typed on the design screen's numpad
-            var marker = (CrossSectionLabelController)_selectedMarker;
-            _designViewController.inputFocusController.triggerStartOrTransferNumpadMode(this, marker.bounds, marker, this, null);
-            marker.startBlinking();
+            var scope = new ViewSwappingScope {
+                blurDirection = ViewSwappingScope.BlurDirection.Lighten
+            };
+            _designViewController.presentModalScopeWithController(scope, out var control);
+            var controller = new TextInputModalController();
+            addChild(controller);
+            var center = PointConverter.ConvertPointInView(_selectedMarker, new CoordinatePoint(0, new CoordinatePoint(0)), controller);
+            controller.moveToWithoutAnimation(center.point, 0);
+            controller.frame = new Rectangle(0, 0, Screen.width, Screen.height);
+            controller.showTextField();
+            controller.initialTextFieldString = "";
+            controller.onTextfieldChanged = (text) => {
+                // the dimension typed, in the units its label shows
+                if (double.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var typed))
+                    _selectedMarker.writeToModel(typed, typed, _selectedMarker.MarkerValue.units);
+            };
         }
     }
 }

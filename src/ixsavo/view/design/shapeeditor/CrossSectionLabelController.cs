@@ -25,7 +25,6 @@ namespace ixsavo.view.design.shapeeditor {
 
         Binding valueRef;
         Func<value_with_units> valueReceive;
-        Func<ValueTuple<CrossSectionModel, int>> currentShape;
         CrossSectionModel writtenModel;
 
         /// <summary>The dimension the label edits.</summary>
@@ -36,12 +35,12 @@ namespace ixsavo.view.design.shapeeditor {
                 var (model, binding) = value;
                 valueRef = binding;
                 writtenModel = model;
-                valueReceive = model == null ? null : () => binding.getter(currentShape?.Invoke().Item1 ?? model);
+                valueReceive = model == null ? null : () => binding.getter(model);
                 _updateModel = newValue => {
                     invalidate();
                 };
                 getCloneOfCurrentShapeModel = () => {
-                    return (model.clone<CrossSectionModel>(), 0);
+                    return (model, 0);
                 };
                 invalidate();
             }
@@ -51,12 +50,76 @@ namespace ixsavo.view.design.shapeeditor {
             set { _updateModel = value; }
         }
 
-        /// <summary>The shape as it stands and its turn (degrees clockwise): what the label reads.</summary>
+        /// <summary>The shape as it stands and its turn (degrees clockwise): a dimension typed is written into it, turned.</summary>
         public Func<ValueTuple<CrossSectionModel, int>> getCloneOfCurrentShapeModel {
             set {
-                currentShape = value;
+                assignScopedCrossSectionGetter = originalGet => {
+                    var (clonedModel, rotationDegrees) = value();
+
+                    void handleWriteFunnel(Binding binding1, double? b, double nonNullableValue, unit_info unit_info) {
+                        var mapping = new ReverseLightweightUserUnitsMapping();
+                        void writeNonNullable() {
+                            foreach (var binding in binding1.rotated(rotationDegrees).PossibleBindings()) {
+                                binding.setter(clonedModel, Math.Max(0, mapping.unit_value_to_internal(nonNullableValue, unit_info)));
+                            }
+                        }
+                        if (binding1.IsDiameter)
+                            if (b is {}) {
+                                writeNonNullable();
+                            } else {
+                                foreach (var bindings in clonedModel.bindings)
+                                    if (bindings.Contains(binding1)) {
+                                        var direction = binding1.rotated(rotationDegrees);
+                                        if (direction == Binding.H) {
+                                            bindings.First(e => e == Binding.WallThickness).setter(clonedModel, 0);
+                                            bindings.First(e => e == Binding.B).setter(clonedModel, 0);
+                                            bindings.First(e => e == Binding.H).setter(clonedModel, 0);
+                                            bindings.First(e => e == Binding.H2).setter(clonedModel, 0);
+                                            return;
+                                        } else if (direction == Binding.WallThickness) {
+                                            bindings.First(e => e == Binding.H2).setter(clonedModel, 0);
+                                            bindings.First(e => e == Binding.H).setter(clonedModel, 0);
+                                            bindings.First(e => e == Binding.WallThickness).setter(clonedModel, 0);
+                                            bindings.First(e => e == Binding.B).setter(clonedModel, 0);
+                                            return;
+                                        } else {
+                                            UnhandledCase.f(direction);
+                                            break;
+                                        }
+                                    }
+                                {
+                                    foreach (var binding in binding1.rotated(rotationDegrees).PossibleBindings()) {
+                                        binding.setter(clonedModel, mapping.unit_value_to_internal(nonNullableValue, unit_info));
+                                    }
+                                }
+                                throw new ArgumentException();
+                            }
+                        else {
+                            writeNonNullable();
+                        }
+                    }
+
+                    void assign(Binding binding, Func<value_with_units?> value1, value_with_units newValue1) {
+                        var nonNullableValue = newValue1.number;
+                        handleWriteFunnel(binding, value1()?.number, nonNullableValue, newValue1.kind.units);
+                    }
+
+                    return (value1: () => originalGet(), assign: assign);
+                };
             }
         }
+
+        /// <summary>How the label reads its dimension and writes a new value of it (into the shape the card edits, turned).</summary>
+        Func<Func<value_with_units?>, (Func<value_with_units?> value1, Action<Binding, Func<value_with_units?>, value_with_units> assign)> assignScopedCrossSectionGetter;
+
+        /// <summary>Writes the value into the shape when it differs from the dimension as it stands.</summary>
+        void assignChangeIfDifferent(value_with_units newValue) {
+            var (value1, assign) = assignScopedCrossSectionGetter(() => valueReceive?.Invoke());
+            if (value1()?.ValueInDefaultUnits != newValue.ValueInDefaultUnits) assign(valueRef, value1, newValue);
+        }
+
+        /// <summary>The kind of quantity the dimension is, in the units the shape keeps it in.</summary>
+        quantity_kind kind => (valueReceive?.Invoke() ?? value_with_units.fromDouble(0, LengthUnits.Meter.key)).kind;
 
         public Action onInvalidate {
             set {
@@ -120,9 +183,13 @@ namespace ixsavo.view.design.shapeeditor {
 
         public override void writeToModel(double? a, double nonNullableValue, unit_info units) {
             while (a != null) {
-                var newValue = value_with_units.fromDouble(Math.Max(0, nonNullableValue), units);
-                valueRef.write(writtenModel, newValue);
-                _updateModel(newValue);
+                foreach (var binding in valueRef.PossibleBindings()) {
+                    var number = Math.Max(0, kind.units.with_unit_value(new ReverseLightweightUserUnitsMapping().unit_value_to_internal(nonNullableValue, units)));
+                    if (kind.buildwith(number) is var newValue) {
+                        assignChangeIfDifferent(newValue);
+                        _updateModel(newValue);
+                    }
+                }
                 break;
             }
         }

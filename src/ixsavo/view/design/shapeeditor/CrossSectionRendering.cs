@@ -20,6 +20,15 @@ namespace beamer.model.crosssections.logic
             unitsPerHorizontalPixel = unitsPerVerticalPixel = 1 / renderingScaleFactor;
         }
 
+        /// <summary>Draws the section about the transform's origin at its scale (the marker of the tag first), then hands the section on.</summary>
+        public static void draw(ixsavo.view.geometry.GraphicsTransform transform, CrossSectionModel model, string markerTag, System.Action<object> drawn, bool singleLine)
+        {
+            var box = model.SectionOverviewFrame;
+            var size = System.Math.Max(box.width, box.height) * transform.scale;
+            draw(transform.g, model, new rectangle(-size / 2, -size / 2, size, size), 0, theme.current);
+            drawn?.Invoke(model);
+        }
+
         /// <summary>Draws the section fitted in the area, turned clockwise by the degrees, in the theme's colours.</summary>
         public static void draw(IGraphics g, CrossSectionModel model, rectangle area, int degreesClockwise, theme theme)
         {

@@ -381,7 +381,7 @@ namespace ixsavo.view.design.editor {
             foreach (var diagram in diagramViews) diagram.designController = controller_;
             maybeAnnotationsView_.controller = combinationsView_.controller = designBeamView_.designViewController = controller_;
             geometryCardView_.onOpenSectionLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<CrossSectionsActivity>(controller_.userContext, (controller_.model.collection, controller_.model.design, controller_.model.frame), default);
-            materialCard_.onOpenMaterialLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<MaterialLibraryController>(controller_.userContext, new material_activity_context { designId = (controller_.model.collection, (controller_.model.design as ixsavo.model.design.BeamAnalysisFile)?.id) }, default);
+            materialCard_.onOpenMaterialLibrary = () => { if (controller_.displayMaterialSelectPanel?.Invoke() != true) jalrofen.app.Platform.Current.UIFramework.pushp<MaterialLibraryController>(controller_.userContext, new material_activity_context { designId = (controller_.model.collection, (controller_.model.design as ixsavo.model.design.BeamAnalysisFile)?.id) }, default); };
             foreach (var diagram in diagramViews) diagram.unwireEvents(); // (the diagrams wire themselves as they are made)
             foreach (var child in children) child.wireEvents();
             unwireController();
@@ -405,10 +405,18 @@ namespace ixsavo.view.design.editor {
             controller_.onDiagramsUpdate -= receiveProps;
         }
 
-        /// <summary>The design changed (the cards read it again themselves): the method card and the messages follow.</summary>
+        /// <summary>The design changed (the cards read it again themselves): the method card, the section editor and the messages follow.</summary>
         void onModelRedraw() {
             onDesignMethodChange();
+            onCrossSectionChange();
             maybeUpdateMessageView();
+        }
+
+        /// <summary>The section editor takes the design's section (when it has one the editor draws): it is as tall as it needs.</summary>
+        void onCrossSectionChange() {
+            if (controller_.sectionModel is not { } section) return;
+            crossSectionEditCard_.receiveProps(new ReadOnlyCrossSectionView { Diagram = section });
+            setNeedsLayout();
         }
 
         public override void create() {
@@ -442,7 +450,7 @@ namespace ixsavo.view.design.editor {
 
             materialCard = new MaterialCard ();
             geometryCardView = new GeometryCardView ();
-            crossSectionEditCard = new CrossSectionEditCard ();
+            crossSectionEditCard = new CrossSectionEditCard () { designViewController = controller_ };
             shearCard = new ShearCard ();
             shearResultsCard = new ShearResultsCard ();
             flexureCard = new FlexureCard ();
@@ -992,6 +1000,7 @@ namespace ixsavo.view.design.editor {
             this.flexureResultsCard_.receiveProps(update);
             this.tensionResultsCard_.receiveProps(update);
             this.compressionResultsCard_.receiveProps(update);
+            this.deflectionCard_.receiveProps(update);
         }
 
         public void receiveProps(horizontal_pointer_results? update) {

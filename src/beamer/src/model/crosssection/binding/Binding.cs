@@ -105,8 +105,22 @@ namespace beamer.model.crosssection.binding
         public static readonly Binding Width = dimension("b", shape_property_key.width, shape_property_key.flange_width);
         public static readonly Binding WallThickness = dimension("t", shape_property_key.wall_thickness_design, shape_property_key.web_thickness, shape_property_key.thickness);
         /// <summary>The dimensions the section editor writes; a symmetric kind keeps its symmetry in its own bindings.</summary>
+        /// <summary>The depth (H) and width (B) by their drawing names, and a tube's inner depth or diameter (H2).</summary>
+        public static Binding H => Depth;
+        public static Binding B => Width;
+        public static readonly Binding H2 = dimension("h2", shape_property_key.inner_diameter, shape_property_key.flat_wall_depth);
         public static Binding[] NoTransform => new[] { Depth, Width, WallThickness };
         public static Binding[] SymmetricTransform => NoTransform;
+
+        /// <summary>The dimension seen on a section turned by the degrees: a quarter turn swaps depth and width.</summary>
+        public Binding rotated(int degreesClockwise) => System.Math.Round(degreesClockwise / 90.0) % 2 == 0 ? this : this == Depth ? Width : this == Width ? Depth : this;
+        /// <summary>The section's dimension the binding is, by its drawing name (none for others).</summary>
+        public CrossSectionModel.FieldType? field => this == Depth ? CrossSectionModel.FieldType.H : this == Width ? CrossSectionModel.FieldType.B
+            : this == WallThickness ? CrossSectionModel.FieldType.B2 : this == H2 ? CrossSectionModel.FieldType.H2 : null;
+        /// <summary>The bindings a value written to this dimension goes to.</summary>
+        public Binding[] PossibleBindings() => new[] { this };
+        /// <summary>Whether the dimension is a diameter (of a round section).</summary>
+        public bool IsDiameter => propertyKeys.Contains(shape_property_key.inner_diameter);
 
         static Binding dimension(string key, params shape_property_key[] keys)
         {
@@ -123,5 +137,11 @@ namespace beamer.model.crosssection.binding
                 model.updateValues();
             }
         }
+    }
+
+    static class BindingWrites
+    {
+        /// <summary>Writes the dimension given in m.</summary>
+        public static void setter(this Binding binding, CrossSectionModel model, double metres) => binding.write(model, value_with_units.fromDouble(metres, LengthUnits.Meter.key));
     }
 }

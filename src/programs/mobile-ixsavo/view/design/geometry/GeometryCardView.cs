@@ -50,34 +50,33 @@ namespace ixsavo.view.design.geometrycard
             this.model = design as BeamAnalysisFile;
             update(design);
             //
-            designation.caption = model?.crossSection?.reference?.designationUS ?? model?.crossSection?.renderHint ?? "Custom section";
-            areaValueEditView.Value = model?.crossSection?.area;
-            momentOfInertia.Value = model?.crossSection?.momentOfInertia;
-            momentOfInertiaX.Value = si(profile?.inertia_Ix, MeasurementType.inertia);
-            momentOfInertiaY.Value = si(profile?.inertia_Iy, MeasurementType.inertia);
-            radiusOfGyrationX.Value = si(profile?.radius_of_gyration_r_xx, MeasurementType.length);
-            radiusOfGyrationY.Value = si(profile?.radius_of_gyration_r_yy, MeasurementType.length);
-            plasticModulusZx.Value = si(profile?.plastic_modulus_Zx, MeasurementType.VOLUME);
-            plasticModulusZy.Value = si(profile?.plastic_modulus_Zy, MeasurementType.VOLUME);
-            elasticModulusSx.Value = si(profile?.elastic_section_modulus_Sx, MeasurementType.VOLUME);
-            elasticModulusSy.Value = si(profile?.elastic_section_modulus_Sy, MeasurementType.VOLUME);
+            designation.receiveProps(design.section_preset);
+            areaValueEditView.Value = design.geometry_model.area;
+            momentOfInertia.Value = design.geometry_model.moment_of_inertia;
+            momentOfInertiaX.Value = design.geometry_model.moment_of_inertia_x;
+            momentOfInertiaY.Value = design.geometry_model.moment_of_inertia_y;
+            radiusOfGyrationX.Value = design.geometry_model.radius_of_gyration_x;
+            radiusOfGyrationY.Value = design.geometry_model.radius_of_gyration_y;
+            plasticModulusZx.Value = design.geometry_model.plastic_modulus_z_x;
+            plasticModulusZy.Value = design.geometry_model.plastic_modulus_z_y;
+            elasticModulusSx.Value = design.geometry_model.elastic_modulus_s_x;
+            elasticModulusSy.Value = design.geometry_model.elastic_modulus_s_y;
 
             setGrayOuts();
         }
 
         public void receiveProps(ixsavo.model.calculation.section_properties profile)
         {
-            this.profile = profile;
-            areaValueEditView.Value = si(profile.gross_area, MeasurementType.area);
-            momentOfInertia.Value = si(profile.loadedAboutMajorAxis ? profile.inertia_Ix : profile.inertia_Iy, MeasurementType.inertia);
-            momentOfInertiaX.Value = si(profile.inertia_Ix, MeasurementType.inertia);
-            momentOfInertiaY.Value = si(profile.inertia_Iy, MeasurementType.inertia);
-            radiusOfGyrationX.Value = si(profile.radius_of_gyration_r_xx, MeasurementType.length);
-            radiusOfGyrationY.Value = si(profile.radius_of_gyration_r_yy, MeasurementType.length);
-            plasticModulusZx.Value = si(profile.plastic_modulus_Zx, MeasurementType.VOLUME);
-            plasticModulusZy.Value = si(profile.plastic_modulus_Zy, MeasurementType.VOLUME);
-            elasticModulusSx.Value = si(profile.elastic_section_modulus_Sx, MeasurementType.VOLUME);
-            elasticModulusSy.Value = si(profile.elastic_section_modulus_Sy, MeasurementType.VOLUME);
+            areaValueEditView.Value = profile.issue.area;
+            momentOfInertia.Value = profile.issue.moment_of_inertia;
+            momentOfInertiaX.Value = profile.issue.moment_of_inertia_x;
+            momentOfInertiaY.Value = profile.issue.moment_of_inertia_y;
+            radiusOfGyrationX.Value = profile.issue.radius_of_gyration_x;
+            radiusOfGyrationY.Value = profile.issue.radius_of_gyration_y;
+            plasticModulusZx.Value = profile.issue.plastic_modulus_z_x;
+            plasticModulusZy.Value = profile.issue.plastic_modulus_z_y;
+            elasticModulusSx.Value = profile.issue.elastic_modulus_s_x;
+            elasticModulusSy.Value = profile.issue.elastic_modulus_s_y;
         }
 
         IPortableView[] topColumn { get { return new IPortableView[] { designation }; } }
@@ -100,30 +99,30 @@ namespace ixsavo.view.design.geometrycard
         {
             base.wireEvents();
             Action appearanceChanged = delegate { style(); LayoutSubviews(); };
-            var broker = design.model;
-            broker.onRedraw -= receiveProps;
+            EventBroker broker = ServiceLocator.eventBroker;
+            EventBroker.clearChildListeners(this);
 
-            appearanceChanged();
-            broker.onRedraw += receiveProps;
+            broker.addListener<ThemeUpdatedEvent>(this, delegate { appearanceChanged(); });
+            broker.addListener<ModelUpdatedEvent>(this, delegate { receiveProps(model); });
             //
-            momentOfInertia.onValueChanged = value => { onInputEdited(value); if (value is value_with_units v) design.editController.handleInertiaValueWrite(this, v); };
-            areaValueEditView.onValueChanged = value => { onInputEdited(value); if (value is value_with_units v) design.editController.handleAreaValueWrite(this, v); };
-            momentOfInertiaX.isReadOnly = true;
-            momentOfInertiaY.isReadOnly = true;
-            radiusOfGyrationX.isReadOnly = true;
-            radiusOfGyrationY.isReadOnly = true;
-            plasticModulusZx.isReadOnly = true;
-            plasticModulusZy.isReadOnly = true;
-            elasticModulusSx.isReadOnly = true;
-            elasticModulusSy.isReadOnly = true;
+            wire(onInputEdited, momentOfInertia, (section_properties section, value_with_units? value) => section.withMomentOfInertiaValue(value));
+            wire(onInputEdited, areaValueEditView, (section_properties section, value_with_units? value) => section.withAreaValue(value));
+            wire(onInputEdited, momentOfInertiaX, (section_properties section, value_with_units? value) => section.withMomentOfInertiaXValue(value));
+            wire(onInputEdited, momentOfInertiaY, (section_properties section, value_with_units? value) => section.withMomentOfInertiaYValue(value));
+            wire(onInputEdited, radiusOfGyrationX, (section_properties section, value_with_units? value) => section.withRadiusOfGyrationXValue(value));
+            wire(onInputEdited, radiusOfGyrationY, (section_properties section, value_with_units? value) => section.withRadiusOfGyrationYValue(value));
+            wire(onInputEdited, plasticModulusZx, (section_properties section, value_with_units? value) => section.withPlasticModulusZxValue(value));
+            wire(onInputEdited, plasticModulusZy, (section_properties section, value_with_units? value) => section.withPlasticModulusZyValue(value));
+            wire(onInputEdited, elasticModulusSx, (section_properties section, value_with_units? value) => section.withElasticModulusSxValue(value));
+            wire(onInputEdited, elasticModulusSy, (section_properties section, value_with_units? value) => section.withElasticModulusSyValue(value));
             //
-            if (openCrossSectionLibraryButton is IPortableView v) openCrossSectionLibraryButton.onClick = _ => openSectionLibrary?.Invoke();
+            if (openCrossSectionLibraryButton is IPortableView v) openCrossSectionLibraryButton.OnTap = () => openSectionLibrary?.Invoke();
         }
 
         public override void unwireEvents()
         {
             base.unwireEvents();
-            design.model.onRedraw -= receiveProps;
+            EventBroker.clearChildListeners(this);
         }
 
         public override void LayoutSubviews()
@@ -169,8 +168,6 @@ namespace ixsavo.view.design.geometrycard
         void onInputEdited(value_with_units? value) => onEdited(value);
         void onInputChanged(value_with_units? value) => onEdited(value);
         void addContent(IPortableView a) { base.content.Add(a); }
-        ixsavo.model.calculation.section_properties profile;
-        void receiveProps() => receiveProps(design.model.design);
         ValueWithUnitsInputView input(string caption) { var view = new ValueWithUnitsInputView { structuredCaption = ixtaro.drawing.structuredtext.StructuredText.plain(caption) }; addContent(view); return view; }
         void styleInput(ValueWithUnitsInputView input, stylesheet? _baseStyle, ref StyleContext a)
         {

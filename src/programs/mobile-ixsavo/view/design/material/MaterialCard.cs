@@ -77,26 +77,26 @@ namespace ixsavo.view.design.materialcard
         {
             base.wireEvents();
             Action appearance = delegate { style(); LayoutSubviews(); };
-            var broker = design.model;
-            broker.onRedraw -= receiveProps;
+            EventBroker broker = ServiceLocator.eventBroker;
+            EventBroker.clearChildListeners(this);
             //
-            appearance();
-            broker.onRedraw += receiveProps;
+            broker.addListener<ThemeUpdatedEvent>(this, delegate { appearance(); });
+            broker.addListener<ModelUpdatedEvent>(this, delegate { receiveProps(model); });
             //
-            elasticModulus.onValueChanged = value => { onInputEdited(value); if (value is value_with_units v) Material.applyElasticModulus(design, v, this); };
-            bindInput(shearModulus, (material_model a, value_with_units? value) => a with { shearModulus = value });
-            bindInput(yieldStrength, (material_model a, value_with_units? value) => a with { yieldStrength = value });
-            bindInput(minimumTensileStrength, (material_model a, value_with_units? value) => a with { minimumTensileStrength = value });
-            bindInput(bendingStrength, (material_model a, value_with_units? value) => a with { bendingStrength = value });
-            bindInput(negativeBendingStrength, (material_model a, value_with_units? value) => a with { negativeBendingStrength = value });
-            bindInput(shearStrength, (material_model a, value_with_units? value) => a with { shearStrength = value });
-            openMaterialLibraryButton.onClick = _ => openMaterialLibrary?.Invoke();
+            wire(onInputEdited, elasticModulus, (material_model a, value_with_units? value) => model.material_model.withElasticModulusValue(value));
+            wire(onInputEdited, shearModulus, (material_model a, value_with_units? value) => model.material_model.withShearModulusValue(value));
+            wire(onInputEdited, yieldStrength, (material_model a, value_with_units? value) => model.material_model.withYieldStrengthValue(value));
+            wire(onInputEdited, minimumTensileStrength, (material_model a, value_with_units? value) => model.material_model.withMinimumTensileStrengthValue(value));
+            wire(onInputEdited, bendingStrength, (material_model a, value_with_units? value) => model.material_model.withBendingStrengthValue(value));
+            wire(onInputEdited, negativeBendingStrength, (material_model a, value_with_units? value) => model.material_model.withNegativeBendingStrengthValue(value));
+            wire(onInputEdited, shearStrength, (material_model a, value_with_units? value) => model.material_model.withShearStrengthValue(value));
+            openMaterialLibraryButton.OnTap = () => openMaterialLibrary?.Invoke();
         }
 
         public override void unwireEvents()
         {
             base.unwireEvents();
-            design.model.onRedraw -= receiveProps;
+            EventBroker.clearChildListeners(this);
         }
 
         public override void LayoutSubviews()
@@ -124,16 +124,16 @@ namespace ixsavo.view.design.materialcard
         public void receiveProps(BeamAnalysisModel model)
         {
             update(model);
-            designation.caption = base.model?.material?.reference?.id ?? "Custom material";
-            elasticModulus.Value = base.model?.material?.elasticModulus;
-            density.Value = base.model?.material?.weightDensity;
-            shearModulus.Value = base.model?.material?.shearModulus;
-            yieldStrength.Value = base.model?.material?.yieldStrength;
-            bendingStrength.Value = base.model?.material?.bendingStrength;
-            negativeBendingStrength.Value = base.model?.material?.negativeBendingStrength;
-            shearStrength.Value = base.model?.material?.shearStrength;
-            minimumTensileStrength.Value = base.model?.material?.minimumTensileStrength;
-            _grayOutNegativeBendingStrength = base.model?.material?.negativeBendingStrength == null;
+            designation.receiveProps(model.material_preset);
+            elasticModulus.Value = model.material_model.elastic_modulus;
+            density.Value = model.material_model.density;
+            shearModulus.Value = model.material_model.shear_modulus;
+            yieldStrength.Value = model.material_model.yield_strength;
+            bendingStrength.Value = model.material_model.bending_strength;
+            negativeBendingStrength.Value = model.material_model.negative_bending_strength;
+            shearStrength.Value = model.material_model.shear_strength;
+            minimumTensileStrength.Value = model.material_model.minimum_tensile_strength;
+            _grayOutNegativeBendingStrength = model.design_preset.instance.nondimensional.grayOutNegativeBendingStrength;
 
             setGrayOuts();
         }
@@ -161,7 +161,6 @@ namespace ixsavo.view.design.materialcard
         void bindInput(ValueWithUnitsInputView input, Func<material_model, value_with_units?, material_model> setter) { input.onValueChanged = value => { onInputEdited(value); Material.applyOptionalValue(design, value, setter, this); }; }
 
         void addContent(IPortableView a) { base.content.Add(a); }
-        void receiveProps() => receiveProps(model);
         ValueWithUnitsInputView input(string caption) { var view = new ValueWithUnitsInputView { structuredCaption = ixtaro.drawing.structuredtext.StructuredText.plain(caption) }; addContent(view); return view; }
         internal static void configureInput(ValueWithUnitsInputView input) { input.allowNull = true; input.Style = new stylesheet(borderWidth: 1, borderColor: color.gray_60, backgroundColor: color.white); }
     }

@@ -61,33 +61,38 @@ namespace ixsavo.view.design.controller.edit
 
         static void setCustomShape( DesignViewModel model, CrossSectionModel highLevelModel, int rotation, jalrofen.config.LightweightUserUnitsFacade userUnits, bool reuseFile)
 		{
-			var turned = System.Math.Round( rotation / 90.0 ) % 2 != 0; // turned a quarter, the section bends about its other axis
-			var beamer_design = highLevelModel.getProperties( turned ? 1 : 0, turned ? 0 : 1 );
-            var calculations = beamer_design.area_props;
-			var cs_inertia = value_with_units.fromDouble( beamer_design.total.Ix, InertiaUnits.Meter.key ).convertTo( userUnits.unitInfo( MeasurementType.inertia ) );
-			var cs_weight = value_with_units.fromDouble( calculations.area, AreaUnits.Meter.key ).convertTo( userUnits.unitInfo( MeasurementType.area ) );
+			var filename = FilenameFactory.CreateFilename(ixsavoFormat);
+			var beamer_design = beamer_design_from_crosssection( highLevelModel, rotation, filename, ixsavoIO);
+            var calculations = ixsavo.model.CcmCalculations.crosssection_calculations( beamer_design.cross_section, userUnits, filename, reuseFile);
+			var cs_inertia = calculations.moment_of_inertia;
+			var cs_weight = calculations.weight_per_unit_length;
 
 			var restoring = false;
 
 			model.manipulateModel(() => {
-				model.cross_section_code_defined = highLevelModel;
-				model.maybeCrossSectionModel = null;
-                model.cross_section = new geometry_model {
-					momentOfInertia = cs_inertia,
-					area = cs_weight,
-				};
+				model.design.cross_section_code_defined = highLevelModel;
+				model.design.cross_section_uploaded = null;
+                model.cross_section = beamer_design.cross_section;
+				model.custom_measures = new beam_custom_measures(
+					cs_inertia: cs_inertia,
+					cs_weight: cs_weight,
+					cs_height: cs_inertia.HasValue ? cs_inertia.Units.ToCubed().Reciprocal().Create(System.Math.Pow(cs_inertia.Value,1/3.0)) : new measure?()
+				);
 
-				model.cross_section = model.cross_section with { renderHint = highLevelModel.renderHint };
+				model.design.material.elastic_modulus = beamer_design.elastic_modulus;
+				model.design.cross_section_shape = highLevelModel.shape;
+
+				model.load_cross_section_from_file = reuseFile;
 
 				if ( !restoring )
 				{
 					// When restoring from the undo history, we can't push another undo step here.
-					model.cs_version++;
+					model.design.cs_version++;
 					model.commit_undoable_change();
 				}
 
 				try {
-					model.cross_section_rotation = rotation;
+					model.design.beam.crosssection_rotation = rotation;
 				} catch( Exception ){}
 			} );
 		}
@@ -199,8 +204,25 @@ namespace ixsavo.view.design.controller.edit
 		public void editSetMaterial( material_db_record material ){
 			this.controller.confirmCommitEditCommands( "Edit Material", () => {
 				ixsavo.calculation.ApplyMaterialService.applyMaterial( material, this.controller.model.maybeCrossSectionModel, (BeamAnalysisFile)this.controller.parameters.design, this.controller.parameters.length_m, this.controller.userUnits );
-				this.controller.parameters.material = this.controller.parameters.material with { reference = new material_reference { id = material.id } };
+				this.controller.parameters.material = this.controller.parameters.material with { reference = new material_reference { id = material.designation } };
 				this.controller.parameters.commit_undoable_change();
+				this.controller.propgagateParametersChanged();
+			} );
+		}
+
+		/// <summary>A card's value written into the design's material, or into its section's properties: the file keeps the section's
+		/// area and moment of inertia, and with either typed the section is the designer's own.</summary>
+		public void editDesignPart<T>( Func<T, value_with_units?, T> with, value_with_units? value )
+		{
+			this.controller.confirmCommitEditCommands( "Edit " + typeof(T).Name, () => {
+				var parameters = this.controller.parameters;
+				if ( with is Func<material_model, value_with_units?, material_model> material )
+					parameters.material = material( parameters.material, value );
+				else if ( with is Func<ixsavo.model.calculation.section_properties, value_with_units?, ixsavo.model.calculation.section_properties> section ) {
+					var properties = section( ixsavo.analysis.GeometryAnalysis.sectionProperties( new ixsavo.model.calculation.minimal_beam_setup_model { crossSection = parameters.cross_section } ), value ).issue;
+					parameters.cross_section = parameters.cross_section with { reference = null, area = properties.area ?? default, momentOfInertia = properties.moment_of_inertia ?? default };
+				}
+				parameters.commit_undoable_change();
 				this.controller.propgagateParametersChanged();
 			} );
 		}

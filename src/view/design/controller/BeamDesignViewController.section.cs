@@ -1,0 +1,40 @@
+using beamer.model.crosssection;
+using ixsavo.model.design;
+
+namespace ixsavo.view.design.controller
+{
+	/// <summary>The design as the section editor reads and writes it: its section (the floor's) and the section's turn.</summary>
+	record beam_design
+	{
+		public beam_floor floor { get; init; }
+		public int? orientation { get; init; }
+	}
+
+	record beam_floor
+	{
+		public CrossSectionModel crossSection { get; init; }
+	}
+
+	partial class BeamDesignViewController
+	{
+		/// <summary>The section the section editor edits: the custom section made for the design, else the library shape it names (none: a section known only by its area and moment of inertia).</summary>
+		public CrossSectionModel sectionModel => model.design?.cross_section_code_defined
+			?? (model.design is BeamAnalysisFile { crossSection.reference.designationId: { } id } && beamer.db.SectionSearchService.instance is { } library
+				? System.Array.Find(library.search(id), shape => shape.designationId == id)?.model : null);
+
+		public beam_design beamDesign => new beam_design { floor = new beam_floor { crossSection = sectionModel }, orientation = model.cross_section_rotation };
+
+		/// <summary>The section editor's design: its section, turned, becomes the design's custom section, through the history.</summary>
+		public void authorBeamDesign(beam_design design) =>
+			editController.handleCustomCrossSectionDimensions(null, design.floor.crossSection, design.orientation ?? model.cross_section_rotation, true);
+
+		/// <summary>The modal scope shown over the design screen while a value is typed in place (a text field), and what ends it.</summary>
+		public jalrofen.app.scope.ViewSwappingScope modalScope { get; private set; }
+
+		public void presentModalScopeWithController(jalrofen.app.scope.ViewSwappingScope scope, out System.Action control)
+		{
+			modalScope = scope;
+			control = () => { if (modalScope == scope) modalScope = null; };
+		}
+	}
+}
