@@ -51,4 +51,15 @@ static class Finger {
         view.TouchesEnded(touch(last, last), new UIEvent());
         MainLoop.run();
     }
+
+    /// Swipes the scroll view under the point by dy (positive: its content moves up to show what lies below), as a
+    /// finger's pan scrolls it on iOS: its offset moves, within its content. The main loop runs after.
+    public static void scroll(double x, double y, double dy) {
+        var view = viewAt(x, y);
+        while (view is not null and not UIScrollView { ScrollEnabled: true }) view = view.Superview;
+        var scrollView = (UIScrollView)view ?? throw new InvalidOperationException($"nothing scrolls at ({x:0}, {y:0})");
+        var max = Math.Max(0, (double)(scrollView.ContentSize.Height - scrollView.Frame.Height));
+        scrollView.ContentOffset = new CGPoint(scrollView.ContentOffset.X, Math.Clamp(scrollView.ContentOffset.Y + dy, 0, max));
+        MainLoop.run();
+    }
 }
