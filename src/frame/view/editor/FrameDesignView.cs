@@ -164,7 +164,7 @@ namespace frame.view.editor.view
 				mainViewFrame = new rectangle (s.largeUnit * 7, s.zero, mainViewWidth, _frame.height);
 			
 			var viewWithTopBar = children.Where( c=> c is FrameDesignViewTopToolbar ).FirstOrDefault();
-			var toolbarHeight = 0 * s.unit + viewWithTopBar?.frame.height ?? 0;
+			var toolbarHeight = 0 * s.unit + (viewWithTopBar as APortableView)?.rowHeight ?? 0;
 			var mainViewY = toolbarHeight;
 
 			// Table view

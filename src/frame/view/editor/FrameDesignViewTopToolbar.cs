@@ -53,6 +53,7 @@ namespace frame.view.editor.view
 			exportPdfButton = new ExportPdfButton { caption = "PDF" };
 			menuButton = new RoundButtonUIViewEx { caption = "Settings" };
 			add (undoButton, redoButton, exportFileButton, exportLinkButton, exportPdfButton, saveButton, menuButton);
+			rowHeight = Settings.unit.scaledToolbarSize;
 		}
 		
 		public override void style ()
