@@ -22,12 +22,17 @@ namespace jalrofen.core.utilities
             button.borderWidth = 1;
         }
 
-        /// <summary>Places the button centred on a point given up from the bottom of its parent; a negative x counts from its right edge.</summary>
+        /// <summary>Points per unit of the frame editor's button grid: across (its buttons' x), and down (the scale it lays its rows out at).</summary>
+        public const double WORLD_UNIT_X = 8, WORLD_UNIT_Y = 13;
+
+        /// <summary>Places the button centred on a point of its parent's 'World' system, in points down from the top (the bottom is
+        /// the parent's height) and across from the left edge, a negative x from the right edge; the frame editor gives x in units
+        /// of its button grid.</summary>
         public static void LayoutButtonByWorldCoordinates(LabelButtonUIViewEx theButton, double buttonWidth, double buttonHeight, double worldCenterX, double worldCenterY)
         {
             var parent = theButton.Parent?.frame ?? default;
-            var x = worldCenterX < 0 ? parent.width + worldCenterX : worldCenterX;
-            theButton.frame = new rectangle(x - buttonWidth / 2, POS_Y_TO_SCREEN(worldCenterY, parent.height) - buttonHeight / 2, buttonWidth, buttonHeight);
+            var x = worldCenterX * (theButton.Parent is global::frame.view.editor.view.FrameEditor ? WORLD_UNIT_X : 1) + (worldCenterX < 0 ? parent.width : 0);
+            theButton.frame = new rectangle(x - buttonWidth / 2, worldCenterY - buttonHeight / 2, buttonWidth, buttonHeight);
         }
     }
 }

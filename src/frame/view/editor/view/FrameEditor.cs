@@ -301,7 +301,8 @@ namespace frame.view.editor.view {
         }
 
         public override void LayoutSubviews() {
-            worldToScreen = controller.worldToScreenFor(Bounds);
+            // the buttons sit on the button grid, not on the frame's metres (drawn through the controller's own transform)
+            worldToScreen = new Matrix { a = WORLD_UNIT_Y, d = -WORLD_UNIT_Y };
             if (_worldToScreen == null) {
                 return;
             }
@@ -539,7 +540,7 @@ namespace frame.view.editor.view {
             if (_worldToScreen == null || controller.model == null) {
                 return;
             }
-            FrameRender.render(g, controller.model, _worldToScreen, Bounds, interaction.current, controller.results, diagramMode, globalScaleDiagrams, _user);
+            FrameRender.render(g, controller.model, controller.worldToScreenFor(Bounds), Bounds, interaction.current, controller.results, diagramMode, globalScaleDiagrams, _user);
             if (controller.resultFlags != null && controller.model.connections.Length > 0)
                 OutputMessageRender.draw(g, Bounds, controller.resultFlags, _user);
         }
@@ -597,6 +598,7 @@ namespace frame.view.editor.view {
 
         internal void _updateHingeButtonsVisibility()
         {
+            setHingePaint(interaction.current.selection.selectedInputs.Count == 0); // with nothing selected, the hinge tools paint
             hingeButton.Hidden = interaction.current.selection.selectedInputs.Count == 0 || useHingePaint;
             fixedButton.Hidden = interaction.current.selection.selectedInputs.Count == 0 || useHingePaint;
             hingePaintButton.Hidden = !useHingePaint;
