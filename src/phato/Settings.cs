@@ -16,14 +16,14 @@ namespace jalrofen.core.config {
 		public double zero => 0;
 		public double unit => 8;
 		public nfloat gridUnit => 8;
-		public nfloat largeUnit => 16;
+		public nfloat largeUnit => 43;
 		public double bigUnit2 => 32;
 		public double largeUnit7 => 7 * largeUnit;
 		public double huge => 480;
 		public double scaledPadding => 8;
 		public double scaledBorderSize => 1;
 		public double scaledToolbarSize => 44;
-		public double scaledSideViewWidth => 320;
+		public double scaledSideViewWidth => 600;
 		public double enlargedEditorMenuButtonDimension => 44;
 	}
 }

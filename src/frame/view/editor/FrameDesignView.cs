@@ -103,12 +103,23 @@ namespace frame.view.editor.view
 			_controller.onSelectBeamInToolPanel.callback = _ => maybeToolPanel?.receiveProps ((_controller.model.singleSelectedBeam as ixsavo.model.design.BeamAnalysisFile)?.id);
 			maybeToolPanel?.receiveProps (_controller.model); // the frame as it was opened
 			// the selected member's beam design: in the side panel where there is room for it, else on its own screen
+			void showToolPanel (bool shown) {
+				rightPanelExpanded = _frameEditor._toolPanelIsVisible = shown;
+				if (maybeToolPanel != null) maybeToolPanel.hidden = !shown;
+				SetNeedsLayout ();
+			}
 			_frameEditor.expandToolPanel = () => {
 				if (maybeToolPanel == null && _controller.model.singleSelectedBeam != null) _controller.interaction.startBeamEditActivity ();
-				rightPanelExpanded = _frameEditor._toolPanelIsVisible = isRightPanelLayoutAvailable;
-				SetNeedsLayout ();
+				showToolPanel (isRightPanelLayoutAvailable);
 			};
-			_frameEditor.collapseToolPanel = () => { rightPanelExpanded = _frameEditor._toolPanelIsVisible = false; SetNeedsLayout (); };
+			_frameEditor.collapseToolPanel = () => showToolPanel (false);
+			// the settings open in the side panel; its bar's Done folds the panel away, back on the selected member or the palette
+			_topToolbar.onSettingsClicked = () => { maybeToolPanel?.displaySettingsPanel (); showToolPanel (maybeToolPanel != null && isRightPanelLayoutAvailable); };
+			if (maybeToolPanel != null) maybeToolPanel.onCloseSettings = () => {
+				showToolPanel (false);
+				maybeToolPanel.receiveProps ((_controller.model.singleSelectedBeam as ixsavo.model.design.BeamAnalysisFile)?.id);
+			};
+			_frameEditor.updateAllButtons ();
 
 			wireEvents ();
 		}

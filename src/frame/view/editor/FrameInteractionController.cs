@@ -247,6 +247,7 @@ namespace frame.view.editor.view
                 {
                     controller.edit.toggleHinge(c.id, node);
                 }
+                stateController.clearSelection(); // a painting tap selects nothing
             }
             else
             {

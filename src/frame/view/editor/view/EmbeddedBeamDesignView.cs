@@ -41,7 +41,7 @@ namespace frame.view.editor.view
 
         bool isDisplayingDesign {
             set {
-                expandButton.Hidden = value;
+                expandButton.Hidden = !value;
                 designController.analysisPlot.Hidden = value;
                 designController.templatePlot.Hidden = value;
             }

@@ -88,9 +88,13 @@ namespace frame.view.editor.view {
             beamDesignViewPanel.onExpandBeamEdit = () => _frameDesignViewController.interaction.startBeamEditActivity();
 
             settingsView.topToolbar.closeRect.onClick = () => _onCloseSettings();
+            // the bar the panels share stands over them, its Done closes the panel
+            settingsView.topToolbar.withBackButtonText("Done").enableBackButton = true;
+            AddSubview(settingsView.topToolbar);
         }
         
         public override void style() {
+            settingsView.topToolbar.style();
             palettePanel.style();
             beamDesignViewPanel.style();
             settingsView.style();
@@ -101,12 +105,14 @@ namespace frame.view.editor.view {
         }
 
         public override void wireEvents() {
+            settingsView.topToolbar.wireEvents();
             palettePanel.wireEvents();
             beamDesignViewPanel.wireEvents();
             settingsView.wireEvents();
         }
 
         public override void unwireEvents() {
+            settingsView.topToolbar.unwireEvents();
             palettePanel.unwireEvents();
             beamDesignViewPanel.unwireEvents();
             settingsView.unwireEvents();
@@ -118,6 +124,7 @@ namespace frame.view.editor.view {
                 return;
             }
             rectangle r = Bounds;
+            settingsView.topToolbar.frame = r.cutTop(out r, 44);
 
             palettePanel.Frame = r;
             beamDesignViewPanel.Frame = r;
