@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using CoreGraphics;
 using Foundation;
 using frame.model.file;
@@ -10,14 +12,17 @@ using frame.view.editor.view;
 using ixtaro.frame.solver;
 using ixtaro.numerics;
 using ixsavo.model.design;
+using ixsavo.view.beam;
 using jalrofen.app;
 using jalrofen.apps.persistence;
 using jalrofen.view;
 using UIKit;
 using Xunit;
 
+/// The frame designer on the iPad screen, touched through the screen as a user would (tests/Finger.cs).
 public class FrameDesignerTests : IDisposable {
     readonly string collection = "tests-" + Guid.NewGuid().ToString("N");
+    static UINavigationController navigation => (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
 
     public FrameDesignerTests() => AppStart.ensureStarted();
     public void Dispose() {
@@ -28,7 +33,13 @@ public class FrameDesignerTests : IDisposable {
         x = value_with_units.fromDouble(x, LengthUnits.Meter.key), y = value_with_units.fromDouble(y, LengthUnits.Meter.key)
     };
 
-    /// Stores the frame and opens the frame designer on it, as the home screen does.
+    /// A portal frame 4 m wide and 3 m high, its feet at nodes 0 and 3, with no supports.
+    static frame_node[] portalNodes => [new frame_node { id = "0", position = at(0, 0) }, new frame_node { id = "1", position = at(0, 3) },
+        new frame_node { id = "2", position = at(4, 3) }, new frame_node { id = "3", position = at(4, 0) }];
+    static frame_connection[] portalMembers => [new frame_connection { id = "c0", start = "0", end = "1" },
+        new frame_connection { id = "c1", start = "1", end = "2" }, new frame_connection { id = "c2", start = "2", end = "3" }];
+
+    /// Stores the frame and opens the frame designer on it, as the home screen's Edit does.
     FrameEditor open(frame_node[] nodes, frame_connection[] connections) {
         var id = Guid.NewGuid().ToString("N");
         PersistenceService.Current().storeObject(null, collection, new FrameDesignFile {
@@ -37,69 +48,104 @@ public class FrameDesignerTests : IDisposable {
         }, false, true);
         Platform.Current.UIFramework.pushp<FrameDesignViewActivity>(new user_context(), new edit_frame_design_context { collection = collection, frameDesignId = id }, default);
         MainLoop.run();
-        var navigation = (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
         var screen = ((FrameDesignViewActivity)((NativeIosController)navigation.TopViewController).portableController).view;
         return screen.children.OfType<FrameEditor>().Single();
     }
 
-    static void drag(FrameEditor editor, (double x, double y) from, (double x, double y) to) {
-        var native = (NativeIosView)editor.nativeView;
-        NSSet touch(double x, double y, double px, double py) => new NSSet(new UITouch(native, new CGPoint(x, y), new CGPoint(px, py)));
-        native.TouchesBegan(touch(from.x, from.y, from.x, from.y), new UIEvent());
-        native.TouchesMoved(touch((from.x + to.x) / 2, (from.y + to.y) / 2, from.x, from.y), new UIEvent());
-        native.TouchesMoved(touch(to.x, to.y, (from.x + to.x) / 2, (from.y + to.y) / 2), new UIEvent());
-        native.TouchesEnded(touch(to.x, to.y, to.x, to.y), new UIEvent());
-        MainLoop.run();
-    }
-
+    /// Where a point of the frame (in metres) is on the screen.
     static (double x, double y) onScreen(FrameEditor editor, double x, double y) {
         var p = new jalrofen.drawing.point(x, y).transformedBy(editor.controller.worldToScreenFor(editor.Bounds));
-        return (p.x, p.y);
+        var q = ((UIView)editor.nativeView).ConvertPointToView(new CGPoint(p.x, p.y), null);
+        return (q.X, q.Y);
     }
 
-    static void click(FrameEditor editor, string button) {
-        var b = (PortableButton)typeof(FrameEditor).GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
-        b.onClick(b);
+    static void drag(FrameEditor editor, (double x, double y) from, (double x, double y) to) {
+        var (a, b) = (onScreen(editor, from.x, from.y), onScreen(editor, to.x, to.y));
+        Finger.drag(a.x, a.y, b.x, b.y);
+    }
+
+    static void tap(FrameEditor editor, double x, double y) => drag(editor, (x, y), (x, y));
+
+    static void tap(FrameEditor editor, string button) =>
+        Finger.tap((IPortableView)typeof(FrameEditor).GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor));
+
+    static void tapToolbar(FrameEditor editor, string caption) =>
+        Finger.tap(((FrameDesignView)editor.Parent).children.OfType<FrameDesignViewTopToolbar>().Single().children.OfType<PortableButton>().Single(b => b.text == caption));
+
+    /// A user's pause: what the editor hands on after a short delay (the side panel's member, the frame's analysis) has come.
+    static void pause() {
+        Thread.Sleep(600);
         MainLoop.run();
     }
 
-    [Fact]
-    public void drawing_a_beam_between_two_touches_adds_its_two_nodes_and_the_beam() {
-        var editor = open([], []);
+    static IEnumerable<IPortableView> views(UIView native) =>
+        (native is NativeIosView view && typeof(NativeIosView).GetField("portableViewVariable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view) is IPortableView p ? [p] : Array.Empty<IPortableView>())
+        .Concat(native.Subviews.SelectMany(views));
 
-        drag(editor, onScreen(editor, 0, 0), onScreen(editor, 4, 0));
+    /// Scrolls the beam canvas within the view into sight and drags its force button onto the beam, at the share of its length given.
+    static void addForce(IPortableView within, double share) {
+        var beam = views((UIView)within.nativeView).OfType<BeamView>().Single();
+        Finger.scroll(Finger.centre(beam).X, 700, Finger.centre(beam).Y - 700);
+        var force = Enumerable.Range(0, 150).SelectMany(x => Enumerable.Range(0, 150).Select(y => beam.addLoadButtonAt(new(x, 2 * y))))
+            .First(b => b?.loadOrSupportType == beamer.common.constants.BCs.POINT_FORCE);
+        var origin = ((UIView)beam.nativeView).ConvertPointToView(CGPoint.Empty, null);
+        Finger.drag(origin.X + force.Center.x, origin.Y + force.Center.y, origin.X + beam.beamA.x + share * (beam.beamB.x - beam.beamA.x), origin.Y + beam.beamA.y - 10);
+    }
 
-        var model = editor.controller.model;
-        Assert.Equal(new[] { (0.0, 0.0), (4.0, 0.0) }, model.frame.nodes.Select(n => (n.position.x.value, n.position.y.value)));
-        var beam = Assert.Single(model.connections);
-        Assert.Equal((model.frame.nodes[0].id, model.frame.nodes[1].id), (beam.start, beam.end));
-        Assert.Single(model.beams);
+    /// The texts the editor draws.
+    static string[] shown(FrameEditor editor) {
+        var (g, record) = RecordingGraphics.create();
+        editor.paint(g);
+        return record.texts.ToArray();
     }
 
     [Fact]
-    public void a_beam_drawn_from_a_node_starts_there_and_undo_takes_it_away() {
+    public void a_portal_frame_is_drawn_a_node_moved_and_a_member_deleted_with_the_editors_buttons() {
+        var editor = open([], []);
+
+        drag(editor, (1, 16), (1, 19));
+        drag(editor, (1, 19), (5, 19));
+        drag(editor, (5, 19), (5, 16));
+        drag(editor, (5, 19), (7, 19));
+        tap(editor, "moveButton");
+        drag(editor, (5, 16), (5, 15));
+        tap(editor, "drawButton");
+        tap(editor, 6, 19);
+        tap(editor, "deleteButton");
+
+        var model = editor.controller.model;
+        Assert.Equal(new[] { (1.0, 16.0), (1, 19), (5, 19), (5, 15) }, model.frame.nodes.Select(n => (n.position.x.value, n.position.y.value)));
+        Assert.Equal(new[] { ("0", "1"), ("1", "2"), ("2", "3") }, model.connections.Select(c => (c.start, c.end)));
+        Assert.Equal(3, model.beams.Length);
+    }
+
+    [Fact]
+    public void a_beam_drawn_from_a_node_starts_there_the_toolbars_undo_takes_it_away_redo_brings_it_back_and_save_keeps_it() {
         var editor = open([new frame_node { id = "0", position = at(0, 0) }, new frame_node { id = "1", position = at(4, 0) }],
             [new frame_connection { id = "c0", start = "0", end = "1" }]);
 
-        drag(editor, onScreen(editor, 4, 0), onScreen(editor, 4, 3));
+        drag(editor, (4, 0), (4, 3));
         Assert.Equal(new[] { ("0", "1"), ("1", "2") }, editor.controller.model.connections.Select(c => (c.start, c.end)));
 
-        editor.controller.editUndo();
+        tapToolbar(editor, "Undo");
         Assert.Equal(["c0"], editor.controller.model.connections.Select(c => c.id));
         Assert.Equal(2, editor.controller.model.frame.nodes.Length);
-        editor.controller.editRedo();
-        Assert.Equal(2, editor.controller.model.connections.Length);
+        tapToolbar(editor, "Redo");
+        tapToolbar(editor, "Save");
+
+        var stored = PersistenceService.Current().loadObject<FrameDesignFile>(null, collection, editor.controller.frameDesignId, null);
+        Assert.Equal(2, stored.connections.Length);
     }
 
     [Fact]
     public void a_tapped_node_takes_a_hinge_on_its_beam_end_and_a_constraint_from_the_buttons() {
         var editor = open([new frame_node { id = "0", position = at(0, 0) }, new frame_node { id = "1", position = at(4, 0) }],
             [new frame_connection { id = "c0", start = "0", end = "1" }]);
-        var node = onScreen(editor, 4, 0);
 
-        drag(editor, node, node);
-        click(editor, "hingeButton");
-        click(editor, "constraintY");
+        tap(editor, 4, 0);
+        tap(editor, "hingeButton");
+        tap(editor, 4, 0);
+        tap(editor, "constraintY");
 
         var model = editor.controller.model;
         Assert.Equal((false, true), (model.connections[0].start_hinged, model.connections[0].end_hinged));
@@ -107,57 +153,93 @@ public class FrameDesignerTests : IDisposable {
     }
 
     [Fact]
+    public void with_nothing_selected_the_hinge_tools_paint_a_tapped_beam_end_hinged_and_fixed_again() {
+        var editor = open(portalNodes, portalMembers);
+
+        tap(editor, "hingePaintButton");
+        tap(editor, 0.5, 3);
+        Assert.Equal((true, false), (editor.controller.model.connectionDict["c1"].start_hinged, editor.controller.model.connectionDict["c0"].end_hinged));
+        tap(editor, "fixedPaintButton");
+        tap(editor, 0.5, 3);
+
+        Assert.False(editor.controller.model.connectionDict["c1"].start_hinged);
+    }
+
+    [Fact]
     public void moving_a_node_onto_another_merges_them_and_drops_the_beam_between() {
         var editor = open([new frame_node { id = "0", position = at(0, 0) }, new frame_node { id = "1", position = at(4, 0) }, new frame_node { id = "2", position = at(4, 3) }],
             [new frame_connection { id = "c0", start = "0", end = "1" }, new frame_connection { id = "c1", start = "1", end = "2" }]);
-        click(editor, "moveButton");
+        tap(editor, "moveButton");
 
-        drag(editor, onScreen(editor, 4, 3), onScreen(editor, 4, 0));
+        drag(editor, (4, 3), (4, 0));
 
         var model = editor.controller.model;
         Assert.Equal(["0", "1"], model.frame.nodes.Select(n => n.id));
         Assert.Equal(["c0"], model.connections.Select(c => c.id));
     }
 
+    /// The portal pinned at its left foot, fixed at its right one and hinged at its top left corner; a 1 kN force put on its
+    /// 4 m beam 2 m from that corner in the side panel. The left column only carries its axial force, so
+    /// Fy0 + Fy3 = 1 kN, Fx0 = Fx3 = 0, and about the right foot Mz3 = 4 m · Fy0 − 2 m · 1 kN.
     [Fact]
-    public void a_tapped_beam_shows_its_beam_design_in_the_side_panel_whose_edits_replace_the_members_beam() {
-        var editor = open([new frame_node { id = "0", position = at(0, 0) }, new frame_node { id = "1", position = at(4, 0) }],
-            [new frame_connection { id = "c0", start = "0", end = "1" }]);
-        var middle = onScreen(editor, 2, 0);
+    public void a_force_added_in_the_side_panels_beam_design_loads_the_member_and_the_reactions_shown_balance_it() {
+        var editor = open(portalNodes, portalMembers);
+        tap(editor, 0, 3);
+        tap(editor, "hingeButton");
+        foreach (var (node, buttons) in new[] { ((0, 0), new[] { "constraintX", "constraintY" }), ((4, 0), new[] { "constraintX", "constraintY", "constraintRot" }) })
+            foreach (var button in buttons) {
+                tap(editor, node.Item1, node.Item2);
+                tap(editor, button);
+            }
+        pause();
+        tap(editor, 2, 3);
+        tap(editor, "toggleDrawerButton");
+        var panel = ((FrameDesignView)editor.Parent).children.OfType<FrameToolPanel>().Single();
 
-        drag(editor, middle, middle);
+        addForce(panel.beamDesignViewPanel, 0.5);
+        Finger.tap(views((UIView)panel.nativeView).OfType<PortableButton>().Single(b => b.text == "Done"));
+        pause();
 
-        var panel = ((FrameDesignView)editor.Parent).children.OfType<FrameToolPanel>().Single().beamDesignViewPanel;
-        Assert.Single(editor.controller.model.selectedBeams);
-        Assert.False(panel.hidden);
-        var controller = panel.designController;
-        Assert.Same(editor.controller.model.getBeam("c0"), controller.model.design);
-
-        ((BeamAnalysisFile)controller.model.design).title = "Rafter";
-        controller.undoHistoryController.update();
-        MainLoop.run();
-        Assert.Equal("Rafter", ((BeamAnalysisFile)editor.controller.model.getBeam("c0")).title);
+        var force = ((BeamAnalysisFile)editor.controller.model.getBeam("c1")).pointLoads.Single();
+        Assert.Equal((2.0, -1.0), (Math.Round(force.position.value, 3), force.magnitude.convertTo(ForceUnits.KiloNewton.key).value));
+        Assert.True(panel.hidden);
+        var reactions = editor.controller.results.Value.nodes;
+        var (fy0, fy3, mz3) = (reactions[0].reactions.f2.Value.value, reactions[3].reactions.f2.Value.value, reactions[3].reactions.f3.Value.value);
+        Assert.Equal(1000, fy0 + fy3, 6);
+        Assert.Equal(4 * fy0 - 2 * 1000, mz3, 6);
+        Assert.Equal(0, reactions[0].reactions.f1.Value.value + reactions[3].reactions.f1.Value.value, 6);
+        Assert.Contains($"Vy = {fy0:0.0} N", shown(editor));
+        Assert.Contains($"Vy = {fy3:0.0} N", shown(editor));
+        Assert.Contains($"↻ Mz = {-mz3:0.0} Nm", shown(editor));
     }
 
     [Fact]
-    public void the_members_beam_screen_opens_on_the_selected_beam_and_its_edits_replace_the_members_beam() {
-        var editor = open([new frame_node { id = "0", position = at(0, 0) }, new frame_node { id = "1", position = at(4, 0) }],
-            [new frame_connection { id = "c0", start = "0", end = "1" }]);
-        var middle = onScreen(editor, 2, 0);
-        drag(editor, middle, middle);
+    public void the_toolbars_settings_open_in_the_side_panel_and_its_done_closes_them() {
+        var editor = open(portalNodes, portalMembers);
+        var panel = ((FrameDesignView)editor.Parent).children.OfType<FrameToolPanel>().Single();
 
-        editor.controller.interaction.startBeamEditActivity();
-        MainLoop.run();
+        tapToolbar(editor, "Settings");
+        var settings = (ixsavo.view.settings.SettingsView)typeof(FrameToolPanel).GetField("settingsView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+        var units = Finger.centre(settings.units);
+        for (var shown = Finger.viewAt(units.X, units.Y); shown != settings.nativeView; shown = shown.Superview) Assert.NotNull(shown);
+        Finger.tap(views((UIView)panel.nativeView).OfType<PortableButton>().Single(b => b.text == "Done"));
 
-        var navigation = (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
+        Assert.True(panel.hidden);
+    }
+
+    [Fact]
+    public void the_side_panels_expand_button_opens_the_members_beam_screen_whose_edits_replace_the_members_beam() {
+        var editor = open(portalNodes, portalMembers);
+        tap(editor, 2, 3);
+        tap(editor, "toggleDrawerButton");
+
+        Finger.tap((IPortableView)typeof(EmbeddedBeamDesignView).GetField("expandButton", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(((FrameDesignView)editor.Parent).children.OfType<FrameToolPanel>().Single().beamDesignViewPanel));
+
         var screen = Assert.IsType<FrameBeamDesignViewActivity>(((NativeIosController)navigation.TopViewController).portableController);
-        var controller = screen.view.designController;
-        Assert.Same(editor.controller.model.getBeam("c0"), controller.model.design);
-
-        ((BeamAnalysisFile)controller.model.design).title = "Purlin";
-        controller.undoHistoryController.update();
-        MainLoop.run();
-        Assert.Equal("Purlin", ((BeamAnalysisFile)editor.controller.model.getBeam("c0")).title);
+        Assert.Same(editor.controller.model.getBeam("c1"), screen.view.designController.model.design);
+        addForce(screen.view, 0.75);
+        Assert.Equal(3.0, Math.Round(((BeamAnalysisFile)editor.controller.model.getBeam("c1")).pointLoads.Single().position.value, 3));
     }
 
     /// A portal frame, fixed at its feet, pushed sideways at its top: the editor shows the solver's reactions.
@@ -168,8 +250,7 @@ public class FrameDesignerTests : IDisposable {
                 new frame_node { id = "1", position = at(0, 3), forceX = 10e3 },
                 new frame_node { id = "2", position = at(4, 3) },
                 new frame_node { id = "3", position = at(4, 0), constrainX = 1, constrainY = 1, constrainRotationZ = 1 }],
-            [new frame_connection { id = "c0", start = "0", end = "1" }, new frame_connection { id = "c1", start = "1", end = "2" },
-             new frame_connection { id = "c2", start = "2", end = "3" }]);
+            portalMembers);
 
         var expected = solver.solve(FrameInputTransformer.toFrameInput(editor.controller.model)).Value;
         var results = editor.controller.results.Value;

@@ -100,7 +100,7 @@ public class SharingTests : IDisposable {
     }
 
     [Fact]
-    public void a_frame_design_shared_from_the_frame_designer_is_uploaded_with_its_members_and_its_link_opens_it() {
+    public void a_frame_design_shared_from_the_frame_designers_toolbar_is_uploaded_with_its_members_its_link_opens_it_and_its_pdf_is_saved() {
         var id = Guid.NewGuid().ToString("N");
         vector_with_units at(double x) => new() { x = value_with_units.fromDouble(x, LengthUnits.Meter.key), y = value_with_units.fromDouble(0, LengthUnits.Meter.key) };
         PersistenceService.Current().storeObject(null, collection, new FrameDesignFile {
@@ -112,14 +112,18 @@ public class SharingTests : IDisposable {
         var screen = ((FrameDesignViewActivity)((NativeIosController)navigation.TopViewController).portableController).view;
 
         var toolbar = screen.children.OfType<FrameDesignViewTopToolbar>().Single();
-        toolbar.frame = new jalrofen.drawing.rectangle(0, 0, 1024, 70); // as on a phone: the wide layout keeps the bar 0 high
-        MainLoop.run();
-        DesignViewTests.tap(toolbar.children.OfType<ExportLinkButton>().Single());
+        Finger.tap(toolbar.children.OfType<ExportLinkButton>().Single());
         var link = sharedLink().link;
 
         Assert.StartsWith(portal.url + "/oauth1/launch?frame-design=", link);
         var shared = JsonConvert.DeserializeObject<DesignFilesPackage>(new HttpClient().GetStringAsync(link).Result);
         Assert.Equal(("Portal frame", 2, 5.0), (shared.frame_design.title, shared.frame_design.nodes.Length, shared.frame_beams.Single().beam_design.beamLength.Value.value));
+
+        Finger.tap(toolbar.children.OfType<ExportPdfButton>().Single());
+        saveDialogDone();
+        var file = (UIDocumentInteractionController)typeof(NativeIosSaveFileDialog).GetField("documentControllerRef", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        Assert.Equal("Portal frame.pdf", file.Name);
+        Assert.Contains("(Portal frame) Tj", Encoding.Latin1.GetString(File.ReadAllBytes(file.Url.Path)));
     }
 
     [Fact]
