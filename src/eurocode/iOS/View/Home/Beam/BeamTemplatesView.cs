@@ -168,9 +168,9 @@ namespace ixsavo.view.home
         c.frame = c.frame.withHeight(frame.size.h);
 
       var allCards = cards.WithAppendedValue(null);
-      var allSplits = allCards.splitWeights(0, c=> (float)(c is null ? cardPadding : c.widthPercent)+2);
+      var allSplits = allCards.splitWeights(0, c=> (float)(c is null ? cardPadding : c.widthPercent*frame.size.w/100)+2);
 
-      contentSize = new PointF((float)allCards.Sum(c => (float)(c is null ? cardPadding : c.widthPercent)+2), 0);
+      contentSize = new PointF((float)allCards.Sum(c => (float)(c is null ? cardPadding : c.widthPercent*frame.size.w/100)+2), 0);
       
       int i = 0;
       foreach(var crd in cards) {

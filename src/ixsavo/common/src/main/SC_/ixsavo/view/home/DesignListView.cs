@@ -112,14 +112,15 @@ class DesignListView : PortableGroupView
         int rightMenuButtonWidth=(int)(_frame.width/4.5);
         int padding=10;
 
-        cardListView.place(_frame.x,_frame.y,_frame.width,_frame.height);
+        // the list below the top left toolbar, left of the right one; the preview right of the top left toolbar
+        cardListView.place(_frame.x,_frame.y+padding*2+(int)(topMenuButtonWidth*2.5),_frame.width-rightMenuButtonWidth-padding*2,_frame.height-padding*2-(int)(topMenuButtonWidth*2.5));
         homeTopLeftToolbar.place
             (_frame.x+padding,_frame.y+padding,topMenuButtonWidth*2,(int)((topMenuButtonWidth)*2.5));
         homeTopRightToolbar.place
             (_frame.x2-rightMenuButtonWidth-padding,_frame.y2-rightMenuButtonWidth*3-padding*10,rightMenuButtonWidth,rightMenuButtonWidth*3+padding*10);
 
         frameReadOnlyView.place
-			(_frame.x+padding,_frame.y+padding,_frame.width-padding*2,_frame.height-padding*2);
+			(_frame.x+padding*2+topMenuButtonWidth*2,_frame.y+padding,_frame.width-padding*3-topMenuButtonWidth*2,(int)(topMenuButtonWidth*2.5));
     }
 
     void layoutDesktopView(rectangle _frame){
