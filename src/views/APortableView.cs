@@ -80,6 +80,8 @@ namespace jalrofen.view
         }
 
         public IPortableView[] children => _children.ToArray();
+        /// <summary>The views the view is made of: its children.</summary>
+        protected IEnumerable<IPortableView> ListMemberViews() => _children;
         public IPortableView[] subviews => children;
         public IPortableView[] nestedPortableViews => children;
 

@@ -24,6 +24,8 @@ namespace jalrofen.view
         void onSpecial(SpecialKey[] keys);
         void onHardwareBackButton();
         void themeDidChange();
+        /// <summary>The dialogs the screen shows over itself.</summary>
+        screens screens => new screens();
     }
 
     enum SpecialKey { ESC, Space, Backspace, Zero, One, Two, Three, Four, Five, Six, Seven, Eight, Nine }

@@ -38,6 +38,8 @@ namespace jalrofen.view
         void onClearPortableFocus(FocusableView sender);
         void descendantDidResign(FocusableView sender);
         void requestClearViewAndSubviewsOfInteraction(System.Func<FocusableView, bool> filter);
+        /// <summary>This view and every focusable one below it give up their interaction.</summary>
+        void requestClearInteractionFocus() => requestClearViewAndSubviewsOfInteraction(_ => true);
     }
 
     /// <summary>What a native view hands its input events to.</summary>

@@ -43,6 +43,14 @@ namespace jalrofen.view {
         public double idealWidth => Font.measureStringToSize(_caption ?? "", new Font(Font.Default.name, Font.buttonLabel, Font.Weight.Bold)).x + 24;
         public double idealHeight => jalrofen.app.Constants.MinimumTouchSize;
         public jalrofen.vectors.Vector desiredSize => new jalrofen.vectors.Vector(idealWidth, idealHeight);
+        public void sizeToFit() => size = desiredSize;
+        /// <summary>Whether the button keeps the default height (a touch's) where its owner lays it out.</summary>
+        public bool forceDefaultHeight;
+        public color? customTextColor { set => captionColor = value; }
+        /// <summary>Size changes between begin and end are laid out once, at the end.</summary>
+        public void beginSizeUpdates() => sizeUpdates++;
+        public void endSizeUpdates() { if (--sizeUpdates == 0) setNeedsLayout(); }
+        private int sizeUpdates;
 
         color foreground => _captionColor ?? CurrentStyle.color ?? theme.foreground;
 

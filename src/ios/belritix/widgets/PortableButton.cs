@@ -42,6 +42,10 @@ namespace jalrofen.view {
 
         /// <summary>Called with the button when a touch that began on it ends inside it.</summary>
         public Action<IPortableView> onClick;
+        public Action<IPortableView> onUIViewClicked { set => onClick = value; }
+        public Action<IPortableView> onClicked { get => onClick; set => onClick = value; }
+        /// <summary>Called with the button when it stops being the view in front (another is touched).</summary>
+        public Action<IPortableView> onUIViewResignFrontEvent;
 
         /// <summary>How wide the button is in a row of cards (a template card's width unless given).</summary>
         public double widthPercent = 48;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace jalrofen.app
 {
@@ -19,6 +20,9 @@ namespace jalrofen.app
                 yield return value;
             }
         }
+
+        /// <summary>The items other than the value.</summary>
+        public static IEnumerable<T> excluding<T>(this IEnumerable<T> items, object value) => items.Where(item => !ReferenceEquals(item, value));
 
         /// <summary>The items, then the value the factory makes.</summary>
         public static IEnumerable<T> AddWithValue<T>(this IEnumerable<T> items, Func<T> value)

@@ -63,6 +63,8 @@ namespace ixsavo.view.home
     LabelButtonUIViewEx rightButton;
     ErrorAlert errorAlert;
     BeamDesignViewController designController;
+    BeamAnalysisModel shownDesign;
+    ixsavo.common.dao.design.dto.design_info shownInfo;
     
     //=========================
     // properties
@@ -70,6 +72,10 @@ namespace ixsavo.view.home
 
     public user_context userContext { set{currentUserContext = value;} }
     public BeamDesignViewController controller { set{designController = value;} }
+    /// <summary>The stored design to show: its beam, which the content shows through the read-only design controller.</summary>
+    public ixsavo.common.dao.design.dto.loadable_model analysisModel { set{shownDesign = value.load() as BeamAnalysisModel;} }
+    /// <summary>The stored design's headers, as the design list shows them.</summary>
+    public ixsavo.common.dao.design.dto.design_info designInfoModel { set{shownInfo = value;} }
     
     jalrofen.core.config.theme theme => currentUserContext.getOrSet("app", ()=> new theme(), true);
     
@@ -82,6 +88,7 @@ namespace ixsavo.view.home
       base.create();
       background = new color(41,41,41);      
       add(contentScrollView = new DesignContentScrollView(){ userContext = currentUserContext });
+      contentScrollView.controller = designController ??= new BeamDesignViewController { userContext = currentUserContext, readOnlyMode = true };
       add(leftButton = new LabelButtonUIViewEx());
       add(rightButton = new LabelButtonUIViewEx());
       add(errorAlert = new ErrorAlert(){ userContext = currentUserContext });
@@ -155,6 +162,7 @@ namespace ixsavo.view.home
       {
         contentScrollView.swayDeleteButton.hidden = !contentScrollView.swayDeleteButton.visible;
       };
+      if (shownDesign != null) designController.resume(ixsavo.view.app.SHEndpoints.beam_analysis, shownDesign);
     }
 
     public override void unwireEvents()

@@ -43,7 +43,7 @@ using ixsavo.view.crosssections;
 using ixsavo.view.material;
 
 namespace ixsavo.view.design.editor {
-    class DesignContentScrollView : PortableVerticalScrollView {
+    class DesignContentScrollView : PortableVerticalScrollView, FocusableView {
         private BeamDesignViewController controller_ = new BeamDesignViewController ();
         AnnotationsView maybeAnnotationsView_;
         DesignMethodCard designMethodCard_;
@@ -86,6 +86,18 @@ namespace ixsavo.view.design.editor {
 
         public BeamDesignViewController controller { set { controller_ = value; } }
         public double defaultTopPadding { get; set; }
+        /// <summary>The alert the content shows the design's errors in (the read-only preview's).</summary>
+        public ErrorAlert errorAlert { set; private get; }
+        /// <summary>Called when the user begins to touch the content: the views around it give up their focus.</summary>
+        public Action onInteractionBegin = () => { };
+        protected override void touchesBegan(touch_args args) => onInteractionBegin();
+        /// <summary>Focus went elsewhere: the views in the content, other than the one that took it, give up their interaction.</summary>
+        public void triggerClearInteractionConditionally(FocusableView excludedView) {
+            foreach (var child in children) child.requestClearViewAndSubviewsOfInteraction(view => view != excludedView);
+        }
+        /// <summary>The user's load limits the content shows (the least combined loads checked for creep and sway), and beside each the button that sets it back to its default, hidden until its limit is tapped.</summary>
+        public readonly (LabelButtonUIViewEx creepDisplayLimit, LabelButtonUIViewEx swayDisplayLimit) lastUserSettings = (new LabelButtonUIViewEx(), new LabelButtonUIViewEx());
+        public readonly LabelButtonUIViewEx creepDeleteButton = new LabelButtonUIViewEx { hidden = true }, swayDeleteButton = new LabelButtonUIViewEx { hidden = true };
 
         public AnnotationsView maybeAnnotationsView {
             set {

@@ -114,11 +114,23 @@ namespace ixsavo.view.home
         bounds.width - theme.padding - ellipsisButton.desiredSize.width,
         theme.padding, ellipsisButton.desiredSize.width, ellipsisButton.desiredSize.height
       );
+      // the beam is laid out 512 wide and drawn scaled to the card's width
+      beamView.frame = new RectangleF(0, 0, 512, 512 * bounds.height / Math.Max(1, Width));
     }
 
     public void setDesignModel(ValueTuple<string,string> rowData){
       title = rowData.Item1;
       description = rowData.Item2;
+      invalidate();
+    }
+
+    /// <summary>The design the card previews: a beam design's beam in the card's beam view, a frame design's frame.</summary>
+    public void setPreviewModel(string type, ixsavo.model.PersistedModel model){
+      renderType = type;
+      frameModel = model is FrameDesignFile frame ? new FrameViewModel { frame = frame, beams = [] } : null;
+      beamView.designModel = null; // the card may have shown another design
+      if (model is BeamAnalysisFile beam)
+        new ixsavo.view.beam.controller.BeamViewModelController { view = beamView }.constructViewFromModel(beam, beam.beamLength.GetValueOrDefault(), beam.beamAngle);
       invalidate();
     }
 
@@ -139,6 +151,9 @@ namespace ixsavo.view.home
       g.Color = theme.secondary_text_color;
       g.Font = ixtaro.iOS.JetBrainsCoFactory.ScaledFontRef("Medium");
       g.DrawString(description, left + 24, tPos, bounds.width-24-36);
+
+      if (renderType == ixsavo.view.app.SHEndpoints.beam_analysis) renderBeamPreview(g);
+      else if (frameModel != null) renderFramePreview(g);
 
       if (frameModel != null)
         g.stroke(new RectangleF(TopLeft + new PointF(8, 8), bounds.size - new SizeF(16, 16)), color.white);

@@ -48,10 +48,13 @@ namespace ixsavo.view.home
 		{
 			add( header = new CreateNewDesignHeaderCell() { userContext = m_user, onCreateNewTemplateClicked = onBeamDesignLoaded, onCreateNewFrameTemplateClicked = onFrameDesignLoaded } );
 			RowCreated = ( list, type ) => new DesignCardCellView() { userContext = m_user };
+			RowHeight = DesignCardCellView.minHeight;
 			RowStyled = ( list, cell, row, i ) => {
-				var info = jalrofen.app.user_context.daos[ row.designation ].type_iterator.all( m_user ).First( h => h.info.id == row.ID ).info;
+				var handle = jalrofen.app.user_context.daos[ row.designation ].type_iterator.all( m_user ).First( h => h.info.id == row.ID );
+				var info = handle.info;
 				var card = (DesignCardCellView)cell;
 				card.setDesignModel( (info.title, info.description) );
+				card.setPreviewModel( row.designation, handle.analysisModel.load() );
 				card.onOptionsClicked = ( view, _ ) => onEllipsisTapped( view, row );
 			};
 			reloadCards();
@@ -131,7 +134,7 @@ namespace ixsavo.view.home
 		void onMenuCommand( string command, (string designation, string ID) data )
 		{
 			switch( command ) {
-			case "copy": onCopyFilePath?.Invoke( data ); break;
+			case "copy": onCopyFilePath?.Invoke( data ); reloadCards(); break;
 			case "delete": onDeleteDocument?.Invoke( data ); reloadCards(); break;
 			}
 		}

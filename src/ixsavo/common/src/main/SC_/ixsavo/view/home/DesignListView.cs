@@ -26,15 +26,15 @@ using frame.view.editor.view.libraryview;
 using geotu.layout;
 using frame.model;
 using frame;
+using System.Linq;
+using frame.model.file;
 
 namespace ixsavo.view.home{
 class DesignListView : PortableGroupView
 {
     HomeTopLeftToolbar homeTopLeftToolbar;
     HomeTopRightToolbar homeTopRightToolbar;
-    DesignView previewDesignView;
-    BeamDesignViewController previewController;
-    BeamAnalysisModel previewModel;
+    ReadOnlyDesignView previewDesignView;
     FrameReadOnlyView frameReadOnlyView;
     user_context _userContext;
     IPortableView activePreviewView;
@@ -51,7 +51,7 @@ class DesignListView : PortableGroupView
 
     public override void create()
     {
-        add(cardListView=new CardListView(){userContext=_userContext,onDelete=a=>handleDelete(a)});
+        add(cardListView=new CardListView(){userContext=_userContext,onDelete=a=>handleDelete(a),onCopy=a=>handleCopy(a)});
         add(homeTopLeftToolbar=new HomeTopLeftToolbar(){userContext=_userContext});
         add(homeTopRightToolbar=new HomeTopRightToolbar(){userContext=_userContext});
         add(frameReadOnlyView=new FrameReadOnlyView(){userContext=_userContext});
@@ -139,6 +139,25 @@ class DesignListView : PortableGroupView
         user_context.daos[a.type].delete_by_id(a.id);
     }
 
+    /// <summary>Stores a copy of the design under a new id (a frame's members' beams with it), and gives its id.</summary>
+    string handleCopy((string type, string id)a){
+        var id=Guid.NewGuid().ToString("N");
+        var now=DateTime.UtcNow.Ticks;
+        var store=jalrofen.apps.persistence.PersistenceService.Current();
+        switch(user_context.daos[a.type].type_iterator.all(_userContext).First(h=>h.info.id==a.id).analysisModel.load()){
+        case BeamAnalysisFile beam:
+            user_context.daos[a.type].store(_userContext,beam with{id=id,revision=Guid.NewGuid().ToString("N"),createdOn=now,updatedOn=now});
+            break;
+        case FrameDesignFile frame:
+            user_context.daos[a.type].store(_userContext,frame with{id=id,revision=Guid.NewGuid().ToString("N"),createdOn=now,updatedOn=now});
+            foreach(var c in frame.connections)
+                if(store.loadObject<BeamAnalysisFile>(_userContext,ixsavo.view.app.SHEndpoints.frame_beam+"/"+a.id,c.id,null) is BeamAnalysisFile member)
+                    store.storeObject(_userContext,ixsavo.view.app.SHEndpoints.frame_beam+"/"+id,member,false,false);
+            break;
+        }
+        return id;
+    }
+
     protected override void tryUpdateViewModel()
     {
         cardListView.reloadCards();
@@ -150,11 +169,11 @@ class DesignListView : PortableGroupView
     {
         var lastSelectedId = selected.id;
         var dao=user_context.daos[selected.type];
-        this.previewDesignView=new DesignView();
+        this.previewDesignView=new ReadOnlyDesignView();
         this.previewDesignView.userContext=_userContext;
         dao.type_iterator.beam_from_handle(_userContext,selected.type,lastSelectedId).subscribe(designHandle=>{
-            this.previewDesignView.controller=previewController=new BeamDesignViewController{userContext=_userContext,readOnlyMode=true};
-            this.previewModel=designHandle.analysisModel.load() as BeamAnalysisModel;
+            this.previewDesignView.analysisModel=designHandle.analysisModel;
+            this.previewDesignView.designInfoModel=designHandle.info;
             this.selectAndSetPreviewModel(selected);
             this.activePreviewView=this.previewDesignView;
 
@@ -171,11 +190,10 @@ class DesignListView : PortableGroupView
         homeTopRightToolbar.documentHandle=(selected.type,selected.id,null,null);
         // a beam design shows in its own read-only design view, where the frame view stands
         if(activePreviewView!=null) activePreviewView.Parent=null;
-        if(previewModel==null) return;
+        if(!frameReadOnlyView.hidden) return;
         add(previewDesignView);
         previewDesignView.style();
         previewDesignView.wireEvents();
-        previewController.resume(selected.type,previewModel);
         previewDesignView.frame=frameReadOnlyView.frame;
     }
 }
