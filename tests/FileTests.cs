@@ -64,7 +64,7 @@ public class FileTests {
     /// Taps the home screen's open button and picks the file in the document picker.
     static CardListView openFileAtHome(string path) {
         var home = openHome();
-        tap(home.children.OfType<HomeTopLeftToolbar>().Single().openFileButton);
+        Finger.tap(home.children.OfType<HomeTopLeftToolbar>().Single().openFileButton);
         var picker = (UIDocumentPickerViewController)navigation.TopViewController.PresentedViewController;
         picker.SimulatePick(NSUrl.FromFilename(path));
         MainLoop.run();

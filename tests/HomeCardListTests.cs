@@ -1,54 +1,29 @@
-using System;
 using System.Linq;
-using CoreGraphics;
-using Foundation;
-using UIKit;
 using frame.model.file;
 using frame.view.home;
-using ixsavo.ios.view;
 using ixsavo.model.design;
 using ixsavo.view.home;
 using jalrofen.app;
+using jalrofen.drawing;
 using jalrofen.view;
 using Xunit;
 
 public class HomeCardListTests {
-    class HomeScreen : APortableView {
-        public readonly CardListView list = new CardListView { userContext = new user_context() };
-        public override void create() => addSubview(list);
-        public override void wireEvents() => list.wireEvents();
-        public override void LayoutSubviews() => list.frame = bounds;
-    }
-
-    class HomeScreenController : PortableController<HomeScreen> { }
-
     /// The home screen's design list (templates on top, a card per stored design) in a started app.
-    static CardListView openList() {
-        AppStart.ensureStarted();
-        Platform.Current.UIFramework.pushp<HomeScreenController>(default, null, default);
-        MainLoop.run();
-        var navigation = (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
-        return ((HomeScreenController)((NativeIosController)navigation.TopViewController).portableController).view.list;
-    }
+    static CardListView openList() => HomeScreenTests.cards(HomeScreenTests.openHome());
 
-    static T[] templates<T>(CardListView list) =>
+    internal static T[] templates<T>(CardListView list) =>
         list.children.OfType<CreateNewDesignHeaderCell>().Single().children.OfType<BeamTemplatesView>().Single().children.OfType<T>().ToArray();
-
-    static void tap(IPortableView view) {
-        var native = (NativeIosView)view.nativeView;
-        var at = new NSSet(new UITouch(native, new CGPoint(5, 5), new CGPoint(5, 5)));
-        native.TouchesBegan(at, new UIEvent());
-        native.TouchesEnded(at, new UIEvent());
-        MainLoop.run();
-    }
 
     [Fact]
     public void a_beam_template_card_stores_a_new_design_from_its_template_beam_and_lists_it() {
         var list = openList();
         var dao = user_context.daos["beam-analysis"];
         var before = dao.all(null).Select(h => h.info.id).ToHashSet();
+        var card = templates<BeamTemplateCard>(list).Single(c => c.cardTitle == "Simply Supported Beam");
+        Assert.True(card.frame.width >= 12 + Font.measureStringToSize(card.cardTitle, card.theme.font_bold_16).x); // its title shows
 
-        tap(templates<BeamTemplateCard>(list).Single(c => c.cardTitle == "Simply Supported Beam"));
+        Finger.tap(card);
 
         var created = dao.all(null).Where(h => !before.Contains(h.info.id)).ToArray();
         try {
@@ -68,8 +43,11 @@ public class HomeCardListTests {
         var list = openList();
         var dao = user_context.daos["frame-design"];
         var before = dao.all(null).Select(h => h.info.id).ToHashSet();
+        var card = templates<FrameTemplateCard>(list).Single();
 
-        tap(templates<FrameTemplateCard>(list).Single());
+        var at = Finger.centre(card);
+        Finger.scrollSideways(list.frame.width / 2, at.Y, at.X - list.frame.width / 2); // the templates row swiped until the card shows
+        Finger.tap(card);
 
         var created = dao.all(null).Where(h => !before.Contains(h.info.id)).ToArray();
         try {
