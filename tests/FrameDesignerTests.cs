@@ -21,12 +21,16 @@ using Xunit;
 
 /// The frame designer on the iPad screen, touched through the screen as a user would (tests/Finger.cs).
 public class FrameDesignerTests : IDisposable {
-    readonly string collection = "tests-" + Guid.NewGuid().ToString("N");
+    static ixsavo.common.dao.design_dao frames => user_context.daos["frame-design"];
+    readonly List<string> opened = new();
     static UINavigationController navigation => (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
 
     public FrameDesignerTests() => AppStart.ensureStarted();
     public void Dispose() {
-        if (Directory.Exists(RevisionStore.fsPath(collection))) Directory.Delete(RevisionStore.fsPath(collection), true);
+        foreach (var id in opened) {
+            frames.delete_by_id(id);
+            if (Directory.Exists(RevisionStore.fsPath("frame-beam/" + id))) Directory.Delete(RevisionStore.fsPath("frame-beam/" + id), true);
+        }
     }
 
     static vector_with_units at(double x, double y) => new() {
@@ -39,15 +43,22 @@ public class FrameDesignerTests : IDisposable {
     static frame_connection[] portalMembers => [new frame_connection { id = "c0", start = "0", end = "1" },
         new frame_connection { id = "c1", start = "1", end = "2" }, new frame_connection { id = "c2", start = "2", end = "3" }];
 
-    /// Stores the frame and opens the frame designer on it, as the home screen's Edit does.
-    FrameEditor open(frame_node[] nodes, frame_connection[] connections) {
-        var id = Guid.NewGuid().ToString("N");
-        PersistenceService.Current().storeObject(null, collection, new FrameDesignFile {
-            id = id, revision = "r1", version = FrameDesignFile.currentVersion, title = "Frame",
-            nodes = nodes, connections = connections, format = new ixsavo.model.design.report_formatting()
-        }, false, true);
-        Platform.Current.UIFramework.pushp<FrameDesignViewActivity>(new user_context(), new edit_frame_design_context { collection = collection, frameDesignId = id }, default);
-        MainLoop.run();
+    /// Opens the frame designer from the home screen: on a new frame from the Custom 2D Frame card, or on the frame stored
+    /// with the nodes and members given; its card selected, then Edit.
+    FrameEditor open(frame_node[] nodes = null, frame_connection[] connections = null) {
+        var before = frames.all(null).Select(h => h.info.id).ToHashSet();
+        if (nodes != null) frames.store(null, new FrameDesignFile { id = Guid.NewGuid().ToString("N"), revision = "r1", version = FrameDesignFile.currentVersion,
+            title = "Frame", updatedOn = DateTime.UtcNow.Ticks, nodes = nodes, connections = connections, format = new report_formatting() });
+        var home = HomeScreenTests.openHome();
+        var list = HomeScreenTests.cards(home);
+        if (nodes == null) {
+            var card = HomeCardListTests.templates<frame.view.home.FrameTemplateCard>(list).Single();
+            Finger.scrollSideways(list.frame.width / 2, Finger.centre(card).Y, Finger.centre(card).X - list.frame.width / 2);
+            Finger.tap(card);
+        }
+        opened.Add(frames.all(null).Select(h => h.info.id).Single(id => !before.Contains(id)));
+        Finger.tap(HomeScreenTests.reach(list, "frame-design", opened[0]));
+        Finger.tap(home.children.OfType<ixsavo.view.home.HomeTopRightToolbar>().Single().editButton);
         var screen = ((FrameDesignViewActivity)((NativeIosController)navigation.TopViewController).portableController).view;
         return screen.children.OfType<FrameEditor>().Single();
     }
@@ -101,7 +112,7 @@ public class FrameDesignerTests : IDisposable {
 
     [Fact]
     public void a_portal_frame_is_drawn_a_node_moved_and_a_member_deleted_with_the_editors_buttons() {
-        var editor = open([], []);
+        var editor = open();
 
         drag(editor, (1, 16), (1, 19));
         drag(editor, (1, 19), (5, 19));
@@ -133,7 +144,7 @@ public class FrameDesignerTests : IDisposable {
         tapToolbar(editor, "Redo");
         tapToolbar(editor, "Save");
 
-        var stored = PersistenceService.Current().loadObject<FrameDesignFile>(null, collection, editor.controller.frameDesignId, null);
+        var stored = PersistenceService.Current().loadObject<FrameDesignFile>(null, "frame-design", editor.controller.frameDesignId, null);
         Assert.Equal(2, stored.connections.Length);
     }
 

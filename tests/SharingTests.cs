@@ -103,12 +103,13 @@ public class SharingTests : IDisposable {
     public void a_frame_design_shared_from_the_frame_designers_toolbar_is_uploaded_with_its_members_its_link_opens_it_and_its_pdf_is_saved() {
         var id = Guid.NewGuid().ToString("N");
         vector_with_units at(double x) => new() { x = value_with_units.fromDouble(x, LengthUnits.Meter.key), y = value_with_units.fromDouble(0, LengthUnits.Meter.key) };
-        PersistenceService.Current().storeObject(null, collection, new FrameDesignFile {
-            id = id, revision = "r1", version = FrameDesignFile.currentVersion, title = "Portal frame", format = new report_formatting(),
+        user_context.daos["frame-design"].store(null, new FrameDesignFile {
+            id = id, revision = "r1", version = FrameDesignFile.currentVersion, title = "Portal frame", format = new report_formatting(), updatedOn = DateTime.UtcNow.Ticks,
             nodes = [new frame_node { id = "0", position = at(0) }, new frame_node { id = "1", position = at(5) }], connections = [new frame_connection { id = "c0", start = "0", end = "1" }],
-        }, false, true);
-        Platform.Current.UIFramework.pushp<FrameDesignViewActivity>(new user_context(), new edit_frame_design_context { collection = collection, frameDesignId = id }, default);
-        MainLoop.run();
+        });
+        var home = HomeScreenTests.openHome();
+        Finger.tap(HomeScreenTests.reach(HomeScreenTests.cards(home), "frame-design", id));
+        Finger.tap(home.children.OfType<ixsavo.view.home.HomeTopRightToolbar>().Single().editButton);
         var screen = ((FrameDesignViewActivity)((NativeIosController)navigation.TopViewController).portableController).view;
 
         var toolbar = screen.children.OfType<FrameDesignViewTopToolbar>().Single();
@@ -124,6 +125,7 @@ public class SharingTests : IDisposable {
         var file = (UIDocumentInteractionController)typeof(NativeIosSaveFileDialog).GetField("documentControllerRef", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         Assert.Equal("Portal frame.pdf", file.Name);
         Assert.Contains("(Portal frame) Tj", Encoding.Latin1.GetString(File.ReadAllBytes(file.Url.Path)));
+        user_context.daos["frame-design"].delete_by_id(id);
     }
 
     [Fact]
