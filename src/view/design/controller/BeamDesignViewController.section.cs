@@ -17,10 +17,10 @@ namespace ixsavo.view.design.controller
 
 	partial class BeamDesignViewController
 	{
-		/// <summary>The section the section editor edits: the custom section made for the design, else the library shape it names (none: a section known only by its area and moment of inertia).</summary>
-		public CrossSectionModel sectionModel => model.design?.cross_section_code_defined
-			?? (model.design is BeamAnalysisFile { crossSection.reference.designationId: { } id } && beamer.db.SectionSearchService.instance is { } library
-				? System.Array.Find(library.search(id), shape => shape.designationId == id)?.model : null);
+		/// <summary>The section the section editor edits: the library shape the design names, else the custom section made for it (none: a section known only by its area and moment of inertia).</summary>
+		public CrossSectionModel sectionModel => model.design is BeamAnalysisFile { crossSection.reference.designationId: { } id }
+			? System.Array.Find(beamer.db.SectionSearchService.instance?.search(id) ?? [], shape => shape.designationId == id)?.model
+			: model.design?.cross_section_code_defined;
 
 		public beam_design beamDesign => new beam_design { floor = new beam_floor { crossSection = sectionModel }, orientation = model.cross_section_rotation };
 

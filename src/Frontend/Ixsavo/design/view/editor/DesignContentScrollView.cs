@@ -390,6 +390,7 @@ namespace ixsavo.view.design.editor {
         public override void wireEvents() {
             base.wireEvents();
             foreach (var card in cards) ((Card)card).controller = controller_;
+            crossSectionEditCard_.designViewController = controller_;
             foreach (var diagram in diagramViews) diagram.designController = controller_;
             maybeAnnotationsView_.controller = combinationsView_.controller = designBeamView_.designViewController = controller_;
             geometryCardView_.onOpenSectionLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<CrossSectionsActivity>(controller_.userContext, (controller_.model.collection, controller_.model.design, controller_.model.frame), default);
