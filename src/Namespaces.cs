@@ -2,7 +2,6 @@
 namespace CalcAs.can.geom { }
 namespace CoreAnimation { }
 namespace CoreFoundation { }
-namespace ObjCRuntime { }
 namespace CalcAs.can.geom.ixn.sections { }
 namespace Callouts { }
 namespace ClipperLib { }
@@ -442,7 +441,6 @@ namespace ixsavo.view.design.map { }
 namespace ixsavo.view.design.menu.section { }
 namespace ixsavo.view.design.model { }
 namespace ixsavo.view.design.plot.ruler.ruler_numericority { }
-namespace ixsavo.view.design.plot.thirststeelbar { }
 namespace ixsavo.view.design.plots { }
 namespace ixsavo.view.design.shapelibrary { }
 namespace ixsavo.view.design.shield { }

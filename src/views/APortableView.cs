@@ -197,7 +197,9 @@ namespace jalrofen.view
         protected static NativeIosUIFramework Native => NativeIosUIFramework.Current;
 
         public user_context userContext { get; set; }
-        public theme theme => userContext?.theme ?? theme.current;
+        theme? themeSet;
+        /// <summary>The theme set on the view, else its user's, else the current one.</summary>
+        public theme theme { get => themeSet ?? userContext?.theme ?? theme.current; set => themeSet = value; }
 
         public color Background {
             get => _background;

@@ -17,6 +17,8 @@ namespace jalrofen.view
         bool isMeasuring { set; }
         bool acceptKeyboardEvents { set; }
         INativeView[] subviews { get; }
+        /// <summary>Set while the view's portable subviews' events are wired through it (NativeViewHelper); the native views keep no state for it.</summary>
+        bool virtuallyWiredEvents { set { } }
 
         /// <summary>The platform object itself (a UIView on iOS).</summary>
         object self => this;
@@ -37,7 +39,10 @@ namespace jalrofen.view
     interface IPlainNativeGroupView : IPlainNativeView { }
 
     /// <summary>A native view that holds its portable view strongly (table cells, reused views).</summary>
-    interface IStrongReferenceNativeView : INativeView { }
+    interface IStrongReferenceNativeView : INativeView, IStrongReferenceView { object IStrongReferenceView.obj => self; }
+
+    /// <summary>A view that holds an object strongly: a strong reference native view, the platform view itself.</summary>
+    interface IStrongReferenceView { object obj { get; } }
 
     interface INativeLabel : INativeView
     {

@@ -15,7 +15,7 @@ namespace beamer.db
         void add(PropertyInfo[] infos)
         {
             foreach (var info in infos)
-                propertyKeyIndex[info.key] = info;
+                propertyKeyIndex[info.key.Value] = info;
         }
 
         public PropertyToColumnMappingService()

@@ -24,5 +24,8 @@ namespace jalrofen.view
             }
             return runningY;
         }
+
+        /// <summary>Stacks the subviews of a portable view's native view.</summary>
+        public static double layoutSubviews(IPortableView view, double spacing) => layoutSubviews((UIView)view.native().self, spacing);
     }
 }

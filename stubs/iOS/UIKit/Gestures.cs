@@ -19,6 +19,9 @@ namespace UIKit
         public UIGestureRecognizerState State { get; set; }
         public Token AddTarget(Action action) { var t = new Token { action = action }; targets.Add(t); return t; }
         public void RemoveTarget(Token token) => targets.Remove(token);
+        /// <summary>Keeps the target's method named by the selector, called with the recognizer.</summary>
+        public Token AddTarget(NSObject target, ObjCRuntime.Selector action) =>
+            AddTarget(() => target.GetType().GetMethod(action.Name)?.Invoke(target, new object[] { this }));
         public CGPoint LocationInView(UIView view) => CGPoint.Empty;
     }
 
@@ -35,7 +38,9 @@ namespace UIKit
 
     public class UIScreenEdgePanGestureRecognizer : UIPanGestureRecognizer
     {
+        public UIScreenEdgePanGestureRecognizer() { }
         public UIScreenEdgePanGestureRecognizer(Action<UIGestureRecognizer> action) : base(action) { }
+        public UIRectEdge Edges { get; set; }
     }
 
     public class UIPinchGestureRecognizer : UIGestureRecognizer

@@ -34,6 +34,8 @@ namespace jalrofen.view {
         public LabelButtonUIViewEx(string caption, color captionColor, color background) : this(caption) { _captionColor = captionColor; Background = background; }
         /// <summary>Whether the button is switched on (a toggle), and who hears it switch.</summary>
         public bool activated;
+        /// <summary>The button's action, as onClick.</summary>
+        public System.Action<IPortableView> pressAction { set => onClick = value; }
         public System.Action<IPortableView> onToggle;
         /// <summary>Styles the button in the theme's colours.</summary>
         public void styleInTheme() => style();

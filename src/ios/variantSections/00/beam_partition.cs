@@ -10,6 +10,7 @@ namespace ixsavo.model.solver {
         public double E;
         public double I;
         public double A;
+        public double? settlementY;
         public double L { get { return _right - _left; } }
         public bool isCantilever { get { return settlementY == null; } }
 

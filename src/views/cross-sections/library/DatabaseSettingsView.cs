@@ -5,6 +5,7 @@ using jalrofen.core.config;
 using jalrofen.drawing;
 using jalrofen.view;
 using ixsavo.view.components.model;
+using jalrofen.app;
 
 namespace ixsavo.view.crosssections.library {
   class DatabaseSettingsView : PortableGroupView {
@@ -22,7 +23,7 @@ namespace ixsavo.view.crosssections.library {
       buttons = availableDatabases.ToDictionary(
           key => key,
           key => new LabelButtonUIViewEx {
-            onClick = __ => toggle(key)
+            pressAction = __ => toggle(key)
           });
 
       buttons.ForEach(button => insert(button.Value));

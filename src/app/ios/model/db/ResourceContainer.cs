@@ -7,6 +7,9 @@ namespace beamer.model.db
     {
         public static readonly ResourceContainer shared = new ResourceContainer();
 
+        /// <summary>The section databases whose sections are shown: all that the app holds.</summary>
+        public string[] enabled_dbs => global::beamer.global.managed_databases;
+
         readonly List<PropertyValuePairInfo> descriptions = new List<PropertyValuePairInfo>();
 
         public void add(PropertyValuePairInfo description)

@@ -29,7 +29,7 @@ namespace jalrofen.view {
 
         public UIViewController NavigationViewController { set => backgroundController = value; }
 
-        public UIViewController CurrentViewController { private set => currentController = value; }
+        public UIViewController CurrentViewController { get => currentController; private set => currentController = value; }
 
         private UIView CurrentControllerForegroundView => currentController.View.Subviews.First<UIView>();
 
