@@ -21,6 +21,10 @@ namespace beamer.common.render
         public jalrofen.drawing.Pen stroke { get => Border; set => Border = value; }
         public jalrofen.drawing.Font font { get => Font; set => Font = value; }
         public jalrofen.drawing.color color { get => Foreground; set => Foreground = value; }
+        public LabelJustification justification;
+        public HorizontalLabelLocation horizontalLocation { get => (HorizontalLabelLocation)horizontalAlign; set => horizontalAlign = (horizontal_alignment)value; }
+        public VerticalLabelLocation verticalLocation { get => (VerticalLabelLocation)verticalAlign; set => verticalAlign = (vertical_alignment)value; }
+        public bool useDropShadow;
 
         public bool centeredX
         {
@@ -48,4 +52,9 @@ namespace beamer.common.render
             bottom = 2,
         }
     }
+
+    /// <summary>How a label's lines line up, and where the label sits by its point (as horizontalAlign and verticalAlign).</summary>
+    enum LabelJustification { left, center, right }
+    enum HorizontalLabelLocation { left, center, right }
+    enum VerticalLabelLocation { top, center, bottom }
 }

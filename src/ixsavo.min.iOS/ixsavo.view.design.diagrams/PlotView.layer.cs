@@ -32,6 +32,11 @@ namespace ixsavo.view.design.diagrams
 
 		/// <summary>The layers drawn in this one's place (itself, or one for each magnitude of a load).</summary>
 		public PlotView[] dynamicPlots;
+		public PlotView[] plots => dynamicPlots;
+
+		/// <summary>Where the layer's labels go: the right ones inside the view, and neatly between its least and
+		/// largest values; and whether it is to be laid out again.</summary>
+		public bool positionRightLabelsWithinView, positionNeatlyWithinMinimumAndMaximum, needsRelayout;
 
 		readonly plot_graph _graph = new plot_graph();
 

@@ -4,6 +4,10 @@ using jalrofen.vectors;
 namespace jalrofen.drawing {
 	/// <summary>A font by name and point size. Without a text engine at hand, text is measured from the
 	/// size: an average advance of AVERAGE_ADVANCE em a character and a line of LINE_HEIGHT em.</summary>
+	/// <summary>A text's weight and size.</summary>
+	public enum FontStyle { regular, bold }
+	public record struct text_format(FontStyle style, double size);
+
 	public class Font {
 		public enum Weight { Regular, Medium, Bold }
 		public const string WHITESPACE_ZERO_WIDTH_PLACEHOLDER_SYMBOL = "\u200B";
@@ -14,6 +18,7 @@ namespace jalrofen.drawing {
 		public double size { get; set; } = 12;
 		public Weight weight { get; set; }
 		public bool italic { get; set; }
+		public color color { get; set; } = color.black;
 		public Font() { }
 		public Font(string name, double size, Weight weight = Weight.Regular) { this.name = name; this.size = size; this.weight = weight; }
 		public Font(string name, double size, bool bold, bool italic) : this(name, size, bold ? Weight.Bold : Weight.Regular) { this.italic = italic; }

@@ -6,6 +6,8 @@ namespace ixsavo.model.plots
 	{
 		public plot_model crossSectionShearStressProfile;
 		public plot_model crossSectionNormalStressProfile;
+		public plot_model size_tangential => crossSectionShearStressProfile;
+		public plot_model size_biaxial => crossSectionNormalStressProfile;
 	}
 
 	internal struct plot_model

@@ -52,7 +52,7 @@ namespace ixsavo.view.design.controller
 		readonly PlotView maxPosBendingStressView = new PlotView();
 		private static Pen dashPen => new Pen
 		{
-			style = DashStyle.libreoffice_3,
+			style = line_style.dashed,
 			color = UIColor.black,
 			weight = 2,
 		};

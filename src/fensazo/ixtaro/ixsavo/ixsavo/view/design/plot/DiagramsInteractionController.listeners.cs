@@ -28,6 +28,9 @@ namespace ixsavo.view.design.plot
         /// <summary>How many touches are down on the diagrams.</summary>
         public int pendingTouches;
 
+        /// <summary>The markers at the largest tangential (shear) and biaxial (normal) stress over the section.</summary>
+        public BindableLabelController point_marker__max_size_tangential, point_marker__max_size_biaxial;
+
         /// <summary>The text of a chart label (none: the chart has no labels).</summary>
         public Func<PlotLabelViewModel, string> charLabelFormatter;
 

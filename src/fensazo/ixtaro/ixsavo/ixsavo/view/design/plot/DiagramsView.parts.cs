@@ -23,5 +23,8 @@ namespace ixsavo.view.design.plot
         public bool rulerDirty { get; private set; }
 
         public void setRulerDirty() => rulerDirty = true;
+
+        /// <summary>The stress profiles over the section: the largest along the beam, and the top and bottom fibres' details.</summary>
+        public readonly ixsavo.view.design.diagrams.PlotView externalMaxStressVectorView = new(), bottomsideDetailVectorView = new(), topsideDetailVectorView = new();
     }
 }
