@@ -34,6 +34,13 @@ record dom
     public frame_solver_output_flags message { get; init; }
     /// <summary>The beams' controllers on the editor, by beam id.</summary>
     public Dictionary<string, BeamInteractionController> beamViews { get; } = new();
+    public Dictionary<string, BeamInteractionController> selectableControllerLookup => beamViews;
+    public FramePlotViewController plotViewController { get; } = new();
+}
+/// <summary>The members' diagrams on the editor: the beam whose diagram is turned to lie along it, as the turn goes.</summary>
+class FramePlotViewController
+{
+    public (double fromAngle, double toAngle, string beamId, double progress) rotationState;
 }
 record DraggingState
 {
@@ -71,6 +78,9 @@ record SelectionState
     public List<(string connectionId, string nodeId)> selectedInputs { get; init; } = [];
     /// <summary>The beams that the selection touches: the selected beam, or those meeting at the selected node.</summary>
     public HashSet<string> connectedBeamIds { get; init; } = [];
+    /// <summary>The selection's beams, kept on the state itself here: the selected beam.</summary>
+    public SelectionState selection => this;
+    public HashSet<string> selectedBeamIds => selectedConnection is { } id ? [id] : [];
 
     /// <summary>What a selection may hold.</summary>
     public enum optional { node, connection, hinge }

@@ -6,6 +6,8 @@ namespace jalrofen.core.config {
 		/// <summary>The red a selected diagram is tinted with, and no colour at all.</summary>
 		public color echt_red => color.red;
 		public color transparent => color.clear;
+		/// <summary>The colour of the moment diagrams' least values (as the frame's moments).</summary>
+		public color minMoment => global::frame.view.editor.render.FrameStyles.moments;
 	}
 }
 

@@ -15,6 +15,11 @@ namespace jalrofen.drawing {
 		public static void draw(this IGraphics g, rectangle r, Pen pen) => g.StrokeRectangle(pen, r);
 		public static void stroke(this IGraphics g, rectangle r, color c) => g.StrokeRectangle(new Pen(c, 1), r);
 		public static void translate(this IGraphics g, Vector d) => g.translate(d.x, d.y);
+		/// <summary>Writes the text from the point (its bottom left) in the format and colour.</summary>
+		public static void fillText(this IGraphics g, string text, Vector at, text_format format, color c) =>
+			g.drawText(text, new Font(Font.Default.name, format.size, format.style == FontStyle.bold ? Font.Weight.Bold : Font.Weight.Regular), new SolidBrush(c), new point(at.x, at.y));
+		/// <summary>The theme the graphics draw in: the current one.</summary>
+		extension(IGraphics g) { internal jalrofen.core.config.theme theme => jalrofen.core.config.theme.current; }
 		/// <summary>Fills (and strokes) a rounded rectangle in the graphics' current fill and stroke.</summary>
 		public static void fillRoundRect(this IGraphics g, double x, double y, double width, double height, double rx, double ry) =>
 			g.rect_round(new rectangle(x, y, width, height), Math.Min(rx, ry));

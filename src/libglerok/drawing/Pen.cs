@@ -28,6 +28,8 @@ namespace jalrofen.drawing {
 		/// <summary>Makes this pen the graphics' stroke.</summary>
 		public void Begin(IGraphics g) { g.setStrokeColor(color.withAlpha(color.a / 255.0 * alpha)); g.setLineWidth(Width); }
 		public Pen withLineWidth(double w) => this with { Width = w };
+		/// <summary>The pen that make makes from this one.</summary>
+		public Pen @using(System.Func<Pen, Pen> make) => make(this);
 		public Pen withLineWidths(double w) => withLineWidth(w);
 		public Pen withLineCap(line_caps c) => this with { cap = c };
 		public Pen withCaps(line_caps c) => withLineCap(c);

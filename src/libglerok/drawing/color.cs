@@ -8,6 +8,9 @@ namespace jalrofen.drawing {
 		/// <summary>From 0xRRGGBBAA.</summary>
 		public color(uint rgba) : this((int)(rgba >> 24) & 0xff, (int)(rgba >> 16) & 0xff, (int)(rgba >> 8) & 0xff, (int)rgba & 0xff) { }
 
+		/// <summary>The colour as CoreGraphics draws it (a CGColor on iOS): the colour itself here.</summary>
+		public color cgColor => this;
+
 		public static color black => new color(0, 0, 0);
 		public static color Black => black;
 		public static color white => new color(255, 255, 255);

@@ -48,7 +48,7 @@ namespace ixsavo.view.beam.controller
 		public BeamViewModelController beamViewModelController;
 
 		public FallingLoadMasterController fallingLoadController;
-		private BeamView beamView;
+		internal BeamView beamView;
 		public Action clearGlobalAppFocus
 		{
 			set

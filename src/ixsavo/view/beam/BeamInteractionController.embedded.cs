@@ -26,6 +26,8 @@ namespace ixsavo.view.beam.controller
 		public Action<Action<HingeSlideMode>> startHingeSlideMode;
 		public Action _onHingeEditRequested;
 		public embedded_editor_mode _editorMode;
+		/// <summary>The member's angle on the frame (radians).</summary>
+		public double beamWorldAngle => beamView.beamAngleInDefaultUnits;
 
 		public void reset() => clearSelectionAndUnhook();
 	}

@@ -173,6 +173,13 @@ namespace ixsavo.view.beam {
             if (displaysConstraintTypeButtons) changeConstraintTypeButtons.draw(g);
         }
 
+        /// <summary>Draws the beam as a frame member from start to end (screen points): its line in the pen that the
+        /// stylesheet makes for the member's thickness.</summary>
+        public void render(IGraphics g, Vector start, Vector end, bool isFrameMember, beam_view_stylesheet stylesheet, double beamRectHeight) {
+            var pen = stylesheet.frameElevationCustomizer?.Invoke(beamRectHeight)(g, new Pen(stylesheet.premodeledMomentColor, 1));
+            g.draw(new lineseg(start, end) { Pen = (pen ?? new Pen(stylesheet.premodeledMomentColor, 1)) with { alpha = stylesheet.opacity } });
+        }
+
         /// <summary>Lays the loads' labels out over the loads (magnitudes) and under the beam (positions), and writes them.</summary>
         void paintLabels(IGraphics g) {
             graphicsFactory = new canvas_graphics(g, frame.width);

@@ -71,5 +71,16 @@ namespace ixsavo.view.beam {
 		public SolidBrush labelFillBrush => new SolidBrush(color.white);
 		public Pen verticalLinePen { set { _verticalLinePen = value; } }
 		public Pen horizontalLine { get => _horizontalLine; set { _horizontalLine = value; } }
+
+		/// <summary>A frame member's style: the colour, the pen for its line at a thickness, the pen for its deck, and its opacity.</summary>
+		public beam_view_stylesheet(color premodeledMomentColor, System.Func<double, System.Func<IGraphics, Pen, Pen>> frameElevationCustomizer,
+			System.Func<Pen, Pen, Pen> deckImpressionCustomizer, double opacity) : this() {
+			this.premodeledMomentColor = premodeledMomentColor; this.frameElevationCustomizer = frameElevationCustomizer;
+			this.deckImpressionCustomizer = deckImpressionCustomizer; this.opacity = opacity;
+		}
+		public color premodeledMomentColor { get; }
+		public System.Func<double, System.Func<IGraphics, Pen, Pen>> frameElevationCustomizer { get; }
+		public System.Func<Pen, Pen, Pen> deckImpressionCustomizer { get; }
+		public double opacity { get; }
     }
 }

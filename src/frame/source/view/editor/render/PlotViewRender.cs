@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using jalrofen.app;
 using jalrofen.drawing;
 using jalrofen.vectors;
 using ixtaro.frame.model;
