@@ -180,7 +180,7 @@ namespace ixsavo.view.crosssections.library
         public override void wireEvents()
         {
             base.wireEvents();
-            searchBar.onTextChanged = query => searchThrottle.processFwd(() => jalrofen.app.Platform.Current.UIFramework.runOnMainThread(() => handleSearchQueryChanged(query)));
+            searchBar.onTextChanged = query => searchThrottle.invoke(() => jalrofen.app.Platform.Current.UIFramework.runOnMainThread(() => handleSearchQueryChanged(query)));
             sortDirectionButton.onClick = handleSortDirectionButtonClick;
             abcButton.onClick = handleAbcButtonClick;
             heightButton.onClick = handleHeightButtonClick;

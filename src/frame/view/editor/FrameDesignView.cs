@@ -98,9 +98,8 @@ namespace frame.view.editor.view
 			_controller.updateEditorDom = _ => { _frameEditor.updateAllButtons (); _frameEditor.invalidate (); };
 			_controller.updateEditorResults = _ => _frameEditor.invalidate ();
 			_controller.onRevisionStateChanged = () => _topToolbar.onRevisionStateUpdated ();
-			_controller.updateToolPanel.callback = _ => maybeToolPanel?.receiveProps (_controller.model);
-			// (the throttled action calls back again with no value: the panel reads the selection itself)
-			_controller.onSelectBeamInToolPanel.callback = _ => maybeToolPanel?.receiveProps ((_controller.model.singleSelectedBeam as ixsavo.model.design.BeamAnalysisFile)?.id);
+			_controller.updateToolPanel.callback = model => maybeToolPanel?.receiveProps (model);
+			_controller.onSelectBeamInToolPanel.callback = id => maybeToolPanel?.receiveProps (id);
 			maybeToolPanel?.receiveProps (_controller.model); // the frame as it was opened
 			// the selected member's beam design: in the side panel where there is room for it, else on its own screen
 			_frameEditor.expandToolPanel = () => {

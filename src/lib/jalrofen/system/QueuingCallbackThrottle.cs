@@ -3,11 +3,12 @@ using System.Threading;
 
 namespace jalrofen.system
 {
-	// Runs at most one callback per interval: one that comes sooner waits (the latest replaces it) and runs when the interval is over.
+	// Runs at most one callback per interval, one at a time: the latest one handed in is kept, and runs at once when the
+	// interval is over (its caller runs it, through force), else when the interval ends.
 	class QueuingCallbackThrottle
 	{
 		readonly TimeSpan interval;
-		readonly object gate = new object();
+		readonly object gate = new object(), running = new object();
 		DateTime lastRun = DateTime.MinValue;
 		Action queued;
 		Timer timer;
@@ -17,36 +18,37 @@ namespace jalrofen.system
 
 		public QueuingCallbackThrottle controller => this;
 
-		public void invoke(Action a) => processFwd(a);
+		// Runs a at once when the interval is over, else when it ends (unless another comes first).
+		public void invoke(Action a)
+		{
+			if (processFwd(a)) force(null);
+		}
 
 		public void enqueue() => processFwd(null);
 
-		// Returns true when a ran at once.
+		// Keeps a as the one to run. Returns true when the interval is over: the caller runs it now (force); else it runs when the interval ends.
 		public bool processFwd(Action a)
 		{
 			lock (gate) {
+				queued = a;
 				var wait = lastRun + interval - DateTime.UtcNow;
-				if (wait > TimeSpan.Zero) {
-					queued = a;
-					timer ??= new Timer(_ => runQueued(), null, wait, Timeout.InfiniteTimeSpan);
-					return false;
-				}
-				lastRun = DateTime.UtcNow;
+				if (wait <= TimeSpan.Zero) return true;
+				timer ??= new Timer(_ => runQueued(), null, wait, Timeout.InfiniteTimeSpan);
+				return false;
 			}
-			a?.Invoke();
-			return true;
 		}
 
-		// Runs a now, in place of whatever is queued.
+		// Runs now the one kept, else a, in place of waiting.
 		public void force(Action a)
 		{
 			lock (gate) {
+				a = queued ?? a;
 				queued = null;
 				timer?.Dispose();
 				timer = null;
 				lastRun = DateTime.UtcNow;
 			}
-			a?.Invoke();
+			run(a);
 		}
 
 		void runQueued()
@@ -59,7 +61,13 @@ namespace jalrofen.system
 				timer = null;
 				lastRun = DateTime.UtcNow;
 			}
-			a?.Invoke();
+			run(a);
+		}
+
+		// One at a time, so that what a callback hands on comes in the order the callbacks were run.
+		void run(Action a)
+		{
+			lock (running) a?.Invoke();
 		}
 	}
 }

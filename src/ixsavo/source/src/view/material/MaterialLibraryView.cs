@@ -181,7 +181,7 @@ namespace ixsavo.view.material
 		{
 			Action search = () => listView.setFilter(categoryFilter, stringFilter);
 			if (forceImmediate) searchQueue.force(search);
-			else searchQueue.processFwd(() => jalrofen.app.Platform.Current.UIFramework.runOnMainThread(search));
+			else searchQueue.invoke(() => jalrofen.app.Platform.Current.UIFramework.runOnMainThread(search));
 		}
 
 		/*	initializeView
