@@ -383,7 +383,6 @@ namespace ixsavo.util { }
 namespace ixsavo.util.errors { }
 namespace ixsavo.utility { }
 namespace ixsavo.utility.match { }
-namespace ixsavo.val { }
 namespace ixsavo.view { }
 namespace ixsavo.view.accessories { }
 namespace ixsavo.view.analytics { }
@@ -428,7 +427,6 @@ namespace ixsavo.view.design.controller.selection { }
 namespace ixsavo.view.design.controller.tape { }
 namespace ixsavo.view.design.controller.view_left_elements { }
 namespace ixsavo.view.design.controller.view_right_elements { }
-namespace ixsavo.view.design.driver { }
 namespace ixsavo.view.design.drivers { }
 namespace ixsavo.view.design.fixed_load { }
 namespace ixsavo.view.design.fun { }
@@ -527,7 +525,6 @@ namespace ixtaro.core.settings { }
 namespace ixtaro.core.util { }
 namespace ixtaro.crosssection { }
 namespace ixtaro.drawing { }
-namespace ixtaro.equations { }
 namespace ixtaro.file { }
 namespace ixtaro.frame { }
 namespace ixtaro.frame.aid { }
@@ -840,7 +837,6 @@ namespace limit.checks.engine.report { }
 namespace limitstate.api.contract { }
 namespace limitstate.design { }
 namespace limitstate.view.designhints { }
-namespace limitstate_shared.limitstate_shared.elements { }
 namespace limitstate_shared.model.provider { }
 namespace mekete_numero { }
 namespace micro { }

@@ -139,6 +139,12 @@ namespace ixsavo.model.design.loads
         /// </summary>
         public  System.Nullable<ixtaro.numerics.value_with_units> angle { get => _angle; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _angle = value; }
 
+        /// <summary>
+        /// Whether the load is applied to the beam or is a support's reaction (results show reactions as loads).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public ixsavo.model.design.loads.load_kind kind { get; init; }
+
     }
 
     /// <summary>
@@ -299,6 +305,11 @@ namespace ixsavo.model.calculation
 
         public  ixsavo.model.design.loads.LoadModel[] pointLoads { get => _pointLoads; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _pointLoads = value; }
         public  ixsavo.model.design.loads.LoadModelEx[] distributedLoads { get => _distributedLoads; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _distributedLoads = value; }
+
+        /// <summary>
+        /// The point loads, one by one.
+        /// </summary>
+        public System.Collections.Generic.IEnumerable<ixsavo.model.design.loads.LoadModel> EnumerateLoads() => _pointLoads ?? new ixsavo.model.design.loads.LoadModel[0];
     }
 
     /// <summary>
@@ -385,6 +396,11 @@ namespace ixsavo.model.calculation
         public  ixsavo.model.design.loads.LoadModelEx[] distributedLoads { get => _distributedLoads; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _distributedLoads = value; }
         public  ixsavo.model.design.loads.ConstraintModel[] supports { get => _supports; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _supports = value; }
         public  ixsavo.model.design.limits_model limits { get => _limits; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set => _limits = value; }
+
+        /// <summary>
+        /// The loads on the beam.
+        /// </summary>
+        public  ixsavo.model.calculation.document_loads_spec loads => new ixsavo.model.calculation.document_loads_spec { pointLoads = _pointLoads, distributedLoads = _distributedLoads };
     }
 }
 #pragma warning restore CS1591

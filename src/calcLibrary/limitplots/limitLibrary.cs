@@ -85,8 +85,8 @@ namespace ixsavo.model.limitplots {
 			})).DefaultIfEmpty((0.0, 1.0)).MaxBy(d => d.Item1 / d.Item2);
 
 			strength_result value(double? v) => v is { } x ? new strength_result { value = x } : new strength_result { notApplicable = true };
-			(strength_result, strength_result, strength_result, double?) checkOf(double? available, double demand) =>
-				(value(available), value(demand), value(demand / available), demand / available);
+			(strength_result, strength_result, strength_result, double?) checkOf(double? available, double demand) => results.displayResults // else the beam could not be solved: no demand
+				? (value(available), value(demand), value(demand / available), demand / available) : (value(available), value(null), value(null), null);
 			var m = checkOf(governing(flexure.yielding, flexure.lateralTorsionalBuckling, flexure.flangeLocalBuckling), largest(p => p.Moments, System.Math.Abs));
 			var v = checkOf(shear.notApplicable ? null : shear.value, largest(p => p.Forces, System.Math.Abs));
 			var tn = checkOf(governing(tension.yielding, tension.rupture), largest(p => p.ForcesX, n => n));

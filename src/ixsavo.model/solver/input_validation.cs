@@ -5,6 +5,7 @@ using ixtaro.numerics;
 using ixtaro.typeutils;
 using ixsavo.model.material;
 using static ixtaro.typeutils.typeutils;
+using System.Linq;
 
 namespace ixsavo.model.solver {
 	internal struct constraint_result_models {
@@ -19,5 +20,7 @@ namespace ixsavo.model.solver {
 		public LoadModel forceXResult {get => forceXResult__field; set => forceXResult__field = value;}
 		public LoadModel momentResult {get => momentResult__field; set => momentResult__field = value;}
 		public value_with_units displacementY {set => displacementY__field = value;}
+		/// <summary>The reactions as loads on the beam: the force across it, the force along it and the moment, those that are not zero.</summary>
+		public LoadModel[] loads => new[] { forceResult, forceXResult, momentResult }.Where(l => l != null && l.magnitude.value != 0).ToArray();
 	}
 }

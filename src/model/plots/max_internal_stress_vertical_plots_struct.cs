@@ -18,5 +18,13 @@ namespace ixsavo.model.plots
 		/// (positive) and compression (negative), shear and torsion (magnitudes).</summary>
 		public double maximum_top_tension, maximum_top_compression, maximum_center_tension, maximum_center_compression, maximum_bottom_tension, maximum_bottom_compression;
 		public double maximum_top_shear, maximum_top_torsion, maximum_center_shear, maximum_center_torsion, maximum_bottom_shear, maximum_bottom_torsion;
+		/// <summary>The largest normal (horizontal) and shear (vertical) stresses against their allowed ones: the ratio, the stress and the allowed (Pa).</summary>
+		public internal_stress_extreme? max_internal_stress_horizontal, max_internal_stress_vertical;
+	}
+
+	internal struct internal_stress_extreme
+	{
+		public ixsavo.val.measure value;
+		public ixsavo.model.calculation.pointer_value demand, capacity;
 	}
 }

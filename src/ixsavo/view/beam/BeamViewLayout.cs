@@ -5,6 +5,7 @@ using jalrofen.vectors;
 using jalrofen.view;
 using ixtaro.numerics;
 using ixsavo.model.design;
+using ixsavo.model.design.loads;
 using ixsavo.view.beam.buttons;
 using ixsavo.view.beam.controller;
 using ixsavo.view.beam.length;
@@ -119,6 +120,23 @@ namespace ixsavo.view.beam {
             return (p - nearest).length;
         }
 
+        /// <summary>
+        /// Shows a load combination's beam: the design's supports and distributed loads, its point loads grouped by kind (the
+        /// applied ones on the beam, the supports' reactions, and the frame's beams' reactions, as reaction loads).
+        /// </summary>
+        public void setModel(System.Collections.Generic.IEnumerable<IGrouping<load_kind, LoadModel>> loadGroups, ixsavo.model.calculation.minimal_beam_setup_model design, LoadModel[] frameBeamReactions, string id,
+            jalrofen.config.LightweightUserUnitsFacade units, jalrofen.app.number_display_formatting notation) {
+            (_userUnits, _notation) = (units, notation);
+            var loads = loadGroups.SelectMany(g => g.Select(l => (g.Key, l))).ToArray();
+            var reactions = loads.Where(x => x.Key == load_kind.reaction || frameBeamReactions.Contains(x.l)).Select(x => x.l).ToArray();
+            var file = new BeamAnalysisFile {
+                title = id, beamLength = design.beamLength, beamAngle = design.beamAngle, supports = new(design.supports ?? []),
+                pointLoads = new(loads.Select(x => x.l).Except(reactions)), distributedLoads = new(design.distributedLoads ?? []),
+            };
+            new BeamViewModelController { view = this }.constructViewFromModel(file, design.beamLength, design.beamAngle, reactions);
+            invalidate();
+        }
+
         /// <summary>The view's own frame holds the canvas' bounds (what it lays out and paints in); setting it places the view.</summary>
         public override void LayoutSubviews() {
             _frame = bounds;
@@ -198,10 +216,10 @@ namespace ixsavo.view.beam {
         public LoadButton changeConstraintTypeButtonAt(Vector p) => displaysConstraintTypeButtons
             ? changeConstraintTypeButtons.Buttons.FirstOrDefault(b => b.contains(p)) : null;
 
-        /// <summary>The load or support whose glyph is under the screen point (loads before supports, as they are drawn on top).</summary>
+        /// <summary>The load or support whose glyph is under the screen point (loads before supports, as they are drawn on top; reactions are only shown).</summary>
         public AbstractLoadOrSupportInteractionController loadControllerAt(Vector p) =>
             (_loadControllers ?? new AbstractLoadOrSupportInteractionController[0])
-                .Where(l => l.loadView != null && l.getPrimaryHitRegions().Any(r => r.outset(ixsavo_constants.MARGIN).contains(p)))
+                .Where(l => l.loadView != null && !l.isReactionLoad && l.getPrimaryHitRegions().Any(r => r.outset(ixsavo_constants.MARGIN).contains(p)))
                 .OrderBy(l => BCs.isSupport(l.Model.type) ? 1 : 0).FirstOrDefault();
 
         protected override void touchesBegan(touch_args args) { if (_enableInteraction) _controller?.touchesBegan(args); }

@@ -31,7 +31,7 @@ namespace ixsavo.view.beam.controller
 			}
 		}
 		public bool enableInteraction { set { interactionEnabled = value; } }
-		public bool isReactionLoad { set { reactionLoad = value; } }
+		public bool isReactionLoad { get => reactionLoad; set { reactionLoad = value; } }
 		#endregion
 
 		public bool IsSelected => beamView?.controller?.selection == this;

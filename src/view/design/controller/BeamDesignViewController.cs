@@ -166,7 +166,7 @@ namespace ixsavo.view.design.controller
 			viewModelController = new DesignViewModelController { controller = this };
 			inputFocusController = focusController ?? new InputFocusController();
 			equationsSelectedRangeController = new EquationsSelectedRangeController();
-			resultsBroadcastController = new ResultsBroadcastController(this);
+			resultsBroadcastController = new ResultsBroadcastController { controller = this };
 			onFullResults += resultsBroadcastController.onFullResults;
 			model.onCommit = () => undoHistoryController.acceptUpdate(null, true);
 			refreshAnnotationViews = model.triggerRedraw; // the annotations redraw with the model unless their view asks otherwise

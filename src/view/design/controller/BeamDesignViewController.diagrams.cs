@@ -25,8 +25,9 @@ namespace ixsavo.view.design.controller
 		public Action<ixsavo.view.min.plot.diagrams_update> onDiagramsUpdate;
 		public ixsavo.view.min.plot.diagrams_update? latestDiagramsUpdate { get; set; }
 
-		/// <summary>Where the ruler stands along the diagrams.</summary>
-		public horizontal_pointer_results? horizontalPointer { get; set; }
+		horizontal_pointer_results? pointer;
+		/// <summary>Where the ruler stands along the diagrams: the results broadcast hands on what the design gives there.</summary>
+		public horizontal_pointer_results? horizontalPointer { get => pointer; set { pointer = value; resultsBroadcastController?.onRulerMoved(value); } }
 		public BeamDesignViewController designModeController => this;
 	}
 }

@@ -22,6 +22,10 @@ namespace ixsavo.view.design.messageview {
             invalidate();
         }
 
+        /// <summary>A line of text for each message, none without.</summary>
+        public override jalrofen.vectors.Vector preferredSize(double width, double height, IGraphics g) =>
+            new jalrofen.vectors.Vector(width, isEmpty ? 0 : 12 + 24 * _viewModel.Value.message.Split('\n').Length);
+
         public override void paint(IGraphics g) {
             base.paint(g);
             display_label(g, this, _theme.fonts.update_label.style_text(_theme.normal.text.foreground), new label(_viewModel?.message ?? "", _theme.fonts.update_label));

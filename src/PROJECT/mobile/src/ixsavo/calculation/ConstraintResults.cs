@@ -28,7 +28,7 @@ internal static class ConstraintResults
             LoadModel load(string type, double value, unit_info units, double? angle = null) => new LoadModel
             {
                 id = id, type = type, position = value_with_units.fromDouble(l, LengthUnits.Meter.key), magnitude = value_with_units.fromDouble(value, units),
-                angle = angle is { } a ? value_with_units.fromDouble(a, AngleUnits.Radian.key) : null,
+                angle = angle is { } a ? value_with_units.fromDouble(a, AngleUnits.Radian.key) : null, kind = load_kind.reaction,
             };
             reactions[id ?? ""] = new constraint_result_models
             {

@@ -34,4 +34,13 @@ internal static class DesignSituations
             .Select(l => l with { magnitude1 = scaled(l.magnitude1, l.id), magnitude2 = scaled(l.magnitude2, l.id) }).ToArray();
         return setup;
     }
+
+    /// <summary>The setup under its live loads alone (without the beam's weight).</summary>
+    public static minimal_beam_setup_model liveLoads(minimal_beam_setup_model setup)
+    {
+        setup.pointLoads = (setup.pointLoads ?? []).Where(l => l.category == "live").ToArray();
+        setup.distributedLoads = (setup.distributedLoads ?? []).Where(l => l.category == "live").ToArray();
+        setup.applyBeamWeight = false;
+        return setup;
+    }
 }

@@ -3,6 +3,9 @@ using aldador;
 using ixtaro.frame.model;
 using ixtaro.numerics;
 using System.Runtime.CompilerServices;
+using System.Collections.Generic;
+using System.Linq;
+using ixsavo.model.design.loads;
 
 namespace aldador;
 
@@ -32,4 +35,11 @@ record load_combination
   public double? fireExposureTimeMinutes { get; init; }
   public load_case_term[] terms { get; init; }
   public string leadingId { get; init; }
+
+  /// <summary>The combination's name (as "1.2D + 1.6L").</summary>
+  public string id => key.Item1;
+
+  /// <summary>The loads the combination's terms name, then the reactions they give.</summary>
+  public IEnumerable<LoadModel> EnumerateLoads(IEnumerable<LoadModel> loads, IEnumerable<LoadModel> reactions) =>
+    loads.Where(l => (terms ?? []).Any(t => t.load.load_id == l.id)).Concat(reactions);
 }

@@ -30,7 +30,6 @@ using ixsavo.protocol.calculation;
 using ixsavo.view.beam;
 using ixsavo.view.beam.controller;
 using ixsavo.view.design.controller;
-using ixsavo.calculation;
 
 using ixtaro.system.async;
 using CoreGraphics;
@@ -65,14 +64,12 @@ namespace ixsavo.view.design.editor
         {
             model = combination;
             // Group them by kind.
-            IEnumerable<IGrouping<string, LoadModel>> loadGroups = DesignSituations.apply(combinationDesign, combination).pointLoads
+            IEnumerable<IGrouping<load_kind, LoadModel>> loadGroups = combination.EnumerateLoads(combinationDesign.loads.EnumerateLoads(), constraintResults.Values.SelectMany(result => result.loads))
                                                                             .Concat(frameBeamReactions)
-                                                                            .GroupBy(load => load.type);
+                                                                            .GroupBy(load => load.kind);
             // Call setmodel on the nested BeamView.
-            showCombination(loadGroups, DesignSituations.apply(combinationDesign, combination), frameBeamReactions, combination.key.Item1, units, notation);
+            beamView.setModel(loadGroups, combinationDesign, frameBeamReactions, combination.id, units, notation);
         }
-
-        string caption;
 
         public override void create()
         {
@@ -81,17 +78,11 @@ namespace ixsavo.view.design.editor
             addSubview(beamView);
         }
 
-        /// <summary>The beam under the combination: its factored loads, the reactions given with them, its name over it.</summary>
-        void showCombination(IEnumerable<IGrouping<string, LoadModel>> loadGroups, minimal_beam_setup_model design, LoadModel[] reactions, string name, LightweightUserUnitsFacade units, number_display_formatting notation)
+        /// <summary>The combination's beam fills the card, under its name.</summary>
+        public override void LayoutSubviews()
         {
-            (beamView.userUnits, beamView.notation, caption) = (units, notation, name);
-            var file = new BeamAnalysisFile
-            {
-                title = name, beamLength = design.beamLength, beamAngle = design.beamAngle, supports = new(design.supports ?? []),
-                pointLoads = new(loadGroups.SelectMany(group => group).Except(reactions)), distributedLoads = new(design.distributedLoads ?? []),
-            };
-            new BeamViewModelController { view = beamView }.constructViewFromModel(file, design.beamLength, design.beamAngle, reactions);
-            invalidate();
+            var inside = bounds.inset(_embedded ? theme.padding / 2 : theme.padding);
+            beamView.frame = new rectangle(inside.x, inside.y + 16, inside.width, inside.height - 16);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -109,7 +100,7 @@ namespace ixsavo.view.design.editor
         public override void paint(IGraphics g)
         {
             base.paint(g);
-            g.drawString(caption ?? "", 13, new point(8, 18), theme.foreground);
+            g.drawString(_model?.id ?? "", 13, new point(8, 18), theme.foreground);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

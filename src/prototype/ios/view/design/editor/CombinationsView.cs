@@ -73,7 +73,7 @@ namespace ixsavo.view.design.editor
                     foreach (var (combination, calc) in newEntries)
                     {
                         var m = new CombinationCard() { controller = _controller, parent = this };
-                        m.setModel(combination, BeamSolverModelAdapter.setupOf((BeamAnalysisFile)_controller.model.design), calc.constraintReactions, zero.array<LoadModel>(), units, notation);
+                        m.setModel(combination, DesignSituations.apply(BeamSolverModelAdapter.withBeamWeight(BeamSolverModelAdapter.setupOf((BeamAnalysisFile)_controller.model.design)), combination), calc.constraintReactions, zero.array<LoadModel>(), units, notation);
                     }
                     removeOldViews(oldCellsLookup.SelectMany(cells => cells));
                 }, out var redoLayout
