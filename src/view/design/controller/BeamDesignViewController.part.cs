@@ -1,30 +1,25 @@
-using System;
 using System.Collections.Generic;
-using limitstate_shared.limitstate_shared.elements;
+using jalrofen.view;
 
 namespace ixsavo.view.design.controller
 {
+	/// <summary>The load limits the design view shows and sets back (the least combined loads checked for creep and sway), and the screen its alerts show on.</summary>
 	partial class BeamDesignViewController
 	{
-		/// <summary>The values the results give the screen's elements, by element and value name (the element none: the design's).</summary>
-		public readonly Dictionary<(string element, string attribute), object> uiElementValues = new Dictionary<(string, string), object>();
-		/// <summary>The values changed: the sender and the command they were updated under.</summary>
-		public Action<object, string> onUiElementValuesPropagated;
-
-		public void updateUiElementValue(string element, string attribute, object value) => uiElementValues[(element, attribute)] = value;
-
-		/// <summary>The design's values by name; propagated to the listeners unless told not to.</summary>
-		public void updateUiElementValues<T>(IDictionary<string, T> values, bool propagate = true)
+		/// <summary>A load limit by name, in kN; it shows as zero when it rounds to nothing.</summary>
+		public record load_limit(string name, double value)
 		{
-			foreach (var (name, value) in values ?? new Dictionary<string, T>()) updateUiElementValue(DesignElementIds.none, name, value);
-			if (propagate) onUiElementValuesPropagated?.Invoke(this, null);
+			public bool? isVisuallyNearlyZero => System.Math.Abs(value) < 5e-4;
 		}
 
-		/// <summary>The elements' values where the ruler stands, propagated to the listeners under the command.</summary>
-		public void updateUiElementValuesAndPropagate(object sender, List<horizontal_ruler_result_element> elements, string command)
-		{
-			foreach (var e in elements) updateUiElementValue(e.elementId, e.attributeId, e.values);
-			onUiElementValuesPropagated?.Invoke(sender, command);
-		}
+		/// <summary>The limits set for the design; one not set is at its default, zero.</summary>
+		readonly Dictionary<string, double> loadLimits = new Dictionary<string, double>();
+		public load_limit getCreepLoadLimit() => new load_limit("creep", loadLimits.GetValueOrDefault("creep"));
+		public load_limit getSwayLoadLimit() => new load_limit("sway", loadLimits.GetValueOrDefault("sway"));
+		/// <summary>Sets the limit back to its default.</summary>
+		public void setDefaultSettings(load_limit limit) => loadLimits.Remove(limit.name);
+
+		/// <summary>The controller of the screen the user sees.</summary>
+		public IPortableController portableController => (jalrofen.core.ios.app.IosPlatform.currentVisibleController as NativeIosController)?.portableController;
 	}
 }
