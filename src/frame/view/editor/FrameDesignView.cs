@@ -98,17 +98,27 @@ namespace frame.view.editor.view
 			_controller.updateEditorDom = _ => { _frameEditor.updateAllButtons (); _frameEditor.invalidate (); };
 			_controller.updateEditorResults = _ => _frameEditor.invalidate ();
 			_controller.onRevisionStateChanged = () => _topToolbar.onRevisionStateUpdated ();
-			_controller.updateToolPanel.callback = _ => maybeToolPanel?.receiveProps (_controller.model);
-			// (the throttled action calls back again with no value: the panel reads the selection itself)
-			_controller.onSelectBeamInToolPanel.callback = _ => maybeToolPanel?.receiveProps ((_controller.model.singleSelectedBeam as ixsavo.model.design.BeamAnalysisFile)?.id);
+			_controller.updateToolPanel.callback = model => maybeToolPanel?.receiveProps (model);
+			_controller.onSelectBeamInToolPanel.callback = id => maybeToolPanel?.receiveProps (id);
 			maybeToolPanel?.receiveProps (_controller.model); // the frame as it was opened
 			// the selected member's beam design: in the side panel where there is room for it, else on its own screen
+			void showToolPanel (bool shown) {
+				rightPanelExpanded = _frameEditor._toolPanelIsVisible = shown;
+				if (maybeToolPanel != null) maybeToolPanel.hidden = !shown;
+				SetNeedsLayout ();
+			}
 			_frameEditor.expandToolPanel = () => {
 				if (maybeToolPanel == null && _controller.model.singleSelectedBeam != null) _controller.interaction.startBeamEditActivity ();
-				rightPanelExpanded = _frameEditor._toolPanelIsVisible = isRightPanelLayoutAvailable;
-				SetNeedsLayout ();
+				showToolPanel (isRightPanelLayoutAvailable);
 			};
-			_frameEditor.collapseToolPanel = () => { rightPanelExpanded = _frameEditor._toolPanelIsVisible = false; SetNeedsLayout (); };
+			_frameEditor.collapseToolPanel = () => showToolPanel (false);
+			// the settings open in the side panel; its bar's Done folds the panel away, back on the selected member or the palette
+			_topToolbar.onSettingsClicked = () => { maybeToolPanel?.displaySettingsPanel (); showToolPanel (maybeToolPanel != null && isRightPanelLayoutAvailable); };
+			if (maybeToolPanel != null) maybeToolPanel.onCloseSettings = () => {
+				showToolPanel (false);
+				maybeToolPanel.receiveProps ((_controller.model.singleSelectedBeam as ixsavo.model.design.BeamAnalysisFile)?.id);
+			};
+			_frameEditor.updateAllButtons ();
 
 			wireEvents ();
 		}
@@ -164,7 +174,7 @@ namespace frame.view.editor.view
 				mainViewFrame = new rectangle (s.largeUnit * 7, s.zero, mainViewWidth, _frame.height);
 			
 			var viewWithTopBar = children.Where( c=> c is FrameDesignViewTopToolbar ).FirstOrDefault();
-			var toolbarHeight = 0 * s.unit + viewWithTopBar?.frame.height ?? 0;
+			var toolbarHeight = 0 * s.unit + (viewWithTopBar as APortableView)?.rowHeight ?? 0;
 			var mainViewY = toolbarHeight;
 
 			// Table view
