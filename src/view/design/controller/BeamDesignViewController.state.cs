@@ -16,6 +16,17 @@ namespace ixsavo.view.design.controller
 		public Func<string, object> onBeamCellViewSelected;
 		BeamDesignViewController manager => this;
 
+		/// <summary>
+		/// The screen opens with the user's settings the app keeps (DeflectionSettingsActivity keeps them): the units and the
+		/// notation, the app's default notation (humanReadable) until the user chose one.
+		/// </summary>
+		void takeUserSettings()
+		{
+			var settings = _userContext?.getOrSet("app", () => new jalrofen.app.config_data(), true).settings;
+			notation = settings?.notation.precision > 0 ? settings.notation : jalrofen.app.number_display_formatting.humanReadable;
+			userUnits = settings?.units ?? userUnits;
+		}
+
 		void _mutexCopyModel(string collection, BeamAnalysisModel design) => modelReadWrite.write(() =>
 		{
 			model.collection = collection;
