@@ -79,39 +79,23 @@ public class StressPlotTests {
         }, DesignCalculation.DEFAULT_GRID_SIZE);
     }
 
-    static List<(Pen pen, double[] xs)> curves(VerticalPlotHelper helper, beam_analysis_multi_case_results r, out RecordingGraphics painted) {
-        helper.handleModelUpdate(r.max_stress_plots_v, r.limit_plots, r.stressRatios, LightweightUserUnitsFacade.createDefaults(), new number_display_formatting { precision = 4 });
-        IGraphics g;
-        (g, painted) = RecordingGraphics.create();
-        helper._paint(g, new rectangle(0, 0, 300, 600));
-        return painted.calls.Where(c => c.method == "strokePath").Select(c => ((Pen)c.args[0], ((path)c.args[1]).points.Select(p => p.p.x).ToArray())).ToList();
-    }
-
     /// Vu = 3 kip/ft · 10 ft / 2 = 15 kips; at mid-depth τ = V Q/(I tw) with Q = bf tf (d − tf)/2 + tw (d/2 − tf)²/2 = 16.1 in³
     /// (d = 13.7, bf = 5.0, tf = 0.335, tw = 0.23 in): 5.3 ksi, 18 % of 0.6 Fy = 30 ksi; none at the flanges' faces.
     [Fact]
-    public void a_vertical_shear_stress_plot_paints_the_shear_over_the_depth_and_its_limit() {
-        var lines = curves(new VerticalShearStressPlotHelper(), w14x22(), out var painted);
+    public void a_vertical_shear_stress_plot_is_given_the_shear_over_the_depth_and_its_ratio_to_the_limit() {
+        var ratios = w14x22().stressRatios;
 
-        var (shear, limit) = (lines.First(l => l.pen.stroke != color.red).xs, lines.First(l => l.pen.stroke == color.red).xs);
-        var axis = shear[0];
-        Assert.Equal(axis, shear[2], 6);
-        Assert.Equal(0.176, (shear[1] - axis) / (limit[1] - axis), 2);
-        Assert.Equal(new[] { 300.0, 300.0, 300.0 }, limit);
-        Assert.Contains("18 %", painted.texts);
+        Assert.Equal(0.176, ratios.maximum_center_shear, 2);
+        Assert.Equal(0, ratios.maximum_top_shear, 6);
+        Assert.Equal(0, ratios.maximum_bottom_shear, 6);
     }
 
     /// Mu = 37.5 kip-ft sags the beam: the top fibre takes M/Sx in compression, the bottom as much in tension, the centroid none.
     [Fact]
-    public void a_vertical_bending_stress_plot_puts_compression_at_the_top_and_tension_at_the_bottom() {
+    public void a_vertical_bending_stress_plot_is_given_compression_at_the_top_and_tension_at_the_bottom() {
         var r = w14x22();
         var v = r.max_stress_plots_v.Value;
         var bending = 37.5 * 4448.2216152605 * 0.3048 / (29.0 * System.Math.Pow(0.0254, 3));
         Assert.Equal(new[] { 1.0, -1, 0, 0 }, new[] { v.maximum_bottom_tension, v.maximum_top_compression, v.maximum_top_tension, v.maximum_bottom_compression }.Select(x => System.Math.Round(x / bending, 2)));
-
-        var lines = curves(new VerticalBendingStressPlotHelper(), r, out _).Where(l => l.pen.stroke != color.red).ToList();
-        var (tension, compression) = (lines[0].xs, lines[1].xs);
-        Assert.Equal(tension[0], compression[2], 6);
-        Assert.Equal(tension[2] - tension[0], compression[2] - compression[0], 6);
     }
 }

@@ -7,3 +7,12 @@ namespace ixtaro.app
         public static string getPath(string resource) => Foundation.NSBundle.MainBundle.PathForResource(resource, null);
     }
 }
+
+namespace ixtaro.app
+{
+    /// <summary>The app's state its screens share: the results page it shows (a diagram's key; none: none).</summary>
+    static class ConsoleApp
+    {
+        public static string activePageName { get; set; }
+    }
+}

@@ -28,6 +28,17 @@ namespace ixsavo.view.design.diagrams
 		/// <summary>The curve: x along the beam, y the value there.</summary>
 		public plot_model data;
 
+		/// <summary>The curve's values over its largest in size (a curve of none, or of zeros: one zero).</summary>
+		public decimal[] normalizedData
+		{
+			get
+			{
+				var y = data.data.yPath;
+				var largest = y.Select(Math.Abs).DefaultIfEmpty(0).Max();
+				return largest == 0 ? new decimal[] { 0 } : y.Select(v => (decimal)(v / largest)).ToArray();
+			}
+		}
+
 		public bool isHidden;
 
 		/// <summary>The layers drawn in this one's place (itself, or one for each magnitude of a load).</summary>

@@ -39,7 +39,7 @@ namespace ixsavo.view.design.shapeeditor {
 
         public override void style() {
             base.style();
-            helper ??= new VerticalPlotHelper();
+            helper ??= new VerticalShearStressPlotHelper();
         }
 
         public override void paint(IGraphics g) {

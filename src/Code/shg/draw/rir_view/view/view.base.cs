@@ -31,7 +31,7 @@ namespace ixsavo.view.min.plot;
 /// the largest stress to its limit, and a shaded band of stresses. This one plots the section's bending, shear and
 /// combined stress profiles; the shear and bending stress helpers plot the largest stresses at the top, centre and bottom.
 /// </summary>
-internal class VerticalPlotHelper
+internal abstract class VerticalPlotHelper
 {
 protected  PlotViewGroupHelper group = new PlotViewGroupHelper();
 #region design
@@ -74,52 +74,63 @@ public color beamColor => group.defaultLineSettings.linePen.stroke;
 /// <summary>Paints the plot over the whole surface.</summary>
 public IGraphics graphics { set => _paint(value, new rectangle(value.size)); }
 
-/// <summary>The curves of a plot's values over the depth, top to bottom: each vector is one; numbers come in rows (top,
-/// centre, bottom), a curve for each column.</summary>
-static double[][] series(object values)
-{
-	var all = values?.GetType().GetProperties().Select(p => p.GetValue(values)).ToArray() ?? [];
-	var numbers = all.OfType<double>().ToArray();
-	var columns = numbers.Length / 3;
-	return all.OfType<NumericVector>().Select(v => Enumerable.Range(0, v.Count).Select(i => v[i].value).ToArray())
-		.Concat(Enumerable.Range(0, columns).Select(c => new[] { numbers[c], numbers[columns + c], numbers[2 * columns + c] }))
-		.Where(c => c.Length > 1).ToArray();
-}
-
-/// <summary>
-/// Paints the section's face, the shaded band, the zero-stress axis, the curves and their limits (stress across, depth
-/// down), and the largest ratio of a stress to its limit.
-/// </summary>
 internal void _paint(IGraphics g, rectangle _frame)
 {
-	var curves = series(group.plots);
-	var limits = series(group.limitPlots);
-	var ratio = series(group.stressChecks).SelectMany(c => c).Where(double.IsFinite).DefaultIfEmpty(double.NaN).Max();
-	var values = curves.Concat(limits).SelectMany(c => c).Concat(shading is { } band ? new double[] { band.Limits.max, band.Limits.min } : []).Where(double.IsFinite).Append(0).ToArray();
-	var (lo, hi) = (values.Min(), values.Max());
-	double xAt(double stress) => _frame.x + (stress - lo) / Math.Max(hi - lo, 1e-12) * _frame.width;
-	path line(double[] c, Pen pen)
+	// slightly reduce length for proper render.
+	var length = ((8.0m)/fem_model.total_length.as_scalar())-
+	                0.0001m;
+	// display wall start on left
+	int shift = 0;
+	// display wall ending on right
+	if(ConsoleApp.activePageName == diagram_keys.axial_force_diagram ||
+		ConsoleApp.activePageName == diagram_keys.axial_displacement_diagram)
 	{
-		var p = new path { Pen = pen };
-		p.add(c.Select((stress, i) => new pathpoint(new point(xAt(double.IsFinite(stress) ? stress : 0), _frame.y + i * _frame.height / (c.Length - 1)), i == 0 ? segment.Move : segment.Line)).ToArray());
-		return p;
+		
+		shift = fem_model.nodes[
+$"{member_keys.wall},{member_keys.wall_top}"]-1; // node not available in diagram
+	}else
+	{
+		shift = 1- fem_model.nodes[
+	$"{member_keys.wall},{member_keys.wall_top}"]; // node not available in diagram
 	}
-	// the section's face, from its top fibre down to its bottom fibre
-	rectangle wallFace = _frame;
 
-	g.guard(() =>
+	for (int n = 1; n <= DisplayProfile.forceScale; ++n)
 	{
-		g.fill(wallFace, Brushes.GhostWhite);
-		if (shading is { } s)
-			g.fill(new rectangle(xAt(Math.Min(s.Limits.min, s.Limits.max)), _frame.y, Math.Abs(xAt(s.Limits.max) - xAt(s.Limits.min)), _frame.height), s.ShadingColor.withAlpha(s.ShadingAlpha / 100));
-		g.draw(wallFace, group.defaultLineSettings.linePen);
-		g.drawLine(new point(xAt(0), _frame.y), new point(xAt(0), _frame.bottom), 1, group.defaultLineSettings.axisPen.stroke);
-		foreach (var c in curves) g.draw(line(c, group.defaultLineSettings.linePen));
-		foreach (var c in limits) g.draw(line(c, new SolidPen(color.red, 1)));
-		if (double.IsFinite(ratio))
-			g.drawText($"{ratio * 100:0} %", group.defaultLineSettings.font.labelFont, group.defaultLineSettings.textBrush, new point(_frame.x + 4, _frame.y + 16));
-	});
+		// rendering an elastic wall, that contracts with tension and
+		//   extends with compressive forces.
+		var contraction =group.plotLine.normalizedData[0] * 0.075m*(n-1); // 0.075 fixed value
+		//   wall is rendered in 8 sections for fitting walls of 5 meters in length perfectly with no
+		//   extra gaps left out.
+			
+		rectangle wallFace = new rectangle(0 + (n-1 * contraction), (n*length)+length*shift, 00-contraction-0.04m, length+0.04m);
+		
+		g.guard(() =>
+		{
+			// draw elastic wall shape for 3 main plots, 
+			//   avoid drawing wall for elastic curve, which already
+			//   communicates these features with its own visual language.
+			if(ConsoleApp.activePageName == diagram_keys.axial_displacement_diagram ||
+			   ConsoleApp.activePageName == diagram_keys.axial_force_diagram ||
+			   ConsoleApp.activePageName == diagram_keys.bottom_bending_stress_diagram ||
+			   ConsoleApp.activePageName == diagram_keys.top_bending_stress_diagram)
+				g.fill(wallFace, Brushes.GhostWhite);
+
+			// sse comment above
+			if(ConsoleApp.activePageName == diagram_keys.axial_displacement_diagram ||
+			   ConsoleApp.activePageName == diagram_keys.axial_force_diagram ||
+			   ConsoleApp.activePageName == diagram_keys.bottom_bending_stress_diagram 
+			  || ConsoleApp.activePageName == diagram_keys.top_bending_stress_diagram
+			  )
+				g.draw(wallFace, group.defaultLineSettings.linePen);
+
+			
+		});
+	}
+	
 }
+
+/// <summary>The model the plot's wall is drawn for: as long as its curve has points (one at least), its nodes numbered from its top.</summary>
+protected wall_model fem_model => new wall_model(Math.Max(1, group.plotLine.data.data.yPath.Length));
 
 #region the view's calls (VerticalPlotView)
 /// <summary>The axes the view's curves are plotted in: stress across, depth down.</summary>
@@ -150,3 +161,26 @@ public void handleModelUpdate(plot_mode mode, ixsavo.view.min.units.UserUnitsBin
 }
 #endregion
 }
+
+/// <summary>A wall's model: its length, and its nodes by member and end (the top's is the first).</summary>
+internal class wall_model
+{
+	public wall_model(decimal length) { total_length = new model_length(length); }
+
+	public readonly model_length total_length;
+	public readonly wall_nodes nodes = new wall_nodes();
+}
+
+/// <summary>The wall's nodes by "member,end": its top's is 1, its bottom's 2.</summary>
+internal class wall_nodes
+{
+	public int this[string memberEnd] => memberEnd.EndsWith(member_keys.wall_top) ? 1 : 2;
+}
+
+internal readonly struct model_length
+{
+	readonly decimal value;
+	public model_length(decimal value) { this.value = value; }
+	public decimal as_scalar() => value;
+}
+
