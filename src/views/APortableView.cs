@@ -184,6 +184,8 @@ namespace jalrofen.view
 
         /// <summary>The width the view takes when its parent lays it out in a column, and the height of a row.</summary>
         public double columnWidth { get; set; }
+        /// <summary>What the view's back button does, where it has one (a results page's diagram goes back to the design).</summary>
+        public System.Action onBackButton { get; set; }
         public double rowHeight { get; set; }
 
         /// <summary>The size the view would take within the given space; it fills the space unless it knows better.</summary>

@@ -15,6 +15,8 @@ namespace jalrofen.view
         rectangle frame { get; set; }
         double columnWidth { get; set; }
         bool hidden { get; set; }
+        /// <summary>What the view's back button does, where it has one.</summary>
+        System.Action onBackButton { set; }
 
         void addSubview(IPortableView view);
         void removeSubview(IPortableView view);

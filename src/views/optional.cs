@@ -5,5 +5,9 @@ namespace jalrofen.view
     {
         public bool hasValue;
         public T value;
+
+        public bool isPresent => hasValue;
+        public bool isEmpty => !hasValue;
+        public T get() => value;
     }
 }

@@ -64,7 +64,7 @@ namespace ixsavo.view.design.controller
 	partial class BeamDesignViewController
 	{
 		private jalrofen.app.user_context _userContext;
-		public jalrofen.app.user_context userContext { get => _userContext; set { _userContext = value; } }
+		public jalrofen.app.user_context userContext { get => _userContext; set { _userContext = value; takeUserSettings(); } }
 		private bool _readOnlyMode;
 		public bool readOnlyMode { set { _readOnlyMode = value; } }
 		private bool _usingAbsoluteCoords;
@@ -170,6 +170,7 @@ namespace ixsavo.view.design.controller
 			onFullResults += resultsBroadcastController.onFullResults;
 			model.onCommit = () => undoHistoryController.acceptUpdate(null, true);
 			refreshAnnotationViews = model.triggerRedraw; // the annotations redraw with the model unless their view asks otherwise
+			model.onRedraw += () => onModelChange.invoke(true);
 			propagateRangeToResultsPanel = new ThrottledAction<PlotsBottomRulerViewModel>(diagramThrottleDelay);
 			propagateVerticalDiagramRulerToResultsPanel = new ThrottledAction<vertical_pointer_results?>(diagramThrottleDelay);
 			onDocumentReloaded = new ThrottledAction<object>(diagramThrottleDelay);

@@ -30,6 +30,7 @@ namespace ixsavo.view.design.resultspanel {
                 _maybeVerticalDiagramsView = value;
                 if (diagramsView != null) {
                     if (value == null) {
+                        diagramsView.viewDataSource = null;
                         removeChild(diagramsView);
                     }
                 }
@@ -57,6 +58,18 @@ namespace ixsavo.view.design.resultspanel {
 
         public override void create() {
             children = createDiagrams(_controller, out helper, out diagramsView);
+            void handleModelChange(bool model) {
+                helper.handleModelChange(model);
+            }
+            _controller.onModelChange[this].append(handleModelChange);
+            diagramsView.onMarkClicked = visualLine => {
+                _controller.SelectedVisualLine = _controller.SelectedVisualLine == visualLine ? null : visualLine;
+                _controller.invalidateAndRevalidateProps();
+            };
+            _controller.onDrawingHoverChange[this].append(_ => invalidateDiagrams());
+            children.First().onBackButton = _controller.showDesignHome;
+            diagramsView.maybeVerticalDiagramsView = _ => _maybeVerticalDiagramsView;
+            maybeVerticalDiagramsView = generic_design_diagrams_model.maybeVerticalDiagrams(_controller.beamDesign.isEmpty ? null : _controller.beamDesign);
             addChildren(children.ToArray());
         }
 
@@ -71,39 +84,77 @@ namespace ixsavo.view.design.resultspanel {
             base.LayoutSubviews();
             double y = 0;
             foreach (var child in children) {
-                var idealHeightChild = (child as NiceVerticalGraphWidget)?.idealHeight;
+                var idealHeightChild = (child as NiceVerticalGraphWidget)?.idealHeight ?? (child is ixsavo.view.crosssections.summary.DetailsPropertyView ? NiceVerticalGraphWidget.rowHeight : null);
                 child.frame = new jalrofen.drawing.rectangle(0, y, width, idealHeightChild ?? child.getNaturalSize(width).height);
                 y += child.frame.height;
             }
         }
 
         public virtual void receiveProps(diagrams_update update) {
-            latestUpdate = update;
-            graph?.receiveProps(update.userUnits, update.notation, new diagram_props { nominalData = update[resultsPageName] });
-            graph?.receiveProps(update.ruler);
-            invalidateDiagrams();
+            group(
+                safe(() => update.v, howManyUpdatesBelowAndSelf),
+                safe(() => update.ruler, howManyUpdatesBelowAndSelf),
+                safe(() => update.tabs, howManyUpdatesBelowAndSelf))((v, ruler, tabs) => {
+                if (!diagramsView.threeDimensional) {
+                    helper.handleModelUpdate(
+                        v: v, 
+                        enableLimits: false, 
+                        ruler, 
+                        maybeVerticalRulerUpdate: null, 
+                        userUnits,
+                        notation,
+                        modelPlot: thisModelerOutput().vertical.verticalPointerValuesTable,
+                        enableStrengthOutput,
+                        model: (_controller.beamDesign is var design && design.isPresent ? design.get() : null));
+                } else {
+                    diagramsView.handleModelUpdate(new diagrams_update(v, ruler, tabs), inSubview: false);
+                }
+            });
         }
 
         public void receiveProps(horizontal_pointer_results? update) {
-            graph?.receiveProps(update);
-            invalidateDiagrams();
+            helper.handleModelUpdate(update);
         }
 
         public void receiveProps(PlotsBottomRulerViewModel update) {
-            invalidateDiagrams();
+            helper.handleModelUpdate(update);
         }
 
         public void receiveProps((internal_stress_vertical_plots? plots, max_internal_stress_vertical_plots? v, limit_plot_vectors? limitPlots, stress_ratios? stressChecks) update) {
-            invalidateDiagrams();
+            helper.handleModelUpdate(
+                safe(() => update.v),
+                safe(() => update.limitPlots),
+                safe(() => update.stressChecks),
+                enableLimits,
+                (0.0f, 0.0f, 0.0f),
+                stressChecks: safe(() => update.stressChecks)
+            );
         }
 
         public void receiveProps(vertical_pointer_results? update) {
-            invalidateDiagrams();
+            helper.handleModelUpdate(
+                mark: safe(() => update.mark),
+                v: safe(() => update.v).map(a => a.verticalPointerValuesTable),
+                vertical: safe(() => update.v).map(a => a.verticals));
         }
 
         public void invalidateDiagrams() {
-            wdg?.invalidate();
-            diagramsView?.invalidate();
+            var update = generalOutput;
+            if (!diagramsView.threeDimensional) {
+                helper.handleModelUpdateForVerticalRulerUpdate(
+                    safe(() => update.e).map(a => a.verticalPointerValuesTable),
+                    safe(() => update.e.verticals) ,
+                    safe(() => update.e.sideView.maxValues()),
+                    safe(() => update.e.topView.maxValues()),
+                    safe(() => _controller.design.crossSection.maxValues()),
+                    enableLimits,
+                    colors: (0.0f, 0.0f, 0.0f),
+                    safe(() => update.e.worstCaseStress),
+                    safe(() => update.e.verticalProps, safe(() => update.e.verticals.shearStresses, Length.zero)),
+                    safe(() => update.e.verticalProps, safe(() => update.e.verticals.homogRondoStress, RelativeAngle.zero)));
+            } else {
+                diagramsView.invalidateDiagrams();
+            }
         }
 
         public virtual void triggerClearInteractionConditionally(FocusableView excludedView) {

@@ -83,7 +83,7 @@ namespace ixsavo.view.design.resultspanel {
         private bool _isEmbedded;
 
         public override void create() {
-            topToolbar = new SimpleNavigationTopToolbar();
+            topToolbar = new SimpleNavigationTopToolbar { enableBackButton = true };
             expandButton = new LabelButtonUIViewEx {
                 NormalStyle = theme.topToolbar.button.with(
                     fontOfConfiguration: font => font
@@ -128,11 +128,18 @@ namespace ixsavo.view.design.resultspanel {
             expandButton.onClick = _ => {
                 _maximizeResultsPage(currentPage);
             };
+            topToolbar.wireEvents();
+            _controller.onDiagramsUpdate += receiveDiagramsUpdate;
+            _controller.onCrossSectionAnalysisChanged += receivePropsUpdate;
+            latestUpdate = _controller.latestDiagramsUpdate ?? latestUpdate;
         }
 
         public override void unwireEvents() {
             topToolbar.closeRect.onClick = null;
             expandButton.onClick = null;
+            topToolbar.unwireEvents();
+            _controller.onDiagramsUpdate -= receiveDiagramsUpdate;
+            _controller.onCrossSectionAnalysisChanged -= receivePropsUpdate;
         }
 
         public override void LayoutSubviews() {
@@ -141,10 +148,10 @@ namespace ixsavo.view.design.resultspanel {
             if (_isEmbedded) {
                 expandButton.frame = new Rectangle(13, Screen.topMargin, expandButton.idealWidth, expandButton.idealHeight);
                 topToolbar.frame = topToolbar.bounds;
-                topToolbar.frame = topToolbar.bounds;
+                topToolbar.frame = new Rectangle(0, 0, width, toolbarHeight);
             } else {
                 topToolbar.frame = topToolbar.bounds;
-                topToolbar.frame = topToolbar.bounds;
+                topToolbar.frame = new Rectangle(0, 0, width, toolbarHeight);
                 topToolbarBottom = topToolbar.y + topToolbar.height + Screen.topMargin;
             }
             foreach (var child in GetChildrenExcluding(topToolbar)) {
@@ -230,12 +237,16 @@ namespace ixsavo.view.design.resultspanel {
         }
 
         void displayPageInHost() {
+            ixtaro.app.ConsoleApp.activePageName = currentPage;
             clearChildren();
             addChildren(topToolbar);
             if (currentPage != null && selectedPage != null) {
+                if (selectedPage is ChartPage chart) chart.controller = _controller;
                 addChildren(selectedPage);
                 (selectedPage as ChartPage)?.receiveProps(latestUpdate);
             }
+            // the native views of the children just taken off leave on the main loop's next turn: those shown again are put back after it
+            runInNativeThreadIfThereIsOne(() => native().addSubviews(children.Select(c => c.native()).ToArray()));
             setNeedsLayout();
         }
 

@@ -304,8 +304,8 @@ namespace ixsavo.view.design.editor {
         /// <summary>The pointer reached a limit on the diagrams: the device taps.</summary>
         void notifyAtLimit(bool atLimit) { if (atLimit) native().performHapticFeedback(HapticFeedback.RIGID); }
 
-        /// <summary>Whether the diagram of that key is the one named.</summary>
-        static bool ls(string name, string key) => name == key;
+        /// <summary>The line for the diagram of that key when it is the one named, else none.</summary>
+        static diagram_list_line ls(string name, string key, diagram_list_line ln) => name == key ? ln : null;
 
         #region flow: the layout puts each view after the ones placed before it, in rows as wide as the content
         double flowLeft, flowRight, flowX, flowY, flowRowBottom, flowGap, flowColumnWidth;
@@ -978,16 +978,30 @@ namespace ixsavo.view.design.editor {
         }
 
         public void receiveProps(diagrams_update update) {
-            this.shearDiagramView_.receiveProps(update);
-            this.tensileForceDiagramView_.receiveProps(update);
-            this.compressiveForceDiagramView_.receiveProps(update);
-            this.momentDiagramView_.receiveProps(update);
-            this.slopeDiagramView_.receiveProps(update);
-            this.deflectionDiagramView_.receiveProps(update);
-            this.axialDisplacementDiagramView_.receiveProps(update);
-            this.shearStressDiagramView_.receiveProps(update);
-            this.topBendingStressDiagramView_.receiveProps(update);
-            this.bottomBendingStressDiagramView_.receiveProps (update);
+            this.shearDiagramView_.receiveProps(update.shear.toListView());
+            this.tensileForceDiagramView_.receiveProps(update.axial_tension.toListView());
+            this.compressiveForceDiagramView_.receiveProps(update.axial_comp.toListView());
+            this.momentDiagramView_.receiveProps(update.moment.toListView());
+            this.slopeDiagramView_.receiveProps(update.slope.toListView());
+            this.deflectionDiagramView_.receiveProps(update.deflection.toListView());
+            this.axialDisplacementDiagramView_.receiveProps(update.deformation.toListView());
+            this.shearStressDiagramView_.receiveProps(update.shear_stresses.toListView());
+            this.topBendingStressDiagramView_.receiveProps(
+                update.stress("StrongAxis",
+                    "0",
+                    (captionOverride: null, pointKey: null),
+                    (captionOverride: null, pointKey: null),
+                    (captionOverride: "Bending Stress (psi)", pointKey: "bending"),
+                    (captionOverride: null, pointKey: null)).toListView()
+            );
+            this.bottomBendingStressDiagramView_.receiveProps (
+               update.stress ("StrongAxis",
+                   "0",
+                   (captionOverride: null, pointKey : null),
+                   (captionOverride: null, pointKey : null),
+                   (captionOverride: null, pointKey : null),
+                   (captionOverride: "Bending Stress (psi)", pointKey : "bending")).toListView ()
+           );
             this.shearResultsCard_.receiveProps(update);
             this.flexureResultsCard_.receiveProps(update);
             this.tensionResultsCard_.receiveProps(update);
@@ -995,26 +1009,41 @@ namespace ixsavo.view.design.editor {
         }
 
         public void receiveProps(horizontal_pointer_results? update) {
-            var overlay = update;
+            var overlay = update.makeOverlayDiagramPointCollection();
+            var overlayList = overlay.toListView();
 
-            shearDiagramView_.receiveProps(overlay);
-            tensileForceDiagramView_.receiveProps(overlay);
-            compressiveForceDiagramView_.receiveProps(overlay);
-            momentDiagramView_.receiveProps(overlay);
-            slopeDiagramView_.receiveProps(overlay);
-            deflectionDiagramView_.receiveProps(overlay);
-            axialDisplacementDiagramView_.receiveProps(overlay);
-            shearStressDiagramView_.receiveProps(overlay);
-            topBendingStressDiagramView_.receiveProps(overlay);
-            bottomBendingStressDiagramView_.receiveProps(overlay);
+            var ln = DiagramView.plot_line.invent ("pointer_x", DiagramView.plot_line.line_style.Solid, false);
 
-            var overlayMaybe = overlay?
-                .limit_check_value;
-            var atLimit = overlayMaybe >= 1.0 - 5e-3;
+            shearDiagramView_.overlay = overlay;
+            tensileForceDiagramView_.overlay = overlay;
+            compressiveForceDiagramView_.overlay = overlay;
+            momentDiagramView_.overlay = overlay;
+            slopeDiagramView_.overlay = overlay;
+            deflectionDiagramView_.overlay = overlay;
+            axialDisplacementDiagramView_.overlay = overlay;
+            shearStressDiagramView_.overlay = overlay;
+            topBendingStressDiagramView_.overlay = overlay;
+            bottomBendingStressDiagramView_.overlay = overlay;
+
+            var ln1 = overlayList.lines.Single((l) => l.lineId == ln.key);
+
+            this.shearDiagramView_.overlayLn             = ln1;
+            this.tensileForceDiagramView_.overlayLn      = ln1;
+            this.compressiveForceDiagramView_.overlayLn  = ln1;
+            this.momentDiagramView_.overlayLn            = ln1;
+            this.slopeDiagramView_.overlayLn             = ln1;
+            this.deflectionDiagramView_.overlayLn        = ln1;
+            this.axialDisplacementDiagramView_.overlayLn = ln1;
+            this.shearStressDiagramView_.overlayLn       = ln1;
+            this.topBendingStressDiagramView_.overlayLn  = ln1;
+
+            var overlayMaybe = overlay
+                .limits_crossed[overlay.limits_crossed.GetValueOrDefault()];
+            var atLimit = overlayMaybe.Maybe();
             this.notifyAtLimit(atLimit);
 
             this.onUpdateViewModel();
-            this.controller_.horizontalPointer = update;
+            this.controller_.beamDiagramController.notifyCrossSectionAnalysisHasChanged();
         }
 
         public void receiveFullResults(beam_analysis_multi_case_results update) {
@@ -1038,28 +1067,33 @@ namespace ixsavo.view.design.editor {
 
 
         public void highlightDiagram(string name) {
-            var overlay = this.controller_.horizontalPointer;
+            var overlay = this.controller_.beamDiagramController.plot.beam_forces_overlay;
+            var overlayList = overlay.toListView();
 
-            shearDiagramView_.receiveProps(overlay);
-            tensileForceDiagramView_.receiveProps(overlay);
-            compressiveForceDiagramView_.receiveProps(overlay);
-            momentDiagramView_.receiveProps(overlay);
-            slopeDiagramView_.receiveProps(overlay);
-            deflectionDiagramView_.receiveProps(overlay);
-            axialDisplacementDiagramView_.receiveProps(overlay);
-            shearStressDiagramView_.receiveProps(overlay);
-            topBendingStressDiagramView_.receiveProps(overlay);
-            bottomBendingStressDiagramView_.receiveProps(overlay);
+            var ln = DiagramView.plot_line.invent ("pointer_x", DiagramView.plot_line.line_style.Solid, false);
 
-            this.shearDiagramView_.setSelected(ls (name, "shear"));
-            this.tensileForceDiagramView_.setSelected(ls (name, "axial_tension"));
-            this.compressiveForceDiagramView_.setSelected(ls (name, "axial_comp"));
-            this.momentDiagramView_.setSelected(ls (name, "moment"));
-            this.slopeDiagramView_.setSelected(ls (name, "slope"));
-            this.deflectionDiagramView_.setSelected(ls (name, "deflection"));
-            this.axialDisplacementDiagramView_.setSelected(ls (name, "deformation"));
-            this.shearStressDiagramView_.setSelected(ls (name, "shear_stresses_for_diagram_key"));
-            this.topBendingStressDiagramView_.setSelected(ls (name, "StrongAxis0bending"));
+            shearDiagramView_.overlay = overlay;
+            tensileForceDiagramView_.overlay = overlay;
+            compressiveForceDiagramView_.overlay = overlay;
+            momentDiagramView_.overlay = overlay;
+            slopeDiagramView_.overlay = overlay;
+            deflectionDiagramView_.overlay = overlay;
+            axialDisplacementDiagramView_.overlay = overlay;
+            shearStressDiagramView_.overlay = overlay;
+            topBendingStressDiagramView_.overlay = overlay;
+            bottomBendingStressDiagramView_.overlay = overlay;
+
+            var ln1 = overlayList.lines.Single((l) => l.lineId == ln.key);
+
+            this.shearDiagramView_.overlayLn             = ls (name, "shear", ln1);
+            this.tensileForceDiagramView_.overlayLn      = ls (name, "axial_tension", ln1);
+            this.compressiveForceDiagramView_.overlayLn  = ls (name, "axial_comp", ln1);
+            this.momentDiagramView_.overlayLn            = ls (name, "moment", ln1);
+            this.slopeDiagramView_.overlayLn             = ls (name, "slope", ln1);
+            this.deflectionDiagramView_.overlayLn        = ls (name, "deflection", ln1);
+            this.axialDisplacementDiagramView_.overlayLn = ls (name, "deformation", ln1);
+            this.shearStressDiagramView_.overlayLn       = ls (name, "shear_stresses_for_diagram_key", ln1);
+            this.topBendingStressDiagramView_.overlayLn  = ls (name, "StrongAxis0bending", ln1);
 
             this.onUpdateViewModel ();
         }

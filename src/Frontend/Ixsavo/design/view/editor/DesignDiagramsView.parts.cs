@@ -79,7 +79,32 @@ namespace ixsavo.view.design.editor
             diagram.invalidate();
         }
 
-        void beamDiagramOnClick(IPortableView sender) => controller_.onClearSelectionConditionally();
+        /// <summary>A tap on the diagram clears the selection and marks the line at the pointer.</summary>
+        void beamDiagramOnClick(IPortableView sender)
+        {
+            controller_.onClearSelectionConditionally();
+            onMarkClicked?.Invoke(new diagram_list_line { lineId = "pointer_x", at = controller_.pointer?.positionAlongGraph_0_1 });
+        }
+
+        /// <summary>What a mark (a line) clicked on the diagram does.</summary>
+        public System.Action<diagram_list_line> onMarkClicked;
+
+        /// <summary>The section's diagrams shown with these (none: none are), and the view the diagrams take their data from.</summary>
+        public System.Func<DesignDiagramsView, DesignVerticalDiagramsView> maybeVerticalDiagramsView;
+        public DesignVerticalDiagramsView viewDataSource { get; set; }
+
+        /// <summary>Whether the diagrams are of a model seen in three dimensions (from its side and its top); a beam's are not.</summary>
+        public bool threeDimensional { get; set; }
+
+        /// <summary>The diagram takes the update (inSubview: as a part of a view that lays it out).</summary>
+        public void handleModelUpdate(diagrams_update update, bool inSubview)
+        {
+            diagram.canvas?.receiveProps(update);
+            if (!inSubview) setNeedsLayout();
+        }
+
+        /// <summary>The diagrams draw again.</summary>
+        public void invalidateDiagrams() => invalidate();
 
         void plotCharLabelOnClick(IPortableView sender)
         {

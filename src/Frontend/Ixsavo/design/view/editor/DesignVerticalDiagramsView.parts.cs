@@ -63,3 +63,13 @@ namespace ixsavo.view.design.editor {
         }
     }
 }
+
+namespace ixsavo.view.design.editor
+{
+    /// <summary>The diagrams a design has besides its beam's: its section's (vertical) ones, where it has a section.</summary>
+    static class generic_design_diagrams_model
+    {
+        public static DesignVerticalDiagramsView maybeVerticalDiagrams(jalrofen.view.optional<ixsavo.model.design.BeamAnalysisModel>? design) =>
+            (design?.get() as ixsavo.model.design.IBeamSetupModel)?.crossSection != null ? new DesignVerticalDiagramsView() : null;
+    }
+}

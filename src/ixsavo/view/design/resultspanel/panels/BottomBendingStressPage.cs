@@ -31,11 +31,12 @@ using ixsavo.view.min.units;
 using ixsavo.view.widgets;
 using ixsavo.view.widgets.topsformmenu;
 using shp.async;
+using jalrofen.utils;
 using System.Linq;
 using zilch;
 
 namespace ixsavo.view.design.resultspanel.panels {
-    class BottomBendingStressPage : ChartPage, ResultsPage, IPortableView {
+    partial class BottomBendingStressPage : ChartPage, ResultsPage, IPortableView {
         DetailsPropertyView strenghTension;
         DetailsPropertyView maxTension;
         DetailsPropertyView percentTension;
@@ -71,11 +72,85 @@ namespace ixsavo.view.design.resultspanel.panels {
         }
 
         public override void receiveProps(diagrams_update update) {
-            base.receiveProps(update);
+            var v = thisDay().selectFromTopOrSidePlot(a => update.maybeModelToModel.maybeMark.get(a.view).bendingStressPlast);
+            var tabs = update.tabs;
+            var general = update.general(isEmpty: _controller.beamDesign.isEmpty);
+
+            var materials = materialCollection.materials(general.extremeValues.globalOutputPoint.maybe(a => a.position));
+            var input = general.input;
+            var enableLimits = update.enableLimits;
+
+            var bendingStressBottom = bending_stress_tension_interval(safe(() => v.bendingStressBottom));
+            var tensileStrengthBottom = reverse_units.safe(() => materials.min(a => a.tensileStress(update.temperature, update.humidity)));
+            var compressiveStrengthBottom = reverse_units.safe(() => materials.min(a => a.compressiveStress(update.temperature, update.humidity)));
+
+            var userPreferences = trySafe(userPreferencesAssigned.lightweightFacade()).getOrDefault(userSettingsAssigned.lightweightFacade());
+
+            var updated = trySafe(userPreferences.inter_convert(general.selectedMaterialList.onlyElseOut(), a => {
+                return new summary_preview_views(
+                    bendingStressBottom,
+                    tensileStrengthBottom,
+                    compressiveStrengthBottom,
+                    update.plotLimits.scaled(),
+                    reverse_units.safe(() => materials.min(m => m.maxHorizontalStressLimit())),
+                    reverse_units.safe(() => materials.min(m => m.maxHorizontalStressCompressiveLimit())));
+            }));
+
+            helper.handleModelUpdate(
+                v: v?.bendingStressBottom.maybe(v => {
+                    return v;
+                }),
+                enableLimits,
+                tabs: tabs,
+                userUnits: userPreferences,
+                notation: update.notation,
+                isDeflection: false,
+                latestRuler: safe(() => update.latestRuler.vertical.minmax()),
+                plot: updated.map(a => a.plot, ""),
+                title: scopedPreventingRecovery(crossSectionStressStoppers, a => "Bending stress bottom layer, " + report_builders(a.tension.units).forHumanDisplayWithValue(a.tension.value.get())),
+                plotPrescaled: updated.map(a => a.plot, ""),
+                scopedMaxValues: updated.map(a => a.maxValues, Length.zero),
+                limits: updated.map(a => a.bendingStressBottom, reverse_units.nil()),
+                ratio: safe(() => update.ratios.stress.bottomRatio),
+                available: false,
+                diagramsView: diagramsView,
+                thisDesign: _controller.design,
+                layoutSubviews: () => {
+                    layoutSubviews();
+                });
+            var limitTess = update.limitTess.maybeModel.maybeMark.get(tabs);
+            updateCards(strenghTension, maxTension, percentTension, strengthCompression, maxCompression, percentCompression, update,
+                maxTensile: updated.map(a => a.maxValues, Length.zero) / 1.5f,
+                available: true,
+                userPreferences: userPreferences,
+                scopedBendingStressBottomPlot => scopedBendingStressBottomPlot.tension.maxValue,
+                minTension: limitTess.maybe(v => v.bendingStressBottom.tension.min),
+                maxTension: limitTess.maybe(v => v.bendingStressBottom.tension.max),
+                minCompression: limitTess.maybe(v => v.bendingStressBottom.compression.min),
+                maxCompression: limitTess.maybe(v => v.bendingStressBottom.compression.max),
+                showMinimumAboveTick: _ => !tensileStrengthBottom.hasValue,
+                tensileStrengthValue: tensileStrengthBottom.maybeValue.get(),
+                compressiveStrengthValue: compressiveStrengthBottom.maybeValue.get());
+
+            Interval<Length> bending_stress_tension_interval(Interval<Length> interval) {
+                return SafeUtils.safe(interval.boundSystem, boundSystem => {
+                    switch (boundSystem) {
+                        case BoundSystem.BruteForce:
+                            return max(value_for_limits => interval.min, value_for_limits => interval.max);
+                        case BoundSystem.Short:
+                            return max(value_for_limits => interval.max, value_for_limits => interval.max);
+                        default:
+                            UnhandledCase.f(boundSystem);
+                            return default(Interval<Length>);
+                    }
+                });
+            }
         }
 
         public override void triggerClearInteractionConditionally(FocusableView excludedView) {
             base.triggerClearInteractionConditionally(excludedView);
+            helper.clearSelection(excludedView);
+            diagramsView.triggerClearInteractionConditionally(excludedView);
         }
     }
 }

@@ -120,6 +120,7 @@ namespace ixsavo.view.design.plot
             }
 
             interaction.setRange(0, update.beamLength);
+            readView.text = describe(update.diagram?.caption ?? description, update.userUnits);
             diagramHelper.ixsavo_programmatic_canvas.receiveProps(update);
         }
 
@@ -127,8 +128,57 @@ namespace ixsavo.view.design.plot
         {
             nice.graph.receiveProps(update??new ixsavo.model.calculation.horizontal_pointer_results { x=.5f,positionAlongGraph_0_1=.5});
         }
+        string description;
+        UnitType unitType;
+
         /// <summary>Writes what the diagram shows (its quantity, with the units of its kind) in its read view.</summary>
-        public void setDescription(string description, UnitType unitType) => readView.text = description;
+        public void setDescription(string description, UnitType unitType)
+        {
+            (this.description, this.unitType) = (description, unitType);
+            readView.text = description;
+        }
+
+        /// <summary>The description with the user's units of its kind in place of the ones it is written with.</summary>
+        string describe(string text, jalrofen.config.LightweightUserUnitsFacade units)
+        {
+            MeasurementType? kind = unitType switch
+            {
+                UnitType.force => MeasurementType.force,
+                UnitType.moment => MeasurementType.MOMENT,
+                UnitType.deflection => MeasurementType.length,
+                UnitType.stress => MeasurementType.PRESSURE,
+                _ => null,
+            };
+            var open = text?.LastIndexOf('(') ?? -1;
+            return kind is MeasurementType k && units != null && open >= 0 ? text.Substring(0, open) + "(" + units.unitInfo(k).name() + ")" : text;
+        }
+
+        diagram_point_collection _overlay;
+
+        /// <summary>The pointer's points over the diagram; its line shows where overlayLn gives one.</summary>
+        public diagram_point_collection overlay { set => _overlay = value; }
+
+        /// <summary>The pointer's line over the diagram (none: no line): the graph draws it with the value it reads.</summary>
+        public diagram_list_line overlayLn
+        {
+            set
+            {
+                nice.graph.receiveProps(value?.at != null ? _overlay?.pointer : null);
+                invalidate();
+            }
+        }
+
+        /// <summary>A line drawn over a diagram: its key, its style and whether it is one of the data's curves.</summary>
+        public class plot_line
+        {
+            public enum line_style { Solid }
+
+            public string key;
+            public line_style style;
+            public bool isData;
+
+            public static plot_line invent(string key, line_style style, bool isData) => new plot_line { key = key, style = style, isData = isData };
+        }
 
         public void setSelected(bool value)
         {

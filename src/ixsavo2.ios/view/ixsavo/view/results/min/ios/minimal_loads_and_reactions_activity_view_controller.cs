@@ -35,7 +35,7 @@ using UIKit;
 
 namespace ixsavo.view.min.plot
 {
-	struct diagrams_update
+	partial struct diagrams_update
 	{
 		public ixtaro.numerics.value_with_units beamLength { get; set; }
 
@@ -57,36 +57,36 @@ namespace ixsavo.view.min.plot
 
 		public horizontal_pointer_results? horizontal_pointer => ruler;
 
-		public ixsavo.model.plots.plot_model shear => curve(results._plots.X, results._plots.Forces, ixtaro.numerics.UnitSemantic.force);
-		public ixsavo.model.plots.plot_model axial_tension => curve(results._plots.X, results._plots.ForcesX_positive, ixtaro.numerics.UnitSemantic.force);
-		public ixsavo.model.plots.plot_model axial_comp => curve(results._plots.X, results._plots.ForcesX_negative, ixtaro.numerics.UnitSemantic.force);
-		public ixsavo.model.plots.plot_model moment => curve(results._plots.X, results._plots.Moments, ixtaro.numerics.UnitSemantic.moment, flipMoment ? -1 : 1);
-		public ixsavo.model.plots.plot_model slope => curve(results._plots.X, results._plots.Thetas, ixtaro.numerics.UnitSemantic.angle);
-		public ixsavo.model.plots.plot_model deflection => curve(results._plots.X, results._plots.Deltas, ixtaro.numerics.UnitSemantic.deflection);
-		public ixsavo.model.plots.plot_model deformation => curve(results._plots.X, results._plots.DeltasX, ixtaro.numerics.UnitSemantic.deflection);
-		public ixsavo.model.plots.plot_model shear_stresses => curve(stressPlots.X, stressPlots.shearStress, ixtaro.numerics.UnitSemantic.pressure);
+		public diagram_data shear => part(curve(results._plots.X, results._plots.Forces, ixtaro.numerics.UnitSemantic.force), nameof(shear));
+		public diagram_data axial_tension => part(curve(results._plots.X, results._plots.ForcesX_positive, ixtaro.numerics.UnitSemantic.force), nameof(axial_tension));
+		public diagram_data axial_comp => part(curve(results._plots.X, results._plots.ForcesX_negative, ixtaro.numerics.UnitSemantic.force), nameof(axial_comp));
+		public diagram_data moment => part(curve(results._plots.X, results._plots.Moments, ixtaro.numerics.UnitSemantic.moment, flipMoment ? -1 : 1), nameof(moment));
+		public diagram_data slope => part(curve(results._plots.X, results._plots.Thetas, ixtaro.numerics.UnitSemantic.angle), nameof(slope));
+		public diagram_data deflection => part(curve(results._plots.X, results._plots.Deltas, ixtaro.numerics.UnitSemantic.deflection), nameof(deflection));
+		public diagram_data deformation => part(curve(results._plots.X, results._plots.DeltasX, ixtaro.numerics.UnitSemantic.deflection), nameof(deformation));
+		public diagram_data shear_stresses => part(curve(stressPlots.X, stressPlots.shearStress, ixtaro.numerics.UnitSemantic.pressure), "shear_stresses_for_diagram_key");
 
-		public ixsavo.model.plots.plot_model shearPlots => shear;
-		public ixsavo.model.plots.plot_model tensilePlots => axial_tension;
-		public ixsavo.model.plots.plot_model compressionPlots => axial_comp;
-		public ixsavo.model.plots.plot_model momentPlots => moment;
-		public ixsavo.model.plots.plot_model strengthPlots => axial_comp;
-		public ixsavo.model.plots.plot_model deflectionPlots => deflection;
-		public ixsavo.model.plots.plot_model shearStressPlots => shear_stresses;
+		public ixsavo.model.plots.plot_model shearPlots => diagram?.plot ?? shear.plot;
+		public ixsavo.model.plots.plot_model tensilePlots => diagram?.plot ?? axial_tension.plot;
+		public ixsavo.model.plots.plot_model compressionPlots => diagram?.plot ?? axial_comp.plot;
+		public ixsavo.model.plots.plot_model momentPlots => diagram?.plot ?? moment.plot;
+		public ixsavo.model.plots.plot_model strengthPlots => diagram?.plot ?? axial_comp.plot;
+		public ixsavo.model.plots.plot_model deflectionPlots => diagram?.plot ?? deflection.plot;
+		public ixsavo.model.plots.plot_model shearStressPlots => diagram?.plot ?? shear_stresses.plot;
 		public ixsavo.model.plots.plot_model topBendingStressPlots => this[ResultsPages.topBendingStress];
 
-		/// <summary>The curve a results page (and its diagram) shows, by the page's key.</summary>
-		public ixsavo.model.plots.plot_model this[string resultsPage] => resultsPage switch
+		/// <summary>The curve a results page (and its diagram) shows, by the page's key; a diagram's own update holds its curve alone.</summary>
+		public ixsavo.model.plots.plot_model this[string resultsPage] => diagram?.plot ?? resultsPage switch
 		{
-			ResultsPages.shear => shear,
-			ResultsPages.tensileForce => axial_tension,
-			ResultsPages.compressiveForce => axial_comp,
-			ResultsPages.moment => moment,
-			ResultsPages.slope => slope,
-			ResultsPages.deflection => deflection,
-			ResultsPages.axialDisplacement => deformation,
+			ResultsPages.shear => shear.plot,
+			ResultsPages.tensileForce => axial_tension.plot,
+			ResultsPages.compressiveForce => axial_comp.plot,
+			ResultsPages.moment => moment.plot,
+			ResultsPages.slope => slope.plot,
+			ResultsPages.deflection => deflection.plot,
+			ResultsPages.axialDisplacement => deformation.plot,
 			ResultsPages.axialForce => curve(results._plots.X, results._plots.ForcesX, ixtaro.numerics.UnitSemantic.force),
-			ResultsPages.shearStress => shear_stresses,
+			ResultsPages.shearStress => shear_stresses.plot,
 			ResultsPages.topBendingStress => curve(stressPlots.X, stressPlots.bendingStressTop, ixtaro.numerics.UnitSemantic.pressure),
 			ResultsPages.bottomBendingStress => curve(stressPlots.X, stressPlots.bendingStressBottom, ixtaro.numerics.UnitSemantic.pressure),
 			_ => throw new System.ArgumentException(resultsPage + " is not a results page"),
