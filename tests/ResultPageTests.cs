@@ -1,53 +1,122 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
-using UIKit;
-using ixsavo.model.strength;
-using ixsavo.view.crosssections.summary;
-using ixsavo.view.design.resultspanel;
-using ixsavo.view.design.resultspanel.panels;
-using ixsavo.view.min.plot;
-using jalrofen.app;
-using jalrofen.drawing;
-using jalrofen.view;
+using beamer.common.constants;
+using beamer.db;
 using Foundation;
+using UIKit;
+using ixsavo.model.design;
+using ixsavo.model.design.loads;
+using ixsavo.view.components;
+using ixsavo.view.crosssections.summary;
+using ixsavo.view.design;
+using ixsavo.view.design.cards;
+using ixsavo.view.design.editor;
+using ixsavo.view.design.plot;
+using ixsavo.view.design.resultspanel;
+using ixsavo.view.home;
+using ixsavo.view.min.plot;
+using ixtaro.numerics;
+using jalrofen.app;
+using jalrofen.view;
 using Xunit;
 
+/// A beam the user made: 6 m on a pin and a roller, 10 kN down at 2 m and 4 kN/m over the span; a W12X26 (I = 8.5e-5 m⁴,
+/// Sx = 33.4 in³ = 5.473e-4 m³, d·tw = 1.810e-3 m²) of a steel with E = 200 GPa, Fy = 345 MPa. Statics: R_A = 10·4/6 + 4·6/2 =
+/// 18.67 kN, R_B = 15.33 kN; the shear crosses zero at 2.167 m, where M = 18.67·2.167 − 10·0.167 − 4·2.167²/2 = 29.39 kN·m.
 public class ResultPageTests {
-    class Screen : APortableView {
-        public readonly ResultsPanel panel = new ResultsPanel();
-        public override void create() => addSubview(panel);
-        public override void LayoutSubviews() => panel.frame = new rectangle(0, 0, 400, 800);
+    static value_with_units v(double x, unit_info_data u) => value_with_units.fromDouble(x, u.key);
+
+    /// Stores the beam and opens it from the home screen (its card, then Edit); the sections' table is loaded as the
+    /// app's section library loads it. The user may have kept a notation in the app's settings first.
+    static DesignView open(number_display_formatting? kept = null) {
+        AppStart.ensureStarted();
+        var services = new DataServices();
+        services.wireUp();
+        var search = new SectionSearchService { dataServices = services };
+        search.loadSync(new[] { NSBundle.MainBundle.PathForResource("SectionRecords", "csv") });
+        SectionSearchService.instance = search;
+        var id = Guid.NewGuid().ToString("N");
+        user_context.daos["beam-analysis"].store(null, new BeamAnalysisFile {
+            id = id, revision = "r1", version = BeamAnalysisFile.currentVersion, title = "Floor beam", updatedOn = DateTime.UtcNow.Ticks, designMethod = "ASD",
+            beamLength = v(6, LengthUnits.Meter),
+            material = new material_model { elasticModulus = v(200e9, PressureUnits.Pa), yieldStrength = v(345e6, PressureUnits.Pa), minimumTensileStrength = v(450e6, PressureUnits.Pa) },
+            crossSection = new geometry_model { momentOfInertia = v(8.5e-5, InertiaUnits.Meter), area = v(4.9e-3, AreaUnits.Meter), reference = new cross_section_reference { designationId = "W12X26" } },
+            supports = new HashSet<ConstraintModel> { new() { id = "A", type = BCs.HINGE, position = v(0, LengthUnits.Meter) }, new() { id = "B", type = BCs.PUSH_PULL_SUPPORT, position = v(6, LengthUnits.Meter) } },
+            pointLoads = new HashSet<LoadModel> { new() { id = "P", type = LoadType.Force, position = v(2, LengthUnits.Meter), magnitude = v(-10, ForceUnits.KiloNewton) } },
+            distributedLoads = new HashSet<LoadModelEx> { new() { id = "W", type = LoadType.Distributed, position1 = v(0, LengthUnits.Meter), position2 = v(6, LengthUnits.Meter),
+                magnitude1 = v(-4, ForceDensityUnits.KiloNewtonPerMeter), magnitude2 = v(-4, ForceDensityUnits.KiloNewtonPerMeter) } },
+        });
+        var home = HomeScreenTests.openHome();
+        var navigation = (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
+        if (kept is { } notation) ((DesignListActivity)((NativeIosController)navigation.TopViewController).portableController).userContext.getOrSet("app", () => new config_data(), true).settings.notation = notation;
+        Finger.tap(HomeScreenTests.reach(HomeScreenTests.cards(home), "beam-analysis", id));
+        Finger.tap(home.children.OfType<HomeTopRightToolbar>().Single().editButton);
+        user_context.daos["beam-analysis"].delete_by_id(id);
+        return ((DesignViewActivity)((NativeIosController)navigation.TopViewController).portableController).view;
     }
 
-    class ScreenController : PortableController<Screen> { }
+    static DesignContentScrollView content(DesignView screen) => screen.children.OfType<DesignContentScrollView>().Single();
+    static string[] row(ResultsCard card, int i) { var r = card.children.OfType<DetailsPropertyView>().ElementAt(i); return new[] { r.valueLabel.text, r.unitLabel.text }; }
+
+    static IEnumerable<string> painted(IPortableView view) {
+        var (g, record) = RecordingGraphics.create();
+        view.draw(g);
+        return record.texts;
+    }
 
     [Fact]
-    public void the_shear_page_writes_the_aisc_shear_rows_of_the_results_it_is_given() {
-        AppStart.ensureStarted();
-        Platform.Current.UIFramework.pushp<ScreenController>(default, null, default);
-        MainLoop.run();
-        var navigation = (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
-        var panel = ((ScreenController)((NativeIosController)navigation.TopViewController).portableController).view.panel;
+    public void the_cards_and_diagrams_show_the_beams_results_to_four_figures_in_the_users_units() {
+        var screen = content(open());
 
-        var update = DiagramTests.results();
-        var results = update.results;
-        results.shear_s = new strength_result { value = 84000 };
-        results.shear_IS = new strength_result { value = 5000 };
-        results.shear_ff = new strength_result { notApplicable = true };
-        update.results = results;
-        panel.receivePropsUpdate((update, null));
-        panel.displayPage("shear");
-        MainLoop.run();
+        Assert.Equal(new[] { "18670", "N" }, row(screen.children.OfType<ShearResultsCard>().Single(), 1));
+        Assert.Equal(new[] { "29390", "Nm" }, row(screen.children.OfType<FlexureResultsCard>().Single(), 1));
+        var deflection = screen.children.OfType<DiagramView>().Single(d => d.helper is ixsavo.view.min.diagrams.DeflectionDiagramHelper);
+        Assert.Contains("-0.006234 m", painted(deflection.children.OfType<DiagramPlotView>().Single())); // 5wL⁴/384EI-type superposition, largest at 2.9 m
+        Assert.Contains("Deflection (m)", deflection.children.OfType<PortableLabelView>().Select(l => l.text));
+    }
 
-        var page = Assert.Single(panel.children.OfType<ShearPage>());
-        var rows = page.children.OfType<NiceVerticalGraphWidget>().Single().wg.rows.Where(r => r != null).ToArray();
-        Assert.Equal(new[] { "Allowed shear", "Max. shear", "% of limit", "Webs w/ No Tension Field Action", "Interior Web Panels w/ Tension" }, rows.Select(r => r.label.text));
-        Assert.Equal(("84000", "N"), (rows[0].valueLabel.text, rows[0].unitLabel.text));
-        Assert.Equal("5000", rows[1].valueLabel.text);
-        Assert.Equal("N/A", rows[3].valueLabel.text);
+    [Fact]
+    public void a_notation_the_user_kept_is_the_one_the_design_opens_with() {
+        var screen = content(open(number_display_formatting.@checked(6, 3)));
 
-        var (g, painted) = RecordingGraphics.create();
-        rows[0].draw(g);
-        Assert.Contains("Allowed shear", painted.texts);
-        Assert.Contains("84000 ", painted.texts);
+        Assert.Equal(new[] { "18700", "N" }, row(screen.children.OfType<ShearResultsCard>().Single(), 1));
+    }
+
+    /// Each diagram's " > " opens its page on the beam's values; the page's Back leaves the charts, a second one closes the panel.
+    [Fact]
+    public void each_diagrams_page_lists_the_beams_values_and_closes() {
+        var screen = open();
+        var expected = new Dictionary<string, string> {
+            ["Shear force"] = "18670 N", ["Moment"] = "29390 Nm", ["Deflection"] = "-0.006234 m",
+            ["Slope"] = "-0.003425 radians", // wL³/24EI + Pb(L²−b²)/6LEI at the pin
+            ["Shear stress"] = "1.031E+007 Pa", // 18.67 kN over d·tw
+            ["Max. top bending stress"] = "-5.370E+007 Pa", // 29.39 kN·m / Sx
+            ["Bottom bending stress"] = "5.370E+007 Pa",
+        };
+        foreach (var diagram in content(screen).children.OfType<DiagramView>()) {
+            var button = diagram.children.OfType<RoundRectangleButtonUIViewEx>().Single();
+            Finger.scroll(300, 600, Finger.centre(button).Y - 600);
+            Finger.tap(button);
+            var panel = screen.children.OfType<ResultsPanel>().Single();
+            var page = panel.children.OfType<ChartPage>().Single();
+            var toolbar = panel.children.OfType<SimpleNavigationTopToolbar>().Single();
+            if (expected.TryGetValue(page.title, out var value)) Assert.Contains(value, painted(page.children.OfType<NiceVerticalGraphWidget>().First()));
+            Assert.Equal(page.title, toolbar.title);
+        }
+        var rows = screen.children.OfType<ResultsPanel>().Single().children.OfType<ChartPage>().Single().children.OfType<DetailsPropertyView>()
+            .ToDictionary(r => r.label.text, r => r.valueLabel.text + " " + r.unitLabel.text);
+        Assert.Equal("3.450E+008 Pa", rows["Allowed tension"]);
+        Assert.Equal("5.370E+007 Pa", rows["Max. tension"]);
+        Assert.Equal("15.56 %", rows["% of limit (tension)"]); // 53.70 / 345 MPa
+        Assert.Equal("3.450E+008 Pa", rows["Allowed compression"]);
+        Assert.Equal(0, double.Parse(rows["Max. compression"].Split(' ')[0]), 6); // the bottom fibre is in tension all along
+        Assert.Equal(0, double.Parse(rows["% of limit (compression)"].Split(' ')[0]), 6);
+
+        var back = () => Finger.tap(screen.children.OfType<ResultsPanel>().Single().children.OfType<SimpleNavigationTopToolbar>().Single().children.OfType<RoundRectangleButtonUIViewEx>().Single());
+        back();
+        Assert.Equal("Charts", screen.children.OfType<ResultsPanel>().Single().children.OfType<SimpleNavigationTopToolbar>().Single().title);
+        back();
+        Assert.Empty(screen.children.OfType<ResultsPanel>());
     }
 }

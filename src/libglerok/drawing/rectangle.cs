@@ -7,7 +7,7 @@ namespace jalrofen.drawing {
 		public point origin;
 		public Vector size;
 		public rectangle(double x, double y, double width, double height) { origin = new point(x, y); size = new Vector(width, height); }
-		/// <summary>A rectangle given in exact (decimal) drawing units, taken at the scale (whole numbers go to the one above).</summary>
+		/// <summary>A rectangle given in exact (decimal) drawing units, taken at the scale (whole numbers take the constructor above).</summary>
 		public rectangle(decimal x, decimal y, decimal width, decimal height, double scale = 1) : this(scale * (double)x, scale * (double)y, scale * (double)width, scale * (double)height) { }
 		public rectangle(Vector origin, Vector size) { this.origin = origin; this.size = size; }
 		public rectangle(Vector size) : this(Vector.zero, size) { }

@@ -87,8 +87,12 @@ namespace ixsavo.view.design.resultspanel {
 
         /// <summary>The value, tried up to as many times as it goes to views (a recomputation may replace a part of it meanwhile).</summary>
         protected static T safe<T>(Func<T> value, int attempts) {
-            for (var i = 1; i < attempts; i++)
-                if (safe(() => (true, value()), (false, default(T))) is (true, var v)) return v;
+            for (var i = 1; i < attempts; i++) {
+                try {
+                    return value();
+                } catch (Exception e) when (e is NullReferenceException or InvalidOperationException) {
+                }
+            }
             return safe(value);
         }
 
