@@ -1,3 +1,3 @@
 namespace jalrofen.drawing {
-	public enum line_style { solid, dashed, Solid = solid }
+	public enum line_style { solid, dashed, Solid = solid, libreoffice_3 = dashed }
 }

@@ -17,6 +17,7 @@ using plotStyle = ixsavo.model.style.plot;
 using static beamer.common.render.ComplexDrawables;
 using static ixsavo.view.design.controller.utils.Style2;
 using static System.Math;
+using DashStyle = jalrofen.drawing.line_style;
 using static ixsavo.view.design.controller.Utils;
 
 using static beamer.common.render.curve;
@@ -52,7 +53,7 @@ namespace ixsavo.view.design.controller
 		readonly PlotView maxPosBendingStressView = new PlotView();
 		private static Pen dashPen => new Pen
 		{
-			style = line_style.dashed,
+			style = DashStyle.libreoffice_3,
 			color = UIColor.black,
 			weight = 2,
 		};
