@@ -100,6 +100,17 @@ namespace jalrofen.view
         Action valueChanged { set; }
     }
 
+    /// <summary>A page of a pager view.</summary>
+    interface IScrollTabPage { }
+
+    interface INativeViewPagerView : INativeView
+    {
+        Action<IPortableView> scrolled { set; }
+        Action<IPortableView> UserInteracted { set; }
+        void setPages(IScrollTabPage[] pages);
+        void scrollToPage(IScrollTabPage page, bool animated);
+    }
+
     /// <summary>What createNativeView is told about the view to create; no platform needs more than the type yet.</summary>
     interface INativeViewFactoryArguments { }
 
@@ -123,6 +134,9 @@ namespace jalrofen.view
         void once(string button, Action<dialog_message_response> handler);
         /// <summary>Takes the alert off the screen.</summary>
         void close();
+        /// <summary>Raised when the first button is pressed, with the response and the alert.</summary>
+        event Action<dialog_message_response, INativeAlert> OnButtonZeroClickedEx;
+        void dismissAlert() => close();
     }
 
     struct dialog_message_response

@@ -36,7 +36,7 @@ using beamer.geometric_properties.strength.section;
 using ixsavo.model.calculation;
 using jalrofen.drawing.primitives.curve;
 using ixsavo.model.strength;
-using Point = jalrofen.drawing.point;
+using Point = jalrofen.drawing.primitives.point;
 
 
 namespace ixsavo.analysis

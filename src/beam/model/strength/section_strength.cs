@@ -15,7 +15,7 @@ using ixsavo.api.NET;
 using jalrofen.app;
 using jalrofen.format;
 using static jalrofen.format.AlgebraReporter;
-using static jalrofen.drawing.point;
+using static jalrofen.drawing.primitives.point;
 using static jalrofen.services.materials.materials;
 
 namespace ixsavo.model.strength

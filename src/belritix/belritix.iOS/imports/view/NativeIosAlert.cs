@@ -28,6 +28,8 @@ namespace jalrofen.view {
         readonly System.Collections.Generic.Dictionary<string, Action<dialog_message_response>> onceHandlers = new System.Collections.Generic.Dictionary<string, Action<dialog_message_response>>();
         UIAlertView shown;
 
+        public event Action<dialog_message_response, INativeAlert> OnButtonZeroClickedEx;
+
         public void once(string button, Action<dialog_message_response> handler) => onceHandlers[button.ToLowerInvariant()] = handler;
 
         public void close() {
@@ -72,6 +74,7 @@ namespace jalrofen.view {
             var result = await tcs.Task;
 
             alert.Clicked -= clickedEventHandler;
+            if (result.buttonIndex == 0) OnButtonZeroClickedEx?.Invoke(result, this);
             if (result.buttonText != null && onceHandlers.Remove(result.buttonText.ToLowerInvariant(), out var handler))
                 handler(result);
             return result;

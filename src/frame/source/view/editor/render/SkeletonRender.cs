@@ -21,9 +21,9 @@ static class SkeletonRender
   {
     Pen[] penBg = new[]
     {
-      new Pen(theme.visible.bgHighlight, 0.9, line_style.solid),
-      new Pen(theme.visible.bg, 0.45, line_style.solid),
-      new Pen(theme.visible.editing(), 0.9, line_style.solid)
+      new Pen(theme.visible.bgHighlight.cgColor, 0.9, line_style.solid),
+      new Pen(theme.visible.bg.cgColor, 0.45, line_style.solid),
+      new Pen(theme.visible.editing().cgColor, 0.9, line_style.solid)
     };
 
     var nodesLookup = model.nodeDict;
@@ -43,7 +43,7 @@ static class SkeletonRender
                                 (selectedConnectionObj != null &&
                                  selectedConnectionObj.id == connection.id);
 
-      var isSelected = selection?.connectedBeamIds.Contains(connection.id) == true;
+      var isSelected = selection?.selection.connectedBeamIds.Contains(connection.id) == true;
 
       var penNumber = 
         (isSelected, selectedConnection,isEditingConnection) switch
