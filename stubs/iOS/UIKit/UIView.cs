@@ -12,10 +12,12 @@ namespace UIKit
     {
         public virtual bool CanBecomeFirstResponder => false;
         public virtual bool ResignFirstResponder() => true;
-        public virtual void TouchesBegan(NSSet touches, UIEvent evt) { }
-        public virtual void TouchesMoved(NSSet touches, UIEvent evt) { }
-        public virtual void TouchesEnded(NSSet touches, UIEvent evt) { }
-        public virtual void TouchesCancelled(NSSet touches, UIEvent evt) { }
+        /// <summary>Who gets the touches this responder does not handle (a view's superview), as on iOS.</summary>
+        public virtual UIResponder NextResponder => null;
+        public virtual void TouchesBegan(NSSet touches, UIEvent evt) => NextResponder?.TouchesBegan(touches, evt);
+        public virtual void TouchesMoved(NSSet touches, UIEvent evt) => NextResponder?.TouchesMoved(touches, evt);
+        public virtual void TouchesEnded(NSSet touches, UIEvent evt) => NextResponder?.TouchesEnded(touches, evt);
+        public virtual void TouchesCancelled(NSSet touches, UIEvent evt) => NextResponder?.TouchesCancelled(touches, evt);
         public virtual void PressesBegan(NSSet<UIPress> presses, UIPressesEvent evt) { }
         public virtual void MotionEnded(UIEventSubtype motion, UIEvent evt) { }
     }
@@ -54,6 +56,7 @@ namespace UIKit
         public bool ClipsToBounds { get; set; }
         public UITraitCollection TraitCollection { get; } = new UITraitCollection();
         public UIView Superview { get; private set; }
+        public override UIResponder NextResponder => Superview;
         public UIView[] Subviews => subviews.ToArray();
         public UIWindow Window => this as UIWindow ?? Superview?.Window;
 
@@ -64,6 +67,11 @@ namespace UIKit
             view.Superview = this;
             view.SetNeedsLayout();
             view.SetNeedsDisplay();
+        }
+
+        public void SendSubviewToBack(UIView view)
+        {
+            if (subviews.Remove(view)) subviews.Insert(0, view);
         }
 
         public void RemoveFromSuperview()

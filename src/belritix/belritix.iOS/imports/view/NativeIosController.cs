@@ -38,9 +38,11 @@ namespace jalrofen.view {
             portableController.native = this;
         }
 
+        /// <summary>Adds the screen's views; the holder, handed in again once LoadView has added it, goes behind them (it holds nothing and would take their touches).</summary>
         public void addSubviews(INativeView[] views) {
             foreach (var view in views)
-                View.AddSubview((UIView)view.self);
+                if (view.self == tempViewHolder) View.SendSubviewToBack(tempViewHolder);
+                else View.AddSubview((UIView)view.self);
         }
 
         public override void LoadView() {
