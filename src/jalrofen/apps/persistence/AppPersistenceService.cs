@@ -29,6 +29,10 @@ namespace jalrofen.apps.persistence
 				File.WriteAllText(RevisionStore.fsPath(RevisionStore.get_key(context, collection, id, revision)), file);
 			File.WriteAllText(RevisionStore.fsPath(RevisionStore.head_key(context, collection, id)), file);
 			writeHead(context, collection, id, revision);
+			// an object stored again (imported after it was deleted) is listed again
+			var deleted = ledger(context, collection).ids;
+			if (deleted.Contains(id))
+				write(PersistenceService.fsCollectionDeletedIdsPath(context, collection), new DeletedLedger(LocalDateTime.Now, deleted.Where(d => d != id).ToArray()));
 		}
 
 		public T loadObject<T>(user_context context, string collection, string id, string maybeRevision)
