@@ -1,5 +1,6 @@
 // Part of the iOS stand-in (stubs/iOS): alerts, action sheets, sharing and document pickers. With no user here,
-// nothing is ever tapped: presenting one only records it on the presenting controller.
+// nothing is ever tapped: presenting one only records it on the presenting controller (an alert view, which has
+// none, in the application's AlertViews).
 using System;
 using System.Collections.Generic;
 using CoreGraphics;
@@ -52,7 +53,12 @@ namespace UIKit
         public nint AddButton(string title) { buttons.Add(title); return buttons.Count - 1; }
         public string ButtonTitle(nint index) => buttons[(int)index];
         public bool Visible { get; private set; }
-        public void Show() => Visible = true;
+        /// Shows the alert: with no screen here, it is recorded in the application's AlertViews.
+        public void Show()
+        {
+            Visible = true;
+            UIApplication.SharedApplication.AlertViews.Add(this);
+        }
         public void DismissWithClickedButtonIndex(nint index, bool animated) => Visible = false;
     }
 

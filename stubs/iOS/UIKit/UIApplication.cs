@@ -28,6 +28,8 @@ namespace UIKit
             return true;
         }
         public List<NSUrl> OpenedUrls { get; } = new List<NSUrl>();
+        /// The alert views shown (UIAlertView.Show), the latest last.
+        public List<UIAlertView> AlertViews { get; } = new List<UIAlertView>();
 
         /// Creates the delegate registered under delegateClassName, gives it a new window (as iOS does for an
         /// app without a storyboard), then runs the main loop until no work is left.
