@@ -19,9 +19,10 @@ namespace DesignPortal
                 return new[] { (string)frame["title"] ?? "Untitled", "Frame design", "Nodes: " + count(frame["nodes"]), "Members: " + count(frame["connections"]) };
             var beam = package?["beam_design"];
             var length = (double?)beam?["beamLength"]?["value_canonical_units"];
+            var unit = ((string)beam?["beamLength"]?["units"]?["nameId"])?.Trim('>', '<'); // the units the value is in, as ">ft<"
             return new[] {
                 (string)beam?["title"] ?? "Untitled", "Beam design",
-                "Length: " + length?.ToString("0.###", CultureInfo.InvariantCulture) + " m",
+                "Length: " + length?.ToString("0.###", CultureInfo.InvariantCulture) + " " + unit,
                 "Design method: " + (string)beam?["designMethod"],
                 "Supports: " + count(beam?["supports"]), "Point loads: " + count(beam?["pointLoads"]), "Distributed loads: " + count(beam?["distributedLoads"]),
             };
