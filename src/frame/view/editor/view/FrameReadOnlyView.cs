@@ -22,7 +22,7 @@ namespace frame.view.editor.view
     {
         public FrameEditor frameEditor { set => _frameEditor = value; }
         public user_context userContext { set => _userContext = value; }
-        public FrameDesignViewController controller { set => _controller = value; }
+        public FrameDesignViewController controller { get => _controller; set => _controller = value; }
 
         FrameEditor _frameEditor = null!;
         user_context _userContext = null!;

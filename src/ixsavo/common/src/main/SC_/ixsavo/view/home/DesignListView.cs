@@ -168,6 +168,8 @@ class DesignListView : PortableGroupView
         frameReadOnlyView.setModel(selected.type,selected.id);
         errorAlert?.place(frame.x+20,frame.y+20,frame.width-40,100);
         homeTopRightToolbar.documentHandle=(selected.type,selected.id,null,null);
+        homeTopRightToolbar.controller=previewController;
+        homeTopRightToolbar.frameController=frameReadOnlyView.controller;
         // a beam design shows in its own read-only design view, where the frame view stands
         if(activePreviewView!=null) activePreviewView.Parent=null;
         if(previewModel==null) return;

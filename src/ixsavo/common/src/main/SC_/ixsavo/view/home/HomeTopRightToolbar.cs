@@ -18,12 +18,15 @@ namespace ixsavo.view.home{
 class HomeTopRightToolbar : APortableView
 {
     BeamDesignViewController _controller;
+    global::frame.view.editor.controller.FrameDesignViewController _frameController;
     public ExportLinkButton exportLinkButton;
     public ExportPdfButton exportPdfButton;
     public RoundRectangleButtonUIViewEx editButton;
     user_context _userContext;
 
     public BeamDesignViewController controller{set=>_controller=value;}
+    /// <summary>The controller of the frame preview, through which a selected frame design leaves.</summary>
+    public global::frame.view.editor.controller.FrameDesignViewController frameController{set=>_frameController=value;}
 
     public user_context userContext{set
     {
@@ -65,10 +68,21 @@ class HomeTopRightToolbar : APortableView
 
     public override void wireEvents()
     {
+        // the selected design is shared through its preview's controller, as the design screens share theirs
+        exportLinkButton.onShareLinkClick=(view,shareTitle,serverCode)=>{
+            if(exportLinkButton.documentHandle.type==ixsavo.view.app.SHEndpoints.frame_design) _frameController.getPublicLink(serverCode,null,shareTitle);
+            else _controller.getPublicLink(serverCode,shareTitle,view.native());
+        };
+        exportPdfButton.onPdfClick=(view,title,onFinish)=>{
+            if(exportPdfButton.documentHandle.type==ixsavo.view.app.SHEndpoints.frame_design) _frameController.generatePdf(title,onFinish);
+            else _controller.generatePdf(title,onFinish,view.native());
+        };
     }
 
     public override void unwireEvents()
     {
+        exportLinkButton.onShareLinkClick=null;
+        exportPdfButton.onPdfClick=null;
     }
 
     /// <summary>The buttons one over another, as wide as the toolbar, the edit button at the bottom.</summary>
