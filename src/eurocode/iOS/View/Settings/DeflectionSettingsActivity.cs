@@ -85,6 +85,7 @@ namespace ixsavo.view.settings
           data.settings.flipMoments = flipMoment.Value;
         });
 
+        PersistedAppSettings.keep(settings);
       });
     }
 

@@ -116,6 +116,7 @@ namespace ixsavo.view.settings
 
       scientificButton.onClick = _ =>
       {
+        scientificButton.title = next(scientificButton.title);
         var notation = number_display_formatting.revert((this.notation.value, this.notation.precision));
         var vnotation = number_for_input.parse(scientificButton.title, currentUserContext.fetch<config_data>("app").settings.units);
         notation.value = (int)vnotation;
@@ -123,10 +124,12 @@ namespace ixsavo.view.settings
         settingsModified?.Invoke(number_display_formatting.revert(notation));
         currentUserContext.fetch<jalrofen.app.config_data>("app").settings.notation = number_display_formatting.revert(notation);
         this.notation = currentUserContext.fetch<jalrofen.app.config_data>("app").settings.notation;
+        onUpdateViewModel();
       };
 
       engineeringButton.onClick = _ =>
       {
+        engineeringButton.title = next(engineeringButton.title);
         var notation = number_display_formatting.revert((this.notation.value, this.notation.precision));
         var vnotation = number_for_input.parse(engineeringButton.title, currentUserContext.fetch<config_data>("app").settings.units);
         notation.precision = (int)vnotation;
@@ -134,6 +137,7 @@ namespace ixsavo.view.settings
         settingsModified?.Invoke(number_display_formatting.revert(notation));
         currentUserContext.fetch<jalrofen.app.config_data>("app").settings.notation = number_display_formatting.revert(notation);
         this.notation = currentUserContext.fetch<jalrofen.app.config_data>("app").settings.notation;
+        onUpdateViewModel();
       };
     }
 
@@ -160,7 +164,7 @@ namespace ixsavo.view.settings
       title1.frame = new RectangleF(12, 8, width, 0);
       title1.sizeToFit();
 
-      title2.frame = new RectangleF(12, 8 + title1.height + 12, width, 0);
+      title2.frame = new RectangleF(12, 8 + title1.height + 12 + 48 + 12, width, 0);
       title2.sizeToFit();
 
       var columns = Math.Max(1, (int)Math.Floor((width + 18) / (150 + 18)));
@@ -174,9 +178,9 @@ namespace ixsavo.view.settings
 
       var halfWidth = (width - 4) / 2;
       scientificButton.frame = new RectangleF(12,
-        title2.y + title2.height + 16, halfWidth, 48);
+        title1.y + title1.height + 12, halfWidth, 48);
       engineeringButton.frame = new RectangleF(12 + halfWidth + 4,
-        title2.y + title2.height + 16, halfWidth, 48);
+        title1.y + title1.height + 12, halfWidth, 48);
     }
 
     public override void onUpdateViewModel()

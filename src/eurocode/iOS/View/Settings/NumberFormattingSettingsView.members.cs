@@ -12,6 +12,9 @@ namespace ixsavo.view.settings
     /// <summary>The view's buttons: the threshold and precision values, then one per number of significant figures.</summary>
     IEnumerable<PortableButton> ListMemberViews() => children.OfType<PortableButton>();
 
+    /// <summary>The number after the button's, from MIN_SIG_FIGS to MAX_SIG_FIGS and round again: a tap on the threshold or precision button moves it on.</summary>
+    static string next(string title) => (int.TryParse(title, out var n) && n >= MIN_SIG_FIGS && n < MAX_SIG_FIGS ? n + 1 : MIN_SIG_FIGS).ToString();
+
     /// <summary>The x-th significant-figures button was tapped: that many figures, past the minimum, are kept.</summary>
     void onButtonClicked(int x)
     {

@@ -29,8 +29,19 @@ namespace ixsavo.view.settings
     {
       var all = Units.measurementTypeToUnits[type].Keys.ToList();
       currentUnits = currentUnits.withUnit(type, all[(all.IndexOf(currentUnits.unitInfo(type)) + 1) % all.Count]);
+      if (type == MeasurementType.length) followLength();
       showUnits();
       OnUnitsChanged?.Invoke(currentUnits);
+    }
+
+    /// <summary>The quantities made of lengths take the length's unit: with cm, areas in cm², volumes in cm³, inertias in cm⁴ (where the type has that unit).</summary>
+    void followLength()
+    {
+      static double conversion(unit_info_data unit) => unit.ReferenceConversion.hasValue(out var c) ? c : 1;
+      var length = conversion(currentUnits.unitInfo(MeasurementType.length).data!.Value);
+      foreach (var (type, power) in new[] { (MeasurementType.area, 2), (MeasurementType.VOLUME, 3), (MeasurementType.inertia, 4), (MeasurementType.length6, 6) })
+        foreach (var unit in Units.measurementTypeToUnits[type].Values.Where(u => Math.Abs(conversion(u) / Math.Pow(length, power) - 1) < 1e-9))
+          currentUnits = currentUnits.withUnit(type, unit.key);
     }
 
     void showUnits()

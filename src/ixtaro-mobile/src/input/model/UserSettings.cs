@@ -28,7 +28,7 @@ namespace jalrofen.app
         #endregion Setters
 
         /// <summary>How numbers are shown, and the units values are shown and typed in.</summary>
-        public number_display_formatting notation { get; set; }
+        public number_display_formatting notation { get; set; } = number_display_formatting.humanReadable;
         public LightweightUserUnitsFacade units { get; set; } = LightweightUserUnitsFacade.createDefaults();
         /// <summary>Whether bending moments are drawn with the opposite sign convention.</summary>
         public bool flipMoments { get; set; }

@@ -36,27 +36,33 @@ class HomeTopLeftToolbar : APortableView
 
     public override void create()
     {
-        add(openFileButton=new RoundButtonUIViewEx(){icon="\uf07c"});
+        add(openFileButton=new RoundButtonUIViewEx(){icon="\uf07c"},settingsButton=new RoundButtonUIViewEx(){icon="\uf013"});
     }
 
     public override void style()
     {
-        openFileButton.style(lightTheme,jalrofen.config.stylesheet.Default);
-        openFileButton.shadow=lightTheme.material;
+        foreach(var button in new[]{openFileButton,settingsButton}){
+            button.style(lightTheme,jalrofen.config.stylesheet.Default);
+            button.shadow=lightTheme.material;
+        }
     }
 
     public override void wireEvents()
     {
+        // the app's settings: units and number format, kept for the designs opened after
+        settingsButton.onClick=a=>Platform.Current.UIFramework.pushp<ixsavo.view.settings.DeflectionSettingsActivity>(_userContext,null,default);
     }
 
     public override void unwireEvents()
     {
+        settingsButton.onClick=null;
     }
 
-    /// <summary>The open-file button in the top left corner, half as wide as the toolbar.</summary>
+    /// <summary>The open-file button in the top left corner, the settings button beside it, each half as wide as the toolbar.</summary>
     public override void LayoutSubviews()
     {
         openFileButton.frame=new rectangle(0,0,width/2,width/2);
+        settingsButton.frame=new rectangle(width/2,0,width/2,width/2);
     }
 
     void handleHelpButtonClick(IPortableView a)
