@@ -71,7 +71,7 @@ namespace ixsavo.view.home
     //=========================
 
     public user_context userContext { set{currentUserContext = value;} }
-    public BeamDesignViewController controller { set{designController = value;} }
+    public BeamDesignViewController controller { get => designController; set{designController = value;} }
     /// <summary>The stored design to show: its beam, which the content shows through the read-only design controller.</summary>
     public ixsavo.common.dao.design.dto.loadable_model analysisModel { set{shownDesign = value.load() as BeamAnalysisModel;} }
     /// <summary>The stored design's headers, as the design list shows them.</summary>

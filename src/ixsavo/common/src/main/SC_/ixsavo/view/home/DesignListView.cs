@@ -188,12 +188,12 @@ class DesignListView : PortableGroupView
         frameReadOnlyView.setModel(selected.type,selected.id);
         errorAlert?.place(frame.x+20,frame.y+20,frame.width-40,100);
         homeTopRightToolbar.documentHandle=(selected.type,selected.id,null,null);
-        homeTopRightToolbar.controller=previewController;
         homeTopRightToolbar.frameController=frameReadOnlyView.controller;
         // a beam design shows in its own read-only design view, where the frame view stands
         if(activePreviewView!=null) activePreviewView.Parent=null;
         if(!frameReadOnlyView.hidden) return;
         add(previewDesignView);
+        homeTopRightToolbar.controller=previewDesignView.controller;
         previewDesignView.style();
         previewDesignView.wireEvents();
         previewDesignView.frame=frameReadOnlyView.frame;
