@@ -8,6 +8,7 @@ using System.Threading;
 using DesignPortal;
 using Foundation;
 using frame.model.file;
+using frame.view.editor.view;
 using ixsavo.ios.view;
 using ixsavo.model.design;
 using ixsavo.view.components;
@@ -63,13 +64,74 @@ public class HomeToolbarTests : IDisposable {
         throw new TimeoutException();
     }
 
-    static DesignCardCellView card(DesignListView home, string id) {
-        var list = home.children.OfType<CardListView>().Single();
-        return (DesignCardCellView)list.Cells[Array.IndexOf(list.Rows, ("beam-analysis", id))];
-    }
+    static PortableCellView card(DesignListView home, string type, string id) => HomeScreenTests.reach(home.children.OfType<CardListView>().Single(), type, id);
 
     static HomeTopRightToolbar rightToolbar(DesignListView home) => home.children.OfType<HomeTopRightToolbar>().Single();
     static HomeTopLeftToolbar leftToolbar(DesignListView home) => home.children.OfType<HomeTopLeftToolbar>().Single();
+
+    [Fact]
+    public void link_on_the_home_toolbar_shares_the_selected_designs_portal_link_which_opens_that_design() {
+        var home = startWithBeamStored();
+
+        Finger.tap(card(home, "beam-analysis", beam.id));
+        Finger.tap(rightToolbar(home).exportLinkButton);
+
+        var sheet = waitFor(() => navigation.PresentedViewController as UIActivityViewController);
+        var link = ((UIActivityItemSource)sheet.ActivityItems.Single()).GetItemForActivity(sheet, null).ToString();
+        Assert.StartsWith(portal.url + "/oauth1/launch?beam-analysis=", link);
+        var shared = JsonConvert.DeserializeObject<DesignFilesPackage>(new HttpClient().GetStringAsync(link).Result).beam_design;
+        Assert.Equal((beam.id, "Deck joist", 10.0, LengthUnits.Foot.key), (shared.id, shared.title, shared.beamLength.Value.value, shared.beamLength.Value.units));
+    }
+
+    [Fact]
+    public void pdf_on_the_home_toolbar_saves_the_portals_pdf_of_the_selected_design_with_its_length_in_its_own_units() {
+        var home = startWithBeamStored();
+
+        Finger.tap(card(home, "beam-analysis", beam.id));
+        Finger.tap(rightToolbar(home).exportPdfButton);
+        var done = waitFor(() => navigation.TopViewController as UIDocumentViewController).NavigationItem.LeftBarButtonItem;
+        ((EventHandler)typeof(UIBarButtonItem).GetField("Clicked", hidden).GetValue(done))(done, EventArgs.Empty);
+        navigation.PopViewController(false);
+
+        var file = (UIDocumentInteractionController)typeof(NativeIosSaveFileDialog).GetField("documentControllerRef", hidden).GetValue(null);
+        var pdf = Encoding.Latin1.GetString(File.ReadAllBytes(file.Url.Path));
+        Assert.Equal("Deck joist.pdf", file.Name);
+        Assert.Contains("(Deck joist) Tj", pdf);
+        Assert.Contains("(Length: 10 ft) Tj", pdf);
+    }
+
+    [Fact]
+    public void link_on_the_home_toolbar_shares_a_selected_frame_design_with_its_members() {
+        AppStart.ensureStarted();
+        var id = Guid.NewGuid().ToString("N");
+        vector_with_units at(double x) => new() { x = value_with_units.fromDouble(x, LengthUnits.Meter.key), y = value_with_units.fromDouble(0, LengthUnits.Meter.key) };
+        user_context.daos["frame-design"].store(null, new FrameDesignFile { id = id, revision = "r1", version = FrameDesignFile.currentVersion, title = "Carport", updatedOn = DateTime.UtcNow.Ticks,
+            format = new report_formatting(), nodes = [new frame_node { id = "0", position = at(0) }, new frame_node { id = "1", position = at(4) }], connections = [new frame_connection { id = "c0", start = "0", end = "1" }] });
+        var home = start();
+        Configuration.Current = new Configuration { DesignPortalUrl = portal.url };
+
+        Finger.tap(card(home, "frame-design", id));
+        Finger.tap(rightToolbar(home).exportLinkButton);
+
+        var sheet = waitFor(() => navigation.PresentedViewController as UIActivityViewController);
+        var link = ((UIActivityItemSource)sheet.ActivityItems.Single()).GetItemForActivity(sheet, null).ToString();
+        var shared = JsonConvert.DeserializeObject<DesignFilesPackage>(new HttpClient().GetStringAsync(link).Result);
+        Assert.Equal((id, "Carport", 2, 1), (shared.frame_design.id, shared.frame_design.title, shared.frame_design.nodes.Length, shared.frame_beams.Length));
+        user_context.daos["frame-design"].delete_by_id(id);
+    }
+
+    [Fact]
+    public void with_the_portal_stopped_link_shows_the_apps_message() {
+        var home = startWithBeamStored();
+        portal.Dispose();
+
+        Finger.tap(card(home, "beam-analysis", beam.id));
+        Finger.tap(rightToolbar(home).exportLinkButton);
+
+        var alert = waitFor(() => UIApplication.SharedApplication.AlertViews.LastOrDefault(a => a.Visible && a.Message.StartsWith("The server could not be reached")));
+        Assert.Null(navigation.PresentedViewController);
+        alert.DismissWithClickedButtonIndex(0, false);
+    }
 
     [Fact]
     public void a_design_deleted_then_imported_again_from_its_file_is_listed() {
@@ -77,7 +139,7 @@ public class HomeToolbarTests : IDisposable {
         var path = Path.Combine(Path.GetTempPath(), beam.id + ".ixsavo");
         File.WriteAllText(path, JsonConvert.SerializeObject(new DesignFilesPackage { version = DesignFilesPackage.currentVersion, beam_design = beam }));
 
-        Finger.tap(card(home, beam.id).children.OfType<RoundButtonUIViewEx>().Single());
+        Finger.tap(card(home, "beam-analysis", beam.id).children.OfType<RoundButtonUIViewEx>().Single());
         var menu = (UIAlertController)navigation.PresentedViewController;
         navigation.DismissViewController(false, null);
         var delete = menu.Actions.Single(a => a.Title == "Delete");
