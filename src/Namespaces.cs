@@ -2,7 +2,6 @@
 namespace CalcAs.can.geom { }
 namespace CoreAnimation { }
 namespace CoreFoundation { }
-namespace ObjCRuntime { }
 namespace CalcAs.can.geom.ixn.sections { }
 namespace Callouts { }
 namespace ClipperLib { }
@@ -383,7 +382,6 @@ namespace ixsavo.util { }
 namespace ixsavo.util.errors { }
 namespace ixsavo.utility { }
 namespace ixsavo.utility.match { }
-namespace ixsavo.val { }
 namespace ixsavo.view { }
 namespace ixsavo.view.accessories { }
 namespace ixsavo.view.analytics { }
@@ -428,7 +426,6 @@ namespace ixsavo.view.design.controller.selection { }
 namespace ixsavo.view.design.controller.tape { }
 namespace ixsavo.view.design.controller.view_left_elements { }
 namespace ixsavo.view.design.controller.view_right_elements { }
-namespace ixsavo.view.design.driver { }
 namespace ixsavo.view.design.drivers { }
 namespace ixsavo.view.design.fixed_load { }
 namespace ixsavo.view.design.fun { }
@@ -442,7 +439,6 @@ namespace ixsavo.view.design.map { }
 namespace ixsavo.view.design.menu.section { }
 namespace ixsavo.view.design.model { }
 namespace ixsavo.view.design.plot.ruler.ruler_numericority { }
-namespace ixsavo.view.design.plot.thirststeelbar { }
 namespace ixsavo.view.design.plots { }
 namespace ixsavo.view.design.shapelibrary { }
 namespace ixsavo.view.design.shield { }
@@ -527,7 +523,6 @@ namespace ixtaro.core.settings { }
 namespace ixtaro.core.util { }
 namespace ixtaro.crosssection { }
 namespace ixtaro.drawing { }
-namespace ixtaro.equations { }
 namespace ixtaro.file { }
 namespace ixtaro.frame { }
 namespace ixtaro.frame.aid { }
@@ -840,7 +835,6 @@ namespace limit.checks.engine.report { }
 namespace limitstate.api.contract { }
 namespace limitstate.design { }
 namespace limitstate.view.designhints { }
-namespace limitstate_shared.limitstate_shared.elements { }
 namespace limitstate_shared.model.provider { }
 namespace mekete_numero { }
 namespace micro { }

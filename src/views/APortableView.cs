@@ -186,6 +186,8 @@ namespace jalrofen.view
 
         /// <summary>The width the view takes when its parent lays it out in a column, and the height of a row.</summary>
         public double columnWidth { get; set; }
+        /// <summary>What the view's back button does, where it has one (a results page's diagram goes back to the design).</summary>
+        public System.Action onBackButton { get; set; }
         public double rowHeight { get; set; }
 
         /// <summary>The size the view would take within the given space; it fills the space unless it knows better.</summary>
@@ -199,7 +201,9 @@ namespace jalrofen.view
         protected static NativeIosUIFramework Native => NativeIosUIFramework.Current;
 
         public user_context userContext { get; set; }
-        public theme theme => userContext?.theme ?? theme.current;
+        theme? themeSet;
+        /// <summary>The theme set on the view, else its user's, else the current one.</summary>
+        public theme theme { get => themeSet ?? userContext?.theme ?? theme.current; set => themeSet = value; }
 
         public color Background {
             get => _background;

@@ -17,6 +17,8 @@ namespace jalrofen.view
         bool isMeasuring { set; }
         bool acceptKeyboardEvents { set; }
         INativeView[] subviews { get; }
+        /// <summary>Set while the view's portable subviews' events are wired through it (NativeViewHelper); the native views keep no state for it.</summary>
+        bool virtuallyWiredEvents { set { } }
 
         /// <summary>The platform object itself (a UIView on iOS).</summary>
         object self => this;
@@ -37,7 +39,10 @@ namespace jalrofen.view
     interface IPlainNativeGroupView : IPlainNativeView { }
 
     /// <summary>A native view that holds its portable view strongly (table cells, reused views).</summary>
-    interface IStrongReferenceNativeView : INativeView { }
+    interface IStrongReferenceNativeView : INativeView, IStrongReferenceView { object IStrongReferenceView.obj => self; }
+
+    /// <summary>A view that holds an object strongly: a strong reference native view, the platform view itself.</summary>
+    interface IStrongReferenceView { object obj { get; } }
 
     interface INativeLabel : INativeView
     {
@@ -95,6 +100,17 @@ namespace jalrofen.view
         Action valueChanged { set; }
     }
 
+    /// <summary>A page of a pager view.</summary>
+    interface IScrollTabPage { }
+
+    interface INativeViewPagerView : INativeView
+    {
+        Action<IPortableView> scrolled { set; }
+        Action<IPortableView> UserInteracted { set; }
+        void setPages(IScrollTabPage[] pages);
+        void scrollToPage(IScrollTabPage page, bool animated);
+    }
+
     /// <summary>What createNativeView is told about the view to create; no platform needs more than the type yet.</summary>
     interface INativeViewFactoryArguments { }
 
@@ -118,6 +134,9 @@ namespace jalrofen.view
         void once(string button, Action<dialog_message_response> handler);
         /// <summary>Takes the alert off the screen.</summary>
         void close();
+        /// <summary>Raised when the first button is pressed, with the response and the alert.</summary>
+        event Action<dialog_message_response, INativeAlert> OnButtonZeroClickedEx;
+        void dismissAlert() => close();
     }
 
     struct dialog_message_response

@@ -64,7 +64,7 @@ namespace ixsavo.view.design.controller
 	partial class BeamDesignViewController
 	{
 		private jalrofen.app.user_context _userContext;
-		public jalrofen.app.user_context userContext { get => _userContext; set { _userContext = value; } }
+		public jalrofen.app.user_context userContext { get => _userContext; set { _userContext = value; takeUserSettings(); } }
 		private bool _readOnlyMode;
 		public bool readOnlyMode { set { _readOnlyMode = value; } }
 		private bool _usingAbsoluteCoords;
@@ -168,10 +168,11 @@ namespace ixsavo.view.design.controller
 			viewModelController = new DesignViewModelController { controller = this };
 			inputFocusController = focusController ?? new InputFocusController();
 			equationsSelectedRangeController = new EquationsSelectedRangeController();
-			resultsBroadcastController = new ResultsBroadcastController(this);
+			resultsBroadcastController = new ResultsBroadcastController { controller = this };
 			onFullResults += resultsBroadcastController.onFullResults;
 			model.onCommit = () => undoHistoryController.acceptUpdate(null, true);
 			refreshAnnotationViews = model.triggerRedraw; // the annotations redraw with the model unless their view asks otherwise
+			model.onRedraw += () => onModelChange.invoke(true);
 			propagateRangeToResultsPanel = new ThrottledAction<PlotsBottomRulerViewModel>(diagramThrottleDelay);
 			propagateVerticalDiagramRulerToResultsPanel = new ThrottledAction<vertical_pointer_results?>(diagramThrottleDelay);
 			onDocumentReloaded = new ThrottledAction<object>(diagramThrottleDelay);
