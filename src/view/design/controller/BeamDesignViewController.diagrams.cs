@@ -60,9 +60,6 @@ namespace ixsavo.view.design.controller
 		/// <summary>The beam design the screen shows (its file).</summary>
 		public ixsavo.model.design.BeamAnalysisFile design => model.design as ixsavo.model.design.BeamAnalysisFile;
 
-		/// <summary>The design the screen shows, if any.</summary>
-		public jalrofen.view.optional<ixsavo.model.design.BeamAnalysisModel> beamDesign =>
-			new jalrofen.view.optional<ixsavo.model.design.BeamAnalysisModel> { hasValue = model.design != null, value = model.design };
 	}
 
 	/// <summary>Handlers by their owner (a view that comes and goes, and its handlers with it), told in turn.</summary>

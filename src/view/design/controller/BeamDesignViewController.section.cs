@@ -3,11 +3,19 @@ using ixsavo.model.design;
 
 namespace ixsavo.view.design.controller
 {
-	/// <summary>The design as the section editor reads and writes it: its section (the floor's) and the section's turn.</summary>
+	/// <summary>The design the screen shows, if any: as the section editor reads and writes it, its section (the floor's) and
+	/// the section's turn; as the result pages read it, the design itself.</summary>
 	record beam_design
 	{
+		public BeamAnalysisModel design { get; init; }
 		public beam_floor floor { get; init; }
 		public int? orientation { get; init; }
+
+		public bool isEmpty => design == null;
+		public bool isPresent => design != null;
+		public BeamAnalysisModel get() => design;
+		public static implicit operator jalrofen.view.optional<BeamAnalysisModel>(beam_design d) =>
+			new jalrofen.view.optional<BeamAnalysisModel> { hasValue = d?.design != null, value = d?.design };
 	}
 
 	record beam_floor
@@ -22,7 +30,7 @@ namespace ixsavo.view.design.controller
 			? System.Array.Find(beamer.db.SectionSearchService.instance?.search(id) ?? [], shape => shape.designationId == id)?.model
 			: model.design?.cross_section_code_defined;
 
-		public beam_design beamDesign => new beam_design { floor = new beam_floor { crossSection = sectionModel }, orientation = model.cross_section_rotation };
+		public beam_design beamDesign => new beam_design { design = model.design, floor = new beam_floor { crossSection = sectionModel }, orientation = model.design == null ? null : model.cross_section_rotation };
 
 		/// <summary>The section editor's design: its section, turned, becomes the design's custom section, through the history.</summary>
 		public void authorBeamDesign(beam_design design) =>

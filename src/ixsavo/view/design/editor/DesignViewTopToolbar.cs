@@ -208,6 +208,7 @@ namespace ixsavo.view.design.editor
             var menuButtonFrame = frame.cutRight(out frame, this.menuButton.Frame.width);
 
             var saveButtonFrame = frame.cutLeft(out frame, this.saveButton.Frame.width);
+            titleCenterpiece.frame = frame; // the title takes the middle, between the buttons
 
             this.shareButton.Frame = shareButtonFrame;
 
