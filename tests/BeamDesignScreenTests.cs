@@ -124,16 +124,16 @@ public class BeamDesignScreenTests {
     [Fact]
     public void a_value_typed_into_a_loads_cell_changes_that_load_and_the_reactions() {
         var (view, id) = openNewBeam();
-        var start = inputs(all(view).OfType<LoadCellView>().Single())[1];
+        var start = inputs(all(view).OfType<LoadCellView>().Single())[0];
         show(start);
         Finger.tap(start);
-        type(view, "\x232B", "2");
+        type(view, "2");   // in the user's units, metres
         settle();
 
         var load = stored(id).distributedLoads.Single();
-        Assert.Equal((-2.0, "kip/ft", -1.0), (load.magnitude1.value, load.magnitude1.units.name(), load.magnitude2.value));
-        // 2 to 1 kip/ft over 20 ft: 30 kip at 20 × (2 + 2 × 1) / (3 × 3) = 8.889 ft from A; B 13.333 kip, A 16.667 kip
-        Assert.Equal(new[] { 74137.03, 59309.62 }, reactions(view).Select(r => Math.Round(r, 2)));
+        Assert.Equal((6.561680, "ft", 20.0), (Math.Round(load.position1.value, 6), load.position1.units.name(), load.position2.value));
+        // 1 kip/ft (14593.90 N/m) from 2 m to 6.096 m: 59776.63 N at 4.048 m, B takes 59776.63 × 4.048 / 6.096 = 39694.19 N, A the rest
+        Assert.Equal(new[] { 20082.44, 39694.19 }, reactions(view).Select(r => Math.Round(r, 2)));
         user_context.daos["beam-analysis"].delete_by_id(id);
     }
 
@@ -145,13 +145,13 @@ public class BeamDesignScreenTests {
             .Select(beam.addLoadButtonAt).First(b => b?.loadOrSupportType == "force").Center);
         Finger.tap(button.x, button.y);
         (beam, at) = canvas(view);
-        var force = beam.loadControllers.Single(l => l.Model is ixsavo.model.design.loads.LoadModel);
+        var force = beam.loadControllers.Single(l => l.Model is ixsavo.model.design.loads.LoadModel && !l.isReactionLoad);
         Assert.Equal(10, force.loadView.leftPositionLabelController.MarkerValue.value, 9);
 
         var (from, to) = (at(force.loadView.renderRectangle.center), at(onBeam(beam, 0.8)));
         Finger.drag(from.x, from.y, to.x, from.y);
 
-        force = beam.loadControllers.Single(l => l.Model is ixsavo.model.design.loads.LoadModel);
+        force = beam.loadControllers.Single(l => l.Model is ixsavo.model.design.loads.LoadModel && !l.isReactionLoad);
         Assert.Equal((16.0, "ft"), (Math.Round(force.loadView.leftPositionLabelController.MarkerValue.value, 3), force.loadView.leftPositionLabelController.MarkerValue.units.name()));
         Assert.Equal(16, stored(id).pointLoads.Single().position.value, 3);
         user_context.daos["beam-analysis"].delete_by_id(id);

@@ -15,6 +15,8 @@ namespace jalrofen.view
         rectangle frame { get; set; }
         double columnWidth { get; set; }
         bool hidden { get; set; }
+        /// <summary>What the view's back button does, where it has one.</summary>
+        System.Action onBackButton { set; }
 
         void addSubview(IPortableView view);
         void removeSubview(IPortableView view);
@@ -38,6 +40,8 @@ namespace jalrofen.view
         void onClearPortableFocus(FocusableView sender);
         void descendantDidResign(FocusableView sender);
         void requestClearViewAndSubviewsOfInteraction(System.Func<FocusableView, bool> filter);
+        /// <summary>This view and every focusable one below it give up their interaction.</summary>
+        void requestClearInteractionFocus() => requestClearViewAndSubviewsOfInteraction(_ => true);
     }
 
     /// <summary>What a native view hands its input events to.</summary>

@@ -11,6 +11,8 @@ namespace jalrofen.view {
 
         public string Caption { set { _caption = value; invalidate(); } }
         public string caption { set => Caption = value; }
+        /// <summary>What a tap on the button does.</summary>
+        public System.Action OnTap { set => onClick = _ => value?.Invoke(); }
         public override string text { get => _caption; set => Caption = value; }
         private string _caption;
 
@@ -34,6 +36,8 @@ namespace jalrofen.view {
         public LabelButtonUIViewEx(string caption, color captionColor, color background) : this(caption) { _captionColor = captionColor; Background = background; }
         /// <summary>Whether the button is switched on (a toggle), and who hears it switch.</summary>
         public bool activated;
+        /// <summary>The button's action, as onClick.</summary>
+        public System.Action<IPortableView> pressAction { set => onClick = value; }
         public System.Action<IPortableView> onToggle;
         /// <summary>Styles the button in the theme's colours.</summary>
         public void styleInTheme() => style();
@@ -43,6 +47,14 @@ namespace jalrofen.view {
         public double idealWidth => Font.measureStringToSize(_caption ?? "", new Font(Font.Default.name, Font.buttonLabel, Font.Weight.Bold)).x + 24;
         public double idealHeight => jalrofen.app.Constants.MinimumTouchSize;
         public jalrofen.vectors.Vector desiredSize => new jalrofen.vectors.Vector(idealWidth, idealHeight);
+        public void sizeToFit() => size = desiredSize;
+        /// <summary>Whether the button keeps the default height (a touch's) where its owner lays it out.</summary>
+        public bool forceDefaultHeight;
+        public color? customTextColor { set => captionColor = value; }
+        /// <summary>Size changes between begin and end are laid out once, at the end.</summary>
+        public void beginSizeUpdates() => sizeUpdates++;
+        public void endSizeUpdates() { if (--sizeUpdates == 0) setNeedsLayout(); }
+        private int sizeUpdates;
 
         color foreground => _captionColor ?? CurrentStyle.color ?? theme.foreground;
 

@@ -5,6 +5,7 @@ using jalrofen.vectors;
 using jalrofen.view;
 using ixtaro.numerics;
 using ixsavo.model.design;
+using ixsavo.model.design.loads;
 using ixsavo.view.beam.buttons;
 using ixsavo.view.beam.controller;
 using ixsavo.view.beam.length;
@@ -119,6 +120,23 @@ namespace ixsavo.view.beam {
             return (p - nearest).length;
         }
 
+        /// <summary>
+        /// Shows a load combination's beam: the design's supports and distributed loads, its point loads grouped by kind (the
+        /// applied ones on the beam, the supports' reactions, and the frame's beams' reactions, as reaction loads).
+        /// </summary>
+        public void setModel(System.Collections.Generic.IEnumerable<IGrouping<load_kind, LoadModel>> loadGroups, ixsavo.model.calculation.minimal_beam_setup_model design, LoadModel[] frameBeamReactions, string id,
+            jalrofen.config.LightweightUserUnitsFacade units, jalrofen.app.number_display_formatting notation) {
+            (_userUnits, _notation) = (units, notation);
+            var loads = loadGroups.SelectMany(g => g.Select(l => (g.Key, l))).ToArray();
+            var reactions = loads.Where(x => x.Key == load_kind.reaction || frameBeamReactions.Contains(x.l)).Select(x => x.l).ToArray();
+            var file = new BeamAnalysisFile {
+                title = id, beamLength = design.beamLength, beamAngle = design.beamAngle, supports = new(design.supports ?? []),
+                pointLoads = new(loads.Select(x => x.l).Except(reactions)), distributedLoads = new(design.distributedLoads ?? []),
+            };
+            new BeamViewModelController { view = this }.constructViewFromModel(file, design.beamLength, design.beamAngle, reactions);
+            invalidate();
+        }
+
         /// <summary>The view's own frame holds the canvas' bounds (what it lays out and paints in); setting it places the view.</summary>
         public override void LayoutSubviews() {
             _frame = bounds;
@@ -173,6 +191,13 @@ namespace ixsavo.view.beam {
             if (displaysConstraintTypeButtons) changeConstraintTypeButtons.draw(g);
         }
 
+        /// <summary>Draws the beam as a frame member from start to end (screen points): its line in the pen that the
+        /// stylesheet makes for the member's thickness.</summary>
+        public void render(IGraphics g, Vector start, Vector end, bool isFrameMember, beam_view_stylesheet stylesheet, double beamRectHeight) {
+            var pen = stylesheet.frameElevationCustomizer?.Invoke(beamRectHeight)(g, new Pen(stylesheet.premodeledMomentColor, 1));
+            g.draw(new lineseg(start, end) { Pen = (pen ?? new Pen(stylesheet.premodeledMomentColor, 1)) with { alpha = stylesheet.opacity } });
+        }
+
         /// <summary>Lays the loads' labels out over the loads (magnitudes) and under the beam (positions), and writes them.</summary>
         void paintLabels(IGraphics g) {
             graphicsFactory = new canvas_graphics(g, frame.width);
@@ -198,11 +223,11 @@ namespace ixsavo.view.beam {
         public LoadButton changeConstraintTypeButtonAt(Vector p) => displaysConstraintTypeButtons
             ? changeConstraintTypeButtons.Buttons.FirstOrDefault(b => b.contains(p)) : null;
 
-        /// <summary>The load or support whose glyph is under the screen point (loads before supports, the one drawn last first, as they are drawn on top).</summary>
+        /// <summary>The load or support whose glyph is under the screen point (loads before supports, as they are drawn on top, and a point load before the distributed load whose band it stands in; reactions are only shown).</summary>
         public AbstractLoadOrSupportInteractionController loadControllerAt(Vector p) =>
-            (_loadControllers ?? new AbstractLoadOrSupportInteractionController[0]).Reverse()
-                .Where(l => l.loadView != null && l.getPrimaryHitRegions().Any(r => r.outset(ixsavo_constants.MARGIN).contains(p)))
-                .OrderBy(l => BCs.isSupport(l.Model.type) ? 1 : 0).FirstOrDefault();
+            (_loadControllers ?? new AbstractLoadOrSupportInteractionController[0])
+                .Where(l => l.loadView != null && !l.isReactionLoad && l.getPrimaryHitRegions().Any(r => r.outset(ixsavo_constants.MARGIN).contains(p)))
+                .OrderBy(l => BCs.isSupport(l.Model.type) ? 2 : l.Model is LoadModelEx ? 1 : 0).FirstOrDefault();
 
         protected override void touchesBegan(touch_args args) { if (_enableInteraction) _controller?.touchesBegan(args); }
         protected override void touchesMoved(touch_args args) { if (_enableInteraction) _controller?.touchesMoved(args); }

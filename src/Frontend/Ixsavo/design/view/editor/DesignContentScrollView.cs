@@ -43,7 +43,7 @@ using ixsavo.view.crosssections;
 using ixsavo.view.material;
 
 namespace ixsavo.view.design.editor {
-    class DesignContentScrollView : PortableVerticalScrollView {
+    class DesignContentScrollView : PortableVerticalScrollView, FocusableView {
         private BeamDesignViewController controller_ = new BeamDesignViewController ();
         AnnotationsView maybeAnnotationsView_;
         DesignMethodCard designMethodCard_;
@@ -86,6 +86,18 @@ namespace ixsavo.view.design.editor {
 
         public BeamDesignViewController controller { set { controller_ = value; } }
         public double defaultTopPadding { get; set; }
+        /// <summary>The alert the content shows the design's errors in (the read-only preview's).</summary>
+        public ErrorAlert errorAlert { set; private get; }
+        /// <summary>Called when the user begins to touch the content: the views around it give up their focus.</summary>
+        public Action onInteractionBegin = () => { };
+        protected override void touchesBegan(touch_args args) => onInteractionBegin();
+        /// <summary>Focus went elsewhere: the views in the content, other than the one that took it, give up their interaction.</summary>
+        public void triggerClearInteractionConditionally(FocusableView excludedView) {
+            foreach (var child in children) child.requestClearViewAndSubviewsOfInteraction(view => view != excludedView);
+        }
+        /// <summary>The user's load limits the content shows (the least combined loads checked for creep and sway), and beside each the button that sets it back to its default, hidden until its limit is tapped.</summary>
+        public readonly (LabelButtonUIViewEx creepDisplayLimit, LabelButtonUIViewEx swayDisplayLimit) lastUserSettings = (new LabelButtonUIViewEx(), new LabelButtonUIViewEx());
+        public readonly LabelButtonUIViewEx creepDeleteButton = new LabelButtonUIViewEx { hidden = true }, swayDeleteButton = new LabelButtonUIViewEx { hidden = true };
 
         public AnnotationsView maybeAnnotationsView {
             set {
@@ -304,8 +316,8 @@ namespace ixsavo.view.design.editor {
         /// <summary>The pointer reached a limit on the diagrams: the device taps.</summary>
         void notifyAtLimit(bool atLimit) { if (atLimit) native().performHapticFeedback(HapticFeedback.RIGID); }
 
-        /// <summary>Whether the diagram of that key is the one named.</summary>
-        static bool ls(string name, string key) => name == key;
+        /// <summary>The line for the diagram of that key when it is the one named, else none.</summary>
+        static diagram_list_line ls(string name, string key, diagram_list_line ln) => name == key ? ln : null;
 
         #region flow: the layout puts each view after the ones placed before it, in rows as wide as the content
         double flowLeft, flowRight, flowX, flowY, flowRowBottom, flowGap, flowColumnWidth;
@@ -378,11 +390,12 @@ namespace ixsavo.view.design.editor {
         public override void wireEvents() {
             base.wireEvents();
             foreach (var card in cards) ((Card)card).controller = controller_;
+            crossSectionEditCard_.designViewController = controller_;
             foreach (var diagram in diagramViews) diagram.designController = controller_;
             maybeAnnotationsView_.controller = combinationsView_.controller = designBeamView_.designViewController = controller_;
             supportListView_.designViewController = loadListView_.designViewController = controller_;
             geometryCardView_.onOpenSectionLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<CrossSectionsActivity>(controller_.userContext, (controller_.model.collection, controller_.model.design, controller_.model.frame), default);
-            materialCard_.onOpenMaterialLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<MaterialLibraryController>(controller_.userContext, new material_activity_context { designId = (controller_.model.collection, (controller_.model.design as ixsavo.model.design.BeamAnalysisFile)?.id) }, default);
+            materialCard_.onOpenMaterialLibrary = () => { if (controller_.displayMaterialSelectPanel?.Invoke() != true) jalrofen.app.Platform.Current.UIFramework.pushp<MaterialLibraryController>(controller_.userContext, new material_activity_context { designId = (controller_.model.collection, (controller_.model.design as ixsavo.model.design.BeamAnalysisFile)?.id) }, default); };
             foreach (var diagram in diagramViews) diagram.unwireEvents(); // (the diagrams wire themselves as they are made)
             foreach (var child in children) child.wireEvents();
             unwireController();
@@ -406,13 +419,21 @@ namespace ixsavo.view.design.editor {
             controller_.onDiagramsUpdate -= receiveProps;
         }
 
-        /// <summary>The design changed (the cards read it again themselves): the method card, the annotations, the support and load lists and the messages follow.</summary>
+        /// <summary>The design changed (the cards read it again themselves): the method card, the section editor, the annotations, the support and load lists and the messages follow.</summary>
         void onModelRedraw() {
             onDesignMethodChange();
+            onCrossSectionChange();
             maybeAnnotationsView_.onUpdateViewModel();
             supportListView_.updateViewModels(null);
             loadListView_.updateViewModels(null);
             maybeUpdateMessageView();
+        }
+
+        /// <summary>The section editor takes the design's section (when it has one the editor draws): it is as tall as it needs.</summary>
+        void onCrossSectionChange() {
+            if (controller_.sectionModel is not { } section) return;
+            crossSectionEditCard_.receiveProps(new ReadOnlyCrossSectionView { Diagram = section });
+            setNeedsLayout();
         }
 
         public override void create() {
@@ -446,7 +467,7 @@ namespace ixsavo.view.design.editor {
 
             materialCard = new MaterialCard ();
             geometryCardView = new GeometryCardView ();
-            crossSectionEditCard = new CrossSectionEditCard ();
+            crossSectionEditCard = new CrossSectionEditCard () { designViewController = controller_ };
             shearCard = new ShearCard ();
             shearResultsCard = new ShearResultsCard ();
             flexureCard = new FlexureCard ();
@@ -982,43 +1003,73 @@ namespace ixsavo.view.design.editor {
         }
 
         public void receiveProps(diagrams_update update) {
-            this.shearDiagramView_.receiveProps(update);
-            this.tensileForceDiagramView_.receiveProps(update);
-            this.compressiveForceDiagramView_.receiveProps(update);
-            this.momentDiagramView_.receiveProps(update);
-            this.slopeDiagramView_.receiveProps(update);
-            this.deflectionDiagramView_.receiveProps(update);
-            this.axialDisplacementDiagramView_.receiveProps(update);
-            this.shearStressDiagramView_.receiveProps(update);
-            this.topBendingStressDiagramView_.receiveProps(update);
-            this.bottomBendingStressDiagramView_.receiveProps (update);
+            this.shearDiagramView_.receiveProps(update.shear.toListView());
+            this.tensileForceDiagramView_.receiveProps(update.axial_tension.toListView());
+            this.compressiveForceDiagramView_.receiveProps(update.axial_comp.toListView());
+            this.momentDiagramView_.receiveProps(update.moment.toListView());
+            this.slopeDiagramView_.receiveProps(update.slope.toListView());
+            this.deflectionDiagramView_.receiveProps(update.deflection.toListView());
+            this.axialDisplacementDiagramView_.receiveProps(update.deformation.toListView());
+            this.shearStressDiagramView_.receiveProps(update.shear_stresses.toListView());
+            this.topBendingStressDiagramView_.receiveProps(
+                update.stress("StrongAxis",
+                    "0",
+                    (captionOverride: null, pointKey: null),
+                    (captionOverride: null, pointKey: null),
+                    (captionOverride: "Bending Stress (psi)", pointKey: "bending"),
+                    (captionOverride: null, pointKey: null)).toListView()
+            );
+            this.bottomBendingStressDiagramView_.receiveProps (
+               update.stress ("StrongAxis",
+                   "0",
+                   (captionOverride: null, pointKey : null),
+                   (captionOverride: null, pointKey : null),
+                   (captionOverride: null, pointKey : null),
+                   (captionOverride: "Bending Stress (psi)", pointKey : "bending")).toListView ()
+           );
             this.shearResultsCard_.receiveProps(update);
             this.flexureResultsCard_.receiveProps(update);
             this.tensionResultsCard_.receiveProps(update);
             this.compressionResultsCard_.receiveProps(update);
+            this.deflectionCard_.receiveProps(update);
         }
 
         public void receiveProps(horizontal_pointer_results? update) {
-            var overlay = update;
+            var overlay = update.makeOverlayDiagramPointCollection();
+            var overlayList = overlay.toListView();
 
-            shearDiagramView_.receiveProps(overlay);
-            tensileForceDiagramView_.receiveProps(overlay);
-            compressiveForceDiagramView_.receiveProps(overlay);
-            momentDiagramView_.receiveProps(overlay);
-            slopeDiagramView_.receiveProps(overlay);
-            deflectionDiagramView_.receiveProps(overlay);
-            axialDisplacementDiagramView_.receiveProps(overlay);
-            shearStressDiagramView_.receiveProps(overlay);
-            topBendingStressDiagramView_.receiveProps(overlay);
-            bottomBendingStressDiagramView_.receiveProps(overlay);
+            var ln = DiagramView.plot_line.invent ("pointer_x", DiagramView.plot_line.line_style.Solid, false);
 
-            var overlayMaybe = overlay?
-                .limit_check_value;
-            var atLimit = overlayMaybe >= 1.0 - 5e-3;
+            shearDiagramView_.overlay = overlay;
+            tensileForceDiagramView_.overlay = overlay;
+            compressiveForceDiagramView_.overlay = overlay;
+            momentDiagramView_.overlay = overlay;
+            slopeDiagramView_.overlay = overlay;
+            deflectionDiagramView_.overlay = overlay;
+            axialDisplacementDiagramView_.overlay = overlay;
+            shearStressDiagramView_.overlay = overlay;
+            topBendingStressDiagramView_.overlay = overlay;
+            bottomBendingStressDiagramView_.overlay = overlay;
+
+            var ln1 = overlayList.lines.Single((l) => l.lineId == ln.key);
+
+            this.shearDiagramView_.overlayLn             = ln1;
+            this.tensileForceDiagramView_.overlayLn      = ln1;
+            this.compressiveForceDiagramView_.overlayLn  = ln1;
+            this.momentDiagramView_.overlayLn            = ln1;
+            this.slopeDiagramView_.overlayLn             = ln1;
+            this.deflectionDiagramView_.overlayLn        = ln1;
+            this.axialDisplacementDiagramView_.overlayLn = ln1;
+            this.shearStressDiagramView_.overlayLn       = ln1;
+            this.topBendingStressDiagramView_.overlayLn  = ln1;
+
+            var overlayMaybe = overlay
+                .limits_crossed[overlay.limits_crossed.GetValueOrDefault()];
+            var atLimit = overlayMaybe.Maybe();
             this.notifyAtLimit(atLimit);
 
             this.onUpdateViewModel();
-            this.controller_.horizontalPointer = update;
+            this.controller_.beamDiagramController.notifyCrossSectionAnalysisHasChanged();
         }
 
         public void receiveFullResults(beam_analysis_multi_case_results update) {
@@ -1042,28 +1093,33 @@ namespace ixsavo.view.design.editor {
 
 
         public void highlightDiagram(string name) {
-            var overlay = this.controller_.horizontalPointer;
+            var overlay = this.controller_.beamDiagramController.plot.beam_forces_overlay;
+            var overlayList = overlay.toListView();
 
-            shearDiagramView_.receiveProps(overlay);
-            tensileForceDiagramView_.receiveProps(overlay);
-            compressiveForceDiagramView_.receiveProps(overlay);
-            momentDiagramView_.receiveProps(overlay);
-            slopeDiagramView_.receiveProps(overlay);
-            deflectionDiagramView_.receiveProps(overlay);
-            axialDisplacementDiagramView_.receiveProps(overlay);
-            shearStressDiagramView_.receiveProps(overlay);
-            topBendingStressDiagramView_.receiveProps(overlay);
-            bottomBendingStressDiagramView_.receiveProps(overlay);
+            var ln = DiagramView.plot_line.invent ("pointer_x", DiagramView.plot_line.line_style.Solid, false);
 
-            this.shearDiagramView_.setSelected(ls (name, "shear"));
-            this.tensileForceDiagramView_.setSelected(ls (name, "axial_tension"));
-            this.compressiveForceDiagramView_.setSelected(ls (name, "axial_comp"));
-            this.momentDiagramView_.setSelected(ls (name, "moment"));
-            this.slopeDiagramView_.setSelected(ls (name, "slope"));
-            this.deflectionDiagramView_.setSelected(ls (name, "deflection"));
-            this.axialDisplacementDiagramView_.setSelected(ls (name, "deformation"));
-            this.shearStressDiagramView_.setSelected(ls (name, "shear_stresses_for_diagram_key"));
-            this.topBendingStressDiagramView_.setSelected(ls (name, "StrongAxis0bending"));
+            shearDiagramView_.overlay = overlay;
+            tensileForceDiagramView_.overlay = overlay;
+            compressiveForceDiagramView_.overlay = overlay;
+            momentDiagramView_.overlay = overlay;
+            slopeDiagramView_.overlay = overlay;
+            deflectionDiagramView_.overlay = overlay;
+            axialDisplacementDiagramView_.overlay = overlay;
+            shearStressDiagramView_.overlay = overlay;
+            topBendingStressDiagramView_.overlay = overlay;
+            bottomBendingStressDiagramView_.overlay = overlay;
+
+            var ln1 = overlayList.lines.Single((l) => l.lineId == ln.key);
+
+            this.shearDiagramView_.overlayLn             = ls (name, "shear", ln1);
+            this.tensileForceDiagramView_.overlayLn      = ls (name, "axial_tension", ln1);
+            this.compressiveForceDiagramView_.overlayLn  = ls (name, "axial_comp", ln1);
+            this.momentDiagramView_.overlayLn            = ls (name, "moment", ln1);
+            this.slopeDiagramView_.overlayLn             = ls (name, "slope", ln1);
+            this.deflectionDiagramView_.overlayLn        = ls (name, "deflection", ln1);
+            this.axialDisplacementDiagramView_.overlayLn = ls (name, "deformation", ln1);
+            this.shearStressDiagramView_.overlayLn       = ls (name, "shear_stresses_for_diagram_key", ln1);
+            this.topBendingStressDiagramView_.overlayLn  = ls (name, "StrongAxis0bending", ln1);
 
             this.onUpdateViewModel ();
         }

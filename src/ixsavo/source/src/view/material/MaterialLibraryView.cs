@@ -70,7 +70,7 @@ namespace ixsavo.view.material
 
 		public override void create()
 		{
-			toolbar = new SimpleNavigationTopToolbar { title = "Materials" };
+			toolbar = new SimpleNavigationTopToolbar { title = "Materials", enableBackButton = true };
 			searchBar = new PortableSearchBar();
 			steelButton = new LabelButtonUIViewEx("Steel");
 			woodButton = new LabelButtonUIViewEx("Wood");
@@ -181,7 +181,7 @@ namespace ixsavo.view.material
 		{
 			Action search = () => listView.setFilter(categoryFilter, stringFilter);
 			if (forceImmediate) searchQueue.force(search);
-			else searchQueue.processFwd(() => jalrofen.app.Platform.Current.UIFramework.runOnMainThread(search));
+			else searchQueue.invoke(() => jalrofen.app.Platform.Current.UIFramework.runOnMainThread(search));
 		}
 
 		/*	initializeView
