@@ -35,7 +35,7 @@ public class BeamDesignScreenTests {
         var before = list.Rows.ToHashSet();
         Finger.tap(all(list).OfType<BeamTemplateCard>().Single(c => c.cardTitle == "Simply Supported Beam"));
         var row = list.Rows.Single(r => !before.Contains(r));
-        Finger.tap(list.Cells[Array.IndexOf(list.Rows, row)]);
+        Finger.tap(HomeScreenTests.reach(list, row.designation, row.ID));
         Finger.tap(home.children.OfType<HomeTopRightToolbar>().Single().editButton);
         return (((DesignViewActivity)top).view, row.ID);
     }
