@@ -181,4 +181,17 @@ public class BeamDesignScreenTests {
         Assert.Equal(10, stored(id).pointLoads.Single().position.value, 9);
         user_context.daos["beam-analysis"].delete_by_id(id);
     }
+
+    [Fact]
+    public void a_safety_factor_typed_on_the_shear_cards_numpad_is_the_designs() {
+        var (view, id) = openNewBeam();
+        var omega = inputs(all(view).OfType<ShearCard>().Single()).First(i => !i.hidden);   // ASD: the shear safety factor, none set yet
+        show(omega);
+        Finger.tap(omega);
+        type(view, "1", ".", "5");
+
+        Assert.Equal(1.5m, stored(id).limits.shearSafetyFactor);
+        Assert.Equal((1.5, "-"), (omega.value._value, omega.value.units?.name()));
+        user_context.daos["beam-analysis"].delete_by_id(id);
+    }
 }

@@ -66,7 +66,8 @@ namespace ixsavo.view.design.numpad {
 
         string _visibleLabel() {
             var (magnitude, _) = _magnitudePair(_value ?? default);
-            var text = _value is value_with_units v ? Math.Round(magnitude ?? 0, 4).ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + v.units.name() : _emptyValue;
+            // a plain number (a factor) shows no unit, as the results cards show it
+            var text = _value is value_with_units v ? Math.Round(magnitude ?? 0, 4).ToString(System.Globalization.CultureInfo.InvariantCulture) + (v.units.measurementType == MeasurementType.dimensionless ? "" : " " + v.units.name()) : _emptyValue;
             return _labelFormatter?.Invoke(text, _isInFocus) ?? text;
         }
 

@@ -22,13 +22,13 @@ namespace ixsavo.view.design.cards
 
         protected bool isLRFD => model?.designMethod == "LRFD";
 
-        /// <summary>A factor of the limits as the inputs show it (a plain number).</summary>
-        protected static value_with_units? factor(decimal? value) => value is decimal d ? value_with_units.fromDouble((double)d, default) : null;
+        /// <summary>A factor of the limits as the inputs show it (a plain number, of no units).</summary>
+        protected static value_with_units? factor(decimal? value) => value is decimal d ? value_with_units.fromDouble((double)d, DimensionlessUnits.Dimensionless.key) : null;
 
-        /// <summary>A new input of the card, captioned.</summary>
+        /// <summary>A new input of the card, captioned; a plain number, none typed yet reads as zero.</summary>
         protected ValueWithUnitsInputView input(string caption)
         {
-            var view = new ValueWithUnitsInputView { structuredCaption = StructuredText.plain(caption), viewWithinScroll = this };
+            var view = new ValueWithUnitsInputView { structuredCaption = StructuredText.plain(caption), viewWithinScroll = this, defaultValue = factor(0) };
             addSubview(view);
             return view;
         }
