@@ -42,9 +42,11 @@ public class HomeToolbarTests : IDisposable {
         return ((DesignListActivity)((NativeIosController)navigation.ViewControllers[0]).portableController).view;
     }
 
+    bool stored;
     DesignListView startWithBeamStored() {
         AppStart.ensureStarted();
         user_context.daos["beam-analysis"].store(null, beam);
+        stored = true;
         var home = start();
         Configuration.Current = new Configuration { DesignPortalUrl = portal.url };
         return home;
@@ -53,7 +55,7 @@ public class HomeToolbarTests : IDisposable {
     public void Dispose() {
         if (navigation.PresentedViewController != null) navigation.DismissViewController(false, null);
         portal.Dispose();
-        user_context.daos["beam-analysis"].delete_by_id(beam.id);
+        if (stored) user_context.daos["beam-analysis"].delete_by_id(beam.id);
     }
 
     static T waitFor<T>(Func<T> shown) where T : class {

@@ -9,6 +9,8 @@ using ixsavo.view.crosssections.summary;
 using ixsavo.view.design;
 using ixsavo.view.design.cards;
 using ixsavo.view.design.editor;
+using ixsavo.view.design.geometrycard;
+using ixsavo.view.design.numpad;
 using ixsavo.view.design.plot;
 using ixsavo.view.home;
 using ixsavo.view.settings;
@@ -39,7 +41,7 @@ public class SettingsTests : IDisposable {
 
     /// The settings as they were; the app started again on them.
     public void Dispose() {
-        if (before == null) File.Delete(kept); else File.WriteAllText(kept, before);
+        if (before != null) File.WriteAllText(kept, before); else if (File.Exists(kept)) File.Delete(kept);
         user_context.daos["beam-analysis"].delete_by_id(beam.id);
         HomeToolbarTests.start();
     }
@@ -55,7 +57,7 @@ public class SettingsTests : IDisposable {
 
     [Fact]
     public void settings_opened_from_home_keep_the_number_format_and_units_picked_after_the_app_is_started_again() {
-        File.Delete(kept);
+        if (File.Exists(kept)) File.Delete(kept);
         user_context.daos["beam-analysis"].store(null, beam);
         var settings = openSettings(HomeToolbarTests.start());
         Assert.Equal(new[] { "6", "4" }, texts(settings.formattingView).Take(2)); // the threshold and figures the app starts with
@@ -80,6 +82,11 @@ public class SettingsTests : IDisposable {
         var (g, painted) = RecordingGraphics.create();
         deflection.children.OfType<DiagramPlotView>().Single().draw(g);
         Assert.Contains("-0.22769 cm", painted.texts);
+        // the section card in the length's family: A = 4.9e-3 m² = 49 cm², I = 8.5e-5 m⁴ = 8500 cm⁴
+        (g, painted) = RecordingGraphics.create();
+        foreach (var input in content.children.OfType<GeometryCardView>().Single().children.OfType<ValueWithUnitsInputView>()) input.draw(g);
+        Assert.Contains("49 cm²", painted.texts);
+        Assert.Contains("8500 cm⁴", painted.texts);
 
         settings = openSettings(HomeToolbarTests.start());
         var shown = top.userContext.fetch<config_data>("app").settings;

@@ -24,7 +24,7 @@ namespace ixsavo.view.components
         #region properties
         BeamDesignViewController _controller;
         /// <summary>The design's controller; the card's inputs start number entry on its numpad.</summary>
-        public BeamDesignViewController controller { get => _controller; [MethodImpl(MethodImplOptions.NoInlining)]set { _controller = value; foreach (var input in System.Linq.Enumerable.OfType<ixsavo.view.design.numpad.ValueWithUnitsInputView>(children)) input.numpadController = value?.inputFocusController; } }
+        public BeamDesignViewController controller { get => _controller; [MethodImpl(MethodImplOptions.NoInlining)]set { _controller = value; foreach (var input in System.Linq.Enumerable.OfType<ixsavo.view.design.numpad.ValueWithUnitsInputView>(children)) { input.numpadController = value?.inputFocusController; input.userUnits = () => value?.userUnits; } } }
 
         jalrofen.view.IPortableView[]? _layoutChildren;
         protected jalrofen.view.IPortableView[] layoutChildren { [MethodImpl(MethodImplOptions.NoInlining)]set { _layoutChildren = value; } }
