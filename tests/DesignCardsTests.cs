@@ -42,7 +42,7 @@ public class DesignCardsTests {
 
     /// The cards of an LRFD design, shown: a W12X26 of A992 steel, 10 m long, simply supported, under 5 kN at 4 m.
     static Screen shown() {
-        AppStart.ensureStarted();
+        HomeToolbarTests.start(); // the app as started, with no other screen about
         var controller = new BeamDesignViewController { relayoutScrollView = () => { }, refreshAnnotationViews = () => { } };
         controller.resume("beam-analysis", new BeamAnalysisFile {
             version = BeamAnalysisFile.currentVersion, designMethod = "LRFD", beamLength = m(10),

@@ -34,7 +34,7 @@ public class DesignContentTests {
 
     /// The design screen's content, that wide, over an LRFD design: a W12X26 of A992 steel, 10 m long, simply supported, under 5 kN at 4 m.
     static DesignContentScrollView shown(double width) {
-        AppStart.ensureStarted();
+        HomeToolbarTests.start(); // the app as started, with no other screen about
         var controller = new BeamDesignViewController { relayoutScrollView = () => { }, refreshAnnotationViews = () => { } };
         controller.resume("beam-analysis", new BeamAnalysisFile {
             version = BeamAnalysisFile.currentVersion, designMethod = "LRFD", title = "Roof beam", beamLength = m(10),

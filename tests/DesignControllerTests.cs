@@ -15,7 +15,7 @@ public class DesignControllerTests {
 
     /// A started app's design controller on a 10 m simply supported beam under a 5 kN force (P) at 4 m; the results it hands on are kept.
     static (BeamDesignViewController controller, List<beam_analysis_multi_case_results> results) open() {
-        AppStart.ensureStarted();
+        HomeToolbarTests.start(); // the app as started, with no other screen about
         var controller = new BeamDesignViewController { relayoutScrollView = () => { } };
         var results = new List<beam_analysis_multi_case_results>();
         controller.onFullResults += results.Add;

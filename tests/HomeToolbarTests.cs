@@ -37,7 +37,9 @@ public class HomeToolbarTests : IDisposable {
     /// Starts the app again, as after its process ended: its windows go, and Application.Main runs as iOS runs it. Its home screen.
     internal static DesignListView start() {
         AppStart.ensureStarted();
-        ((System.Collections.IList)typeof(UIApplication).GetField("windows", hidden).GetValue(UIApplication.SharedApplication)).Clear();
+        var windows = (System.Collections.IList)typeof(UIApplication).GetField("windows", hidden).GetValue(UIApplication.SharedApplication);
+        foreach (UIWindow window in windows) typeof(UIViewController).GetMethod("disappear", hidden).Invoke(window.RootViewController, null); // its screens go
+        windows.Clear();
         typeof(ixtaro.app.Application).GetMethod("Main", hidden).Invoke(null, new object[] { new string[0] });
         return ((DesignListActivity)((NativeIosController)navigation.ViewControllers[0]).portableController).view;
     }
