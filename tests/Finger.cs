@@ -33,15 +33,8 @@ static class Finger {
     }
 
     /// Swipes the scroll view under the point sideways by dx (positive: its content moves left to show what lies to the
-    /// right), as a finger's pan scrolls it on iOS: its offset moves, within its content. The main loop runs after.
-    public static void scrollSideways(double x, double y, double dx) {
-        var view = viewAt(x, y);
-        while (view is not null and not UIScrollView { ScrollEnabled: true }) view = view.Superview;
-        var scrollView = (UIScrollView)view ?? throw new InvalidOperationException($"nothing scrolls at ({x:0}, {y:0})");
-        var max = Math.Max(0, (double)(scrollView.ContentSize.Width - scrollView.Frame.Width));
-        scrollView.ContentOffset = new CGPoint(Math.Clamp(scrollView.ContentOffset.X + dx, 0, max), scrollView.ContentOffset.Y);
-        MainLoop.run();
-    }
+    /// right), as a finger's pan scrolls it on iOS.
+    public static void scrollSideways(double x, double y, double dx) => swipe(x, y, dx, 0);
 
     /// Puts the finger down at the first point, moves it in a few steps to the second, and lifts it there.
     public static void drag(double x0, double y0, double x1, double y1, int steps = 4) {
@@ -64,13 +57,16 @@ static class Finger {
     }
 
     /// Swipes the scroll view under the point by dy (positive: its content moves up to show what lies below), as a
-    /// finger's pan scrolls it on iOS: its offset moves, within its content. The main loop runs after.
-    public static void scroll(double x, double y, double dy) {
+    /// finger's pan scrolls it on iOS.
+    public static void scroll(double x, double y, double dy) => swipe(x, y, 0, dy);
+
+    /// The scroll view under the point scrolls by (dx, dy): its offset moves, within its content. The main loop runs after.
+    static void swipe(double x, double y, double dx, double dy) {
         var view = viewAt(x, y);
         while (view is not null and not UIScrollView { ScrollEnabled: true }) view = view.Superview;
         var scrollView = (UIScrollView)view ?? throw new InvalidOperationException($"nothing scrolls at ({x:0}, {y:0})");
-        var max = Math.Max(0, (double)(scrollView.ContentSize.Height - scrollView.Frame.Height));
-        scrollView.ContentOffset = new CGPoint(scrollView.ContentOffset.X, Math.Clamp(scrollView.ContentOffset.Y + dy, 0, max));
+        var (maxX, maxY) = (Math.Max(0, (double)(scrollView.ContentSize.Width - scrollView.Frame.Width)), Math.Max(0, (double)(scrollView.ContentSize.Height - scrollView.Frame.Height)));
+        scrollView.ContentOffset = new CGPoint(Math.Clamp(scrollView.ContentOffset.X + dx, 0, maxX), Math.Clamp(scrollView.ContentOffset.Y + dy, 0, maxY));
         MainLoop.run();
     }
 }
