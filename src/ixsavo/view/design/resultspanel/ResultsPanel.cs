@@ -148,8 +148,10 @@ namespace ixsavo.view.design.resultspanel {
             if (_isEmbedded) {
                 expandButton.frame = new Rectangle(13, Screen.topMargin, expandButton.idealWidth, expandButton.idealHeight);
                 topToolbar.frame = topToolbar.bounds;
+                topToolbar.frame = topToolbar.bounds;
                 topToolbar.frame = new Rectangle(0, 0, width, toolbarHeight);
             } else {
+                topToolbar.frame = topToolbar.bounds;
                 topToolbar.frame = topToolbar.bounds;
                 topToolbar.frame = new Rectangle(0, 0, width, toolbarHeight);
                 topToolbarBottom = topToolbar.y + topToolbar.height + Screen.topMargin;

@@ -189,7 +189,7 @@ namespace ixsavo.view.design.shapeeditor {
             }
             foreach (var label in verticals) {
                 label.getCloneOfCurrentShapeModel = () => {
-                    return (highLevelModel, animatedRotation ?? 0);
+                    return (highLevelModel.clone<CrossSectionModel>(), animatedRotation ?? 0);
                 };
             }
         }

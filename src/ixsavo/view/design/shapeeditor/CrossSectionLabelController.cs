@@ -40,7 +40,7 @@ namespace ixsavo.view.design.shapeeditor {
                     invalidate();
                 };
                 getCloneOfCurrentShapeModel = () => {
-                    return (model, 0);
+                    return (model.clone<CrossSectionModel>(), 0);
                 };
                 invalidate();
             }
@@ -104,18 +104,20 @@ namespace ixsavo.view.design.shapeeditor {
                         handleWriteFunnel(binding, value1()?.number, nonNullableValue, newValue1.kind.units);
                     }
 
-                    return (value1: () => originalGet(), assign: assign);
+                    return (value1: () => originalGet(), assign: assign, shape: clonedModel);
                 };
             }
         }
 
-        /// <summary>How the label reads its dimension and writes a new value of it (into the shape the card edits, turned).</summary>
-        Func<Func<value_with_units?>, (Func<value_with_units?> value1, Action<Binding, Func<value_with_units?>, value_with_units> assign)> assignScopedCrossSectionGetter;
+        /// <summary>How the label reads its dimension and writes a new value of it (into a copy of the shape the card edits, turned).</summary>
+        Func<Func<value_with_units?>, (Func<value_with_units?> value1, Action<Binding, Func<value_with_units?>, value_with_units> assign, CrossSectionModel shape)> assignScopedCrossSectionGetter;
 
-        /// <summary>Writes the value into the shape when it differs from the dimension as it stands.</summary>
+        /// <summary>Writes the value into a copy of the shape when it differs from the dimension as it stands; the shape takes the copy's dimensions.</summary>
         void assignChangeIfDifferent(value_with_units newValue) {
-            var (value1, assign) = assignScopedCrossSectionGetter(() => valueReceive?.Invoke());
-            if (value1()?.ValueInDefaultUnits != newValue.ValueInDefaultUnits) assign(valueRef, value1, newValue);
+            var (value1, assign, shape) = assignScopedCrossSectionGetter(() => valueReceive?.Invoke());
+            if (value1()?.ValueInDefaultUnits == newValue.ValueInDefaultUnits) return;
+            assign(valueRef, value1, newValue);
+            foreach (var binding in shape.bindings.SelectMany(b => b)) binding.write(writtenModel, binding.getter(shape));
         }
 
         /// <summary>The kind of quantity the dimension is, in the units the shape keeps it in.</summary>
