@@ -81,7 +81,7 @@ namespace ixsavo.view.design.numpad {
             }
         }
         /// <summary>The value the view shows (none: empty), and its style, as the cards set them.</summary>
-        public value_with_units? Value { set => this.value = value is value_with_units v ? new NumpadState { _value = shown(v).value, units = shown(v).units } : NumpadState.empty; }
+        public value_with_units? Value { set => this.value = value is value_with_units v && shown(v) is var s ? new NumpadState { _value = s.value, units = s.units } : NumpadState.empty; }
         Func<LightweightUserUnitsFacade> _userUnits;
         /// <summary>The user's units: a value is shown, and typed, in the user's unit of its kind.</summary>
         public Func<LightweightUserUnitsFacade> userUnits { set => _userUnits = value; }
