@@ -1,6 +1,5 @@
 using System.Linq;
 using beamer.common.constants;
-using CoreGraphics;
 using Foundation;
 using UIKit;
 using ixsavo.calculation;
@@ -68,19 +67,30 @@ public class DiagramTests {
         Assert.Contains(painted.calls, c => c.method == "strokePath" && ((path)c.args[1]).points.Count > 20);
     }
 
+    /// On a new Simply Supported Beam (20 ft, 1 kip/ft), opened from the home screen, a tap on the moment diagram a quarter
+    /// along it: the ruler stands at 5 ft, where M = w·x·(L − x)/2 = 14593.9 N/m · 1.524 m · 4.572 m / 2 = 50843 N·m.
     [Fact]
-    public void a_touch_on_the_diagram_moves_the_ruler_there_and_the_diagram_reads_the_moment_at_it() {
-        var view = shown();
-        view.receiveProps(results());
-        MainLoop.run();
-        var plot = view.children.OfType<DiagramPlotView>().Single();
-        var x = plot.frame.x + plot.frame.width / 4;
-        var at = new CGPoint(x, plot.frame.y + 50);
-        var native = (NativeIosView)view.nativeView;
+    public void a_tap_on_the_beams_moment_diagram_moves_the_ruler_there_and_the_diagram_reads_the_moment_at_it() {
+        var home = HomeScreenTests.openHome();
+        var list = HomeScreenTests.cards(home);
+        var dao = user_context.daos["beam-analysis"];
+        var before = dao.all(null).Select(h => h.info.id).ToHashSet();
+        Finger.tap(HomeCardListTests.templates<ixsavo.view.home.BeamTemplateCard>(list).Single(c => c.cardTitle == "Simply Supported Beam"));
+        var id = dao.all(null).Single(h => !before.Contains(h.info.id)).info.id;
+        Finger.tap(HomeScreenTests.reach(list, "beam-analysis", id));
+        Finger.tap(home.children.OfType<ixsavo.view.home.HomeTopRightToolbar>().Single().editButton);
+        var navigation = (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
+        var design = ((ixsavo.view.design.DesignViewActivity)((NativeIosController)navigation.TopViewController).portableController).view;
+        for (var i = 0; i < 300 && design.controller.latestDiagramsUpdate == null; i++) { MainLoop.run(); System.Threading.Thread.Sleep(10); }
+        var content = design.children.OfType<DesignContentScrollView>().Single();
+        var moment = content.children.OfType<DiagramView>().Single(d => d.helper is MomentDiagramHelper);
+        var plot = moment.children.OfType<DiagramPlotView>().Single();
+        Finger.scroll(300, 500, Finger.centre(plot).Y - 500);
 
-        native.TouchesBegan(new NSSet(new UITouch(native, at, at)), new UIEvent());
-        MainLoop.run();
+        Finger.tap(Finger.centre(plot).X - plot.frame.width / 4, Finger.centre(plot).Y);
 
-        Assert.Contains("7500 Nm", paint(view).painted.texts);
+        Assert.Equal((5.0, 0.25), (design.controller.horizontalPointer?.x, design.controller.horizontalPointer?.positionAlongGraph_0_1));
+        Assert.Contains("50840 Nm", paint(moment).painted.texts);
+        dao.delete_by_id(id);
     }
 }

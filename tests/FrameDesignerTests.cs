@@ -270,5 +270,18 @@ public class FrameDesignerTests : IDisposable {
             results.nodes.Select(n => (n.reactions.f1?.value ?? 0, n.reactions.f2?.value ?? 0, n.reactions.f3?.value ?? 0)));
         Assert.Equal(-10e3, results.nodes[0].reactions.f1.Value.value + results.nodes[3].reactions.f1.Value.value, 6);
         Assert.Null(results.nodes[1].reactions.f1);
+        // no load along the members: the shear and axial forces are constant along each, its diagram a band standing the
+        // full 40 pt off it; the moment changes along each (the columns' ends turn the sway load's moments)
+        foreach (var (button, constant) in new[] { ("showShear", true), ("showMoment", false), ("showAxial", true) }) {
+            tap(editor, button);
+            var (g, record) = RecordingGraphics.create();
+            editor.paint(g);
+            var diagrams = record.calls.Where(c => c.method == "strokePath" && c.args[0].Equals(new jalrofen.drawing.Pen(frame.view.editor.render.FrameStyles.diagramColor, 1.5)))
+                .Select(c => ((jalrofen.drawing.path)c.args[1]).points.Select(p => p.p).ToArray()).ToArray();
+            static double off(jalrofen.vectors.Vector a, jalrofen.vectors.Vector b, jalrofen.vectors.Vector p) =>
+                Math.Abs((b.x - a.x) * (p.y - a.y) - (b.y - a.y) * (p.x - a.x)) / (b - a).length;
+            Assert.Equal(3, diagrams.Length);
+            Assert.All(diagrams, d => Assert.Equal(constant, d[1..^1].All(p => Math.Abs(off(d[0], d[^1], p) - 40) < 1e-6)));
+        }
     }
 }

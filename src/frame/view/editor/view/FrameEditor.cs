@@ -345,7 +345,7 @@ namespace frame.view.editor.view {
                 theButton: showShear,
                 buttonWidth: buttonWidth,
                 buttonHeight: buttonHeight,
-                worldCenterX: unitsSpacing_horizontal * -32,
+                worldCenterX: unitsSpacing_horizontal * -28,
                 worldCenterY: offsetUpperCompass + centerY
             );
 
@@ -353,7 +353,7 @@ namespace frame.view.editor.view {
                 theButton: showMoment,
                 buttonWidth: buttonWidth,
                 buttonHeight: buttonHeight,
-                worldCenterX: unitsSpacing_horizontal * -32,
+                worldCenterX: unitsSpacing_horizontal * -24,
                 worldCenterY: offsetUpperCompass + centerY
             );
 
@@ -361,7 +361,7 @@ namespace frame.view.editor.view {
                 theButton: toggleScale,
                 buttonWidth: buttonWidth,
                 buttonHeight: buttonHeight,
-                worldCenterX: unitsSpacing_horizontal * -32,
+                worldCenterX: unitsSpacing_horizontal * -20,
                 worldCenterY: offsetUpperCompass + centerY
             );
 

@@ -67,6 +67,7 @@ namespace ixsavo.view.design.editor {
                 };
             }
 
+            controller_.invalidateHook = invalidate;
             wireEvents();
         }
 

@@ -49,8 +49,18 @@ namespace ixsavo.view.design.editor
         public void addOnClickListener(Action<IPortableView> listener) => clickListeners.Add(listener);
         public void removeOnClickListener(Action<IPortableView> listener) => clickListeners.Remove(listener);
 
+        /// <summary>The finger on the diagram is also its card's, which moves the ruler under it: the diagram hands its touches
+        /// on to its parent (in the parent's coordinates), as on iOS a view hands on the touches it does not handle.</summary>
+        void handOn(touch_phase phase, touch_args args) =>
+            Parent?.touched(phase, new touch_args { location = args.location + (Vector)frame.origin, velocity = args.velocity });
+
+        protected override void touchesBegan(touch_args args) => handOn(touch_phase.began, args);
+        protected override void touchesMoved(touch_args args) => handOn(touch_phase.moved, args);
+        protected override void touchesCancelled(touch_args args) => handOn(touch_phase.cancelled, args);
+
         protected override void touchesEnded(touch_args args)
         {
+            handOn(touch_phase.ended, args);
             if (!bounds.contains(args.location)) return;
             foreach (var l in clickListeners.ToArray()) l(this);
         }
