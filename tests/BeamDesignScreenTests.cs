@@ -100,11 +100,18 @@ public class BeamDesignScreenTests {
         Assert.Equal(7.5, all(view).OfType<BeamView>().First(b => b.frame.width > 0).beamLengthInDefaultUnits, 9);
         // 322.29 N/m × 7.5 m = 2417.19 N at 3.75 m: B takes 2417.19 × 3.75 / 6.096 = 1486.95 N, A 930.24 N, each beside 10 kip (44482.22 N)
         Assert.Equal(new[] { 45412.45, 45969.17 }, reactions(view).Select(r => Math.Round(r, 2)));
+
+        // 24.5 typed, then the ft key: the number is in feet; each of a length's unit keys is frontmost on the screen at its centre
+        type(view, "\x232B", "\x232B", "\x232B", "2", "4", ".", "5", "ft");
+        Assert.Equal((24.5, "ft"), (stored(id).beamLength?.value, stored(id).beamLength?.units.name()));
+        var keys = all(view).OfType<NumpadButton>().Where(b => new[] { "m", "cm", "mm", "ft", "in", "yd" }.Contains(b.text)).ToArray();
+        Assert.Equal(6, keys.Length);
+        Assert.All(keys, k => Assert.Same(k.nativeView, Finger.viewAt(Finger.centre(k).X, Finger.centre(k).Y)));
         user_context.daos["beam-analysis"].delete_by_id(id);
     }
 
     [Fact]
-    public void two_supports_a_force_and_a_distributed_load_added_from_the_palette_are_each_listed() {
+    public void two_supports_a_force_and_a_distributed_load_added_from_the_palette_are_each_listed_and_typed_into_in_their_cells() {
         var (view, id) = openNewBeam();
 
         add(view, "simple", 0.25);
@@ -118,6 +125,20 @@ public class BeamDesignScreenTests {
         // the force at 10 ft; a new distributed load spans a third of the beam from where it is dropped
         Assert.Equal(new[] { (3, 10.0), (5, 0.0), (5, 6.0) }, loads.Order());
         Assert.Equal((4, 1, 2), (stored(id).supports.Count, stored(id).pointLoads.Count, stored(id).distributedLoads.Count));
+
+        // the force's magnitude shows -1 kN: 2.5 typed is in kN; the support at 5 ft moved to 8 ft by its cell
+        var magnitude = inputs(all(view).OfType<LoadCellView>().Single(c => inputs(c).Length == 3))[1];
+        Assert.Equal((-1.0, "kN"), (magnitude.value._value, magnitude.value.units?.name()));
+        show(magnitude);
+        Finger.tap(magnitude);
+        type(view, "\x232B", "\x232B", "\x232B", "\x232B", "2", ".", "5");
+        var position = inputs(all(view).OfType<SupportCellView>().Single(c => Math.Round(inputs(c)[0].value._value ?? -1, 3) == 5))[0];
+        show(position);
+        Finger.tap(position);
+        type(view, "\x232B", "8");
+        settle();
+        Assert.Equal((2.5, "kN"), (Math.Abs(stored(id).pointLoads.Single().magnitude.value), stored(id).pointLoads.Single().magnitude.units.name()));
+        Assert.Equal(new[] { 0, 8, 15, 20.0 }, stored(id).supports.Select(s => Math.Round(s.position.convertTo(ixtaro.numerics.LengthUnits.Foot.key).value, 3)).Order());
         user_context.daos["beam-analysis"].delete_by_id(id);
     }
 
@@ -127,13 +148,13 @@ public class BeamDesignScreenTests {
         var start = inputs(all(view).OfType<LoadCellView>().Single())[0];
         show(start);
         Finger.tap(start);
-        type(view, "2");   // in the user's units, metres
+        type(view, "2");   // in the unit the input shows, feet
         settle();
 
         var load = stored(id).distributedLoads.Single();
-        Assert.Equal((6.561680, "ft", 20.0), (Math.Round(load.position1.value, 6), load.position1.units.name(), load.position2.value));
-        // 1 kip/ft (14593.90 N/m) from 2 m to 6.096 m: 59776.63 N at 4.048 m, B takes 59776.63 × 4.048 / 6.096 = 39694.19 N, A the rest
-        Assert.Equal(new[] { 20082.44, 39694.19 }, reactions(view).Select(r => Math.Round(r, 2)));
+        Assert.Equal((2.0, "ft", 20.0), (load.position1.value, load.position1.units.name(), load.position2.value));
+        // 1 kip/ft from 2 ft to 20 ft: 18 kip at 11 ft, B takes 18 × 11 / 20 = 9.9 kip (44037.4 N), A 8.1 kip (36030.6 N)
+        Assert.Equal(new[] { 36030.6, 44037.4 }, reactions(view).Select(r => Math.Round(r, 1)));
         user_context.daos["beam-analysis"].delete_by_id(id);
     }
 

@@ -124,7 +124,7 @@ namespace ixsavo.view.design.loadlist
             position.frame = new rectangle(leftMargin, 9.0, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.77);
             springConstant.frame = new rectangle(leftMargin, position.frame.top + ctrlHeight * 0.71, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
             displacementY.frame = new rectangle(leftMargin, springConstant.frame.top + ctrlHeight * 0.39, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
-            forceYResult.frame = new rectangle(leftMargin, 10.0, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
+            forceYResult.frame = new rectangle(leftMargin, displacementY.frame.bottom + ctrlHeight * 1.57, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
             forceXResult.frame = new rectangle(leftMargin, displacementY.frame.bottom + ctrlHeight * 0.57, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
             momentResult.frame = new rectangle(leftMargin, springConstant.frame.bottom + ctrlHeight * 0.38, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
         }

@@ -252,7 +252,7 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
 		            var cell = Array.IndexOf(keys, v);
 		            var row = v == buttonBack ? 0 : unitButtons.IndexOf(v as UnitsNumpadButton) + 1;
 		            if (cell >= 0) { x_position = dims.x + cell % 3 * digitsGridWidthPlusPadding; y_position = dims.y + cell / 3 * digitsGridHeightPlusPadding; }
-		            else if (row >= 0) { x_position = dims.x + 3 * digitsGridWidthPlusPadding; y_position = dims.y + row * digitsGridHeightPlusPadding; }
+		            else if (row >= 0) { x_position = dims.x + (3 + row / 4) * digitsGridWidthPlusPadding; y_position = dims.y + row % 4 * digitsGridHeightPlusPadding; }
 		            break;
 	            }
             }
@@ -347,6 +347,7 @@ internal abstract class NumpadEditPortableView : PortableDraggableTouchContainer
     void unitButtonClick(UnitsNumpadButton button)
     {
         this._unitSettings = (this._unitSettings ?? LightweightUserUnitsFacade.createDefaults()).withUnit(this.currentUnitButtonType.Value, button._unitInfo);
+        this.binding.writeToModel((double)controller.value, (double)controller.value, button._unitInfo);   // the number typed is in the key's unit
         this.units = button._unitInfo;
     }
 
