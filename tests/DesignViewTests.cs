@@ -9,6 +9,7 @@ using ixsavo.common.dao.design.dto;
 using ixsavo.common.util;
 using ixsavo.model.design;
 using ixsavo.model.design.loads;
+using ixsavo.view.components;
 using ixsavo.view.crosssections;
 using ixsavo.view.design;
 using ixsavo.view.design.editor;
@@ -93,9 +94,12 @@ public class DesignViewTests {
 
         tap(sliders);
         var panel = view.children.OfType<ToolPanel>().Single();
-        Assert.Equal((619.0, 350.0, 1296.0), (panel.frame.x, panel.frame.width, panel.frame.height));
-        Assert.False(panel.children.OfType<CrossSectionsView>().Single().hidden);
+        Assert.Equal(new rectangle(619, 70, 350, 1296), panel.frame);   // below the toolbar, down to the screen's bottom
+        var library = panel.children.OfType<CrossSectionsView>().Single();
+        Assert.False(library.hidden);
         Assert.True(panel.children.OfType<SettingsView>().Single().hidden);
+        Finger.tap(library.children.OfType<RoundButtonUIViewEx>().Single(b => b.text == "+"));
+        Assert.Equal((false, "New Section"), (library.maybeCreatePanel.hidden, library.maybeCreatePanel.children.OfType<SimpleNavigationTopToolbar>().Single().title));
 
         tap(sliders);
         Assert.Empty(view.children.OfType<ToolPanel>());
@@ -140,7 +144,7 @@ public class DesignViewTests {
         MainLoop.run();
         var panel = view.children.OfType<ixsavo.view.design.resultspanel.ResultsPanel>().Single();
         Assert.Equal("moment", panel.currentPage);
-        Assert.Equal((619.0, 350.0), (panel.frame.x, panel.frame.width));
+        Assert.Equal(new rectangle(619, 70, 350, 1296), panel.frame);
 
         view.controller.closeResultsPage();
         MainLoop.run();

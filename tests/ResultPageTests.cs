@@ -59,6 +59,8 @@ public class ResultPageTests {
     static DesignContentScrollView content(DesignView screen) => screen.children.OfType<DesignContentScrollView>().Single();
     static string[] row(ResultsCard card, int i) { var r = card.children.OfType<DetailsPropertyView>().ElementAt(i); return new[] { r.valueLabel.text, r.unitLabel.text }; }
 
+    static IEnumerable<IPortableView> all(IPortableView v) => ((dynamic)v).children is IPortableView[] c ? c.SelectMany(all).Prepend(v) : new[] { v };
+
     static IEnumerable<string> painted(IPortableView view) {
         var (g, record) = RecordingGraphics.create();
         view.draw(g);
@@ -83,7 +85,8 @@ public class ResultPageTests {
         Assert.Equal(new[] { "18700", "N" }, row(screen.children.OfType<ShearResultsCard>().Single(), 1));
     }
 
-    /// Each diagram's " > " opens its page on the beam's values; the page's Back leaves the charts, a second one closes the panel.
+    /// Each diagram's " > " opens its page on the beam's values, in the input column down to the screen's bottom, no row
+    /// blank and each share of a limit a percentage or N/A; the page's Back leaves the charts, a second one closes the panel.
     [Fact]
     public void each_diagrams_page_lists_the_beams_values_and_closes() {
         var screen = open();
@@ -94,6 +97,7 @@ public class ResultPageTests {
             ["Max. top bending stress"] = "-5.370E+007 Pa", // 29.39 kN·m / Sx
             ["Bottom bending stress"] = "5.370E+007 Pa",
         };
+        var pages = new Dictionary<string, Dictionary<string, string>>();
         foreach (var diagram in content(screen).children.OfType<DiagramView>()) {
             var button = diagram.children.OfType<RoundRectangleButtonUIViewEx>().Single();
             Finger.scroll(300, 600, Finger.centre(button).Y - 600);
@@ -102,10 +106,19 @@ public class ResultPageTests {
             var page = panel.children.OfType<ChartPage>().Single();
             var toolbar = panel.children.OfType<SimpleNavigationTopToolbar>().Single();
             if (expected.TryGetValue(page.title, out var value)) Assert.Contains(value, painted(page.children.OfType<NiceVerticalGraphWidget>().First()));
-            Assert.Equal(page.title, toolbar.title);
+            Assert.Equal((page.title, 70.0, 1366.0), (toolbar.title, panel.frame.y, panel.frame.bottom));
+            var shown = all(page).OfType<DetailsPropertyView>().Select(r => (r.label.text, value: (r.valueLabel.text + " " + r.unitLabel.text).Trim())).ToArray();
+            Assert.DoesNotContain(shown, r => r.value == "");
+            Assert.All(shown.Where(r => r.Item1.Contains('%') || r.Item1.EndsWith("ratio")), r => Assert.Matches(@"^(N/A|[-+\d.E]+ %)$", r.value));
+            pages[page.title] = shown.GroupBy(r => r.Item1).ToDictionary(g => g.Key, g => string.Join(", ", g.Select(r => r.value)));
         }
-        var rows = screen.children.OfType<ResultsPanel>().Single().children.OfType<ChartPage>().Single().children.OfType<DetailsPropertyView>()
-            .ToDictionary(r => r.label.text, r => r.valueLabel.text + " " + r.unitLabel.text);
+        // δ = 0.006234 m against L/360 = 16.67 mm; V = 18.667 kN against 0.6 Fy d·tw / 1.5 = 249.82 kN; τ = 10.31 MPa against Fu = 450 MPa
+        Assert.Equal(("0.006234 m", "37.40 %"), (pages["Deflection"]["Max. service Deflection"], pages["Deflection"]["% of limit"]));
+        Assert.Equal("7.472 %", pages["Shear force"]["% of limit"]);
+        Assert.Equal(new[] { "4.500E+008 Pa", "1.031E+007 Pa", "2.291 %" }, pages["Shear stress"].Values);
+        Assert.Equal(("3.450E+008 Pa", "5.370E+007 Pa"), (pages["Max. top bending stress"]["Max. allowed compression"], pages["Max. top bending stress"]["Max. compression"]));
+        Assert.EndsWith("15.56 %", pages["Max. top bending stress"]["% of limit"]);
+        var rows = pages["Bottom bending stress"];
         Assert.Equal("3.450E+008 Pa", rows["Allowed tension"]);
         Assert.Equal("5.370E+007 Pa", rows["Max. tension"]);
         Assert.Equal("15.56 %", rows["% of limit (tension)"]); // 53.70 / 345 MPa

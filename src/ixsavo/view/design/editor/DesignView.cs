@@ -547,7 +547,7 @@ namespace ixsavo.view.design.editor
                 // of this panel. If no vertical adjustments are indeed desired, the
                 // top must be MANUALLY reset to 0.  There is no need to modify the
                 // size of the section view as those values fetched at draw-time.
-                if (toolbarHeight != 0)
+                if (toolbarHeight != 0 && inputColumnFrame.y < toolbarHeight)
                 {
                     this.maybeResultsPanel.Frame = this.maybeResultsPanel.Frame.offsetBy(jalrofen.vectors.Vectors.vectorize(0, toolbarHeight));
                 }
@@ -557,7 +557,7 @@ namespace ixsavo.view.design.editor
             {
                 this.maybeToolPanel.BringToFront();
 
-                if (toolbarHeight != 0)
+                if (toolbarHeight != 0 && inputColumnFrame.y < toolbarHeight)
                 {
                     this.numpad.Frame = this.numpad.Frame.offsetBy(jalrofen.vectors.Vectors.vectorize(0, toolbarHeight));
                     this.maybeToolPanel.Frame = this.maybeToolPanel.Frame.offsetBy(jalrofen.vectors.Vectors.vectorize(0, toolbarHeight));

@@ -53,23 +53,13 @@ namespace ixsavo.view.design.resultspanel.panels {
                 compression = new layer_side { units = pressure, maxValue = -(minCompression ?? 0) },
             };
             var (tension, compression) = (largestTension(plot), plot.compression.maxValue);
-            double? percent(double stress, Length strength) => strength.value > 0 ? 100 * stress / strength.value : null;
             double? tensileStrength = showMinimumAboveTick(plot) ? null : tensileStrengthValue.value;
             double? compressiveStrength = compressiveStrengthValue.value > 0 ? compressiveStrengthValue.value : null;
 
-            void write(DetailsPropertyView card, string caption, double? value, unit_info? units) {
-                card.label.text = caption;
-                card.valueLabel.text = available && value is double v ? notation.Format(units is unit_info u ? value_with_units.convert(value_with_units.fromDouble(v, PressureUnits.Pa.key), u) : v) : "N/A";
-                card.unitLabel.text = available && value != null ? units?.name() ?? "%" : "";
-                card.colorsForDocumentMode_and_error();
-                card.invalidate();
-            }
-            write(strengthTensionCard, "Allowed tension", tensileStrength, pressure);
-            write(maxTensionCard, "Max. tension", tension, pressure);
-            write(percentTensionCard, "% of limit (tension)", tensileStrength == null ? null : percent(tension, tensileStrengthValue), null);
-            write(strengthCompressionCard, "Allowed compression", compressiveStrength, pressure);
-            write(maxCompressionCard, "Max. compression", compression, pressure);
-            write(percentCompressionCard, "% of limit (compression)", percent(compression, compressiveStrengthValue), null);
+            (strengthTensionCard.label.text, maxTensionCard.label.text, percentTensionCard.label.text) = ("Allowed tension", "Max. tension", "% of limit (tension)");
+            (strengthCompressionCard.label.text, maxCompressionCard.label.text, percentCompressionCard.label.text) = ("Allowed compression", "Max. compression", "% of limit (compression)");
+            writeStressRows(strengthTensionCard, maxTensionCard, percentTensionCard, available ? tensileStrength : null, available ? tension : null, pressure);
+            writeStressRows(strengthCompressionCard, maxCompressionCard, percentCompressionCard, available ? compressiveStrength : null, available ? compression : null, pressure);
             setNeedsLayout();
         }
     }

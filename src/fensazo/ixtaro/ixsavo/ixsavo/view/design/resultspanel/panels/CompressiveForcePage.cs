@@ -77,7 +77,7 @@ namespace ixsavo.view.design.resultspanel.panels
             {
                 showResult(allowedCompression, equations.compression_s);
                 showResult(maxCompresion, equations.compression_IS);
-                showResult(compressionRatio, equations.compression_IS);
+                writeRow(compressionRatio, equations.compression_ff.result * 100, null);
                 showResult(flexuralBucklingXX, equations.compression_ff);
                 showResult(flexuralBucklingYY, equations.compression_ff);
                 showResult(torsionalBuckling, equations.compression_ff);

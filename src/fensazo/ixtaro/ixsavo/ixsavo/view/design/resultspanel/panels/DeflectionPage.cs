@@ -66,12 +66,12 @@ namespace ixsavo.view.design.resultspanel.panels
                 limit.color = _theme.verypale;
                 limit.view.colorsForDocumentMode_and_error();
 
-                max.valueLabel.text = english(equations.deflection_ff.result, englishUnits);
-                max.unitLabel.text = unitLabel(equations.deflection_ff.result, englishUnits);
+                max.valueLabel.text = english(equations.deflection_IS.result, englishUnits);
+                max.unitLabel.text = unitLabel(equations.deflection_IS.result, englishUnits);
                 max.color = _theme.verypale;
                 max.view.colorsForDocumentMode_and_error();
 
-                percent.valueLabel.text = english(equations.deflection_IS.result, englishUnits);
+                writeRow(percent, equations.deflection_ff.result * 100, null);
                 percent.unitLabel.text = "%";
                 percent.color = _theme.verypale;
                 percent.view.colorsForDocumentMode_and_error();

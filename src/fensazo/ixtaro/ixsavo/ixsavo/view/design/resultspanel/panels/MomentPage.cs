@@ -95,7 +95,7 @@ namespace ixsavo.view.design.resultspanel.panels
             {
                 showResult(allowed, equations.flexure_bending_s);
                 showResult(max, equations.flexure_bending_IS);
-                showResult(percent, equations.flexure_bending_IS);
+                writeRow(percent, equations.flexure_bending_ff.result * 100, null);
                 showResult(yielding, equations.flexure_bending_IS);
                 showResult(lateralTorsionalBuckling, equations.flexure_bending_ff);
                 showResult(localBuckling, equations.flexure_bending_ff);

@@ -73,7 +73,7 @@ namespace ixsavo.view.design.resultspanel.panels
             {
                 showResult(allowed, equations.shear_s);
                 showResult(max, equations.shear_IS);
-                showResult(percent, equations.shear_IS);
+                writeRow(percent, equations.shear_ff.result * 100, null);
                 showResult(websWithoutTensionFieldAction, equations.shear_ff);
                 showResult(interiorWebPanelsWithFieldAction, equations.shear_ff);
             }

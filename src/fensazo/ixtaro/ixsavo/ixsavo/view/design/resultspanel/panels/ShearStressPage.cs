@@ -57,6 +57,9 @@ namespace ixsavo.view.design.resultspanel.panels
             var g = (NiceVerticalGraphWidget)wdg;
             g.graph.possibleYSpan = Max(g.graph.possibleYSpan, update.shearStressPlots.span);
             g.graph.mi = update.shearStressPlots.min;
+
+            var plots = update.shearStressPlots;
+            writeStressRows(strength, max, percent, materialStrength(m => m.maxHorizontalStressLimit()), Max(plots.max, -plots.min), pressure);
         }
         public void receiveProps((EquationPartition[] plates, bool isDesign, view_output_flags? viewFlags) props)
         {

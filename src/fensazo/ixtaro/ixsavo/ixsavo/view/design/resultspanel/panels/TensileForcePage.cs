@@ -74,7 +74,7 @@ namespace ixsavo.view.design.resultspanel.panels
                 showResult(allowedYielding, equations.tension_IS);
                 showResult(allowedRupture, equations.tension_IS);
                 showResult(maxTension, equations.tension_IS);
-                showResult(tensionRatio, equations.tension_ff);
+                writeRow(tensionRatio, equations.tension_ff.result * 100, null);
             }
 
             void showResult(DetailsPropertyView view, strength_result result)

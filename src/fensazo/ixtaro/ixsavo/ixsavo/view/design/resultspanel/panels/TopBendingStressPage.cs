@@ -72,6 +72,9 @@ namespace ixsavo.view.design.resultspanel.panels
             g.graph.possibleYSpan = Max(g.graph.possibleYSpan, update.topBendingStressPlots.span);
             g.graph.mi = update.topBendingStressPlots.min;
 
+            var plots = update.topBendingStressPlots;
+            writeStressRows(strenghTension, maxTension, percentTension, materialStrength(m => m.tensileStress(update.temperature, update.humidity)), Max(0, plots.max), pressure);
+            writeStressRows(strengthCompression, maxCompression, percentCompression, materialStrength(m => m.compressiveStress(update.temperature, update.humidity)), Max(0, -plots.min), pressure);
         }
         public void receiveProps((EquationPartition[] plates, bool isDesign, view_output_flags? viewFlags) props)
         {
