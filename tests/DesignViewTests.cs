@@ -98,10 +98,17 @@ public class DesignViewTests {
         var library = panel.children.OfType<CrossSectionsView>().Single();
         Assert.False(library.hidden);
         Assert.True(panel.children.OfType<SettingsView>().Single().hidden);
+        tap(sliders);
+        Assert.Empty(view.children.OfType<ToolPanel>());
+
+        // opened again, its + offers New Section; a rectangle picked there is the design's section and the panel closes
+        tap(sliders);
+        library = view.children.OfType<ToolPanel>().Single().children.OfType<CrossSectionsView>().Single();
         Finger.tap(library.children.OfType<RoundButtonUIViewEx>().Single(b => b.text == "+"));
         Assert.Equal((false, "New Section"), (library.maybeCreatePanel.hidden, library.maybeCreatePanel.children.OfType<SimpleNavigationTopToolbar>().Single().title));
-
-        tap(sliders);
+        var rectangle = new beamer.model.crosssection.RectangularSolidCrossSection().renderHint;
+        Finger.tap(library.maybeCreatePanel.list.Cells[Array.IndexOf(library.maybeCreatePanel.list.Rows, rectangle)]);
+        Assert.Equal(rectangle, ((BeamAnalysisFile)view.controller.model.design).crossSection.renderHint);
         Assert.Empty(view.children.OfType<ToolPanel>());
     }
 

@@ -75,6 +75,7 @@ namespace ixsavo.view.design.editor
             materialLibraryView.wireEvents ();
             settingsView.wireEvents ();
             selectSectionPanel.shapeSelected = onShapeSelected;
+            selectSectionPanel.templateSelected = onTemplateSelected;
             materialLibraryView.onMaterialSelected = onMaterialSelected;
             materialLibraryView.toolbar.onGoBack = onCloseRequested;
             settingsView.OverrideCriteria += onDesignMethodChanged;
@@ -94,6 +95,7 @@ namespace ixsavo.view.design.editor
             materialLibraryView.unwireEvents ();
             settingsView.unwireEvents ();
             selectSectionPanel.shapeSelected = null;
+            selectSectionPanel.templateSelected = null;
             materialLibraryView.onMaterialSelected = null;
             materialLibraryView.toolbar.onGoBack = null;
             settingsView.OverrideCriteria -= onDesignMethodChanged;
@@ -204,6 +206,13 @@ namespace ixsavo.view.design.editor
         void onShapeSelected (ShapeInfo shape, int rotation)
         {
             _designViewController.editController.handleShapeSelectedFromLibrary (shape, rotation);
+            onCloseRequested ();
+        }
+        /// <summary>A shape picked under New Section is the design's section, edited in the section editor.</summary>
+        void onTemplateSelected (string renderHint)
+        {
+            var design = _designViewController.model.design as BeamAnalysisFile;
+            ixsavo.view.client.DesignFileEditClient.setCrossSectionFromTemplate (_userContext, (design?.id, design?.revision), renderHint);
             onCloseRequested ();
         }
         void onCellRendered (PortableCellView cell, string renderHint) {}
