@@ -130,7 +130,7 @@ namespace ixsavo.view.controllers
         /// </summary>
         private void wireUpSelectionToNumpadCallback(BindableLabelController controller, jalrofen.config.LightweightUserUnitsFacade units)
         {
-            this._numpad?.wireUpSelectionToNumpad(controller, units);
+            this._numpad?.wireUpSelectionToNumpad(controller, controller.readFromModel().units is { } shown ? units?.withUnit(shown.measurementType.Value, shown) : units);   // the value's kind in the unit its input shows
         }
     }
 }

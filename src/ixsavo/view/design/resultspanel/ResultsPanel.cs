@@ -83,7 +83,8 @@ namespace ixsavo.view.design.resultspanel {
         private bool _isEmbedded;
 
         public override void create() {
-            topToolbar = new SimpleNavigationTopToolbar { enableBackButton = true };
+            topToolbar = new SimpleNavigationTopToolbar();
+            topToolbar.enableBackButton = true;
             expandButton = new LabelButtonUIViewEx {
                 NormalStyle = theme.topToolbar.button.with(
                     fontOfConfiguration: font => font

@@ -391,7 +391,7 @@ namespace ixsavo.view.design.editor {
             base.wireEvents();
             foreach (var card in cards) ((Card)card).controller = controller_;
             crossSectionEditCard_.designViewController = controller_;
-            foreach (var diagram in diagramViews) diagram.designController = controller_;
+            foreach (var diagram in diagramViews) diagram.designController = diagram.interaction.designViewController = controller_;
             maybeAnnotationsView_.controller = combinationsView_.controller = designBeamView_.designViewController = controller_;
             supportListView_.designViewController = loadListView_.designViewController = controller_;
             geometryCardView_.onOpenSectionLibrary = () => jalrofen.app.Platform.Current.UIFramework.pushp<CrossSectionsActivity>(controller_.userContext, (controller_.model.collection, controller_.model.design, controller_.model.frame), default);
@@ -467,7 +467,7 @@ namespace ixsavo.view.design.editor {
 
             materialCard = new MaterialCard ();
             geometryCardView = new GeometryCardView ();
-            crossSectionEditCard = new CrossSectionEditCard () { designViewController = controller_ };
+            crossSectionEditCard = new CrossSectionEditCard ();
             shearCard = new ShearCard ();
             shearResultsCard = new ShearResultsCard ();
             flexureCard = new FlexureCard ();

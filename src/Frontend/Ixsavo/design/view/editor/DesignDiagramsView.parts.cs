@@ -21,7 +21,7 @@ namespace ixsavo.view.design.editor
         /// <summary>The diagram's area as the interaction controller sees it.</summary>
         readonly DiagramsView diagramsView = new DiagramsView();
         /// <summary>The controller the card hands its touches to.</summary>
-        protected DiagramsInteractionController interaction => controller_;
+        internal DiagramsInteractionController interaction => controller_;
         protected readonly ChartLabelsView charView = new ChartLabelsView();
         protected readonly DiagramPlotView diagram = new DiagramPlotView();
         protected readonly DiagramMiscView designDiagramMisc = new DiagramMiscView();

@@ -28,7 +28,7 @@ internal class HookableNumpadView : NumpadEditPortableView
         }
 
         this.labelBinding = controller;
-        this.unitSettings = controller.readFromModel().units is unit_info shown ? userUnits?.withUnit(shown.measurementType.Value, shown) : userUnits;   // the value's kind in the unit its input shows
+        this.unitSettings = userUnits;
         this.updateViewStateFromModelState();
         onLayoutRequested?.Invoke();
     }

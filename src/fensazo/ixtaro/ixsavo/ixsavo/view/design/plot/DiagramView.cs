@@ -40,7 +40,7 @@ namespace ixsavo.view.design.plot
                 nice.graph = diagramHelper.group;
             }
         }
-        public BeamDesignViewController designController { set => interaction.designViewController = beamDesignController = value; }
+        public BeamDesignViewController designController { set => beamDesignController = value; }
 
         public bool isReadOnly
         {
