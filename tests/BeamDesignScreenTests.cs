@@ -97,6 +97,9 @@ public class BeamDesignScreenTests {
 
         Assert.Equal((7.5, "m"), (length.value._value, length.value.units?.name()));
         Assert.Equal((7.5, "m"), (stored(id).beamLength?.value, stored(id).beamLength?.units.name()));
+        var (g, drawn) = RecordingGraphics.create();
+        length.draw(g);
+        Assert.Contains("7.500 m", drawn.texts);   // as typed, in the app's four figures
         Assert.Equal(7.5, all(view).OfType<BeamView>().First(b => b.frame.width > 0).beamLengthInDefaultUnits, 9);
         // 322.29 N/m × 7.5 m = 2417.19 N at 3.75 m: B takes 2417.19 × 3.75 / 6.096 = 1486.95 N, A 930.24 N, each beside 10 kip (44482.22 N)
         Assert.Equal(new[] { 45412.45, 45969.17 }, reactions(view).Select(r => Math.Round(r, 2)));

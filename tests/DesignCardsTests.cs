@@ -73,7 +73,7 @@ public class DesignCardsTests {
     public void the_cards_show_the_designs_beam_section_material_and_the_factors_of_its_method() {
         var screen = shown();
 
-        Assert.Contains("10 m", painted(inputs(screen.beam)[0]));
+        Assert.Contains("10.00 m", painted(inputs(screen.beam)[0]));
         Assert.Equal("W12X26", screen.geometry.children.OfType<DesignationNamePropertyView>().Single().caption);
         Assert.Equal("A992", screen.material.children.OfType<DesignationNamePropertyView>().Single().caption);
         var (safety, resistance) = (inputs(screen.flexure)[0], inputs(screen.flexure)[1]);
@@ -89,7 +89,7 @@ public class DesignCardsTests {
 
         inputs(screen.beam)[0].onValueChanged(m(12));
         Assert.Equal(12, design.beamLength.Value.value);
-        Assert.Contains("12 m", painted(inputs(screen.beam)[0]));
+        Assert.Contains("12.00 m", painted(inputs(screen.beam)[0]));
 
         inputs(screen.flexure)[1].onValueChanged(value_with_units.fromDouble(0.85, default));
         Assert.Equal(0.85m, design.limits.flexureResistanceFactor);

@@ -126,6 +126,12 @@ public class MaterialAndSectionTests {
         Assert.IsType<DesignViewActivity>(top);
         Assert.Equal(("W16X26", 301), (design(v).crossSection.reference?.designationId, Math.Round(design(v).crossSection.momentOfInertia.convertTo(InertiaUnits.Inch.key).value, 6)));
         Assert.Equal("W16X26", caption(geometry));
+        var (g, drawn) = RecordingGraphics.create();
+        foreach (var input in geometry.children.OfType<ixsavo.view.design.numpad.ValueWithUnitsInputView>()) input.draw(g);
+        // A, I, Ix, Iy, rx, ry, Zx, Zy, Sx, Sy in m: the Manual's A 7.68 in², Ix 301 in⁴, Iy 9.59 in⁴, ry 1.12 in, Zy 5.48 in³, Sx 38.4 in³
+        var shown = drawn.texts.Select(t => double.Parse(t.Trim().Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+        var manual = new[] { (0, 7.68, 2), (2, 301, 4), (3, 9.59, 4), (5, 1.12, 1), (7, 5.48, 3), (8, 38.4, 3) };
+        Assert.All(manual, m => Assert.Equal(1, shown[m.Item1] / (m.Item2 * Math.Pow(0.0254, m.Item3)), 0.005));
         forget(v);
     }
 
@@ -170,7 +176,7 @@ public class MaterialAndSectionTests {
         var card = one<DeflectionCard>(content(v));
         var (g, drawn) = RecordingGraphics.create();
         foreach (var input in card.children.OfType<ixsavo.view.design.numpad.ValueWithUnitsInputView>()) input.draw(g);
-        Assert.Contains(drawn.texts, text => text.Trim() == "360");
+        Assert.Contains(drawn.texts, text => text.Trim() == "360.0");
 
         // 5wL⁴/(384EI) = 5 × 1/12 kip/in × (240 in)⁴ / (384 × 29000 ksi × 199 in⁴) = 0.624 in, against L/360 = 0.667 in: 0.936
         var results = v.controller.latestDiagramsUpdate.Value.results;

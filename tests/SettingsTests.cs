@@ -82,10 +82,10 @@ public class SettingsTests : IDisposable {
         var (g, painted) = RecordingGraphics.create();
         deflection.children.OfType<DiagramPlotView>().Single().draw(g);
         Assert.Contains("-0.22769 cm", painted.texts);
-        // the section card in the length's family: A = 4.9e-3 m² = 49 cm², I = 8.5e-5 m⁴ = 8500 cm⁴
+        // the section card in the length's family: A = 4.9e-3 m² = 49 cm², I = 8.5e-5 m⁴ = 8500 cm⁴, in four figures
         (g, painted) = RecordingGraphics.create();
         foreach (var input in content.children.OfType<GeometryCardView>().Single().children.OfType<ValueWithUnitsInputView>()) input.draw(g);
-        Assert.Contains("49 cm²", painted.texts);
+        Assert.Contains("49.00 cm²", painted.texts);
         Assert.Contains("8500 cm⁴", painted.texts);
 
         settings = openSettings(HomeToolbarTests.start());

@@ -67,7 +67,7 @@ namespace ixsavo.view.design.numpad {
         string _visibleLabel() {
             var (magnitude, _) = _magnitudePair(_value ?? default);
             // a plain number (a factor) shows no unit, as the results cards show it
-            var text = _value is value_with_units v ? Math.Round(magnitude ?? 0, 4).ToString(System.Globalization.CultureInfo.InvariantCulture) + (v.units.measurementType == MeasurementType.dimensionless ? "" : " " + v.units.name()) : _emptyValue;
+            var text = _value is value_with_units v ? jalrofen.app.number_display_formatting.humanReadable.Format(magnitude ?? 0) + (v.units.measurementType == MeasurementType.dimensionless ? "" : " " + v.units.name()) : _emptyValue;
             return _labelFormatter?.Invoke(text, _isInFocus) ?? text;
         }
 
