@@ -71,17 +71,7 @@ public class DiagramTests {
     /// along it: the ruler stands at 5 ft, where M = w·x·(L − x)/2 = 14593.9 N/m · 1.524 m · 4.572 m / 2 = 50843 N·m.
     [Fact]
     public void a_tap_on_the_beams_moment_diagram_moves_the_ruler_there_and_the_diagram_reads_the_moment_at_it() {
-        var home = HomeScreenTests.openHome();
-        var list = HomeScreenTests.cards(home);
-        var dao = user_context.daos["beam-analysis"];
-        var before = dao.all(null).Select(h => h.info.id).ToHashSet();
-        Finger.tap(HomeCardListTests.templates<ixsavo.view.home.BeamTemplateCard>(list).Single(c => c.cardTitle == "Simply Supported Beam"));
-        var id = dao.all(null).Single(h => !before.Contains(h.info.id)).info.id;
-        Finger.tap(HomeScreenTests.reach(list, "beam-analysis", id));
-        Finger.tap(home.children.OfType<ixsavo.view.home.HomeTopRightToolbar>().Single().editButton);
-        var navigation = (UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController;
-        var design = ((ixsavo.view.design.DesignViewActivity)((NativeIosController)navigation.TopViewController).portableController).view;
-        for (var i = 0; i < 300 && design.controller.latestDiagramsUpdate == null; i++) { MainLoop.run(); System.Threading.Thread.Sleep(10); }
+        var design = MaterialAndSectionTests.openNewBeam();
         var content = design.children.OfType<DesignContentScrollView>().Single();
         var moment = content.children.OfType<DiagramView>().Single(d => d.helper is MomentDiagramHelper);
         var plot = moment.children.OfType<DiagramPlotView>().Single();
@@ -91,6 +81,6 @@ public class DiagramTests {
 
         Assert.Equal((5.0, 0.25), (design.controller.horizontalPointer?.x, design.controller.horizontalPointer?.positionAlongGraph_0_1));
         Assert.Contains("50840 Nm", paint(moment).painted.texts);
-        dao.delete_by_id(id);
+        MaterialAndSectionTests.forget(design);
     }
 }

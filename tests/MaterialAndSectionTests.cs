@@ -36,7 +36,7 @@ public class MaterialAndSectionTests {
     static void settle(Func<bool> done) { for (var i = 0; i < 300 && !done(); i++) { MainLoop.run(); System.Threading.Thread.Sleep(10); } }
 
     /// The template's beam made from its card at home and opened with Edit, its checks shown.
-    static DesignView openNewBeam() {
+    internal static DesignView openNewBeam() {
         var home = HomeScreenTests.openHome();
         var list = HomeScreenTests.cards(home);
         var dao = user_context.daos["beam-analysis"];
@@ -50,7 +50,7 @@ public class MaterialAndSectionTests {
     }
 
     /// The new beam taken off the device again.
-    static void forget(DesignView v) => user_context.daos["beam-analysis"].delete_by_id(design(v).id);
+    internal static void forget(DesignView v) => user_context.daos["beam-analysis"].delete_by_id(design(v).id);
 
     static DesignContentScrollView content(DesignView v) => v.children.OfType<DesignContentScrollView>().Single();
     static BeamAnalysisFile design(DesignView v) => (BeamAnalysisFile)v.controller.model.design;

@@ -55,6 +55,7 @@ namespace ixsavo.view.design.shapeeditor {
             set {
                 assignScopedCrossSectionGetter = originalGet => {
                     var (clonedModel, rotationDegrees) = value();
+                    copy = clonedModel;
 
                     void handleWriteFunnel(Binding binding1, double? b, double nonNullableValue, unit_info unit_info) {
                         var mapping = new ReverseLightweightUserUnitsMapping();
@@ -104,20 +105,22 @@ namespace ixsavo.view.design.shapeeditor {
                         handleWriteFunnel(binding, value1()?.number, nonNullableValue, newValue1.kind.units);
                     }
 
-                    return (value1: () => originalGet(), assign: assign, shape: clonedModel);
+                    return (value1: () => originalGet(), assign: assign);
                 };
             }
         }
 
         /// <summary>How the label reads its dimension and writes a new value of it (into a copy of the shape the card edits, turned).</summary>
-        Func<Func<value_with_units?>, (Func<value_with_units?> value1, Action<Binding, Func<value_with_units?>, value_with_units> assign, CrossSectionModel shape)> assignScopedCrossSectionGetter;
+        Func<Func<value_with_units?>, (Func<value_with_units?> value1, Action<Binding, Func<value_with_units?>, value_with_units> assign)> assignScopedCrossSectionGetter;
+        /// <summary>The copy of the shape the label last wrote into.</summary>
+        CrossSectionModel copy;
 
         /// <summary>Writes the value into a copy of the shape when it differs from the dimension as it stands; the shape takes the copy's dimensions.</summary>
         void assignChangeIfDifferent(value_with_units newValue) {
-            var (value1, assign, shape) = assignScopedCrossSectionGetter(() => valueReceive?.Invoke());
+            var (value1, assign) = assignScopedCrossSectionGetter(() => valueReceive?.Invoke());
             if (value1()?.ValueInDefaultUnits == newValue.ValueInDefaultUnits) return;
             assign(valueRef, value1, newValue);
-            foreach (var binding in shape.bindings.SelectMany(b => b)) binding.write(writtenModel, binding.getter(shape));
+            foreach (var binding in copy.bindings.SelectMany(b => b)) binding.write(writtenModel, binding.getter(copy));
         }
 
         /// <summary>The kind of quantity the dimension is, in the units the shape keeps it in.</summary>
