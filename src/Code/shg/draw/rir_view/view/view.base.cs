@@ -102,7 +102,7 @@ $"{member_keys.wall},{member_keys.wall_top}"]-1; // node not available in diagra
 		//   wall is rendered in 8 sections for fitting walls of 5 meters in length perfectly with no
 		//   extra gaps left out.
 			
-		rectangle wallFace = new rectangle(0 + (n-1 * contraction), (n*length)+length*shift, 00-contraction-0.04m, length+0.04m);
+		rectangle wallFace = new rectangle(0 + ((n-1) * contraction), (n*length)+length*shift, 00-contraction-0.04m, length+0.04m);
 		
 		g.guard(() =>
 		{
