@@ -101,10 +101,10 @@ namespace frame.service.api
                 labelSettings.centeredY = false;
                 beamSprite.labelSettings = labelSettings;
 
-                if(beam.Design?.Name == null)
+                if(newSection.Name == null)
                     beamSprite.setTitle("No section");
                 else
-                    beamSprite.setTitle($"Section : {beam.Design?.Name ?? "?"}");
+                    beamSprite.setTitle($"Section : {newSection.Name ?? "?"}");
 
 				var target = user.Ambient.forceRequest_for_filesWith("/design", matchingComponent: newSection);	
 				if(target == null)
@@ -156,10 +156,10 @@ namespace frame.service.api
                 labelSettings.centeredY = false;
                 beamSprite.labelSettings = labelSettings;
 
-                if(beam.Design?.Name == null)
+                if(newSection.Name == null)
                     beamSprite.setTitle("No section");
                 else
-                    beamSprite.setTitle($"Section : {beam.Design?.Name ?? "?"}");
+                    beamSprite.setTitle($"Section : {newSection.Name ?? "?"}");
 
 				var target = user.Ambient.forceRequest_for_filesWith("/design", matchingComponent: newSection);	
 				if(target == null)
