@@ -559,12 +559,13 @@ namespace ixsavo.view.design.editor {
 
                 if (this.usingInlineLoadList) {
                     this.addSubview(loadListView_);
-                } else {
+                } else if (bounds.width >= 678) {
                     this.removeSubview(loadListView_);
                 }
             }
 
             if (bounds.width < 678) {
+                if (!children.Contains(loadListView_)) this.addSubview(loadListView_);
                 layoutMobileView();
             } else {
                 layoutMultiColumnView();
@@ -953,6 +954,7 @@ namespace ixsavo.view.design.editor {
         public override void onUpdateViewModel() {
             if (this.lastProjectPerformed && !controller_.projectPerformed) {
                 this.isReadOnly = false;
+                this.lastProjectPerformed = false;
                 inlineLoadListDirty = true;
                 this.updateInlineLoadList();
                 Debug.WriteLine($"projectPerformed {controller_.projectPerformed}");
