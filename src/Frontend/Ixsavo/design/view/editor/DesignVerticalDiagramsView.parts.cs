@@ -46,7 +46,9 @@ namespace ixsavo.view.design.editor {
         /// <summary>An area of the section (its own units) mapped onto the diagram's frame.</summary>
         rectangle ofArea(rectangle world) {
             var frame = diagram.frame;
-            return new rectangle(frame.x, frame.y, Math.Min(frame.width, Math.Abs(world.width)), Math.Min(frame.height, Math.Abs(world.height)));
+            var w = Math.Abs(world.width);
+            var h = Math.Abs(world.height);
+            return new rectangle(frame.x, frame.y, w > 0 ? frame.width : 0, h > 0 ? frame.height : 0);
         }
 
         void somethingClicked(IPortableView sender) {
