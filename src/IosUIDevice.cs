@@ -58,7 +58,9 @@ namespace jalrofen.core.ios.app {
 		{
 			get
 			{
-				if (MainScreenWidth / DeviceScreenScale >= 375 && MainScreenHeight / DeviceScreenScale >= 667) {
+				if (IsTablet) {
+					return DeviceType.iPad;
+				} else if (MainScreenWidth / DeviceScreenScale >= 375 && MainScreenHeight / DeviceScreenScale >= 667) {
 					return DeviceType.largePhone;
 				} else if (MainScreenWidth / DeviceScreenScale >= 320 && MainScreenHeight / DeviceScreenScale >= 480) {
 					return DeviceType.smallPhone;
