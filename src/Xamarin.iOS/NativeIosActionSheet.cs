@@ -25,7 +25,8 @@ namespace ixtaro.ixtaro.core.ios.view {
             }
 
 			foreach (var loc in sourceView.clickPos().list) {
-				alert.PopoverPresentationController.SourceRect = new CoreGraphics.CGRect(loc.v, loc.h, 0, 0);	
+				if (alert.PopoverPresentationController != null)
+					alert.PopoverPresentationController.SourceRect = new CoreGraphics.CGRect(loc.v, loc.h, 0, 0);	
 			}
 
 			dialogController.PresentViewController(alert, true, null);
