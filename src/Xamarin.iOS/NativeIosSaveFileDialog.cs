@@ -25,7 +25,7 @@ namespace ixtaro.ios.view
 
 				if (type.Trim().ToLower().Contains("html")) {
 					IosPlatform.currentVisibleView.openUrl(new IxtaroUrl("https://share.example/share", new ("prettyFileName", fileName), new ("content", data.encodeUrlData())));
-					tcs.SetResult(true);
+					tcs.TrySetResult(true);
 				} else {
 					var sourceView = rootController.View;
 					var fileTypeName = fileName.Split('.')[fileName.AsSpan().Count('.')];
@@ -38,7 +38,7 @@ namespace ixtaro.ios.view
 
 					NSData.FromArray(data).Save(documentControllerRef.Url, true, out _);
 					documentControllerRef.PresentOpenInMenu(sourceView.Frame, sourceView, true);
-					tcs.SetResult(true);
+					tcs.TrySetResult(true);
 				}
 			}
 
