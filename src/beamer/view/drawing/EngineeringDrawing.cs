@@ -76,7 +76,7 @@ namespace beamer.view.drawing
             void alignment(ref double val, label_settings.vertical_alignment align)
             {
 
-                var valAbs = Math.Abs(val);
+                var valAbs = Math.Abs(size.y);
                 
                 switch (align)
                 {
