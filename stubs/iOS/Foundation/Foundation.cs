@@ -14,6 +14,14 @@ namespace Foundation
         public string Name { get; }
     }
 
+    /// <summary>Makes a method answer to an Objective-C selector.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class ExportAttribute : Attribute
+    {
+        public ExportAttribute(string selector) { Selector = selector; }
+        public string Selector { get; }
+    }
+
     public class NSString : NSObject
     {
         readonly string value;

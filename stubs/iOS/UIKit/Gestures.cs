@@ -1,6 +1,8 @@
 // Part of the iOS stand-in (stubs/iOS): gesture recognizers. Nothing recognizes gestures here; targets are kept.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using CoreGraphics;
 using Foundation;
 
@@ -19,9 +21,11 @@ namespace UIKit
         public UIGestureRecognizerState State { get; set; }
         public Token AddTarget(Action action) { var t = new Token { action = action }; targets.Add(t); return t; }
         public void RemoveTarget(Token token) => targets.Remove(token);
-        /// <summary>Keeps the target's method named by the selector, called with the recognizer.</summary>
+        /// <summary>Keeps the target's method exported under the selector, called with the recognizer.</summary>
         public Token AddTarget(NSObject target, ObjCRuntime.Selector action) =>
-            AddTarget(() => target.GetType().GetMethod(action.Name)?.Invoke(target, new object[] { this }));
+            AddTarget(() => target.GetType().GetMethods()
+                .FirstOrDefault(m => m.GetCustomAttribute<ExportAttribute>()?.Selector == action.Name)
+                ?.Invoke(target, new object[] { this }));
         public CGPoint LocationInView(UIView view) => CGPoint.Empty;
     }
 

@@ -37,9 +37,9 @@ namespace jalrofen.view {
 
         public UIViewController CurrentController {
             set {
-                this.ChildViewControllers[0].RemoveFromParentViewController();
-                currentController.View.RemoveFromSuperview();
-                currentController.View.Frame = new CGRect(0, 0, View.Frame.Width, View.Frame.Height - UIApplication.SharedApplication.StatusBarFrame.Height);
+                this.ChildViewControllers.FirstOrDefault()?.RemoveFromParentViewController();
+                currentController?.View.RemoveFromSuperview();
+                value.View.Frame = new CGRect(0, 0, View.Frame.Width, View.Frame.Height - UIApplication.SharedApplication.StatusBarFrame.Height);
                 AddChildViewController(value);
                 View.AddSubview(value.View);
                 selectControllerAndCloseMenu(value);
@@ -50,11 +50,11 @@ namespace jalrofen.view {
             backgroundController = new UIViewController();
 
             closeGesture = new UIPanGestureRecognizer();
-            closeGesture.AddTarget(this, new ObjCRuntime.Selector(nameof(dragForegroundView)));
+            closeGesture.AddTarget(this, new ObjCRuntime.Selector(nameof(dragForegroundView) + ":"));
 
             openGesture = new UIScreenEdgePanGestureRecognizer();
             openGesture.Edges=UIRectEdge.Left;
-            openGesture.AddTarget(this, new ObjCRuntime.Selector(nameof(dragForegroundView)));
+            openGesture.AddTarget(this, new ObjCRuntime.Selector(nameof(dragForegroundView) + ":"));
 
             applyDrawerType();
 
@@ -62,6 +62,7 @@ namespace jalrofen.view {
             View.AddGestureRecognizer(openGesture);
         }
 
+        [Export("dragForegroundView:")]
         public void dragForegroundView(UIGestureRecognizer gesture) {
             if(gesture is UIScreenEdgePanGestureRecognizer)
                 Console.WriteLine("isScreenEdgePanGestureRecognizer");
@@ -87,12 +88,13 @@ namespace jalrofen.view {
         }
 
         public void hideMenu() {
+            if (menuController == null) return;
             CurrentControllerForegroundView.RemoveGestureRecognizer(CurrentControllerForegroundView.GestureRecognizers[0]);
             var endFrame = CurrentControllerForegroundView.Frame;
             for (int i = 1; i < CurrentControllerForegroundView.GestureRecognizers.Length; i++)
                 CurrentControllerForegroundView.RemoveGestureRecognizer(CurrentControllerForegroundView.GestureRecognizers[i]);
             UIView.Animate(0.150f, animation: () => {
-                    CurrentControllerForegroundView.Frame=new CGRect(endFrame.X+menuWidth, endFrame.Y, endFrame.Width, endFrame.Height);
+                    CurrentControllerForegroundView.Frame=new CGRect(endFrame.X-endFrame.Width+menuWidth, endFrame.Y, endFrame.Width, endFrame.Height);
                 },
                 completion: Action);
 
