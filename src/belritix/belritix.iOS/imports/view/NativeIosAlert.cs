@@ -27,6 +27,7 @@ namespace jalrofen.view {
 
         readonly System.Collections.Generic.Dictionary<string, Action<dialog_message_response>> onceHandlers = new System.Collections.Generic.Dictionary<string, Action<dialog_message_response>>();
         UIAlertView shown;
+        TaskCompletionSource<dialog_message_response> pending;
 
         public event Action<dialog_message_response, INativeAlert> OnButtonZeroClickedEx;
 
@@ -34,6 +35,8 @@ namespace jalrofen.view {
 
         public void close() {
             shown?.DismissWithClickedButtonIndex(-1, true);
+            pending?.TrySetResult(new dialog_message_response { buttonIndex = -1, text = shown?.Message });
+            pending = null;
             shown = null;
         }
 
@@ -70,6 +73,7 @@ namespace jalrofen.view {
 
             alert.Show ();
             shown = alert;
+            pending = tcs;
 
             var result = await tcs.Task;
 
