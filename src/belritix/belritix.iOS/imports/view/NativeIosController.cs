@@ -97,8 +97,9 @@ namespace jalrofen.view {
                 _portableController.Build(View.Frame.Width, true);
                 var nativeView = _portableController.native as NativeIosController;
                 nativeView.tempViewHolder.AddSubview(_portableController.portableView.native() as UIView);
-                for (var i = 0; i < tempViewHolder.Subviews.Length; i++)
-                    (_portableController.portableView.native() as UIView).AddSubview(tempViewHolder.Subviews[i]);
+                var subviews = tempViewHolder.Subviews.Where(v => v != _portableController.portableView.native() as UIView).ToArray();
+                for (var i = 0; i < subviews.Length; i++)
+                    (_portableController.portableView.native() as UIView).AddSubview(subviews[i]);
                 _portableController.isValid = true;
             }
 
@@ -112,11 +113,11 @@ namespace jalrofen.view {
 
         public override void WillRotate(UIInterfaceOrientation toInterfaceOrientation, double duration) {
             base.WillRotate(toInterfaceOrientation, duration);
-            _portableController.Build(View.Frame.Width, true);
         }
 
         public override void DidRotate(UIInterfaceOrientation fromInterfaceOrientation) {
             base.DidRotate(fromInterfaceOrientation);
+            _portableController.Build(View.Frame.Width, true);
         }
 
         public override void TraitCollectionDidChange(UITraitCollection previousTraitCollection) {
