@@ -48,7 +48,7 @@ namespace jalrofen.view {
         }
 
         void updateSelectionState(UITableViewCell cell, NSIndexPath indexPath) {
-            if (_source.selectionMode != ListViewSelectionMode.NONE)
+            if (_source.selectionMode != ListViewSelectionMode.NONE && cell.Selected)
                 cell.Accessory = UITableViewCellAccessory.Checkmark;
             else
                 cell.Accessory = UITableViewCellAccessory.None;
@@ -62,6 +62,7 @@ namespace jalrofen.view {
         public void clearSelection(UITableView tableView) {
             if (_source.selectionMode == ListViewSelectionMode.AUTO_RESET) {
                 if (lastIndexPath != null) {
+                    tableView.DeselectRow(lastIndexPath, false);
                     var cell = tableView.CellAt(lastIndexPath);
                     if (cell != null)
                         updateSelectionState(cell, lastIndexPath);
