@@ -104,7 +104,12 @@ namespace ixsavo.view.design.controller
 						"RULER", "demand_ruler_live_load_deflection", new[] {
 							new number_value_info( r.Value.live_load_deflection.y.Value.value.unlabeled() , number_value_format.normal )
 						}
-					), new horizontal_ruler_result_element(
+					)
+				}, DesignEditCommands.update_demand_ruler_safety );
+
+				if( max_internal_stress_results != null ) {
+				_controller.updateUiElementValuesAndPropagate(this, new List<horizontal_ruler_result_element> {
+					new horizontal_ruler_result_element(
 						"RULER", "max_internal_stress_safety_ratio", new[] {
 							new number_value_info( max_internal_stress_results.capacity.unlabeled() , number_value_format.normal ),
 							new number_value_info( max_internal_stress_results.demand.unlabeled() , number_value_format.normal )
@@ -119,6 +124,7 @@ namespace ixsavo.view.design.controller
 						}
 					)
 				}, DesignEditCommands.update_demand_ruler_safety );
+				}
 
 				var locations_m = _controller.parameters.equations.data.locations_m(loadCombination);
 
