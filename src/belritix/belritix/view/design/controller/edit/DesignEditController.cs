@@ -111,7 +111,7 @@ namespace ixsavo.view.design.controller.edit
 					this.handleCrossSectionModelRotated( info, rotation );		
 				} else {
 					// Custom library item ..
-					var r = 360 - this.controller.parameters.cross_section_rotation + rotation;
+					var r = rotation;
 					r = ( r % 360 + 360 ) % 360;
 
 					this.controller.parameters.cross_section_rotation = r;
