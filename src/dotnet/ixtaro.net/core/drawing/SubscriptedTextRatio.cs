@@ -22,12 +22,12 @@ namespace ixtaro.drawing.structuredtext
 			{
 				numerator = value;
 				size1 = value.size;
-				size = new Vector(Math.Max(size1.x, size2.x), Font.measureLineSize
+				size = new Vector(Math.Max(size1.x, size2.x), Math.Max(Font.measureLineSize
 					(
 						Font.WHITESPACE_ZERO_WIDTH_PLACEHOLDER_SYMBOL,
 						font.subscriptScaled,
 						font.scriptHeightScale)
-					.height + 4);
+					.height, 2 * Math.Max(size1.y, size2.y)) + 4);
 			}
 		}
 
@@ -38,12 +38,12 @@ namespace ixtaro.drawing.structuredtext
 			{
 				denominator = value;
 				size2 = value.size;
-				size = new Vector(Math.Max(size1.x, size2.x), Font.measureLineSize
+				size = new Vector(Math.Max(size1.x, size2.x), Math.Max(Font.measureLineSize
 					(
 						Font.WHITESPACE_ZERO_WIDTH_PLACEHOLDER_SYMBOL,
 						font.subscriptScaled, font.scriptHeightScale
 					)
-					.height + 4);
+					.height, 2 * Math.Max(size1.y, size2.y)) + 4);
 			}
 		}
 
@@ -62,10 +62,10 @@ namespace ixtaro.drawing.structuredtext
 		{
 			numerator.draw(g, font, brush, point.mk(
 				pt.x + (size.x - size1.x) / 2,
-				pt.y + (size.y - size1.y) / 2));
+				pt.y + size.y / 2 - 2));
 			denominator.draw(g, font, brush, point.mk(
 				pt.x + (size.x - size2.x) / 2,
-				pt.y + (size.y - size2.y) / 2));
+				pt.y + size.y / 2 + 2 + size2.y));
 			g.drawLine(point.mk(
 				pt.x,
 				(int) (pt.y + (size.y / 2))),
