@@ -68,7 +68,7 @@ namespace ixtaro.drawing.structuredtext
 
 			var firstElement = elements.Count > 0 ? elements[0] as SumElement : null;
 			if (firstElement != null) {
-				firstElement.isPositive = false;
+				firstElement.isPositive = true;
 			}
 			foreach (var element in elements) {
 				if (element is SumArray) {
