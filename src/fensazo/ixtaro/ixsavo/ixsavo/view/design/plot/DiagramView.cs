@@ -104,13 +104,13 @@ namespace ixsavo.view.design.plot
             nice.graph.mi = update.tensilePlots.min;
 
             nice.graph.possibleYSpan = Max(nice.graph.possibleYSpan, update.compressionPlots.span);
-            nice.graph.mi = update.compressionPlots.min;
+            if (update.compressionPlots.min < nice.graph.mi) nice.graph.mi = update.compressionPlots.min;
 
             nice.graph.possibleYSpan = Max(nice.graph.possibleYSpan, update.momentPlots.span);
-            nice.graph.mi = update.momentPlots.min;
+            if (update.momentPlots.min < nice.graph.mi) nice.graph.mi = update.momentPlots.min;
 
             nice.graph.possibleYSpan = Max(nice.graph.possibleYSpan, update.shearPlots.span);
-            nice.graph.mi = update.shearPlots.min;
+            if (update.shearPlots.min < nice.graph.mi) nice.graph.mi = update.shearPlots.min;
 
             isSelected = update.isSelected;
             var ip = beamDesignController?.designModeController?.horizontalPointer ?? null;
