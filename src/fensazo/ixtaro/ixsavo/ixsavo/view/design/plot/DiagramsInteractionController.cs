@@ -108,6 +108,7 @@ namespace ixsavo.view.design.plot
             {
                 return;
             }
+            wasSelectionSetInTouchDown = false;
             if (diagramsView.DiagramsFrame.contains(args.loc))
             {
                 if(Preselection != null && Preselection is ITouchableController dragable)
