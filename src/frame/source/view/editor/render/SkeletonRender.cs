@@ -50,7 +50,7 @@ static class SkeletonRender
         {
           (_, _, true) => 2,
           (true, _, _) => 1,
-          (_, not null, _) => 2,
+          (_, not null, _) => 0,
           (_, null, not true) => 0
         };
 
