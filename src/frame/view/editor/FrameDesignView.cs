@@ -108,8 +108,8 @@ namespace frame.view.editor.view
 				SetNeedsLayout ();
 			}
 			_frameEditor.expandToolPanel = () => {
-				if (maybeToolPanel == null && _controller.model.singleSelectedBeam != null) _controller.interaction.startBeamEditActivity ();
-				showToolPanel (isRightPanelLayoutAvailable);
+				if ((maybeToolPanel == null || !isRightPanelLayoutAvailable) && _controller.model.singleSelectedBeam != null) _controller.interaction.startBeamEditActivity ();
+				showToolPanel (maybeToolPanel != null && isRightPanelLayoutAvailable);
 			};
 			_frameEditor.collapseToolPanel = () => showToolPanel (false);
 			// the settings open in the side panel; its bar's Done folds the panel away, back on the selected member or the palette
@@ -180,7 +180,7 @@ namespace frame.view.editor.view
 			// Table view
 			_frameEditor.frame = new rectangle (
 				x: mainViewFrame.x + ( rightPanelExpanded ? new nfloat[] { s.gridUnit, s.largeUnit }.Max() : s.bigUnit2 ),
-				y: (toolbarHeight + mainViewY),
+				y: mainViewY,
 				width: mainViewFrame.width - 2 * s.scaledBorderSize,
 				height: mainViewFrame.height - toolbarHeight - s.scaledBorderSize);
 
