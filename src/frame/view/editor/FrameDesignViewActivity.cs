@@ -43,7 +43,7 @@ namespace frame.view.editor.view
 
 		public override void create ()
 		{
-			Task.Run(() => createAsync() == null).Wait();
+			createAsync().GetAwaiter().GetResult();
 			
 			wireEvents ();
 		}
