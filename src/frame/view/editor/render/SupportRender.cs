@@ -56,7 +56,7 @@ namespace frame.view.editor.render {
         static void fillOutlineRoundedRectangle(IGraphics g, color fill, color? stroke, rectangle rect, double radius) {
             if (stroke is { } s) {
                 g.fill_round_rectangle(rect, radius, fill);
-                var outlineWidth = 0.8 * Application.shared.logicalPixelsPerInch;
+                var outlineWidth = 0.008 * Application.shared.logicalPixelsPerInch;
                 g.stroke_round_rectangle(rect, radius, s, outlineWidth);
             }
             else {
@@ -68,7 +68,7 @@ namespace frame.view.editor.render {
         static void fillOutlineEllipse(IGraphics g, color fill, color? stroke, rectangle rect) {
             if (stroke is { } s) {
                 g.fill_circle(rect, fill);
-                var outlineWidth = 0.8 * Application.shared.logicalPixelsPerInch;
+                var outlineWidth = 0.008 * Application.shared.logicalPixelsPerInch;
                 g.stroke_circle(rect, s, outlineWidth);
             }
             else {
