@@ -38,7 +38,7 @@ namespace ixsavo.view.beam.buttons
 
 				// two buttons per row; determine which side this button will live on
 				if (i % 2 == 0) button.Center = new Vector(ButtonSize, 0);
-				else button.Center = new Vector(0, ButtonSize * 2);
+				else button.Center = new Vector(ButtonSize * 2, 0);
 
 				// adjust the location, based on which side the button is on.
 				button.Center += datum + new Vector(0, (i / 2) * ButtonSize);
