@@ -53,7 +53,8 @@ namespace ixsavo.view.beam.buttons
 		/// <summary>	Controller may need to change in response to different event patterns (e.g.: Add force icon can be dragged and dropped, or clicked.)	</summary>
 		public override void beginDraggingState(Vector location, Vector velocity)
 		{
-			interactionController.onClickAndRelease();
+			var resolved = loadControllerResolver?.Invoke(this, (location, velocity));
+			if (resolved != null) interactionController = resolved;
 		}
 
 		public override void endDraggingState()
