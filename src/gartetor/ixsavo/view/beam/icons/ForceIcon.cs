@@ -18,8 +18,8 @@ namespace ixsavo.view.beam.icons
 			//	The arrow stands Size.y long over the beam when the force pushes down (sign1 -1, the default) and under it when it pushes up.
 			var s = sign1 ?? -1;
 			var x = Location.x + Size.x / 2;
-			var tip = new Vector(x, Location.y - s * screenBeamHalfThickness);
-			var start = tip + new Vector(0, -s * Size.y);
+			var tip = new Vector(x, Location.y + s * screenBeamHalfThickness);
+			var start = tip + new Vector(0, s * Size.y);
 			g.draw(new lineseg(start, tip) { Pen = basePen });
 			var back = (start - tip).withMagnitudeOf(System.Math.Min(Size.x / 2, Size.y / 3));
 			var side = back.rotateNinetyDegrees() * 0.6;
