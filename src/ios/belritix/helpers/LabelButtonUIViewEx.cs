@@ -92,7 +92,7 @@ namespace jalrofen.view {
             }
             if (_caption != null) {
                 double fontSize = Font.buttonLabel;
-                while (g.string__size(_caption, new Font(Font.Default.name, fontSize, Font.Weight.Bold)).x > frame.width) {
+                while (fitFontSize && fontSize > 0.25 && g.string__size(_caption, new Font(Font.Default.name, fontSize, Font.Weight.Bold)).x > frame.width) {
                     fontSize -= 0.25;
                 }
 
