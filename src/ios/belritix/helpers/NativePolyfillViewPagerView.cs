@@ -34,13 +34,14 @@ namespace jalrofen.view {
             if (scrollView == null) return null;
             if (frame.width == 0) return null;
             double fr = (double)scrollView.ContentOffset.X / frame.width;
-            return (int)fr;
+            return (int)Math.Round(fr);
         } }
 
         public double FractionScrolled {
             get {
                 int ip = CurrentPage;
-                return (InstantaneousPage ?? ip) - ip;
+                if (scrollView == null || frame.width == 0) return 0;
+                return (double)scrollView.ContentOffset.X / frame.width - ip;
             }
         }
 
@@ -202,8 +203,10 @@ namespace jalrofen.view {
         }
 
         void refreshTabDataIfNeeded(int pageNumber) {
+            int idx = 0;
             foreach (var w in scrollView.contentViews) {
-                if (0 <= pageNumber && pageNumber < this.Count) w.pageNumber = pageNumber;
+                w.pageNumber = idx++;
+                if (w.pageNumber != pageNumber) continue;
                 w.onRefreshTabData?.Invoke();
                 w.wasLoaded = true;
             }
