@@ -315,7 +315,7 @@ namespace jalrofen.view {
 
             if (useAccent) {
                 assertTheme();
-                var x = isGrayedOut ? Metrics.screenWidth / 90.0 : 0;
+                var x = isGrayedOut ? Math.Min(Metrics.screenWidth / 90.0, 0.5) : 0;
                 normalText = normalBackground.contrastingOpaqueColor().blend(theme.accent, 1 - recommended.uiElement.clickBlend);
                 normalBackground = normalBackground.limit(min: normalText.blend(normalBackground, x), max: normalText.blend(normalBackground, 1 - x));
 
