@@ -21,7 +21,7 @@ namespace jalrofen.view
 		protected abstract Object Configure(UIWindow window);
 
 		private UIWindow window;
-		public override UIWindow Window { [MethodImpl(MethodImplOptions.NoInlining)] set {
+		public override UIWindow Window { [MethodImpl(MethodImplOptions.NoInlining)] get { return window; } [MethodImpl(MethodImplOptions.NoInlining)] set {
 			window = value;
 			Configure(window);
 		}}
