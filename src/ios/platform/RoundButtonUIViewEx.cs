@@ -8,7 +8,8 @@ namespace jalrofen.view
 {
     class RoundRectangleButtonUIViewEx : LabelButtonUIViewEx
     {
-        public double? radiusFraction { [MethodImpl(MethodImplOptions.NoInlining)] set { radius = value == null ? null : (double?)value.Value * Bounds.Height; } }
+        public double? radiusFraction { [MethodImpl(MethodImplOptions.NoInlining)] set { radiusFractionValue = value; invalidate(); } }
+        private double? radiusFractionValue;
         private double? radius;
 
         public RoundRectangleButtonUIViewEx() { }
@@ -33,6 +34,7 @@ namespace jalrofen.view
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void drawBackgroundHandler(jalrofen.drawing.IGraphics g)
         {
+            radius = radiusFractionValue == null ? null : (double?)radiusFractionValue.Value * Bounds.Height;
             g.setLineWidth(borderWidth);
             g.drawRoundedRectangle(hover ? focusColor : color, borderColor, new rectangle(borderWidth, borderWidth, Bounds.Width - 2 * borderWidth, Bounds.Height - 2 * borderWidth), radius == null ? new double?() : radius.Value - 2 * borderWidth);
         }
