@@ -127,7 +127,13 @@ class DesignListView : PortableGroupView
         int padding=10;
 
         int designListWidth=(int)(_frame.width/2.5);
-        cardListView.place(_frame.x,_frame.y,_frame.width-designListWidth-padding*2,_frame.height);
+        int buttonWidth=(int)(_frame.height/10);
+        int listTop=padding*2+(int)(buttonWidth*2.5);
+        homeTopLeftToolbar.place
+            (_frame.x+padding,_frame.y+padding,buttonWidth*2,(int)(buttonWidth*2.5));
+        cardListView.place(_frame.x,_frame.y+listTop,_frame.width-designListWidth-buttonWidth-padding*4,_frame.height-listTop);
+        homeTopRightToolbar.place
+            (_frame.x2-designListWidth-buttonWidth-padding*2,_frame.y2-buttonWidth*3-padding*10,buttonWidth,buttonWidth*3+padding*10);
         frameReadOnlyView.place
 			(_frame.x2-designListWidth-padding,
 				_frame.y+padding,
