@@ -6,7 +6,7 @@ class DateUtils
 {
     public static void assertZeroTimeComponents(DateTime dateTime){}
 
-    public static String todayTag=>DateTime.UtcNow.ToString("yyyy-");
+    public static String todayTag=>DateTime.UtcNow.ToString("yyyy-MM-dd");
 }
 
 }
