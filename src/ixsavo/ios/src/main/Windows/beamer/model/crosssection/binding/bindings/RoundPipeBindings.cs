@@ -8,7 +8,7 @@ internal class RoundPipeBindings : ICrossSectionBindings
             );
 
     readonly Binding InnerDiameter=new Binding(
-            "w",new[] { beamer.model.db.shape_property_key.inner_diameter },
+            "d",new[] { beamer.model.db.shape_property_key.inner_diameter },
             m=>((RoundPipeCrossSection)m).innerDiameter.Value,
             (m,a)=>((RoundPipeCrossSection)m).innerDiameter=a
             );
