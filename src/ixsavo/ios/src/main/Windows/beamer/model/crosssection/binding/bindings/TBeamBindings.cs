@@ -20,7 +20,7 @@ internal class TBeamBindings : ICrossSectionBindings
             );
 
     readonly Binding TopSectionThickness=new Binding(
-            "W_f",new[] { beamer.model.db.shape_property_key.flange_thickness },
+            "H_f",new[] { beamer.model.db.shape_property_key.flange_thickness },
             m=>((TBeamCrossSection)m).topSectionThickness.Value,
             (m,a)=>((TBeamCrossSection)m).topSectionThickness=a
             );
