@@ -19,7 +19,7 @@ class IosRootViewController : UINavigationController
     public override void DidRotate(UIInterfaceOrientation fromInterfaceOrientation)
     {
         base.DidRotate(fromInterfaceOrientation);
-        var parent=ParentViewController;
+        var parent=TopViewController;
         if(parent is NativeIosController controller)
             controller.DidRotate(fromInterfaceOrientation);
     }
