@@ -112,7 +112,7 @@ namespace ixsavo.view.beam {
                     return _controller.selection;
                 if (_controller?.selection is SupportViewModelController support) {
                     if (_loadsToRender.Any(load => (load as SupportWrapperController)?.target == support))
-                        return null;
+                        return new SupportWrapperController { target = _controller?.selection };
                     var anchoredWrapper = _loadsToRender.FirstOrDefault(load => (load as SupportWrapperController)?.target == support._anchored_spring);
                     if (anchoredWrapper != null)
                         return new SupportWrapperController { target = _controller?.selection };
