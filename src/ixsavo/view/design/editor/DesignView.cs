@@ -462,7 +462,7 @@ namespace ixsavo.view.design.editor
             }
             else
             {
-                if (this.numpad.Parent == null)
+                if (this.numpad.Parent == null && this.maybeResultsPanel != null)
                 {
                     // if there's no ResultsPanel, then ToolPanel will not be present, once more
                     // the presence of a ResultsPanel becomes optional so scrap the ToolPanel
@@ -565,7 +565,7 @@ namespace ixsavo.view.design.editor
             }
             else
             {
-                if (this.numpad.Parent == null)
+                if (this.numpad.Parent == null && this.maybeResultsPanel != null)
                 {
                     // if there's no ResultsPanel, then ToolPanel will not be present, once more
                     // the presence of a ResultsPanel becomes optional so scrap the ToolPanel
