@@ -189,7 +189,7 @@ namespace ixsavo.view.design.editor
             rectangle frame = this.Frame;
 
             var titleCenterpiece = this.centerpiece;
-            var titleFrame = frame.cutLeft(out frame, titleCenterpiece.columnWidth);
+            var titleFrame = frame;
             var shareButtonFrame = frame.cutRight(out frame, this.shareButton.columnWidth);
             shareButtonFrame.origin.X -= 5;
 
@@ -237,6 +237,7 @@ namespace ixsavo.view.design.editor
 
         private void exportButton_onSaveClicked(IPortableView a)
         {
+            if (!this._exportEnabled) return;
             this.exportPdfButton.Parent = this;
             this.exportLinkButton.Parent = this;
             this.exportFileButton.Parent = this;
