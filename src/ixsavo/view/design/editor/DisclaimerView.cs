@@ -42,7 +42,7 @@ namespace ixsavo.view.design.editor
         public override void LayoutSubviews()
         {
             base.LayoutSubviews();
-            rectangle frame = this.Frame;
+            rectangle frame = this.Bounds;
             this._textView.Frame = frame.insetBy(15, 10);
         }
 
@@ -61,7 +61,7 @@ namespace ixsavo.view.design.editor
             this._textView.font_size = step3.size;
             this._textView.noteFont(lineFont);
             this._textView.inputFont(lineFont);
-            this._textView.Frame = this.Frame.insetBy(11, 8);
+            this._textView.Frame = this.Bounds.insetBy(11, 8);
         }
 
         private (int size, int offset) stepMeasureString(IGraphics g, string line1, string dline2, string dline3, int size)
