@@ -76,8 +76,8 @@ namespace ixsavo.view.design.editor
         public override void LayoutSubviews()
         {
             base.LayoutSubviews();
-            rectangle frame = this.Frame;
-            rectangle notesFrame = frame.Outset(0, this.vpadding, 0, this.vpadding);
+            rectangle frame = this.Bounds;
+            rectangle notesFrame = frame.Outset(0, -this.vpadding, 0, -this.vpadding);
             this._notesTextView.Frame = notesFrame;
         }
 
