@@ -115,7 +115,7 @@ namespace ixsavo.view.design.loadlist
             var firstRowY = bounds.y + titleRowHeight + topInset + extraInset;
             double width = bounds.width;
             title.frame = new rectangle(x, bounds.y + topInset - 3.0 + extraInset - 6.0, width, 32.0);
-            var currY = 32.0;
+            var currY = firstRowY;
             foreach (var (_, baseCellView, _) in cells)
             {
                 var cellFrame = new rectangle(x, currY, width, baseCellView.preferredHeight);
@@ -159,7 +159,7 @@ namespace ixsavo.view.design.loadlist
             cells.ForEach(cell => {
                 var last = (id: cell.Item1, cell: cell.Item2, model: cell.Item3);
 
-                if (newIds.Contains(last.id) && oldCellsLookup.Contains(last.id))
+                if (newIds.Contains(last.id) && listModel.First(item => item.Key == last.id).Value is ConstraintModel == last.cell is SupportCellView)
                     return;
 
                 cell.Item2.unwireEvents();
