@@ -57,7 +57,7 @@ namespace ixsavo.view.design.loadlist
             {
                 input.baseStyle = new theme_color_path(_theme, (theme theme) => theme.bg2).into(new stylesheet(_baseStyle?.styleId));
                 input.commitMode = ValueWithUnitsInputView.ValueCommitMode.AllowLossyValueTranslation;
-                input.minValue = 0.0.lb();
+                input.minValue = 0.0.inches();
                 input.onValueChanging = () => onValueChanging();
             }
 
@@ -73,8 +73,8 @@ namespace ixsavo.view.design.loadlist
             });
             addSubview(displacementY = new ValueWithUnitsInputView(symbol_with_quantity.support_displacement) {
                 commitMode = ValueWithUnitsInputView.ValueCommitMode.AllowLossyValueTranslation,
-                inputMode = NumpadMode.Force,
-                minValue = 0.0.lb()
+                inputMode = NumpadMode.Dimension,
+                minValue = 0.0.inches()
             });
             configureInput(displacementY, displacementY.baseStyle);
             addSubview(forceYResult = new ValueWithUnitsInputView(symbol_with_quantity.bearing_reaction_Y) {
@@ -123,10 +123,10 @@ namespace ixsavo.view.design.loadlist
 
             position.frame = new rectangle(leftMargin, 9.0, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.77);
             springConstant.frame = new rectangle(leftMargin, position.frame.top + ctrlHeight * 0.71, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
-            displacementY.frame = new rectangle(leftMargin, springConstant.frame.top + ctrlHeight * 0.39, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
+            displacementY.frame = new rectangle(leftMargin, springConstant.frame.bottom + ctrlHeight * 0.39, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
             forceYResult.frame = new rectangle(leftMargin, displacementY.frame.bottom + ctrlHeight * 1.57, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
             forceXResult.frame = new rectangle(leftMargin, displacementY.frame.bottom + ctrlHeight * 0.57, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
-            momentResult.frame = new rectangle(leftMargin, springConstant.frame.bottom + ctrlHeight * 0.38, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
+            momentResult.frame = new rectangle(leftMargin, forceYResult.frame.bottom + ctrlHeight * 0.4, _frame.width - 2.0 * leftMargin, ctrlHeight * 0.65);
         }
 
         public override void style()
