@@ -94,7 +94,7 @@ namespace ixsavo.view.design.numpad {
                     path major_tick_path = new path(new[] { ((point)start, (point)end) });
                     major_tick_path.Pen = new Pen(col, 1);
                     major_tick_path.draw(g);
-                    DisplayRulerText(centerPoint - new Vector(majorTickWidth * 2, 0), value);
+                    DisplayRulerText(centerPoint - new Vector(majorTickWidth * 2, 0), value + (decimal)System.Math.Round((screenYCenter + screenYShift - y_along_screen) / majorTickScreenSpacing) * (decimal)System.Math.Pow(rulerBase, _incrementPow));
                 }
                 void DisplayMinorTick(in double x_along_screen, in double y_along_screen) {
                     var centerPoint = new Vector(x_along_screen, y_along_screen);
@@ -105,7 +105,7 @@ namespace ixsavo.view.design.numpad {
                     minor_tick_path.draw(g);
                 }
 
-                double yscreenPosition = (screenYCenter % majorTickScreenSpacing) + screenYShift;
+                double yscreenPosition = screenYCenter + screenYShift + System.Math.Floor((_frame.height - screenYCenter - screenYShift) / majorTickScreenSpacing) * majorTickScreenSpacing;
 
                 void recurseGoUp(in int iteration){
                     // stop once the tick's value passes the upper bound or the tick leaves the top of the frame
