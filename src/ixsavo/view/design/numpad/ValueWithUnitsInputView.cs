@@ -125,7 +125,7 @@ namespace ixsavo.view.design.numpad {
             }
 
             public override void writeToModel(double? nullableValue, double nonNullableValue, unit_info units) {
-                view._value = value_with_units.fromDouble(nonNullableValue, view._defaultValue is value_with_units defVal ? defVal.units : units);
+                view._value = view._allowNull && nullableValue == null ? (value_with_units?)null : value_with_units.fromDouble(nonNullableValue, units);
                 view._adapter._updateControllerValue(view._value);
                 view.invalidateLabelRenderingState();
                 view.setNeedsDisplay();
@@ -157,7 +157,7 @@ namespace ixsavo.view.design.numpad {
                 if (_labelIcon != null) {
                     displayingController.DisplayPlacement = new rectangle(xlocation, ylocation, parentSize().x / 1.2, parentSize().y);
                 } else {
-                    displayingController.DisplayPlacement = new rectangle(xlocation, _frame.top / ViewContentScaleFactor, parentSize().x / 1.4, parentSize().y - _frame.bottom
+                    displayingController.DisplayPlacement = new rectangle(xlocation, _frame.top / ViewContentScaleFactor, parentSize().x / 1.4, parentSize().y - _frame.bottom / ViewContentScaleFactor
                     );
                 }
                 musicController.play();
