@@ -192,6 +192,10 @@ namespace ixsavo.view.design.resultspanel {
                 foreach (var child in children) {
                     child.hidden = true;
                 }
+            } else {
+                foreach (var child in children) {
+                    child.hidden = false;
+                }
             }
 
             hasEquationRows = props.equations.Length > 0;
