@@ -151,7 +151,8 @@ namespace ixsavo.view.design.resultspanel {
             "YC" => MeasurementType.length,
             "QC" => MeasurementType.angle,
             "VC" or "ST" or "SB" => MeasurementType.PRESSURE,
-            _ => MeasurementType.force,
+            "SC" or "NT" or "NC" => MeasurementType.force,
+            _ => MeasurementType.length,
         };
 
         /// <summary>Whether the page writes the design's results (the analysis succeeded).</summary>
