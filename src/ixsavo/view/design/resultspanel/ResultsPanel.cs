@@ -94,7 +94,8 @@ namespace ixsavo.view.design.resultspanel {
                 hidden = false,
             };
             addChildren(
-                topToolbar
+                topToolbar,
+                expandButton
             );
 
             shear = new ShearPage();
@@ -157,7 +158,7 @@ namespace ixsavo.view.design.resultspanel {
                 topToolbar.frame = new Rectangle(0, 0, width, toolbarHeight);
                 topToolbarBottom = topToolbar.y + topToolbar.height + Screen.topMargin;
             }
-            foreach (var child in GetChildrenExcluding(topToolbar)) {
+            foreach (var child in GetChildrenExcluding(topToolbar).Where(c => c != expandButton)) {
                 child.frame = new Rectangle(0, topToolbarBottom, width, height - topToolbarBottom);
             }
             var cardHeight = height - topToolbarBottom;
@@ -248,6 +249,7 @@ namespace ixsavo.view.design.resultspanel {
                 addChildren(selectedPage);
                 (selectedPage as ChartPage)?.receiveProps(latestUpdate);
             }
+            addChildren(expandButton);
             // the native views of the children just taken off leave on the main loop's next turn: those shown again are put back after it
             runInNativeThreadIfThereIsOne(() => native().addSubviews(children.Select(c => c.native()).ToArray()));
             setNeedsLayout();
