@@ -34,6 +34,7 @@ namespace ixsavo.view.design.ruler {
         public void updateViewModel() {
             if (rulerView == null) return;
             rulerView.rulerModel = rulerModel;
+            if (diagramsInteractionController == null) return;
             var frame = diagramsInteractionController.diagramsFrame;
             rulerView.rulerScreenLocation = frame.left + fraction * frame.width;
         }
