@@ -90,10 +90,10 @@ namespace ixsavo.view.design.shapeeditor {
                                     }
                                 {
                                     foreach (var binding in binding1.rotated(rotationDegrees).PossibleBindings()) {
-                                        binding.setter(clonedModel, mapping.unit_value_to_internal(nonNullableValue, unit_info));
+                                        binding.setter(clonedModel, Math.Max(0, mapping.unit_value_to_internal(nonNullableValue, unit_info)));
                                     }
                                 }
-                                throw new ArgumentException();
+                                return;
                             }
                         else {
                             writeNonNullable();
