@@ -16,7 +16,7 @@ namespace ixtaro.utility
 			for (var i = 0; from + i * step <= to + step * 1e-9; i++)
 			{
 				var p = from + i * step;
-				yield return new sample(new point_values(p, values.Where(v => System.Math.Abs(v - p) < step * 1e-6).Select(v => (double)v).ToArray()));
+				yield return new sample(new point_values(p, values.Where(v => System.Math.Abs(v - (float)p) < step * 1e-6).Select(v => (double)v).ToArray()));
 			}
 		}
 
