@@ -14,15 +14,18 @@ namespace jalrofen.transport
         /// <summary>GETs the path under the configured API url and hands the answer's status to onSuccess, or the failure to onFailure.</summary>
         public static async void get(string path, user_context userContext, Action<httpstatus> onSuccess, Action<Exception> onFailure = null)
         {
+            httpstatus status;
             try
             {
                 var response = await client.GetAsync(Configuration.apiEndpoint + path);
-                onSuccess((httpstatus)(int)response.StatusCode);
+                status = (httpstatus)(int)response.StatusCode;
             }
-            catch (HttpRequestException e) when (onFailure != null)
+            catch (Exception e)
             {
-                onFailure(e);
+                onFailure?.Invoke(e);
+                return;
             }
+            onSuccess(status);
         }
 
         /// <summary>POSTs the JSON to the url (the design portal's endpoints are whole urls) and hands back the answer's body.</summary>
