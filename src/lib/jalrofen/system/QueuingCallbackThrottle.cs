@@ -24,13 +24,13 @@ namespace jalrofen.system
 			if (processFwd(a)) force(null);
 		}
 
-		public void enqueue() => processFwd(null);
+		public void enqueue() { if (processFwd(null)) force(null); }
 
 		// Keeps a as the one to run. Returns true when the interval is over: the caller runs it now (force); else it runs when the interval ends.
 		public bool processFwd(Action a)
 		{
 			lock (gate) {
-				queued = a;
+				if (a != null) queued = a;
 				var wait = lastRun + interval - DateTime.UtcNow;
 				if (wait <= TimeSpan.Zero) return true;
 				timer ??= new Timer(_ => runQueued(), null, wait, Timeout.InfiniteTimeSpan);
