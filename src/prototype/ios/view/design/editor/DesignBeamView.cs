@@ -35,6 +35,7 @@ namespace ixsavo.view.design.editor
         public BeamDesignViewController designViewController { [MethodImpl(MethodImplOptions.NoInlining)] set => _designViewController = value; }
 
         bool _isMultiColumn;
+        bool _addClickWired;
         double? _layoutWidth;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -61,7 +62,7 @@ namespace ixsavo.view.design.editor
             base.wireEvents();
 
             if (controller.view.Parent != this) { addSubview(controller.view); BringSubviewToFront(addButton); }
-            addButton.onClick += _ => deliver();
+            if (!_addClickWired) { addButton.onClick += _ => deliver(); _addClickWired = true; }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             void deliver()
