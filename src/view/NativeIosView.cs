@@ -311,6 +311,7 @@ namespace jalrofen.view {
 
             BeginInvokeOnMainThread(() => {
                 AddGestureRecognizer(panRecognizer);
+                AddGestureRecognizer(pinchRecognizer);
             });
         }
     }
