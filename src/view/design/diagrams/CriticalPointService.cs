@@ -24,8 +24,8 @@ internal partial class CriticalPointService
 			return;
 		var x1 = filteredXPoints[0];
 		var x2 = filteredXPoints[1];
-		var y1 = filteredYPoints[0];
-		var y2 = filteredYPoints[1];
+		var y1 = filteredYPoints[0].subtract(yAggregation);
+		var y2 = filteredYPoints[1].subtract(yAggregation);
 
 		if (y1 != y2
 		    && (y1 >= 0 && y2 < 0
