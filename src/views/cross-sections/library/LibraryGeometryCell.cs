@@ -58,9 +58,9 @@ namespace ixsavo.view.crosssections.library {
       }
 
       var fmt = new ValueFormat { x = notation, y = userUnits, digits = 3 };
-      leftLabel.Text = shape26.render_geometry_data(model, displayColumn ?? ShapeInfo.optimized_column, fmt);
-      bottomLeftLabel.Text = shape26.colloquial_text_for(model.contents);
-      rightLabel1.Text = new[] { "P", "Ax", "Sy" }.Select(name => model.properties.FirstOrDefault(kvp => kvp.Key.name == name))
+      leftLabel.Text = model is null ? null : shape26.render_geometry_data(model, displayColumn ?? ShapeInfo.optimized_column, fmt);
+      bottomLeftLabel.Text = model is null ? null : shape26.colloquial_text_for(model.contents);
+      rightLabel1.Text = model is null ? null : new[] { "P", "Ax", "Sy" }.Select(name => model.properties.FirstOrDefault(kvp => kvp.Key.name == name))
           .Where(x => x.Equals(default(KeyValuePair<NLPropertyDescription, NumberPropertyValue?>)) == false)
           .Select(row => ValueFormatting.format(row.Value ?? new(), fmt))
           .joined_by(", ");
