@@ -90,7 +90,7 @@ namespace ixsavo.view.beam {
 				g.stext(textPositive, x1, yPos);
             }
 
-			var negativeDisplacementText = ixsavo.model.aspects.beam_desc_deflection.deflectionForTextContent(-endpointDisplacementValue, beamView.mostRecentRequestedUnits.positions, padWithLineBreaks:false);
+			var negativeDisplacementText = ixsavo.model.aspects.beam_desc_deflection.deflectionForTextContent(renderResults.Value.minDisplacementValue, beamView.mostRecentRequestedUnits.positions, padWithLineBreaks:false);
 			var negativeTextSize = g.string__size(negativeDisplacementText, beamView.Stylesheet.largePreselected.font);
 			if (!minDeflectionMatchesEndpoint) {
 				var textNegative = text_utils.parse(negativeDisplacementText, beamView.Stylesheet.largePreselected);
