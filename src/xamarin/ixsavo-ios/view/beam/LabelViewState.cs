@@ -35,8 +35,8 @@ namespace ixsavo.view.beam {
 		}
 
         public void adjustCenteredLabelLocation(ref double x, double labelSize) {
-            var leftAdjustedScreenBoundary = Max(LeftScreenBoundary, labelRenderInfo.anchor.x + Beam.margin);
-            var rightAdjustedScreenBoundary = Min(RightScreenBoundary, labelRenderInfo.anchor.x - Beam.margin);
+            var leftAdjustedScreenBoundary = Max(LeftScreenBoundary, labelRenderInfo.anchor.x - Beam.margin);
+            var rightAdjustedScreenBoundary = Min(RightScreenBoundary, labelRenderInfo.anchor.x + Beam.margin);
             var widthOfActualSupport = rightAdjustedScreenBoundary - leftAdjustedScreenBoundary;
             x = leftAdjustedScreenBoundary + widthOfActualSupport / 2.0 - labelSize / 2.0;        
         }
