@@ -195,7 +195,9 @@ namespace ixsavo.view.beam.loads
 
 				g.save();
 				g.translate(screenLoadOriginRecentered2.X, screenLoadOriginRecentered2.Y);
-				renderApplyingTransforms(g, _g => _g.translate(0, stretchyF * self.screenLoadOriginTransformedForStretchy.Y), _g => _g.translate(0, -stretchyF * self.screenLoadOrigin2TransformedForStretchy.Y));
+				g.translate(0, stretchyF * self.screenLoadOriginTransformedForStretchy.Y);
+				renderInTouchRectangle(g, selectedPen);
+				g.translate(0, -stretchyF * self.screenLoadOrigin2TransformedForStretchy.Y);
 				g.restore();
 			}
 		}
