@@ -104,7 +104,7 @@ namespace ixsavo.view.beam.loads
 		protected override void renderInTouchRectangle(IGraphics g, Pen pen)
 		{
 			var length = currentState.screenLoadOrigin2.x - currentState.screenLoadOrigin.x;
-			DistributedForceIcon.draw(g, 0, length, 0, new Vector(length, arrowLength), currentState.screenSign, currentState.screenSign2, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
+			DistributedForceIcon.draw(g, 0, length, 0, new Vector(length, arrowLength), -currentState.screenSign, -currentState.screenSign2, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
 		}
 
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
