@@ -55,7 +55,7 @@ namespace ixsavo.view.beam.loads
 		protected override Vector screenLoadOriginRecentered2 =>
 			base.screenLoadOriginRecentered2.add(new Vector(0, this.recenteringHeight));
 
-		double unscaledArrowHeight => -g________p.unscaledYAxisArrowHeight;
+		double unscaledArrowHeight => -load_view_parameters.unscaledYAxisArrowHeight;
 
 		public override rectangle renderRectangle
 		{
@@ -109,7 +109,7 @@ namespace ixsavo.view.beam.loads
 
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
 		{
-			var isUnlabeled = ClickType == ClickTypes.YAXIS_FORCE ? is_unlabeled(g________p.distributed_force_magnitude_symbol_label) : g________p.distributed_force_magnitudex_symbol_label.text.Length == 0;
+			var isUnlabeled = ClickType == ClickTypes.YAXIS_FORCE ? is_unlabeled(load_view_parameters.distributed_force_magnitude_symbol_label) : load_view_parameters.distributed_force_magnitudex_symbol_label.text.Length == 0;
 
 
 			if (isUnlabeled || renderState != RenderState.FALLING)
@@ -122,11 +122,11 @@ namespace ixsavo.view.beam.loads
 
 		public override void layoutBottomLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
 		{
-			var isUnlabeled = is_unlabeled(g________p.distributed_force_magnitude_label);
+			var isUnlabeled = is_unlabeled(load_view_parameters.distributed_force_magnitude_label);
 
 			var mag = magnitudeLabelController.show_value ? magnitudeLabelController.datum.change.amount : 0;
 			var magAbs = mag.abs();
-			var mag2 = g________p.distributed_force_magnitude_position_label.value.change.amount;
+			var mag2 = load_view_parameters.distributed_force_magnitude_position_label.value.change.amount;
 			var shouldBeTwoLabels = beamView.hasStretchySelect ? magAbs > 0 && magAbs != mag2.abs() : false;
 
 			if (isUnlabeled)
@@ -159,7 +159,7 @@ namespace ixsavo.view.beam.loads
 			}
 
 			var directionArrow = beamView.horizontalDirectionArrow;
-			var shouldShowDirection = (mag != 0) && g________p.is_requested(g________p.load_direction_indicators);
+			var shouldShowDirection = (mag != 0) && load_view_parameters.is_requested(load_view_parameters.load_direction_indicators);
 			var directionTextWidth = shouldShowDirection ? directionArrow.draw(badgeLocation: Pen.Origin(), badgeSize: Vector.Zero, type: ixsavo.view.render.directional_arrow.Type.invisible, graphics: graphicsFactory).x : 0;
 			if (magAbs == 0) directionTextWidth = 0;
 
@@ -188,10 +188,10 @@ namespace ixsavo.view.beam.loads
 				if (doNotAdjustPen)
 				{
 					p.yAxisXOffset = magnitudeLabelController.adjustedXOffset;
-					p.dashedlineType = g________p.loads_pennames.yaxis_dashed_and_skrimmable;
+					p.dashedlineType = load_view_parameters.loads_pennames.yaxis_dashed_and_skrimmable;
 					p.line_join = line_join.none;
-					p.yAxisYOffset = 0.5 * g________p.pixel_size;
-					p.yAxisXOffset -= 0.5 * g________p.pixel_size;
+					p.yAxisYOffset = 0.5 * load_view_parameters.pixel_size;
+					p.yAxisXOffset -= 0.5 * load_view_parameters.pixel_size;
 				}
 
 				renderer.graphics_extensions.stroke_localized_line(graphics: graphicsFactory, location: location2, size: size2, p: p);
@@ -227,10 +227,10 @@ namespace ixsavo.view.beam.loads
 
 		void adjustPen()
 		{
-			g________p.yAxisXOffset = magnitudeLabelController.adjustedXOffset;
-			g________p.dashedlineType = g________p.loads_pennames.yaxis_dashed_and_skrimmable;
-			g________p.line_join = line_join.none;
-			g________p.yAxisYOffset = 0;
+			load_view_parameters.yAxisXOffset = magnitudeLabelController.adjustedXOffset;
+			load_view_parameters.dashedlineType = load_view_parameters.loads_pennames.yaxis_dashed_and_skrimmable;
+			load_view_parameters.line_join = line_join.none;
+			load_view_parameters.yAxisYOffset = 0;
 		}
 
 	}

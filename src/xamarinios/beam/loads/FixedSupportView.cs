@@ -17,16 +17,16 @@ namespace ixsavo.view.beam.loads
 	{
 		internal override string Label => "Fixed Support";
 
-		double halfHeight => beamViewscreenBeamHalfThickness + h________Support_Height_Inches * g________p.scale.y * g________p.vertical_multiplier;
+		double halfHeight => beamViewscreenBeamHalfThickness + h________Support_Height_Inches * load_view_parameters.scale.y * load_view_parameters.vertical_multiplier;
 
 		public override rectangle renderRectangle
 		{
 			get
 			{
-				var left = currentState.location.minus(new Vector(h________Support_Width_Inches / 2 * g________p.scale.x, 0));
-				var right = left.plus(new Vector(h________Support_Width_Inches * g________p.scale.x, 0));
+				var left = currentState.location.minus(new Vector(h________Support_Width_Inches / 2 * load_view_parameters.scale.x, 0));
+				var right = left.plus(new Vector(h________Support_Width_Inches * load_view_parameters.scale.x, 0));
 				var bottom = currentState.location.minus(new Vector(0, halfHeight));
-				var top = bottom.plus(new Vector(0, h________Support_Height_Inches * g________p.scale.y * g________p.vertical_multiplier));
+				var top = bottom.plus(new Vector(0, h________Support_Height_Inches * load_view_parameters.scale.y * load_view_parameters.vertical_multiplier));
 				return new rectangle().initWithOriginSize(origin: new Vector(left.x, bottom.y), size: new Vector(right.x - left.x, top.y - bottom.y));
 			}
 		}
@@ -41,16 +41,16 @@ namespace ixsavo.view.beam.loads
 
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
 		{
-			if (is_unlabeled(g________p.load_fixed_is_a_pin_label)) return;
+			if (is_unlabeled(load_view_parameters.load_fixed_is_a_pin_label)) return;
 
 			stringLineLayout.layout(angleLabelController);
 		}
 
 		public override void layoutBottomLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
 		{
-			currentState.get(g________p.load_position_label).show_forward = true;
+			currentState.get(load_view_parameters.load_position_label).show_forward = true;
 
-			if (is_unlabeled(g________p.load_position_label))
+			if (is_unlabeled(load_view_parameters.load_position_label))
 			{
 				return;
 			}
@@ -64,10 +64,10 @@ namespace ixsavo.view.beam.loads
 		{
 			var axisWindow = beamView.axis_window;
 			var loadWindow = new loadTrimmedWindow(axis_window: axisWindow);
-			var width = g________p.st_variant(@if: axisWindow.min == 0, then: h________Support_Width_Inches, otherwise: h________Number_Symbol_Width_Inches);
+			var width = load_view_parameters.st_variant(@if: axisWindow.min == 0, then: h________Support_Width_Inches, otherwise: h________Number_Symbol_Width_Inches);
 
 			//  show the long marker for pin side only if its not too far out from the edge of the axis window
-			currentState.get(g________p.load_position_label).show_forward = (axisWindow.max - loadWindow.initial_x) > width;
+			currentState.get(load_view_parameters.load_position_label).show_forward = (axisWindow.max - loadWindow.initial_x) > width;
 		}
 	}
 }

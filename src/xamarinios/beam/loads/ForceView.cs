@@ -35,7 +35,7 @@ namespace ixsavo.view.beam.loads
 
 		protected override Vector screenLoadOriginRecentered => base.screenLoadOriginRecentered.add(new Vector(0, this.recenteringHeight));
 
-		double unscaledArrowHeight => -g________p.unscaledYAxisArrowHeight;
+		double unscaledArrowHeight => -load_view_parameters.unscaledYAxisArrowHeight;
 
 		public ForceView() : base()
 		{ }
@@ -53,13 +53,13 @@ namespace ixsavo.view.beam.loads
 
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
 		{
-			if (is_unlabeled(g________p.load_force_magnitude_label)) return;
+			if (is_unlabeled(load_view_parameters.load_force_magnitude_label)) return;
 			stringLineLayout.layout(magnitudeLabelController);
 		}
 
 		public override void layoutBottomLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
 		{
-			if (is_unlabeled(g________p.load_position_label))
+			if (is_unlabeled(load_view_parameters.load_position_label))
 			{
 				return;
 			}
@@ -67,7 +67,7 @@ namespace ixsavo.view.beam.loads
 			stringLineLayout.layout(leftPositionLabelController, rightPositionLabelController);
 
 			var directionArrow = beamView.horizontalDirectionArrow;
-			var directionTextWidth = g________p.is_requested(g________p.load_direction_indicators)
+			var directionTextWidth = load_view_parameters.is_requested(load_view_parameters.load_direction_indicators)
 				? directionArrow.draw(
 					badgeLocation: Pen.Origin(),
 					badgeSize: Vector.Zero,
@@ -103,9 +103,9 @@ namespace ixsavo.view.beam.loads
 
 			arrow_exAndYLabel.draw(graphics: graphicsFactory, pen: loadPen, origin: location.subH(h________Number_Symbol_Width_Inches * 0.5), arrowDirection: ixsavo.view.render.directional_arrow.Direction.S, length: lineLength);
 
-			var realSettings = font_settings(g________f.KaTeX_Main, g________f.normal.size, app_skin.load.color);
+			var realSettings = font_settings(load_label_fonts.KaTeX_Main, load_label_fonts.normal.size, app_skin.load.color);
 
-			if (!is_unlabeled(g________p.load_force_xy_label))
+			if (!is_unlabeled(load_view_parameters.load_force_xy_label))
 			{
 				{
 					var targetStart = location + new Vector(-1, -size.Y * 0.2);
@@ -120,7 +120,7 @@ namespace ixsavo.view.beam.loads
 				return;
 			}
 
-			if ((g________p.load_force_magnitude_label).is_editable)
+			if ((load_view_parameters.load_force_magnitude_label).is_editable)
 			{
 				realSettings.renderStringIn(location: location.subH(h________Number_Symbol_Width_Inches * 0.1), size: size, graphicsLayer: graphicsFactory, forceIntLocation: true);
 				return;

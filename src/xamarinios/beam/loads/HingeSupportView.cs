@@ -24,10 +24,10 @@ namespace ixsavo.view.beam.loads
 			get
 			{
 				var diameter = outerRadius * 2;
-				var left = currentState.location.minus(new Vector(outerRadius * g________p.scale.x, 0));
-				var right = left.plus(new Vector(diameter * g________p.scale.x, 0));
-				var bottom = currentState.location.minus(new Vector(0, outerRadius * g________p.vertical_multiplier));
-				var top = bottom.plus(new Vector(0, diameter * g________p.vertical_multiplier));
+				var left = currentState.location.minus(new Vector(outerRadius * load_view_parameters.scale.x, 0));
+				var right = left.plus(new Vector(diameter * load_view_parameters.scale.x, 0));
+				var bottom = currentState.location.minus(new Vector(0, outerRadius * load_view_parameters.vertical_multiplier));
+				var top = bottom.plus(new Vector(0, diameter * load_view_parameters.vertical_multiplier));
 				return new rectangle().initWithOriginSize(origin: new Vector(left.x, bottom.y), size: new Vector(right.x - left.x, top.y - bottom.y));
 			}
 		}
@@ -42,7 +42,7 @@ namespace ixsavo.view.beam.loads
 
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
 		{
-			if (is_unlabeled(g________p.load_hinged_is_a_pin_label)) return;
+			if (is_unlabeled(load_view_parameters.load_hinged_is_a_pin_label)) return;
 			stringLineLayout.layout(angleLabelController);
 		}
 

@@ -20,7 +20,7 @@ namespace ixsavo.view.beam.loads
 
 		double halfWidth => beamViewscreenBeamHalfThickness + support_width * 0.5;
 
-		double innerRadius => (0.25 * (1 - g________p.pixel_size)).fmax(0);
+		double innerRadius => (0.25 * (1 - load_view_parameters.pixel_size)).fmax(0);
 
 		public override rectangle renderRectangle
 		{
@@ -43,7 +43,7 @@ namespace ixsavo.view.beam.loads
 
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
 		{
-			if (is_unlabeled(g________p.load_rollered_is_a_clip_label)) return;
+			if (is_unlabeled(load_view_parameters.load_rollered_is_a_clip_label)) return;
 			stringLineLayout.layout(angleLabelController);
 		}
 

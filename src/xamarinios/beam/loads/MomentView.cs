@@ -17,16 +17,16 @@ namespace ixsavo.view.beam.loads
 	{
 		internal override string Label => "Moment";
 
-		double iconRadius => (beamViewscreenLoadHeight * 0.5).fmax(g________p.unscaledMinMomentLoadWidth);
+		double iconRadius => (beamViewscreenLoadHeight * 0.5).fmax(load_view_parameters.unscaledMinMomentLoadWidth);
 		
 		public override rectangle renderRectangle
 		{
 			get
 			{
-				var left = currentState.location.minus(new Vector(iconRadius * g________p.scale.x, 0));
-				var right = left.plus(new Vector(iconRadius * 2 * g________p.scale.x, 0));
-				var bottom = currentState.location.minus(new Vector(0, iconRadius * g________p.vertical_multiplier));
-				var top = bottom.plus(new Vector(0, iconRadius * 2 * g________p.vertical_multiplier));
+				var left = currentState.location.minus(new Vector(iconRadius * load_view_parameters.scale.x, 0));
+				var right = left.plus(new Vector(iconRadius * 2 * load_view_parameters.scale.x, 0));
+				var bottom = currentState.location.minus(new Vector(0, iconRadius * load_view_parameters.vertical_multiplier));
+				var top = bottom.plus(new Vector(0, iconRadius * 2 * load_view_parameters.vertical_multiplier));
 				return new rectangle().initWithOriginSize(origin: new Vector(left.x, bottom.y), size: new Vector(right.x - left.x, top.y - bottom.y));
 			}
 		}
@@ -67,7 +67,7 @@ namespace ixsavo.view.beam.loads
 
 		public override void layoutBottomLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
 		{
-			if (is_unlabeled(g________p.load_position_label))
+			if (is_unlabeled(load_view_parameters.load_position_label))
 			{
 				return;
 			}
@@ -76,7 +76,7 @@ namespace ixsavo.view.beam.loads
 
 		void renderUnlabeled(IGraphics graphicsFactory, label_settings settings, Vector location, Vector size)
 		{
-			if (is_unlabeled(g________p.load_position_label)) return;
+			if (is_unlabeled(load_view_parameters.load_position_label)) return;
 
 			beamModel.moments_at620(at: beamView.m.focal_x, response: beamView.r, carries: out bool hasMoment);
 		}

@@ -7,7 +7,7 @@ namespace ixsavo.view.beam.loads
 	/// The load views' drawing parameters: the scale of their measures (they are given in points), the screen's
 	/// pixel, the labels the user has them show, and the pen adjustments a label's dashed line is drawn with.
 	/// </summary>
-	static class g________p
+	static class load_view_parameters
 	{
 		public static Vector scale => new Vector(1, 1);
 		/// <summary>Screen y grows down: measures up from the beam are taken as they are.</summary>
@@ -43,7 +43,7 @@ namespace ixsavo.view.beam.loads
 	}
 
 	/// <summary>The fonts the load labels are set in.</summary>
-	static class g________f
+	static class load_label_fonts
 	{
 		public static Font KaTeX_Main => new Font("KaTeX_Main", 13);
 		public static Font normal => new Font("Helvetica", 13);
