@@ -17,16 +17,16 @@ namespace ixsavo.view.beam.loads
 	{
 		internal override string Label => "Fixed Support";
 
-		double halfHeight => beamViewscreenBeamHalfThickness + h________Support_Height_Inches * load_view_parameters.scale.y * load_view_parameters.vertical_multiplier;
+		double halfHeight => beamViewscreenBeamHalfThickness + Support_Height_Inches * load_view_parameters.scale.y * load_view_parameters.vertical_multiplier;
 
 		public override rectangle renderRectangle
 		{
 			get
 			{
-				var left = currentState.location.minus(new Vector(h________Support_Width_Inches / 2 * load_view_parameters.scale.x, 0));
-				var right = left.plus(new Vector(h________Support_Width_Inches * load_view_parameters.scale.x, 0));
+				var left = currentState.location.minus(new Vector(Support_Width_Inches / 2 * load_view_parameters.scale.x, 0));
+				var right = left.plus(new Vector(Support_Width_Inches * load_view_parameters.scale.x, 0));
 				var bottom = currentState.location.minus(new Vector(0, halfHeight));
-				var top = bottom.plus(new Vector(0, h________Support_Height_Inches * load_view_parameters.scale.y * load_view_parameters.vertical_multiplier));
+				var top = bottom.plus(new Vector(0, Support_Height_Inches * load_view_parameters.scale.y * load_view_parameters.vertical_multiplier));
 				return new rectangle().initWithOriginSize(origin: new Vector(left.x, bottom.y), size: new Vector(right.x - left.x, top.y - bottom.y));
 			}
 		}
@@ -36,7 +36,7 @@ namespace ixsavo.view.beam.loads
 
 		protected override void renderInTouchRectangle(IGraphics g, Pen pen)
 		{
-			new FixedIcon().draw(g, new Vector(-h________Support_Width_Inches / 2, 0), new Vector(h________Support_Width_Inches, h________Support_Height_Inches), isAtRightEnd ? 1 : -1, null, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
+			new FixedIcon().draw(g, new Vector(-Support_Width_Inches / 2, 0), new Vector(Support_Width_Inches, Support_Height_Inches), isAtRightEnd ? 1 : -1, null, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
 		}
 
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
@@ -64,7 +64,7 @@ namespace ixsavo.view.beam.loads
 		{
 			var axisWindow = beamView.axis_window;
 			var loadWindow = new loadTrimmedWindow(axis_window: axisWindow);
-			var width = load_view_parameters.st_variant(@if: axisWindow.min == 0, then: h________Support_Width_Inches, otherwise: h________Number_Symbol_Width_Inches);
+			var width = load_view_parameters.st_variant(@if: axisWindow.min == 0, then: Support_Width_Inches, otherwise: Number_Symbol_Width_Inches);
 
 			//  show the long marker for pin side only if its not too far out from the edge of the axis window
 			currentState.get(load_view_parameters.load_position_label).show_forward = (axisWindow.max - loadWindow.initial_x) > width;

@@ -101,7 +101,7 @@ namespace ixsavo.view.beam.loads
 			realLoadPen.fill_color = app_skin.pens.transparent.fill_color;
 			realLoadPen.line_width = 2;
 
-			arrow_exAndYLabel.draw(graphics: graphicsFactory, pen: loadPen, origin: location.subH(h________Number_Symbol_Width_Inches * 0.5), arrowDirection: ixsavo.view.render.directional_arrow.Direction.S, length: lineLength);
+			arrow_exAndYLabel.draw(graphics: graphicsFactory, pen: loadPen, origin: location.subH(Number_Symbol_Width_Inches * 0.5), arrowDirection: ixsavo.view.render.directional_arrow.Direction.S, length: lineLength);
 
 			var realSettings = font_settings(load_label_fonts.KaTeX_Main, load_label_fonts.normal.size, app_skin.load.color);
 
@@ -122,7 +122,7 @@ namespace ixsavo.view.beam.loads
 
 			if ((load_view_parameters.load_force_magnitude_label).is_editable)
 			{
-				realSettings.renderStringIn(location: location.subH(h________Number_Symbol_Width_Inches * 0.1), size: size, graphicsLayer: graphicsFactory, forceIntLocation: true);
+				realSettings.renderStringIn(location: location.subH(Number_Symbol_Width_Inches * 0.1), size: size, graphicsLayer: graphicsFactory, forceIntLocation: true);
 				return;
 			}
 		}

@@ -37,7 +37,7 @@ namespace ixsavo.view.beam.loads
 
 		protected override void renderInTouchRectangle(IGraphics g, Pen pen)
 		{
-			new HingeIcon().draw(g, new Vector(-h________Support_Width_Inches / 2, 0), new Vector(h________Support_Width_Inches, h________Support_Height_Inches), 1, null, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
+			new HingeIcon().draw(g, new Vector(-Support_Width_Inches / 2, 0), new Vector(Support_Width_Inches, Support_Height_Inches), 1, null, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
 		}
 
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)

@@ -13,7 +13,7 @@ namespace ixsavo.view.beam.loads
 	{
 		protected const double inch = 0.0254;
 		/// <summary>Support and symbol sizes, in points (the inch at 72 points).</summary>
-		protected const double h________Support_Width_Inches = 0.35 * 72, h________Support_Height_Inches = 0.2 * 72, h________Number_Symbol_Width_Inches = 0.15 * 72;
+		protected const double Support_Width_Inches = 0.35 * 72, Support_Height_Inches = 0.2 * 72, Number_Symbol_Width_Inches = 0.15 * 72;
 		protected double support_width => 0.1 * 72;
 
 		/// <summary>Where the load meets the beam, and the glyph's center (the same point).</summary>

@@ -65,7 +65,7 @@ namespace ixsavo.view.beam.loads
 		} }
 
 		/// <summary>	Placeholder method; layout methods do not draw anything.	</summary>
-		protected override void renderInTouchRectangle(IGraphics g, Pen pen) => new SpringIcon().draw(g, new Vector(-h________Support_Width_Inches / 2, 0), new Vector(h________Support_Width_Inches, 2 * h________Support_Height_Inches), sign, null, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
+		protected override void renderInTouchRectangle(IGraphics g, Pen pen) => new SpringIcon().draw(g, new Vector(-Support_Width_Inches / 2, 0), new Vector(Support_Width_Inches, 2 * Support_Height_Inches), sign, null, currentState.screenScale, pen, beamViewscreenLoadHeight, beamViewscreenBeamHalfThickness);
 
 		/// <summary>	Lays out labels as per normal, but adjusts layout to put more first/second order labels on each side.</summary>
 		public override void layoutTopLabels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout)
