@@ -163,7 +163,7 @@ namespace ixsavo.view.beam.loads
 			var directionTextWidth = shouldShowDirection ? directionArrow.draw(badgeLocation: Pen.Origin(), badgeSize: Vector.Zero, type: ixsavo.view.render.directional_arrow.Type.invisible, graphics: graphicsFactory).x : 0;
 			if (magAbs == 0) directionTextWidth = 0;
 
-			if (shouldShowDirection) renderInRect(g______2: graphicsFactory, settings: directionArrow.settings.advancingOrigin(x: directionTextWidth + 0.6), location: rightPositionLabelController.location, size: rightPositionLabelController.size);
+			if (shouldShowDirection) renderInRect(graphicsFactory: graphicsFactory, settings: directionArrow.settings.advancingOrigin(x: directionTextWidth + 0.6), location: rightPositionLabelController.location, size: rightPositionLabelController.size);
 		}
 
 		void render2Labels(IG graphicsFactory, double largeLabelBaseline, LabelLayout stringLineLayout, double mag, double magAbs, double mag2)
@@ -210,7 +210,7 @@ namespace ixsavo.view.beam.loads
 			loads.onLabelToBeRendered(middlePositionLabelController);
 
 			var directionArrow = beamView.horizontalDirectionArrow;
-			directionArrow.drawIn(g______2: graphicsFactory, settings: settings, location: location, size: size, type: currentState.labelType, do_adjust_pen: adjustPen);
+			directionArrow.drawIn(graphics: graphicsFactory, settings: settings, location: location, size: size, type: currentState.labelType, do_adjust_pen: adjustPen);
 
 			settings.color = app_skin.loads.color;
 

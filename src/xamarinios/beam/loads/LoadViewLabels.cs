@@ -49,7 +49,7 @@ namespace ixsavo.view.beam.loads
 		protected readonly load_label_registry loads = new load_label_registry();
 
 		/// <summary>Writes the settings' text in the box at location.</summary>
-		protected void renderInRect(IG g______2, text_settings settings, Vector location, Vector size) => settings.renderStringIn(location, size, g______2.bitmap());
+		protected void renderInRect(IG graphicsFactory, text_settings settings, Vector location, Vector size) => settings.renderStringIn(location, size, graphicsFactory.bitmap());
 
 		protected static text_settings font_settings(Font font, double size, color color) => new text_settings(font.scale(size / font.size), color);
 	}

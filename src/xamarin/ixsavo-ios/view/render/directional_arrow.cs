@@ -23,10 +23,10 @@ namespace ixsavo.view.render
 		}
 
 		/// <summary>Draws the arrow in the label's box, with the pen adjustment the label asks for.</summary>
-		public void drawIn(IGraphics g______2, label_settings settings, Vector location, Vector size, ixsavo.view.beam.loads.label_render_type type, Action do_adjust_pen)
+		public void drawIn(IGraphics graphics, label_settings settings, Vector location, Vector size, ixsavo.view.beam.loads.label_render_type type, Action do_adjust_pen)
 		{
 			do_adjust_pen?.Invoke();
-			this.settings.advancingOrigin(render_as_input: type == ixsavo.view.beam.loads.label_render_type.input).renderStringIn(location, size, g______2);
+			this.settings.advancingOrigin(render_as_input: type == ixsavo.view.beam.loads.label_render_type.input).renderStringIn(location, size, graphics);
 		}
 	}
 }
