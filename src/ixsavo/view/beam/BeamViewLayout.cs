@@ -73,7 +73,7 @@ namespace ixsavo.view.beam {
         /// <summary>The units the user reads positions along the beam in.</summary>
         public (unit_info positions, unit_info lengths) mostRecentRequestedUnits {
             get {
-                var length = _userUnits?.unitInfo(MeasurementType.length) ?? DistanceLabelControl.defaultForceUnits;
+                var length = _userUnits?.unitInfo(MeasurementType.length) ?? DistanceLabelControl.defaultLengthUnits;
                 return (length, length);
             }
         }

@@ -130,7 +130,7 @@ namespace ixsavo.view.beam.controller
 		/// </summary>
 		public static IThingOnABeam newModel(IBeamSetupModel model, string type)
 		{
-			var length = model.beamLength ?? value_with_units.fromDouble(1, DistanceLabelControl.defaultForceUnits);
+			var length = model.beamLength ?? value_with_units.fromDouble(1, DistanceLabelControl.defaultLengthUnits);
 			value_with_units at(double fraction) => value_with_units.fromDouble(length.value * fraction, length.units);
 			var id = newId(model, type);
 			switch (type)

@@ -39,7 +39,7 @@ namespace ixsavo.view.beam.controller
 		/// <summary>
 		/// Count support as length 0 when it's at attached to the right of the beam, eg. load magnitude is determined as percentage of zero.
 		/// </summary>
-		public value_with_units beamLength => value_with_units.fromDouble(beamView?.beamLengthInDefaultUnits ?? 0, DistanceLabelControl.defaultForceUnits);
+		public value_with_units beamLength => value_with_units.fromDouble(beamView?.beamLengthInDefaultUnits ?? 0, DistanceLabelControl.defaultLengthUnits);
 
 		public abstract void setAtScreenLocationOnBeam();
 
@@ -66,7 +66,7 @@ namespace ixsavo.view.beam.controller
 		/// <summary>The position along the beam of the screen point, in the units the model's positions are in.</summary>
 		protected value_with_units modelPositionForLoadAtScreenPoint(Vector p)
 		{
-			var position = value_with_units.fromDouble(beamView.positionAtScreenPoint(p), DistanceLabelControl.defaultForceUnits);
+			var position = value_with_units.fromDouble(beamView.positionAtScreenPoint(p), DistanceLabelControl.defaultLengthUnits);
 			var reference = thingOnABeam is SinglePointThingOnABeam point ? point.position : ((LoadModelEx)thingOnABeam).position1;
 			return reference.units.nameId == null ? position : position.convertTo(reference.units);
 		}

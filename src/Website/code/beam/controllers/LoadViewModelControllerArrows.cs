@@ -16,7 +16,7 @@ namespace ixsavo.view.beam.controller
         public static double positionOf(SinglePointThingOnABeam model) => inDefaultUnits(model.position);
 
         public static double inDefaultUnits(value_with_units position) =>
-            position.units.nameId == null ? position.value : position.convertTo(DistanceLabelControl.defaultForceUnits).value;
+            position.units.nameId == null ? position.value : position.convertTo(DistanceLabelControl.defaultLengthUnits).value;
 
         void updateNextArrowLocationAndSize(LoadView loadView, SinglePointThingOnABeam singlePointModel, BeamView beamView, value_with_units? forceAngleInView)
         {

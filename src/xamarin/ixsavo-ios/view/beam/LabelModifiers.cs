@@ -33,7 +33,7 @@ namespace ixsavo.view.beam {
 		}
 
 		public double Value => value.value;
-		public double FractionOfTotalLength => beamLengthInDefaultUnits > 0 && value.units.nameId != null ? value.convertTo(DistanceLabelControl.defaultForceUnits).value / beamLengthInDefaultUnits : 0;
+		public double FractionOfTotalLength => beamLengthInDefaultUnits > 0 && value.units.nameId != null ? value.convertTo(DistanceLabelControl.defaultLengthUnits).value / beamLengthInDefaultUnits : 0;
 		public value_with_units ValueInXUnits() => value;
 	}
 }
