@@ -19,7 +19,7 @@ namespace jalrofen.view
         public int? zIndex;
         public placement merge(int zIndex) { var p = this; p.zIndex = zIndex; return p; }
 
-        /// <summary>What runs on the view (and on the placement) before it is placed; with them the view takes its natural height.</summary>
+        /// <summary>What runs on the view (and on the placement) before it is placed.</summary>
         public System.Action<IPortableView>[] modifiers;
         public System.Func<placement, placement> placementModifier;
         public placement applyModifier(params System.Action<IPortableView>[] modifiers) { var p = this; p.modifiers = modifiers; return p; }
@@ -55,7 +55,7 @@ namespace jalrofen.view
         /// <summary>The smallest size the view may be given.</summary>
         public static (float width, float height) min_dims(this IPortableView view) => (0, 0);
 
-        /// <summary>Takes the frame the parent's layout gives, its own height where it does not fill it and has one.</summary>
+        /// <summary>Takes the frame the parent's layout gives (its height as given), no wider than its natural width where it does not fill the width.</summary>
         public static void setFrameFromParentLayout(this IPortableView view, placement p)
         {
             foreach (var modifier in p.modifiers ?? new System.Action<IPortableView>[0]) modifier(view);

@@ -3,8 +3,8 @@ using System.Linq;
 using jalrofen.vectors;
 
 namespace jalrofen.drawing {
-	/// <summary>A row of count upright strokes (battens) over the width of a profile, each as tall as the profile
-	/// at its place times yFactor (or dy when given), moved by Offset; the profile itself is drawn too.</summary>
+	/// <summary>A row of count upright strokes (battens) over the width of a profile, each as tall as the profile's
+	/// largest deviation from its base times yFactor (or dy when given), moved by Offset; the profile itself is drawn too.</summary>
 	public class battens : shape {
 		readonly polyline profile;
 		readonly double yFactor;
