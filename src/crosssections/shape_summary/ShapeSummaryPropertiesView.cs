@@ -129,7 +129,7 @@ namespace ixsavo.view.crosssections.summary
 			var units = this._units ?? jalrofen.config.LightweightUserUnitsFacade.createDefaults();
 			var rows = new System.Collections.Generic.List<DetailsPropertyView>
 			{
-				new DesignationNamePropertyView { caption = model.designationId, boxText = model.sectionType, description = beamer.model.shape.shape26.colloquial_text_for(model.contents), leftColumnWidth = 60 },
+				new DesignationNamePropertyView { caption = model.designationId, boxText = model.sectionType, description = beamer.model.shape.shape_listing_texts.colloquial_text_for(model.contents), leftColumnWidth = 60 },
 			};
 			foreach (var (key, _) in model.DirectPropertyValuePairs)
 			{

@@ -58,8 +58,8 @@ namespace ixsavo.view.crosssections.library {
       }
 
       var fmt = new ValueFormat { x = notation, y = userUnits, digits = 3 };
-      leftLabel.Text = model is null ? null : shape26.render_geometry_data(model, displayColumn ?? ShapeInfo.optimized_column, fmt);
-      bottomLeftLabel.Text = model is null ? null : shape26.colloquial_text_for(model.contents);
+      leftLabel.Text = model is null ? null : shape_listing_texts.render_geometry_data(model, displayColumn ?? ShapeInfo.optimized_column, fmt);
+      bottomLeftLabel.Text = model is null ? null : shape_listing_texts.colloquial_text_for(model.contents);
       rightLabel1.Text = model is null ? null : new[] { "P", "Ax", "Sy" }.Select(name => model.properties.FirstOrDefault(kvp => kvp.Key.name == name))
           .Where(x => x.Equals(default(KeyValuePair<NLPropertyDescription, NumberPropertyValue?>)) == false)
           .Select(row => ValueFormatting.format(row.Value ?? new(), fmt))

@@ -6,7 +6,7 @@ using jalrofen.config;
 namespace beamer.model.shape
 {
     /// <summary>The texts a shape is listed with.</summary>
-    static class shape26
+    static class shape_listing_texts
     {
         /// <summary>The shape's designation and its value in the column, as in "W14X22  22 lb/ft".</summary>
         public static string render_geometry_data(ShapeInfo shape, shape_property_key column, ValueFormat format) =>
