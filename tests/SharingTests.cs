@@ -53,10 +53,10 @@ public class SharingTests : IDisposable {
         return (sheet, ((UIActivityItemSource)sheet.ActivityItems.Single()).GetItemForActivity(sheet, null).ToString());
     }
 
-    /// Taps Done on the save dialog the app pushed, and takes the dialog away.
-    static void saveDialogDone() {
+    /// Taps Done on the save dialog the app pushed (taps times), and takes the dialog away.
+    static void saveDialogDone(int taps = 1) {
         var done = waitFor(() => navigation.TopViewController as UIDocumentViewController).NavigationItem.LeftBarButtonItem;
-        ((EventHandler)typeof(UIBarButtonItem).GetField("Clicked", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(done))(done, EventArgs.Empty);
+        for (var i = 0; i < taps; i++) ((EventHandler)typeof(UIBarButtonItem).GetField("Clicked", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(done))(done, EventArgs.Empty);
         navigation.PopViewController(false);
     }
 
@@ -89,7 +89,7 @@ public class SharingTests : IDisposable {
         var view = DesignViewTests.open();
 
         DesignViewTests.tap(exportButton<ExportPdfButton>(view));
-        saveDialogDone();
+        saveDialogDone(taps: 2);
 
         var file = (UIDocumentInteractionController)typeof(NativeIosSaveFileDialog).GetField("documentControllerRef", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         var pdf = Encoding.Latin1.GetString(File.ReadAllBytes(file.Url.Path));
