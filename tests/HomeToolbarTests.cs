@@ -137,9 +137,17 @@ public class HomeToolbarTests : IDisposable {
         alert.DismissWithClickedButtonIndex(0, false);
     }
 
-    [Fact]
-    public void a_design_deleted_then_imported_again_from_its_file_is_listed() {
-        var home = startWithBeamStored();
+    [Theory]
+    [InlineData(1024, 1366)]
+    [InlineData(1366, 1024)] // landscape: the toolbars beside the list and the preview
+    public void a_design_deleted_then_imported_again_from_its_file_is_listed(int width, int height) {
+        var iPad = UIScreen.MainScreen.Bounds;
+        UIScreen.MainScreen.Bounds = new CoreGraphics.CGRect(0, 0, width, height);
+        try { deleteThenImport(startWithBeamStored()); }
+        finally { UIScreen.MainScreen.Bounds = iPad; start(); }
+    }
+
+    void deleteThenImport(DesignListView home) {
         var path = Path.Combine(Path.GetTempPath(), beam.id + ".ixsavo");
         File.WriteAllText(path, JsonConvert.SerializeObject(new DesignFilesPackage { version = DesignFilesPackage.currentVersion, beam_design = beam }));
 
