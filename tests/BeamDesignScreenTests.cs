@@ -9,6 +9,7 @@ using ixsavo.view.design;
 using ixsavo.view.design.cards;
 using ixsavo.view.design.editor;
 using ixsavo.view.design.loadlist;
+using ixsavo.view.design.materialcard;
 using ixsavo.view.design.numpad;
 using ixsavo.view.home;
 using jalrofen.app;
@@ -216,6 +217,23 @@ public class BeamDesignScreenTests {
 
         Assert.Equal(1.5m, stored(id).limits.shearSafetyFactor);
         Assert.Equal((1.5, "-"), (omega.value._value, omega.value.units?.name()));
+        user_context.daos["beam-analysis"].delete_by_id(id);
+    }
+
+    [Fact]
+    public void a_tensile_strength_typed_then_backspaced_on_the_material_cards_numpad_leaves_the_design_without_one() {
+        var (view, id) = openNewBeam();
+        var card = all(view).OfType<MaterialCard>().Single();
+        var tensile = all(card).OfType<PortableLabelView>().Single(l => l.text == "Tensile strength");
+        var fu = inputs(card).Single(i => i.frame.top == tensile.frame.top);   // Fu, beside its label; the new beam's material has none
+        show(fu);
+        Finger.tap(fu);
+        type(view, "5");
+        Assert.Equal(5, stored(id).material.minimumTensileStrength?.value);
+
+        type(view, "\x232B");
+        settle();
+        Assert.Null(stored(id).material.minimumTensileStrength);
         user_context.daos["beam-analysis"].delete_by_id(id);
     }
 }
