@@ -189,6 +189,15 @@ public class FrameDesignerTests : IDisposable {
         Assert.Equal(["c0"], model.connections.Select(c => c.id));
     }
 
+    [Fact]
+    public void the_editor_starts_at_the_top_toolbars_bottom_and_ends_within_the_screen() {
+        var editor = open();
+
+        var screen = (FrameDesignView)editor.Parent;
+        Assert.Equal(screen.children.OfType<FrameDesignViewTopToolbar>().Single().frame.bottom, editor.frame.top);
+        Assert.InRange(editor.frame.bottom, editor.frame.top, screen.frame.height);
+    }
+
     /// The portal pinned at its left foot, fixed at its right one and hinged at its top left corner; a 1 kN force put on its
     /// 4 m beam 2 m from that corner in the side panel. The left column only carries its axial force, so
     /// Fy0 + Fy3 = 1 kN, Fx0 = Fx3 = 0, and about the right foot Mz3 = 4 m · Fy0 − 2 m · 1 kN.
