@@ -5,6 +5,8 @@ using Foundation;
 using UIKit;
 using ixsavo.model.design;
 using ixsavo.view.beam;
+using ixsavo.view.beam.buttons;
+using ixsavo.view.beam.loads;
 using ixsavo.view.design;
 using ixsavo.view.design.cards;
 using ixsavo.view.design.editor;
@@ -67,12 +69,14 @@ public class BeamDesignScreenTests {
 
     static Vector onBeam(BeamView beam, double t) => beam.beamA + (beam.beamB - beam.beamA) * t;
 
+    /// The palette's button of the type, found where the canvas shows it.
+    static LoadButton button(BeamView beam, string type) => Enumerable.Range(0, 60).SelectMany(x => Enumerable.Range(0, 140).Select(y => new Vector(x, 2 * y)))
+        .Select(beam.addLoadButtonAt).First(b => b?.loadOrSupportType == type);
+
     /// Drags the palette's button of the type onto the beam, then taps the canvas' empty top to let the new one go.
     static void add(DesignView view, string type, double t) {
         var (beam, at) = canvas(view);
-        var button = Enumerable.Range(0, 60).SelectMany(x => Enumerable.Range(0, 140).Select(y => new Vector(x, 2 * y)))
-            .Select(beam.addLoadButtonAt).First(b => b?.loadOrSupportType == type);
-        var (from, to) = (at(button.Center), at(onBeam(beam, t) + new Vector(0, 10)));
+        var (from, to) = (at(button(beam, type).Center), at(onBeam(beam, t) + new Vector(0, 10)));
         Finger.drag(from.x, from.y, to.x, to.y);
         (beam, at) = canvas(view);
         var empty = at(new Vector(beam.frame.width / 2, 10));
@@ -166,12 +170,25 @@ public class BeamDesignScreenTests {
     public void a_force_dragged_along_the_beam_shows_its_new_position() {
         var (view, id) = openNewBeam();
         var (beam, at) = canvas(view);
-        var button = at(Enumerable.Range(0, 60).SelectMany(x => Enumerable.Range(0, 140).Select(y => new Vector(x, 2 * y)))
-            .Select(beam.addLoadButtonAt).First(b => b?.loadOrSupportType == "force").Center);
-        Finger.tap(button.x, button.y);
+        // two buttons a row: the second (the hinge) stands beside the first (the simple support), to its right
+        var (simple, hinge) = (button(beam, "simple").Center, button(beam, "hinge").Center);
+        Assert.True(hinge.y == simple.y && hinge.x > simple.x, $"simple support at {simple}, hinge at {hinge}");
+        var tapped = at(button(beam, "force").Center);
+        Finger.tap(tapped.x, tapped.y);
         (beam, at) = canvas(view);
         var force = beam.loadControllers.Single(l => l.Model is ixsavo.model.design.loads.LoadModel && !l.isReactionLoad);
         Assert.Equal(10, force.loadView.leftPositionLabelController.MarkerValue.value, 9);
+
+        // the new force and the template's 1 kip/ft, both downward, are painted over the beam; the force's arrowhead points down
+        var loads = beam.loadControllers.Where(l => !l.isReactionLoad && l.loadView is ForceView or DistributedForceView).ToArray();
+        Assert.Equal(2, loads.Length);
+        foreach (var load in loads) {
+            var (g, painted) = RecordingGraphics.create();
+            load.loadView.render(g);
+            var strokes = painted.strokes.ToArray();
+            Assert.True(strokes.Length > 0 && strokes.All(s => s.All(p => p.y < beam.beamA.y)), $"{load.Model.type} under the beam line (y {beam.beamA.y}): {string.Join(" ", strokes.SelectMany(s => s))}");
+            if (load == force) Assert.Contains(strokes, s => s.Length == 3 && s[1].y > Math.Max(s[0].y, s[2].y));
+        }
 
         var (from, to) = (at(force.loadView.renderRectangle.center), at(onBeam(beam, 0.8)));
         Finger.drag(from.x, from.y, to.x, from.y);
