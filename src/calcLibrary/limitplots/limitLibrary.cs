@@ -60,7 +60,8 @@ namespace ixsavo.model.limitplots {
 		/// The AISC checks of a design method (ASD: Rn/Ω, else φRn): the available flexural, shear, tensile and compressive
 		/// strengths against the largest internal forces of the strength cases, and each span's largest deflection in the
 		/// service cases against its length over the limit's denominator. The results keep, for each check, the available
-		/// strength (_s, deflection _fs), the largest demand (_IS) and their ratio (_ff).
+		/// strength (_s, deflection _fs), the largest demand (_IS) and their ratio (_ff), and the available strength of each
+		/// flexural, tensile and compressive limit state (_limit_states).
 		/// </summary>
 		public static (full_results results, ixsavo.limitchecks.load_ratios ratios) check(full_results results, strength_analysis strength,
 			string designMethod, full_results[] strengthCases, full_results[] serviceCases, double deflectionDenominator)
@@ -98,6 +99,7 @@ namespace ixsavo.model.limitplots {
 			(results.tension_s, results.tension_IS, results.tension_ff, _) = tn;
 			(results.compression_s, results.compression_IS, results.compression_ff, _) = cp;
 			(results.deflection_fs, results.deflection_IS, results.deflection_ff, _) = d;
+			(results.flexure_limit_states, results.tension_limit_states, results.compression_limit_states) = (flexure, tension, compression);
 			return (results, new ixsavo.limitchecks.load_ratios { Flexure = m.Item4, Shear = v.Item4, Tension = tn.Item4, Compression = cp.Item4, Deflection = d.Item4 });
 		}
 	}

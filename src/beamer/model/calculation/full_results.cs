@@ -96,5 +96,9 @@ namespace ixsavo.model.calculation
         public ixsavo.model.strength.strength_result deflection_fs { get; set; }
         public ixsavo.model.strength.strength_result deflection_IS { get; set; }
         public ixsavo.model.strength.strength_result deflection_ff { get; set; }
+        // each limit state's available strength, as the checks give it
+        public ixsavo.model.strength.flexure_strength flexure_limit_states { get; set; }
+        public ixsavo.model.strength.tension_strength tension_limit_states { get; set; }
+        public ixsavo.model.strength.compression_strength compression_limit_states { get; set; }
     }
 }

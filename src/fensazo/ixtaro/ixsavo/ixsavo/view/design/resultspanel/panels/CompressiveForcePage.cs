@@ -78,9 +78,9 @@ namespace ixsavo.view.design.resultspanel.panels
                 showResult(allowedCompression, equations.compression_s);
                 showResult(maxCompresion, equations.compression_IS);
                 writeRow(compressionRatio, equations.compression_ff.result * 100, null);
-                showResult(flexuralBucklingXX, equations.compression_ff);
-                showResult(flexuralBucklingYY, equations.compression_ff);
-                showResult(torsionalBuckling, equations.compression_ff);
+                showResult(flexuralBucklingXX, equations.compression_limit_states.flexuralBucklingXX);
+                showResult(flexuralBucklingYY, equations.compression_limit_states.flexuralBucklingYY);
+                showResult(torsionalBuckling, equations.compression_limit_states.torsionalBuckling);
             }
 
             void showResult(DetailsPropertyView view, strength_result result)
