@@ -71,8 +71,8 @@ namespace ixsavo.view.design.resultspanel.panels
             if (show)
             {
                 showResult(allowed, equations.tension_s);
-                showResult(allowedYielding, equations.tension_IS);
-                showResult(allowedRupture, equations.tension_IS);
+                showResult(allowedYielding, equations.tension_limit_states.yielding);
+                showResult(allowedRupture, equations.tension_limit_states.rupture);
                 showResult(maxTension, equations.tension_IS);
                 writeRow(tensionRatio, equations.tension_ff.result * 100, null);
             }
