@@ -97,12 +97,12 @@ namespace ixsavo.view.design.resultspanel.panels
                 showResult(max, equations.flexure_bending_IS);
                 writeRow(percent, equations.flexure_bending_ff.result * 100, null);
                 showResult(yielding, equations.flexure_bending_IS);
-                showResult(lateralTorsionalBuckling, equations.flexure_bending_ff);
-                showResult(localBuckling, equations.flexure_bending_ff);
-                showResult(flangeLocalBuckling, equations.flexure_bending_ff);
-                showResult(compressionFlangeLocalBuckling, equations.flexure_bending_ff);
-                showResult(webLocalBuckling, equations.flexure_bending_ff);
-                showResult(compressionStemLocalBuckling, equations.flexure_bending_ff);
+                showResult(lateralTorsionalBuckling, equations.flexure_limit_states.lateralTorsionalBuckling);
+                showResult(localBuckling, equations.flexure_limit_states.localBuckling);
+                showResult(flangeLocalBuckling, equations.flexure_limit_states.flangeLocalBuckling);
+                showResult(compressionFlangeLocalBuckling, equations.flexure_limit_states.compressionFlangeLocalBuckling);
+                showResult(webLocalBuckling, equations.flexure_limit_states.webLocalBuckling);
+                showResult(compressionStemLocalBuckling, equations.flexure_limit_states.compressionStemLocalBuckling);
             }
 
             void showResult(DetailsPropertyView view, strength_result result)
