@@ -96,7 +96,7 @@ namespace ixsavo.view.design.resultspanel.panels
                 showResult(allowed, equations.flexure_bending_s);
                 showResult(max, equations.flexure_bending_IS);
                 writeRow(percent, equations.flexure_bending_ff.result * 100, null);
-                showResult(yielding, equations.flexure_bending_IS);
+                showResult(yielding, equations.flexure_limit_states.yielding);
                 showResult(lateralTorsionalBuckling, equations.flexure_limit_states.lateralTorsionalBuckling);
                 showResult(localBuckling, equations.flexure_limit_states.localBuckling);
                 showResult(flangeLocalBuckling, equations.flexure_limit_states.flangeLocalBuckling);
