@@ -74,7 +74,7 @@ namespace ixsavo.view.design.resultspanel.panels
                 showResult(allowed, equations.shear_s);
                 showResult(max, equations.shear_IS);
                 writeRow(percent, equations.shear_ff.result * 100, null);
-                showResult(websWithoutTensionFieldAction, equations.shear_ff);
+                showResult(websWithoutTensionFieldAction, equations.shear_s);
                 showResult(interiorWebPanelsWithFieldAction, equations.shear_ff);
             }
 
