@@ -86,7 +86,8 @@ public class ResultPageTests {
     }
 
     /// Each diagram's " > " opens its page on the beam's values, in the input column down to the screen's bottom, no row
-    /// blank and each share of a limit a percentage or N/A; the page's Back leaves the charts, a second one closes the panel.
+    /// blank, each share of a limit a percentage or N/A and each limit state's row its own strength; the page's Back leaves the
+    /// charts, a second one closes the panel.
     [Fact]
     public void each_diagrams_page_lists_the_beams_values_and_closes() {
         var screen = open();
@@ -125,6 +126,14 @@ public class ResultPageTests {
         Assert.Equal("3.450E+008 Pa", rows["Allowed compression"]);
         Assert.Equal(0, double.Parse(rows["Max. compression"].Split(' ')[0]), 6); // the bottom fibre is in tension all along
         Assert.Equal(0, double.Parse(rows["% of limit (compression)"].Split(' ')[0]), 6);
+        // each limit state's row its own available strength, ASD (Ω = 1.67, rupture 2): Fy Zx with Zx = 6.096e-4 m³, then
+        // lateral-torsional buckling over Lb = 6 m, which governs; Fy Ag and Fu·0.75 Ag with Ag = 4.935e-3 m²; E3 flexural
+        // buckling over 6 m about x (r = 131.3 mm, E7's effective area 0.9424 Ag) and y (r = 38.35 mm), E4 torsional buckling
+        // (J, Cw); the web's G2.1 shear strength, the one the check gives
+        Assert.Equal(new[] { "125900 Nm", "51280 Nm", "N/A", "N/A", "N/A", "N/A", "N/A" }, pages["Moment"].Values.Skip(3));
+        Assert.Equal(new[] { "1.020E+006 N", "832900 N", "0 N" }, pages["Tensile force"].Values.Skip(1).Take(3));
+        Assert.Equal(new[] { "824800 N", "209100 N", "497600 N" }, pages["Compressive force"].Values.Skip(3));
+        Assert.Equal("249800 N", pages["Shear force"]["Webs w/ No Tension Field Action"]);
 
         var back = () => Finger.tap(screen.children.OfType<ResultsPanel>().Single().children.OfType<SimpleNavigationTopToolbar>().Single().children.OfType<RoundRectangleButtonUIViewEx>().Single());
         back();
