@@ -59,6 +59,7 @@ namespace ixsavo.view.beam.controller
 		)
 		{
 			view.state.resultsSummary = resultsSummary;
+			view.state.maybeBendingCurve = bendingCurve;
 			view.state.maybeConstraintResults = constraintResults;
 			view.state.lowPolygonCrossSection = lowPolygonCrossSection;
 			modelController.constructViewFromModel(model, computedBeamLength, computedBeamAngle, additionalLoads, draggingLoad);
