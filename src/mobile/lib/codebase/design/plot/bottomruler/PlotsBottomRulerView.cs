@@ -50,9 +50,9 @@ namespace ixsavo.view.design.plot.bottomruler
                     majorTicks = (from d in new afloat(new float[] { 1.0f, 2.0f, 3.0f, 4.0f, 5.0f, 6.0f, 7.0f, 8.0f, 9.0f, 0.0f, -1.0f, -2.0f, -3.0f, -4.0f, -5.0f, -6.0f, -7.0f, -8.0f, -9.0f }).linspace(-9.0, 9.0, 1.0) select (float)d.Value).distinct().ToArray(),
                     tens = (from d in new afloat(new float[] { -9.0f, -8.0f, -7.0f, -6.0f, -5.0f, -4.0f, -3.0f, -2.0f, -1.0f, 0.0f, 1.0f, 2.0f, 3.0f, 4.0f, 5.0f, 6.0f, 7.0f, 8.0f, 9.0f }).linspace(-90.0, 90.0, 10.0) select (float)d.Value).distinct().ToArray();
 
-                drawOnBothSides(tens, v => v % 10 == 0, v => g.draw_vertical_line(v, barYBottom - 3 - tickOffsetForLargerTicks, barYBottom - 0, RulerStyles.ticksSwatch, 1.5));
-                drawOnBothSides(majorTicks, v => v != 0.0, v => g.draw_vertical_line(v, barYBottom - 3, barYBottom - 0, RulerStyles.ticksSwatch, 1.0));
-                drawOnBothSides(minorMostImportantTicks, v => v % 10 != 0, v => g.draw_vertical_line(v, barYBottom - RulerStyles.TickHeight, barYBottom - 0, RulerStyles.ticksSwatch, 1.0));
+                drawOnBothSides(tens, v => v % 10 == 0, v => g.draw_vertical_line(this.frame.x + v, barYBottom - 3 - tickOffsetForLargerTicks, barYBottom - 0, RulerStyles.ticksSwatch, 1.5));
+                drawOnBothSides(majorTicks, v => v != 0.0, v => g.draw_vertical_line(this.frame.x + v, barYBottom - 3, barYBottom - 0, RulerStyles.ticksSwatch, 1.0));
+                drawOnBothSides(minorMostImportantTicks, v => v % 10 != 0, v => g.draw_vertical_line(this.frame.x + v, barYBottom - RulerStyles.TickHeight, barYBottom - 0, RulerStyles.ticksSwatch, 1.0));
             }
 
             // Draws every offset left of zero, and those right of one that meet the predicate.
