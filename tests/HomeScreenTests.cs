@@ -197,6 +197,29 @@ public class HomeScreenTests {
     }
 
     [Fact]
+    public void a_frame_designs_card_draws_its_frames_members() {
+        var id = Guid.NewGuid().ToString("N");
+        vector_with_units at(double x, double y) => new() { x = m(x), y = m(y) };
+        store("frame-design", new FrameDesignFile { id = id, revision = "r1", version = FrameDesignFile.currentVersion, title = "Portal", updatedOn = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+            nodes = [new frame_node { id = "0", position = at(0, 0) }, new frame_node { id = "1", position = at(0, 3) }, new frame_node { id = "2", position = at(4, 3) }, new frame_node { id = "3", position = at(4, 0) }],
+            connections = [new frame_connection { id = "c0", start = "0", end = "1" }, new frame_connection { id = "c1", start = "1", end = "2" }, new frame_connection { id = "c2", start = "2", end = "3" }],
+            format = new report_formatting() });
+        var card = reach(cards(openHome()), "frame-design", id);
+        var (g, drawn) = RecordingGraphics.create();
+        card.paint(g);
+
+        // the columns and the beam across their tops, each stopping short of its nodes by the same gap
+        var strokes = drawn.strokes.ToArray();
+        Assert.Equal(3, strokes.Length);
+        var (left, beam, right) = (strokes[0], strokes[1], strokes[2]);
+        Assert.True(left.All(p => p.x == left[0].x) && right.All(p => p.x == right[0].x) && beam.All(p => p.y == beam[0].y));
+        var gap = beam.Min(p => p.x) - left[0].x;
+        Assert.Equal(4.0 / 3, (right[0].x - left[0].x) / (left.Max(p => p.y) + gap - beam[0].y), 0.01); // 4 m wide, 3 m high
+        Assert.All(strokes.SelectMany(s => s), p => Assert.True(p.x > 0 && p.x < card.frame.width && p.y > 0 && p.y < card.frame.height));
+        user_context.daos["frame-design"].delete_by_id(id);
+    }
+
+    [Fact]
     public void a_selected_frame_designs_card_shows_the_frame_in_the_preview() {
         var id = Guid.NewGuid().ToString("N");
         store("frame-design", new FrameDesignFile { id = id, revision = "r1", version = FrameDesignFile.currentVersion, title = "Gable", updatedOn = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
