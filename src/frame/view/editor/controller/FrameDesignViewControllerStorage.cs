@@ -39,7 +39,7 @@ namespace frame.view.editor.controller {
             var frame = store.loadObject<FrameDesignFile>(this._userContext, this._collection, this.frameDesignId, null);
             var beams = frame.connections.Select(c =>
                 store.loadObject<BeamAnalysisFile>(this._userContext, this.beamsCollection, c.id, null) is BeamAnalysisFile beam
-                    ? ((BeamAnalysisModel)beam, this.templateBeam.section)
+                    ? ((BeamAnalysisModel)beam, beam.cross_section_uploaded)
                     : newBeam(c, lengthOf(c, frame.nodes))).ToArray();
             this.apply(new FrameViewModel { frame = frame, beams = beams }, commit: false);
             this.undo.push(this.model);
