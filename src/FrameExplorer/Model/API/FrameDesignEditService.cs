@@ -28,7 +28,7 @@ namespace frame.service.api
 
             // Apply changes to the game logic, which is found and dependent in the children of the beam sprite
             var beam 	 = beamSprite.BeamInfo;
-            var design   = beam.Design;
+            var design   = newBeam.design == null ? beam.Design : new Section(FrameDesignLoadService.createCrossSectionForBeamTest(userContext, newBeam, newBeam.design), 0, userContext.Ambient.currentModels.GetModels());
 
             beam.Transform 	 = newBeam.transform == null ? QuarticBezier.straight_path(jalrofen.vectors.Vector.zero, new jalrofen.vectors.Vector( 0,0,-1 )) : QuarticBezier.create_path(newBeam.transform);
             beam.Design 	 = design;			// Add a design, in case this was previously null and it wasn't loaded in
