@@ -59,6 +59,7 @@ namespace frame.service.api
             var beamSprite = FrameDesignLoadService.GetOrCreateBeamSprite(user, frameId.ownerFrameId, frameId.partId, frameId.beamId);
             if (beamSprite == null) { return; }
             var beam = beamSprite.BeamInfo;
+            beam.Material = material;
             var labelSettings = beamSprite.labelSettings;
             labelSettings.PaddingY = 2;
             labelSettings.PaddingX = 15;
