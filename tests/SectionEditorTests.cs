@@ -42,4 +42,17 @@ public class SectionEditorTests {
         depth.writeToModel(null, 0, LengthUnits.Millimeter.key);
         Assert.Equal(0.05, bar.depth, 6);
     }
+
+    /// A 200 mm deep channel and I-beam with 75 mm flanges: the width typed on the editor's width label widens both flanges.
+    [Fact]
+    public void a_width_typed_for_a_channel_or_an_I_beam_widens_both_its_flanges() {
+        var channel = new CChannelCrossSection { totalHeight = mm(200), middleSectionThickness = mm(8), topSectionLength = mm(75), topSectionThickness = mm(10), bottomSectionLength = mm(75), bottomSectionThickness = mm(10) };
+        var beam = new IBeamCrossSection { totalHeight = mm(200), middleSectionThickness = mm(8), topSectionLength = mm(75), topSectionThickness = mm(10), bottomSectionLength = mm(75), bottomSectionThickness = mm(10) };
+
+        new CrossSectionLabelController { modelBinding = (channel, Binding.Width) }.writeToModel(100, 100, LengthUnits.Millimeter.key);
+        new CrossSectionLabelController { modelBinding = (beam, Binding.Width) }.writeToModel(120, 120, LengthUnits.Millimeter.key);
+
+        Assert.Equal((0.1, 0.1), (channel.topSectionLength.ValueInDefaultUnits, channel.bottomSectionLength.ValueInDefaultUnits));
+        Assert.Equal((0.12, 0.12), (beam.topSectionLength.ValueInDefaultUnits, beam.bottomSectionLength.ValueInDefaultUnits));
+    }
 }
