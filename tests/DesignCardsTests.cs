@@ -98,6 +98,19 @@ public class DesignCardsTests {
         Assert.Equal(0.9m, design.limits.flexureResistanceFactor);
     }
 
+    /// The material card measured at a new width, as its parent does before placing it: each strength label stands beside
+    /// its input (Fb, Fv, Fu) by the theme's padding (10), within the card.
+    [Fact]
+    public void the_material_cards_strength_labels_stand_beside_their_inputs_at_a_new_width() {
+        var card = shown().material;
+        card.preferredSize(500, 0, null);
+
+        var labels = card.children.OfType<PortableLabelView>().Where(label => label.text.EndsWith(" strength")).ToArray();
+        var strengths = new[] { inputs(card)[5], inputs(card)[7], inputs(card)[4] };
+        Assert.Equal(strengths.Select(input => (input.frame.right + 10, input.frame.top)), labels.Select(label => (label.frame.x, label.frame.y)));
+        Assert.All(labels, label => Assert.True(label.frame.right <= 500));
+    }
+
     [Fact]
     public void a_results_card_writes_the_largest_demand_in_the_users_units_and_NA_where_the_check_gives_no_value() {
         var card = new ShearResultsCard();

@@ -103,6 +103,7 @@ namespace ixsavo.view.design.materialcard
         {
             float padding = theme.@int("horizontal-padding");
             float x = 0, y = (float)titleLabel.Frame.bottom + 10, w = (float)Frame.width;
+            positionColumns(x, y, w);
             bendingLabel.Frame = new rectangle(bendingStrength.Frame.right + padding, bendingStrength.Frame.top, w / 2 - 2 * padding, 50);
             shearLabel.Frame = new rectangle(shearStrength.Frame.right + padding, shearStrength.Frame.top, w / 2 - 2 * padding, 50);
             tensileLabel.Frame = new rectangle(minimumTensileStrength.Frame.right + padding, minimumTensileStrength.Frame.top, w / 2 - 2 * padding, 50);
