@@ -80,7 +80,7 @@ namespace jalrofen.view.components {
         public bool isReadOnly {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                text = null;
+                setEnabled(!value);
             }
         }
 
