@@ -129,8 +129,8 @@ namespace jalrofen.view.components {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setValue(T value) {
-            this.value = value;
             hasValueSelected = false;
+            this.value = value;
             if (null != onValueSelectedVariable) {
                 onValueSelectedVariable(value);
             }
