@@ -70,8 +70,8 @@ namespace ixtaro.numerics
             Family = UnitFamily.METRIC,
             Display = "kg/m3",
             ReferenceConversion = new RationalNumber(9.80665),
-            legacyLongId = "t/m3",
-            legacyShortId = "t/m3",
+            legacyLongId = "kg/m3",
+            legacyShortId = "kg/m3",
         };
 
         public static unit_info_data PoundsPerCubicFoot => new unit_info_data
