@@ -50,6 +50,7 @@ namespace UIKit
 
         public void AddChildViewController(UIViewController child) { children.Add(child); child.ParentViewController = this; }
         public void RemoveFromParentViewController() { ParentViewController?.children.Remove(this); ParentViewController = null; }
+        public virtual void DidMoveToParentViewController(UIViewController parent) { }
 
         public void PresentViewController(UIViewController controller, bool animated, Action completionHandler)
         {
@@ -58,8 +59,6 @@ namespace UIKit
             controller.appear();
             completionHandler?.Invoke();
         }
-
-        public void PresentModalViewController(UIViewController controller, bool animated) => PresentViewController(controller, animated, null);
 
         public void DismissViewController(bool animated, Action completionHandler)
         {

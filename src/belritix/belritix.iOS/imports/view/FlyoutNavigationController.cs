@@ -73,7 +73,7 @@ namespace jalrofen.view {
         protected void selectControllerAndCloseMenu(UIViewController controller) {
             hideMenu();
             CurrentViewController = controller;
-            backgroundController.PresentModalViewController(controller, true);
+            controller.DidMoveToParentViewController(this);
         }
 
         public void showMenu() {
