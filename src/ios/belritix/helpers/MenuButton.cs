@@ -43,6 +43,8 @@ namespace jalrofen.view {
             var f = new Font(Font.Default.name, Font.buttonLabel);
             var size = g.string__size(_caption ?? "", f);
             var iconWidth = leftIconImage == null ? 0 : bounds.height + _spacing;
+            foreach (var (icon, x) in new[] { (_leftIcon, _paddingH), (_rightIcon, bounds.width - _paddingH - bounds.height) })
+                if (icon != null) (UIImage.FromBundle(icon) ?? UIImage.GetSystemImage(icon))?.Draw(new CGRect(x, 0, bounds.height, bounds.height));
             g.drawText(_caption, f, new SolidBrush(CurrentStyle.color ?? theme.foreground), new point(_centered ? bounds.mid.x - size.x / 2 : _paddingH + iconWidth, bounds.mid.y + size.y / 2));
         }
     }
