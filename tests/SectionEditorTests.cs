@@ -43,9 +43,10 @@ public class SectionEditorTests {
         Assert.Equal(0.05, bar.depth, 6);
     }
 
-    /// A 200 mm deep channel and I-beam with 75 mm flanges: the width typed on the editor's width label widens both flanges.
+    /// A 200 mm deep channel and I-beam with 75 mm flanges: the width typed on the editor's width label widens both flanges;
+    /// the thickness typed for an angle thickens both its legs.
     [Fact]
-    public void a_width_typed_for_a_channel_or_an_I_beam_widens_both_its_flanges() {
+    public void a_width_typed_for_a_channel_or_an_I_beam_widens_both_its_flanges_and_a_thickness_both_legs_of_an_angle() {
         var channel = new CChannelCrossSection { totalHeight = mm(200), middleSectionThickness = mm(8), topSectionLength = mm(75), topSectionThickness = mm(10), bottomSectionLength = mm(75), bottomSectionThickness = mm(10) };
         var beam = new IBeamCrossSection { totalHeight = mm(200), middleSectionThickness = mm(8), topSectionLength = mm(75), topSectionThickness = mm(10), bottomSectionLength = mm(75), bottomSectionThickness = mm(10) };
 
@@ -54,5 +55,9 @@ public class SectionEditorTests {
 
         Assert.Equal((0.1, 0.1), (channel.topSectionLength.ValueInDefaultUnits, channel.bottomSectionLength.ValueInDefaultUnits));
         Assert.Equal((0.12, 0.12), (beam.topSectionLength.ValueInDefaultUnits, beam.bottomSectionLength.ValueInDefaultUnits));
+
+        var angle = new AngleCrossSection { verticalLegLength = mm(100), horizontalLegLength = mm(75), verticalLegThickness = mm(8), horizontalLegThickness = mm(8) };
+        new CrossSectionLabelController { modelBinding = (angle, Binding.WallThickness) }.writeToModel(10, 10, LengthUnits.Millimeter.key);
+        Assert.Equal((0.01, 0.01), (angle.verticalLegThickness.ValueInDefaultUnits, angle.horizontalLegThickness.ValueInDefaultUnits));
     }
 }

@@ -21,7 +21,7 @@ namespace beamer.model.crosssection.binding.bindings
             this.MiddleSectionThickness = new Binding("H_w", new[] { beamer.model.db.shape_property_key.web_thickness },
                 m => ((IBeamCrossSection)m).middleSectionThickness, (m, value) => ((IBeamCrossSection)m).middleSectionThickness = value);
             this.TopSectionLength = new Binding("W_f", new[] { beamer.model.db.shape_property_key.flange_width },
-                m => ((IBeamCrossSection)m).topSectionLength, (m, value) => ((IBeamCrossSection)m).topSectionLength = ((IBeamCrossSection)m).bottomSectionLength = value);
+                m => ((IBeamCrossSection)m).topSectionLength, (m, value) => ((IBeamCrossSection)m).topSectionLength = value);
             this.TopSectionThickness = new Binding("H_f", new[] { beamer.model.db.shape_property_key.flange_thickness },
                 m => ((IBeamCrossSection)m).topSectionThickness, (m, value) => ((IBeamCrossSection)m).topSectionThickness = value);
             this.BottomSectionLength = new Binding("W_b", new[] { beamer.model.db.shape_property_key.flange_width },

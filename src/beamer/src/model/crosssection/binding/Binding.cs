@@ -104,7 +104,7 @@ namespace beamer.model.crosssection.binding
         public static readonly Binding Depth = dimension("d", shape_property_key.depth);
         public static readonly Binding Width = dimension("b", shape_property_key.width, shape_property_key.flange_width);
         public static readonly Binding WallThickness = dimension("t", shape_property_key.wall_thickness_design, shape_property_key.web_thickness, shape_property_key.thickness);
-        /// <summary>The dimensions the section editor writes; a symmetric kind keeps its symmetry in its own bindings.</summary>
+        /// <summary>The dimensions the section editor writes; a value written goes to each of the kind's bindings of it (both flanges, legs or walls).</summary>
         /// <summary>The depth (H) and width (B) by their drawing names, and a tube's inner depth or diameter (H2).</summary>
         public static Binding H => Depth;
         public static Binding B => Width;
@@ -124,8 +124,8 @@ namespace beamer.model.crosssection.binding
 
         static Binding dimension(string key, params shape_property_key[] keys)
         {
-            Binding of(CrossSectionModel m) => CrossSectionBindings.of(m)?.getBindings().FirstOrDefault(b => b.propertyKeys.Any(keys.Contains));
-            return new Binding(key, keys, m => of(m)?.getter(m) ?? default, (m, v) => of(m)?.write(m, v));
+            Binding[] of(CrossSectionModel m) => CrossSectionBindings.of(m)?.getBindings().Where(b => b.propertyKeys.Any(keys.Contains)).ToArray() ?? new Binding[0];
+            return new Binding(key, keys, m => of(m).FirstOrDefault()?.getter(m) ?? default, (m, v) => { foreach (var b in of(m)) b.write(m, v); });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

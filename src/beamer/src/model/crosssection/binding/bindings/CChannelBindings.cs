@@ -23,7 +23,7 @@ namespace beamer.model.crosssection.binding.bindings
             this.TopSectionThickness = new Binding("H_f", new[] { beamer.model.db.shape_property_key.flange_thickness },
                 m => ((CChannelCrossSection)m).topSectionThickness, (m, value) => ((CChannelCrossSection)m).topSectionThickness = value);
             this.TopSectionLength = new Binding("W_f", new[] { beamer.model.db.shape_property_key.flange_width },
-                m => ((CChannelCrossSection)m).topSectionLength, (m, value) => ((CChannelCrossSection)m).topSectionLength = ((CChannelCrossSection)m).bottomSectionLength = value);
+                m => ((CChannelCrossSection)m).topSectionLength, (m, value) => ((CChannelCrossSection)m).topSectionLength = value);
             this.BottomSectionThickness = new Binding("H_b", new[] { beamer.model.db.shape_property_key.flange_thickness },
                 m => ((CChannelCrossSection)m).bottomSectionThickness, (m, value) => ((CChannelCrossSection)m).bottomSectionThickness = value);
             this.BottomSectionLength = new Binding("W_b", new[] { beamer.model.db.shape_property_key.flange_width },
