@@ -210,6 +210,7 @@ namespace ixsavo.view.home
       actual_size += safeMargin*2;
       
       var c = g.Pos;
+      renderBeamPreview(beamView, g, x - safeMargin + new_padding.x, y - safeMargin + new_padding.y, 1.0 * (actual_size / 512.0));
       g.save();
       g.translate(x - safeMargin + new_padding.x, y - safeMargin + new_padding.y);
       global::frame.view.editor.render.SkeletonRender.drawStaticSkeleton(g, frameModel, new global::frame.view.editor.controller.FrameDesignViewController { model = frameModel }.worldToScreenFor(new RectangleF(0, 0, actual_size, bounds.height - padding.y)), null, null);
