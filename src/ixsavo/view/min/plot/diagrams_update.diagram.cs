@@ -38,10 +38,19 @@ namespace ixsavo.view.min.plot
 			(string captionOverride, string pointKey) bottom)
 		{
 			var (point, stresses) = shear.pointKey != null ? (shear, stressPlots.shearStress)
-				: axial.pointKey != null ? (axial, null)
+				: axial.pointKey != null ? (axial, axialStresses(stressPlots.bendingStressTop, stressPlots.bendingStressBottom))
 				: top.pointKey != null ? (top, stressPlots.bendingStressTop)
 				: (bottom, stressPlots.bendingStressBottom);
 			return part(curve(stressPlots.X, stresses, ixtaro.numerics.UnitSemantic.pressure), axis + index + point.pointKey, point.captionOverride);
+		}
+
+		/// <summary>The axial stresses N/A: the mean of the top and bottom fibres' N/A ∓ M/S (none without them).</summary>
+		static ixtaro.numerics.NumericVector axialStresses(ixtaro.numerics.NumericVector top, ixtaro.numerics.NumericVector bottom)
+		{
+			if (top == null || bottom == null) return null;
+			var axial = new ixtaro.numerics.NumericVector(top.Count);
+			for (var i = 0; i < axial.Count; i++) axial[i] = new ixtaro.numerics.NumericValue((top[i].value + bottom[i].value) / 2, 0);
+			return axial;
 		}
 	}
 
